@@ -1,0 +1,42 @@
+using Newtonsoft.Json;
+namespace GisGkhHttp.Model.AgreementWork
+{
+    /// <summary>
+    /// Executor organization card, shaped like ClientShortCard.
+    /// </summary>
+    public class ExecutorShortCard
+    {
+		[JsonProperty("guid")]
+		public string Guid { get; set; }
+
+		/// <summary>
+		/// int; an out-of-range value throws during deserialization.
+		/// </summary>
+		[JsonProperty("lastUpdate")]
+		public int LastUpdate { get; set; }
+
+        [JsonProperty("shortName")]
+        public string ShortName { get; set; }
+
+        [JsonProperty("fullName")]
+        public string FullName { get; set; }
+
+		[JsonProperty("inn")]
+		public string Inn { get; set; }
+
+		[JsonProperty("kpp")]
+		public string Kpp { get; set; }
+
+		[JsonProperty("ogrn")]
+		public string Ogrn { get; set; }
+
+		[JsonProperty("okopf")]
+		public string Okopf { get; set; }
+
+		[JsonProperty("isActual")]
+		public bool IsActual { get; set; }
+
+		[JsonProperty("registryOrganizationType")]
+		public string RegistryOrganizationType { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System.ComponentModel;
+
+namespace GisGkhHttp.Model.HoaMembers.Enums
+{
+    /// <summary>
+    /// Whether a member was elected to the board or the audit commission, or to neither.
+    /// </summary>
+    public enum ElectionInfo
+    {
+        [Description(description: "Избран в состав правления товарищества, кооператива")]
+        ELECTED_TO_MANAGEMENT_BOARD,
+        [Description(description: "Избран в состав ревизионной комиссии товарищества, кооператива")]
+        ELECTED_TO_AUDIT_COMMISSION,
+        [Description(description: "Не включен в состав правления/ревизионной комиссии товарищества, кооператива")]
+        NOT_ELECTED
+    }
+}

@@ -1,0 +1,12 @@
+namespace GisGkhHttp.Model.Houses.Enums
+{
+    /// <summary>
+    /// Publication state of a menu item.
+    /// </summary>
+    public enum MenuStatus
+    {
+        PROJECT,
+        PUBLISHED,
+        ANNULLED
+    }
+}

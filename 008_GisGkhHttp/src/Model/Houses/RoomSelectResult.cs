@@ -1,0 +1,8 @@
+namespace GisGkhHttp.Model.Houses
+{
+    public class RoomSelectResult
+    {
+        public Room[] Items { get; set; }
+        public int Total { get; set; }
+    }
+}

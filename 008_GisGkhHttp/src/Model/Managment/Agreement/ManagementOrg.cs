@@ -1,0 +1,36 @@
+using System.Reflection;
+using Newtonsoft.Json;
+
+namespace GisGkhHttp.Model.Managment.Agreement
+{
+    /// <summary>
+    /// Organization details as returned by the registry. Inn, Kpp and Ogrn are kept as strings.
+    /// </summary>
+    [Obfuscation(Feature = "trigger", Exclude = false)]
+    public class ManagementOrg
+    {
+        [JsonProperty("guid")]
+        public string Guid { get; set; }
+        /// <summary>
+        /// A plain int, so a value above int range in the JSON makes deserialization fail.
+        /// </summary>
+        [JsonProperty("lastUpdate")]
+        public int LastUpdate { get; set; }
+        [JsonProperty("shortName")]
+        public string ShortName { get; set; }
+        [JsonProperty("fullName")]
+        public string FullName { get; set; }
+        [JsonProperty("inn")]
+        public string Inn { get; set; }
+        [JsonProperty("kpp")]
+        public string Kpp { get; set; }
+        [JsonProperty("ogrn")]
+        public string Ogrn { get; set; }
+        [JsonProperty("okopf")]
+        public string Okopf { get; set; }
+        [JsonProperty("isActual")]
+        public bool IsActual { get; set; }
+        [JsonProperty("registryOrganizationType")]
+        public string RegistryOrganizationType { get; set; }
+    }
+}

@@ -1,0 +1,139 @@
+using Newtonsoft.Json;
+
+namespace GisGkhHttp.Model.Payment.PaymentServices
+{
+
+    /// <summary>
+    /// One housing service charge line for a period. It parallels AdditionalServiceTypeCharge, but
+    /// the service comes from the housingService property.
+    /// </summary>
+    public class HousingServiceCharge
+    {
+        [JsonProperty("guid")]
+        public string Guid { get; set; }
+
+        [JsonProperty("rootGuid")]
+        public string RootGuid { get; set; }
+
+        [JsonProperty("lastUpdateUnixTime")]
+        public long? LastUpdateUnixTime { get; set; }
+
+        [JsonProperty("lastUpdateDate")]
+        public string LastUpdateDate { get; set; }
+
+        [JsonProperty("createDate")]
+        public string CreateDate { get; set; }
+
+        /// <summary>
+        /// Monetary and volume fields are nullable doubles; null means absent, and totals are taken
+        /// as sent rather than derived from tariff times quantity.
+        /// </summary>
+        [JsonProperty("quantity")]
+        public double? Quantity { get; set; }
+
+        [JsonProperty("dimensionsUnitString")]
+        public string DimensionsUnitString { get; set; }
+
+        [JsonProperty("individualConsumption")]
+        public double? IndividualConsumption { get; set; }
+
+        [JsonProperty("houseOverallNeeds")]
+        public double? HouseOverallNeeds { get; set; }
+
+        [JsonProperty("tariff")]
+        public double? Tariff { get; set; }
+
+        [JsonProperty("individualConsumptionPayment")]
+        public double? IndividualConsumptionPayment { get; set; }
+
+        [JsonProperty("houseOverallNeedsTotalPayment")]
+        public double? HouseOverallNeedsTotalPayment { get; set; }
+
+        [JsonProperty("charged")]
+        public double? Charged { get; set; }
+
+        [JsonProperty("adjustment")]
+        public double? Adjustment { get; set; }
+
+        [JsonProperty("grant")]
+        public double? Grant { get; set; }
+
+        [JsonProperty("total")]
+        public double? Total { get; set; }
+
+        [JsonProperty("individualConsumptionTotal")]
+        public double? IndividualConsumptionTotal { get; set; }
+
+        [JsonProperty("houseOverallNeedsTotal")]
+        public double? HouseOverallNeedsTotal { get; set; }
+
+        [JsonProperty("isServiceRSOProvided")]
+        public bool? IsServiceRSOProvided { get; set; }
+
+        [JsonProperty("isServiceTKOProvided")]
+        public bool? IsServiceTKOProvided { get; set; }
+
+        [JsonProperty("calculationProcedure")]
+        public string CalculationProcedure { get; set; }
+
+        [JsonProperty("organizationGuid")]
+        public string OrganizationGuid { get; set; }
+
+        [JsonProperty("organizationRootGuid")]
+        public string OrganizationRootGuid { get; set; }
+
+        [JsonProperty("paymentRate")]
+        public double? PaymentRate { get; set; }
+
+        [JsonProperty("overpaymentAmount")]
+        public double? OverpaymentAmount { get; set; }
+
+        [JsonProperty("chargeCause")]
+        public string ChargeCause { get; set; }
+
+        [JsonProperty("dimensionsUnitOkei")]
+        public DimensionsUnitOkei DimensionsUnitOkei { get; set; }
+
+        /// <summary>
+        /// Wire name is housingService; the C# name Service matches the additional charge record so
+        /// both can be handled alike.
+        /// </summary>
+        [JsonProperty("housingService")]
+        public HousingService Service { get; set; }
+
+        /// <summary>
+        /// These are untyped objects that pass through unchanged on write.
+        /// </summary>
+        [JsonProperty("rowIndex")]
+        public object RowIndex { get; set; }
+
+        [JsonProperty("sheetIndex")]
+        public object SheetIndex { get; set; }
+
+        [JsonProperty("organization")]
+        public object Organization { get; set; }
+
+        [JsonProperty("paymentReceiverDTO")]
+        public PaymentReceiverDTO PaymentReceiverDTO { get; set; }
+
+        [JsonProperty("paymentRequisiteDTO")]
+        public object PaymentRequisiteDTO { get; set; }
+
+        [JsonProperty("paymentInformationKey")]
+        public object PaymentInformationKey { get; set; }
+
+        /// <summary>
+        /// Year and month are separate nullable ints, and the period is complete only when both are
+        /// set.
+        /// </summary>
+        [JsonProperty("periodYear")]
+        public int? PeriodYear { get; set; }
+
+        [JsonProperty("periodMonth")]
+        public int? PeriodMonth { get; set; }
+
+        [JsonProperty("duplicateIndex")]
+        public object DuplicateIndex { get; set; }
+
+    }
+}

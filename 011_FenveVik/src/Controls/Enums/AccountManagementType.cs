@@ -1,0 +1,17 @@
+using System.ComponentModel;
+
+namespace FenveVik.Controls.Enums
+{
+    /// <summary>
+    /// Descriptions are the texts shown in forms; the third value combines the first two.
+    /// </summary>
+    public enum AccountManagementType
+    {
+        [Description("По текущим обязательствам")]
+        RUNNING,
+        [Description("По завершенным обязательствам")]
+        COMPLETED,
+        [Description("По текущим и завершенным обязательствам")]
+        RUNNINGandCOMPLETED
+    }
+}

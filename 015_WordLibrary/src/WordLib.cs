@@ -1,0 +1,135 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+using Microsoft.Office.Interop.Word;
+
+namespace WordLibrary
+{
+    public static class WordLib
+    {
+        public static Microsoft.Office.Interop.Word.Application GetNewWordApplication()
+        {
+            Microsoft.Office.Interop.Word.Application word =
+                (Microsoft.Office.Interop.Word.Application)Activator.CreateInstance(
+                Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
+
+            // Word stays hidden and silent so no dialog blocks the program during filling.
+            word.Visible = false;
+
+            word.DisplayAlerts = Microsoft.Office.Interop.Word.WdAlertLevel.wdAlertsNone;
+
+            return word;
+        }
+
+        /// <summary>
+        /// Any failure while opening gives null, and the caller must check it before using the
+        /// document.
+        /// </summary>
+        public static Microsoft.Office.Interop.Word.Document OpenDocument(Microsoft.Office.Interop.Word.Application word, string FileName)
+        {
+            Microsoft.Office.Interop.Word.Document doc =
+                (Microsoft.Office.Interop.Word.Document)Activator.CreateInstance(
+                Type.GetTypeFromCLSID(new Guid("00020906-0000-0000-C000-000000000046")));
+
+            object missing = Type.Missing;
+
+            try
+            {
+                object file_name = FileName;
+                // The third argument asks Word to confirm format conversion when the template is
+                // not in Word's own format.
+                object confirm = true;
+
+                doc = word.Documents.Open(ref file_name, ref missing, ref confirm, ref missing, ref missing,
+                                        ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
+                                        ref missing, ref missing, ref missing, ref missing);
+
+                return doc;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        public static void SaveDocument(Microsoft.Office.Interop.Word.Document doc, string fileName)
+        {
+            object missing = Type.Missing;
+            object file_name = fileName;
+            doc.SaveAs(ref file_name, ref missing, ref missing,
+             ref missing, ref missing, ref missing, ref missing,
+             ref missing, ref missing, ref missing, ref missing,
+             ref missing, ref missing, ref missing, ref missing,
+             ref missing);
+        }
+
+        /// <summary>
+        /// Each story (main text, headers, footers, text boxes and so on) has its own Range, so
+        /// replacing in the main text alone would miss text placed elsewhere. Returns false on any
+        /// error instead of throwing.
+        /// </summary>
+        public static Boolean DoSearchAndReplaceInWord(Microsoft.Office.Interop.Word.Document doc,
+    string PlaceName, string Value)
+        {
+            object missing = Type.Missing;
+            try
+            {
+                doc.Activate();
+                foreach (Microsoft.Office.Interop.Word.Range rng in doc.StoryRanges)
+                {
+                    rng.Find.Text = PlaceName;
+                    rng.Find.Replacement.Text = Value;
+                    rng.Find.Wrap = Microsoft.Office.Interop.Word.WdFindWrap.wdFindContinue;
+
+                    // The Replace argument is boxed because Execute takes every argument by
+                    // reference.
+                    object replaceALL = Microsoft.Office.Interop.Word.WdReplace.wdReplaceAll;
+
+                    rng.Find.Execute(ref missing, ref missing, ref missing, ref missing, ref missing,
+                        ref missing, ref missing, ref missing, ref missing, ref missing, ref replaceALL,
+                        ref missing, ref missing, ref missing, ref missing);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public static void Protect(Microsoft.Office.Interop.Word.Document doc, string password)
+        {
+            object bookmarks = false;
+            object pasw = password;
+            object usingIRM = false;
+            object enforceStyleLock = false;
+
+            // After this only form fields can be edited; unlocking needs the same password.
+            doc.Protect(Microsoft.Office.Interop.Word.WdProtectionType.wdAllowOnlyFormFields, ref bookmarks, ref pasw, ref usingIRM, ref enforceStyleLock);
+        }
+
+        public static void ShowWord(Microsoft.Office.Interop.Word.Application word)
+        {
+            word.Visible = true;
+        }
+
+        public static Microsoft.Office.Interop.Word.Fields GetFields(Microsoft.Office.Interop.Word.Document doc)
+        {
+            return doc.Fields;
+        }
+
+        public static void ReleaseWord(Microsoft.Office.Interop.Word.Application word, Microsoft.Office.Interop.Word.Document doc)
+        {
+            object missing = System.Type.Missing;
+            ((Microsoft.Office.Interop.Word._Application)word).Quit(ref missing, ref missing, ref missing);
+            Marshal.ReleaseComObject(word);
+
+            // Collecting frees remaining runtime wrappers of Word objects, such as fields and
+            // ranges, so the Word process can end.
+            GC.Collect();
+            GC.GetTotalMemory(true);
+        }
+    }
+
+}
