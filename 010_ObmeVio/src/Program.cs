@@ -5,9 +5,6 @@ using FenveVik.AppSettings;
 using System.Reflection;
 using FenveVik.Logging;
 using System.IO;
-using ObmeVio.GkhObject;
-using ObmeVio.GkhObject.Repository;
-using ObmeVio.GkhObject.Model;
 using ObmeVio.DBModel.Repository;
 
 namespace ObmeVio

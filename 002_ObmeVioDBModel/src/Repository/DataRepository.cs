@@ -5,9 +5,6 @@ using System.Data.Common;
 using System.ComponentModel;
 using System.Linq;
 using System.Resources;
-using ObmeVio.DataModel.EntityFactory;
-using ProgramData;
-using PublicData;
 
 namespace ObmeVio.DBModel.Repository {
     public abstract class DataRepository : DBRepository {

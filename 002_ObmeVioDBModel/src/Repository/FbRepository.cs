@@ -274,7 +274,7 @@ namespace ObmeVio.DBModel.Repository
 
             foreach (var sql in scr.Results)
             {
-                base.ExecuteSQL(sql);
+                base.ExecuteSQL(sql.Text);
             }
         }
     }

@@ -1,14 +1,11 @@
 namespace FenveVik.Export
 {
-    using DBSetExtension;
+    using global::DBSetExtension;
 
     using System;
     using System.Linq;
     using System.IO;
 
-    using Metadata;
-
-    using Model;
 
     /// <summary>
     /// Создаёт новые папки для выгрузки по договорам содержания и ремонта

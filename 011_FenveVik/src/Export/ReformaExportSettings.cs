@@ -5,7 +5,6 @@ using System.ComponentModel.Design.Serialization;
 using System.IO;
 using System.Linq;
 using FenveVik.AppSettings;
-using FenveVik.Common.Extensions;
 using FenveVik.Controls;
 
 namespace FenveVik.Export

@@ -1,4 +1,5 @@
 using System.CodeDom.Compiler;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace FenveVik.Logging
 {
@@ -17,6 +18,24 @@ namespace FenveVik.Logging
         {
             // Writes a start line with a timestamp as soon as the logger is initialized.
             this.Log("Start logging", true); 
+        }
+
+        public override void Log(string message, bool includeTimeSpamp = true)
+        {
+            lock (LockObj)
+                using (var connection = new FbConnection(ConnectionString))
+                using (var command = connection.CreateCommand())
+                {
+                    connection.Open();
+                    command.CommandText = "INSERT INTO LOG (MESSAGE) VALUES (@MESSAGE)";
+                    command.Parameters.AddWithValue("@MESSAGE", Formater.FormatMessage(message, includeTimeSpamp));
+                    command.ExecuteNonQuery();
+                }
+        }
+
+        public override bool IsOwnDestination(object dest)
+        {
+            return dest as string == ConnectionString;
         }
 
         public override void ClearLog()

@@ -5,9 +5,20 @@ namespace FenveVik.Logging
     /// </summary>
     public enum LogLevel
     {
-        Debug, //Отладка
-        Info, //Инфо
-        Warn, //Варн
-        Error //Ошибка
+        All = -3, // logger threshold that takes every message
+        Trace = -2,
+        Debug = 0, //Отладка
+        DEBUG = Debug,
+        Info = 1, //Инфо
+        Information = Info,
+        Status = Info,
+        EverythingButDebug = Info,
+        Warn = 2, //Варн
+        Warning = Warn,
+        warning = Warn,
+        Error = 3, //Ошибка
+        ErrorsOnly = Error,
+        CRITICAL = 4,
+        None = 5
     }
 }

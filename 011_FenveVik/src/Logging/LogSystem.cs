@@ -52,7 +52,7 @@ namespace FenveVik.Logging
         /// <param name="message">Текст сообщения для печати</param>
         /// <param name="level">Уровень отладочной печати</param>
         /// <param name="destination">Ссылка на лог который должен распечатать сообщение или NULL - выводится во все логи</param>
-        public void Log(string message, LogLevel level, string destination, bool includeTimeSpamp = true)
+        public void Log(string message, LogLevel level = LogLevel.Info, string destination = "", bool includeTimeSpamp = true)
         {
             // A message goes to a logger only when its level is at or above the logger's Level and
             // the destination matches.
