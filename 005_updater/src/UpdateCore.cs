@@ -7,11 +7,11 @@ using System.Windows.Forms;
 
 internal static class UpdateCore
 {
-    public const String path_updateFolder = "update" + @"\";
+    public static readonly String path_updateFolder = "update" + Path.DirectorySeparatorChar;
     public const String path_updateTempFolder = "updatetemp" + @"\";
     public const String name_update = "updatefile.upd";
     public const String name_downloadingUpdate = "update.upd.download";
-    public const String path_unpackUpdateFolder = path_updateFolder + @"unpack" + @"\";
+    public static readonly String path_unpackUpdateFolder = path_updateFolder + @"unpack" + Path.DirectorySeparatorChar;
     public const String path_archiver = "data\\7z.exe";
     public const String path_updaterProgram = "updater.exe";
 

@@ -5,7 +5,6 @@ using System.Linq;
 using FenveVik;
 using FenveVik.DBSetExtension;
 using FenveVik.Export;
-using ReformaGkhApi.ReformaGkhApi;
 using ReformaGkhApi.ReformaGkhService;
 
 namespace ReformaGkhApi {

@@ -36,7 +36,7 @@ namespace ReformaGkhApi
 			{
 				company.ogrn = Get<string>("FIRM.FIRM_NUMBEROGRN");
 				// The phone is capped at 32 characters.
-				company.phone = Get<string>("FIRM.FIRM_TELEPHONE", null, true, max_length: 32);
+				company.phone = Get<string>("FIRM.FIRM_TELEPHONE", null, true, null, 32);
 				company.fax = Get<string>("FIRM.FIRM_FAX");
 				company.email = Get<string>("FIRM.FIRM_EMAIL");
 				company.site = Get<string>("FIRM.FIRM_SITE");

@@ -1,6 +1,5 @@
 using System;
 using FenveVik.Helpers;
-using FenveVik.DAO;
 using System.ServiceModel;
 using ReformaGkhApi.ReformaGkhService;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.ServiceModel;
+using FenveVik;
 
 namespace ReformaGkhApi
 {
@@ -740,6 +741,14 @@ namespace ReformaGkhApi
 				}
 
 				#endregion
+
+				// The Russian names of RelatonType share values with the tables above, and ToString
+				// may give either name of a value, so every name is made to reach the value's table.
+				var names = Enum.GetNames(typeof(RelatonType));
+				foreach (var alias in names)
+					foreach (var table in names)
+						if (rel.Contains(table) && Enum.Parse(typeof(RelatonType), alias).Equals(Enum.Parse(typeof(RelatonType), table)))
+							rel.AddAlias(alias, table);
 			}
 
 			#endregion

@@ -280,7 +280,7 @@ namespace ReformaGkhApi
             }
         }
 
-        public void SetRequestForSubmit(string[] inn)
+        public void SetRequestForSubmit(params string[] inn)
         {
             ServiceClient.SetRequestForSubmit(inn);
         }
@@ -548,7 +548,7 @@ namespace ReformaGkhApi
                     {
                         TrySave("АНКЕТА ОРГАНИЗАЦИИ", () =>
                         {
-                            var company_id = ServiceClient.SetCompanyProfile988(this.orgInn, reportingPeriod.id, responseCompany.company_profile_data);
+                            ServiceClient.SetCompanyProfile988(this.orgInn, reportingPeriod.id, responseCompany.company_profile_data);
                         });
                     }
                 }

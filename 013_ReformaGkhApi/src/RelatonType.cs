@@ -1,8 +1,9 @@
 namespace ReformaGkhApi
 {
     /// <summary>
-    /// Members have no explicit values, so each is numbered by position from zero; inserting or
-    /// reordering members shifts every later number.
+    /// The table members have no explicit values, so each is numbered by position from zero;
+    /// inserting or reordering them shifts every later number. The Russian names at the end, used by
+    /// GkhImport, are aliases that share the value of their table's member.
     /// </summary>
     public enum RelatonType
     {
@@ -54,6 +55,37 @@ namespace ReformaGkhApi
         AlarmReasonEnum,
         AlarmFailureReasonEnum,
         PersonType,
-        FormingOverhaulFundEnum
+        FormingOverhaulFundEnum,
+
+        РолиРаботниковОрганизации = PersonType,
+        МногоКвартирныйДом = HouseType988Enum,
+        СпособФормированияФонда = FormingOverhaulFundEnum,
+        КлассЭнергетическойЭффективности = HouseEnergyEfficiencyClass988Enum,
+        ТипФундамента = HouseFoundationTypeEnum,
+        МатериалПерекрытий = HouseFloorType988Enum,
+        МатериалСтен = HouseWallMaterial988Enum,
+        ТипМусоропровода = HouseChuteTypeEnum,
+        МатериалФасада = HouseFacadeTypeEnum,
+        ТипКровли = HouseRoofTypeEnum,
+        МатериалКровли = HouseRoofingTypeEnum,
+        ТипЭлектроснабжения = HouseElectricalTypeEnum,
+        ТипОтопления = HouseHeatingTypeEnum,
+        ТипГВС = HouseHotWaterTypeEnum,
+        ТипХВС = HouseColdWaterTypeEnum,
+        ТипВодоотведения = HouseSewerageTypeEnum,
+        ТипГазоснабжения = HouseGasTypeEnum,
+        ТипВентиляции = HouseVentilationTypeEnum,
+        ТипПротивопожарныйСистемы = HouseFirefightingTypeEnum,
+        ТипВодостока = HouseDrainageTypeEnum,
+        ТипЛифтов = HouseLiftTypeEnum,
+        СтатусЗаполненияПУ = MeteringDeviceAvailabilityEnum,
+        РесурсПУ = HouseCommunalServiceTypeEnum,
+        ТипПУ = HouseMeterTypeEnum,
+        ЕдиницыИзмерения = UnitOfMeasureEnum,
+        ТипРесурсаКУ = HouseCommunalServiceTypeEnum,
+        ХарактерЗаполненияРесурсаКУ = CommunalServiceFillingFactEnum,
+        СпособПоставкиРесурсаКУ = CommunalServiceMethodEnum,
+        РаботаУслуга = HouseServiceNameEnum,
+        Периодичность = HouseReportServicesVolumesPeriodicityEnum
     }
 }

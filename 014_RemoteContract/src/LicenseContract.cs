@@ -42,25 +42,33 @@ namespace RemoteContract
     }
 
     /// <summary>
-    /// These enums are sent by member name, not number. Zero is not a member, so a property of
-    /// these types left at its default cannot be serialized.
+    /// These enums are sent by member name, not number. Zero is a member of ActionStatus only
+    /// (Check, the status LicenseHelper sends when none is set), so a ResultType or UserStatus
+    /// property left at its default cannot be serialized.
     /// </summary>
     public enum ActionStatus
     {
+        Check=0,
         IMPORT=1,
         EXPORT=2
     }
     public enum ResultType
     {
         OK=1,
-        Fail=2
+        Fail=2,
+        Good=3,
+        NotValid=4
     }
     public enum UserStatus
     {
         ADMIN = 1,
         USER=2,
         DEMO=3,
-        PROMO=4
+        PROMO=4,
+        Cert=5,
+        DemoCert=6,
+        PromoCert=7,
+        Check=8
     }
 
     // Интерфейс удаленной службы лицензирования

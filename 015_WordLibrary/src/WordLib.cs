@@ -10,9 +10,10 @@ namespace WordLibrary
     {
         public static Microsoft.Office.Interop.Word.Application GetNewWordApplication()
         {
+            // new, not CLSID activation: the interop type reaches the same class through its
+            // coclass, and Mono (no COM; the Word stand-in there) aborts on CLSID activation.
             Microsoft.Office.Interop.Word.Application word =
-                (Microsoft.Office.Interop.Word.Application)Activator.CreateInstance(
-                Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
+                new Microsoft.Office.Interop.Word.Application();
 
             // Word stays hidden and silent so no dialog blocks the program during filling.
             word.Visible = false;
@@ -29,8 +30,7 @@ namespace WordLibrary
         public static Microsoft.Office.Interop.Word.Document OpenDocument(Microsoft.Office.Interop.Word.Application word, string FileName)
         {
             Microsoft.Office.Interop.Word.Document doc =
-                (Microsoft.Office.Interop.Word.Document)Activator.CreateInstance(
-                Type.GetTypeFromCLSID(new Guid("00020906-0000-0000-C000-000000000046")));
+                new Microsoft.Office.Interop.Word.Document();
 
             object missing = Type.Missing;
 
@@ -123,7 +123,8 @@ namespace WordLibrary
         {
             object missing = System.Type.Missing;
             ((Microsoft.Office.Interop.Word._Application)word).Quit(ref missing, ref missing, ref missing);
-            Marshal.ReleaseComObject(word);
+            // Only a COM object can be released; the stand-in's Application is not one.
+            if (Marshal.IsComObject(word)) Marshal.ReleaseComObject(word);
 
             // Collecting frees remaining runtime wrappers of Word objects, such as fields and
             // ranges, so the Word process can end.

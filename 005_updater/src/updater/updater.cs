@@ -177,9 +177,9 @@ namespace updater
         /// </summary>
         private void installUpdate()
         {
-            String unpackFilesDir = Path.Combine(UpdateCore.path_unpackUpdateFolder, "files\\");
+            String unpackFilesDir = Path.Combine(UpdateCore.path_unpackUpdateFolder, "files" + Path.DirectorySeparatorChar);
             String unpackDeleteFilesFile = Path.Combine(UpdateCore.path_unpackUpdateFolder, "deleteList.txt");
-            String unpackScriptsDir = Path.Combine(UpdateCore.path_unpackUpdateFolder, "scripts\\");
+            String unpackScriptsDir = Path.Combine(UpdateCore.path_unpackUpdateFolder, "scripts" + Path.DirectorySeparatorChar);
 
             if (File.Exists(unpackDeleteFilesFile))
             {
@@ -318,7 +318,7 @@ namespace updater
                         {
                             cmd = connection.CreateCommand();
                             cmd.Transaction = transaction;
-                            cmd.CommandText = sqlCommand;
+                            cmd.CommandText = sqlCommand.Text;
 
                             cmd.ExecuteNonQuery();
                             cmd.Dispose();

@@ -117,10 +117,10 @@ namespace ObmeVio.Controls
 					this.WriteLog882(logHeader.ToString(), false);
 
 					var client = new ReformaGkhApiClient(
-						canDownload: false,
-						isDebug: globalSettings882.DebugMode,
-						xsdFileNameOrDirectory: tbLogin.Text,
-						reportZipPath: tbPassword.Text);
+						testMode: false,
+						debugMode: globalSettings882.DebugMode,
+						login: tbLogin.Text,
+						password: tbPassword.Text);
 
 					client.Settings731 = globalSettings731;
 					client.Settings882 = globalSettings882;

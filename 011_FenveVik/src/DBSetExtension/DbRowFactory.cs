@@ -33,7 +33,11 @@ namespace DBSetExtension
     {
         AllowDBNull,
         DisallowDBNull,
-        FromColumnModel
+        FromColumnModel,
+        Set = FromColumnModel,
+        Select = FromColumnModel,
+        New = FromColumnModel,
+        ValueDisplayText = FromColumnModel
     }
     #endregion
 

@@ -26,6 +26,8 @@ namespace FenveVik.Export
             RollOver,
             [Description("Расторжение")]      
             Terminate,
+            [Description("Создание")]
+            PlacingContract = Create,
         }
 
         public enum CharterActionKind
@@ -40,6 +42,8 @@ namespace FenveVik.Export
             RollOver,
             [Description("Расторжение")]
             Terminate,
+            [Description("Создание")]
+            PlacingCharter = Create,
         }
 
         public enum OGFActionKind
@@ -47,7 +51,9 @@ namespace FenveVik.Export
             [Description("Пропуск")]
             None,
             [Description("Выгрузка")]
-            Export
+            Export,
+            [Description("Выгрузка")]
+            Update = Export
         }
 
         /// <summary>
@@ -98,7 +104,9 @@ namespace FenveVik.Export
             [Description("Камчатка")]
             Kamchatka,
             [Description("Анадырь")]
-            Anadyr
+            Anadyr,
+            [Description("(не выбрано)")]
+            Unassigned = None
         }
 
         /// <summary>

@@ -12,6 +12,10 @@ namespace FenveVik.Helpers
         [Description("Решение принято")]
         Accepted     = 1,
         [Description("Решение не принято")]
-        NotAccepted  = 2
+        NotAccepted  = 2,
+        [Description("Решение принято")]
+        Приняли = Accepted,
+        [Description("Решение не принято")]
+        НеПриняли = NotAccepted
     }
 }

@@ -12,7 +12,9 @@ namespace FenveVik.Helpers
         [Description("Обновление")]
         Update = 1,
         [Description("Аннулирование")]
-        Annul  = 2
+        Annul  = 2,
+        [Description("Аннулирование")]
+        Annulation = Annul
 
     }
 }

@@ -63,7 +63,7 @@ namespace TalveVex.PGP
 					encrypterOut = dataGenerator.Open(dataCompressorStream, new byte[1 << 14]);
 
 					PgpLiteralDataGenerator pgpLiteralDataGenerator = new PgpLiteralDataGenerator();
-					Stream pOut = pgpLiteralDataGenerator.Open(encrypterOut, PgpLiteralData.Binary, "CONSOLE", new DateTime(), new byte[16384]);
+					Stream pOut = pgpLiteralDataGenerator.Open(encrypterOut, PgpLiteralData.Binary, "CONSOLE", DateTime.UtcNow, new byte[16384]);
 
 
 					int read;
@@ -74,12 +74,15 @@ namespace TalveVex.PGP
 						signatureGenerator.Update(buffer, 0, read);
 						pOut.Write(buffer, 0, read);
 					}
+					pOut.Close();
+					encrypterOut.Close();
 
 					Stream os = signatureGenerator.Generate().Encode();
 					while ((read = os.Read(buffer, 0, buffer.Length)) > 0)
 					{
 						dataCompressorStream.Write(buffer, 0, read);
 					}
+					dataCompressorStream.Close();
 				}
 			}
 		}

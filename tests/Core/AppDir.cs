@@ -1,0 +1,84 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// A copy of ObmeVio's build output in a temp folder (empty template, server.ini, path links), pointed at the
+    /// local Firebird server.
+    /// </summary>
+    public sealed class AppDir : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        public static readonly string BuildDir = System.IO.Path.Combine(Root, "010_ObmeVio", "bin", "Debug", "net48");
+
+        public string Path { get; }
+        public string DbDir => System.IO.Path.Combine(Path, "Fb", "Db");
+        public string DbFile => System.IO.Path.Combine(DbDir, "JKH.FDB");
+
+        public AppDir()
+        {
+            Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "obmevio-" + Guid.NewGuid().ToString("N"));
+            Run("cp", "-a", BuildDir, Path);
+            // Only what the build made: no database, settings or logs of an earlier run.
+            File.Delete(DbFile);
+            File.Delete(System.IO.Path.Combine(Path, "Setting_App.json"));
+            File.Delete(System.IO.Path.Combine(Path, "errrr.txt"));
+            if (Directory.Exists(System.IO.Path.Combine(Path, "Logs"))) Directory.Delete(System.IO.Path.Combine(Path, "Logs"), true);
+            File.WriteAllText(System.IO.Path.Combine(Path, "server.ini"), "localhost\n" + DbDir + "\n");
+        }
+
+        /// <summary>Puts the empty template in place as the working database.</summary>
+        public AppDir WithDatabase()
+        {
+            File.Copy(System.IO.Path.Combine(DbDir, "JKH_Clear.FDB"), DbFile);
+            return this;
+        }
+
+        public string ConnectionString => new FbConnectionStringBuilder
+        {
+            DataSource = "localhost", Database = DbFile, UserID = "SYSDBA", Password = "masterkey", Charset = "WIN1251"
+        }.ToString();
+
+        public object Scalar(string sql)
+        {
+            using (var connection = new FbConnection(ConnectionString))
+            using (var command = new FbCommand(sql, connection))
+            {
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+
+        public static string Run(string file, params string[] args)
+        {
+            var info = new ProcessStartInfo(file, string.Join(" ", Array.ConvertAll(args, a => "\"" + a + "\"")))
+            { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var process = Process.Start(info))
+            {
+                var output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
+        }
+
+        private static string FindRoot()
+        {
+            var dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(System.IO.Path.Combine(dir, "Directory.Build.props")))
+                dir = System.IO.Path.GetDirectoryName(dir.TrimEnd('/'));
+            return dir;
+        }
+
+        public void Dispose()
+        {
+            FbConnection.ClearAllPools();
+            try { Directory.Delete(Path, true); } catch (IOException) { }
+        }
+    }
+}
