@@ -6,12 +6,14 @@ using System.Threading;
 using System.Windows.Forms;
 using ExampleAppWebPars.Properties;
 using OpenQA.Selenium;
+using Keys = OpenQA.Selenium.Keys;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Firefox;
 using OpenQA.Selenium.IE;
 using OpenQA.Selenium.Remote;
 using OpenQA.Selenium.Support.UI;
 using System.IO;
+using System.Configuration;
 
 namespace ExampleAppWebPars
 {
@@ -42,10 +44,11 @@ namespace ExampleAppWebPars
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            // Chrome is the only browser started here, and Main returns once the whole step list
-            // has run or stopped.
+            // Chrome is the only browser started here, and Main closes it and returns once the whole
+            // step list has run or stopped.
             WebIns web = new WebIns(Browser.Chrome, "https://ais.reformagkh.ru");
             web.SetVal();
+            web.Dispose();
 
         }
 
@@ -94,6 +97,8 @@ namespace ExampleAppWebPars
                     {
                         var options = new ChromeOptions();
                         options.AddArgument("start-maximized");
+                        // Extra browser arguments (e.g. headless) come from the ChromeArguments setting.
+                        options.AddArguments((ConfigurationManager.AppSettings["ChromeArguments"] ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
 
                         driver = new ChromeDriver(options);
                     }
@@ -107,6 +112,8 @@ namespace ExampleAppWebPars
                 default:
                     throw new InvalidOperationException("Данный браузер не поддерживается");
             }
+            // The SiteUrl setting, when given, sends the start to another host (e.g. a local stand-in), keeping the path.
+            if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings["SiteUrl"])) url = new Uri(new Uri(ConfigurationManager.AppSettings["SiteUrl"]), new Uri(url).PathAndQuery).ToString();
             driver.Navigate().GoToUrl(url);
 
             string dir = "WebLogs";
@@ -612,9 +619,9 @@ namespace ExampleAppWebPars
         /// <param name="ruls"></param>
         public void ExecRules(List<ItemStep> ruls)
         {
-            Rules.Clear();
-            // Rules now refers to the caller's list. SetVal passes this.Rules itself, which is why
-            // the Clear call comes first and does not empty that list.
+            // SetVal passes this.Rules itself: only a different previous list is cleared, so the
+            // handed list keeps its steps. Rules then refers to the caller's list.
+            if (Rules != ruls) Rules.Clear();
             Rules = ruls;
             Start();
         }

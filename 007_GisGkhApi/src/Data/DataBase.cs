@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using FenveVik;
 using FenveVik.Export;
-using FenveVik.Log;
 using DBSetExtension;
 using System.Windows.Forms;
 using GisGkhApi.HouseManagementService;

@@ -6,11 +6,8 @@ namespace GisGkhApi.Data
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
-    using Home;
-    using Ic.Db;
     using ServicesService;
 
-    using Ic.Collections;
     #endregion
 
     /// <summary>

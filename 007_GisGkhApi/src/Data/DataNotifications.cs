@@ -1,6 +1,5 @@
 using GisGkhApi.BillsService;
 using GisGkhApi.PaymentServiceAsync;
-using GisGkhApi.Logger;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -35,7 +34,7 @@ namespace GisGkhApi.Data
         {
 
             listDataNotification.Clear();
-            HomeFIAS = DataHelper.HomeRow["HOME_FIAS"].ToString();
+            HomeFIAS = ((DataRowView)DataHelper.HomeRow)["HOME_FIAS"].ToString();
             var listAccountData = DataHelper.GetExportAccountData();
 
             var errorMsg = GisGkhApiClient.GetErrorMessage(listAccountData);
@@ -155,7 +154,7 @@ namespace GisGkhApi.Data
             {
                 throw new Exception($"RowData не может быть null");
             }
-            HomeFIAS = DataHelper.HomeRow["HOME_FIAS"].ToString();
+            HomeFIAS = ((DataRowView)DataHelper.HomeRow)["HOME_FIAS"].ToString();
 
             // Picks the notices of every payment document on accounts in this building's premises.
             // Rows that miss any join are left out.

@@ -207,6 +207,10 @@ namespace GisGkhApi.HouseManagementService {
         
         /// <remarks/>
         NextMounth,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        CurMounth = CurrentMounth,
     }
     
     /// <remarks/>
@@ -220,6 +224,10 @@ namespace GisGkhApi.HouseManagementService {
         
         /// <remarks/>
         NextMounth,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        CurMounth = CurrentMounth,
     }
     
     /// <remarks/>
@@ -233,6 +241,10 @@ namespace GisGkhApi.HouseManagementService {
         
         /// <remarks/>
         NextMounth,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        CurMounth = CurrentMounth,
     }
     
     /// <remarks/>
@@ -246,6 +258,10 @@ namespace GisGkhApi.HouseManagementService {
         
         /// <remarks/>
         NextMounth,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        CurMounth = CurrentMounth,
     }
     
     /// <remarks/>
@@ -640,6 +656,10 @@ namespace GisGkhApi.HouseManagementService {
         
         /// <remarks/>
         RightOrEncumbrance,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        No_CadastralNumber_EGRP_Registered = No_RSO_GKN_EGRP_Registered,
     }
     
     /// <remarks/>

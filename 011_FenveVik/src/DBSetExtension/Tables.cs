@@ -132,7 +132,8 @@ namespace DBSetExtension
         {
             get
             {
-                return values[index];
+                // Only ConvertNull changes what is read: DBNull comes back as null.
+                return fieldMode == DBRowFieldMode.ConvertNull && values[index] is DBNull ? null : values[index];
             }
             set
             {
@@ -155,7 +156,7 @@ namespace DBSetExtension
                     }
                     DBSetDataHandler.DefaultGetColumnNotExists(Table, columnName);
                 }
-                return this[column.ColumnIndex, DBRowFieldMode.FromColumnModel];
+                return this[column.ColumnIndex, fieldMode];
             }
             set
             {
@@ -244,7 +245,9 @@ namespace DBSetExtension
 
         private void setValue(ref object value, DBRowFieldMode fieldMode, int index, DBColumn column)
         {
-            PrepareValue(ref value, Table, fieldMode, index, column);
+            bool prepared;
+            if (!prepareModeValue(ref value, ref fieldMode, index, ref column, out prepared)) return;
+            if (!prepared) PrepareValue(ref value, Table, fieldMode, index, column);
 
             value = value ?? DBNull.Value;
             // Only Unchanged rows move to Modified. Added rows stay Added, and Modified rows stay
@@ -271,6 +274,85 @@ namespace DBSetExtension
                 }
             }
             this.values[index] = value;
+        }
+
+        /// <summary>
+        /// Applies the write modes beyond the DBNull rules of PrepareValue (see DBRowFieldMode).
+        /// Returns false when the field keeps its value; prepared is set when value is final.
+        /// Afterwards fieldMode is the mode PrepareValue applies. A Guid (a temporary key) and the
+        /// key column are never converted.
+        /// </summary>
+        private bool prepareModeValue(ref object value, ref DBRowFieldMode fieldMode, int index, ref DBColumn column, out bool prepared)
+        {
+            prepared = false;
+            column = column ?? Table.Columns[index];
+            switch (fieldMode)
+            {
+                case DBRowFieldMode.Update:
+                    if (FenveVik.DBSetExtension.DBData.IsEmpty(value)) return false;
+                    break;
+                case DBRowFieldMode.Insert:
+                    if ((RowState == DataRowState.Unchanged || RowState == DataRowState.Modified) && !FenveVik.DBSetExtension.DBData.IsEmpty(values[index])) return false;
+                    break;
+                case DBRowFieldMode.Clean:
+                    if (value is string)
+                    {
+                        value = ((string)value).Trim();
+                        if (((string)value).Length == 0) value = DBNull.Value;
+                    }
+                    break;
+                case DBRowFieldMode.ConvertNull:
+                    break;
+                case DBRowFieldMode.DBValue:
+                    prepared = true;
+                    if (value == null || (value is string && ((string)value).Length == 0)) value = DBNull.Value;
+                    return true;
+                case DBRowFieldMode.Value:
+                case DBRowFieldMode.XML:
+                    prepared = true;
+                    if (value is Guid || (Table.PrimaryKey != null && index == Table.PrimaryKey.ColumnIndex)) return true;
+                    value = fieldMode == DBRowFieldMode.XML && value is string ? ConvertXmlValue((string)value, column.DataType) : ConvertValue(value, column.DataType);
+                    return true;
+                default:
+                    return true;
+            }
+            fieldMode = DBRowFieldMode.FromColumnModel;
+            return true;
+        }
+
+        /// <summary>
+        /// Value mode: DBData.Convert to the column's type; DBNull when empty or not convertible.
+        /// </summary>
+        internal static object ConvertValue(object value, Type dataType)
+        {
+            if (FenveVik.DBSetExtension.DBData.IsEmpty(value)) return DBNull.Value;
+            if (dataType == typeof(object) || dataType == typeof(byte[]) || value.GetType() == dataType) return value;
+            Type target = dataType.IsValueType ? typeof(Nullable<>).MakeGenericType(dataType) : dataType;
+            return FenveVik.DBSetExtension.DBData.Convert(value, target) ?? DBNull.Value;
+        }
+
+        static readonly string[] xmlDateFormats = { "yyyy-MM-dd", "yyyy-MM-ddK", "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-ddTHH:mm:ss.FFFFFFFK", "yyyy-MM-ddTHH:mm:ssK", "dd.MM.yyyy", "dd.MM.yyyy HH:mm:ss" };
+
+        /// <summary>
+        /// XML mode for text: invariant numbers, XML dates or dd.MM.yyyy, true/false/1/0.
+        /// </summary>
+        internal static object ConvertXmlValue(string text, Type dataType)
+        {
+            text = text.Trim();
+            if (text.Length == 0) return DBNull.Value;
+            if (dataType == typeof(string) || dataType == typeof(object)) return text;
+            try
+            {
+                if (dataType == typeof(DateTime))
+                    return DateTime.ParseExact(text, xmlDateFormats, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None);
+                if (dataType == typeof(bool))
+                    return System.Xml.XmlConvert.ToBoolean(text.ToLowerInvariant());
+                return Convert.ChangeType(text, dataType, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException)
+            {
+                return DBNull.Value;
+            }
         }
 
         /// <summary>
@@ -840,6 +922,8 @@ namespace DBSetExtension
         /// </summary>
         public DBRowCollection GetRows(string tableName, Predicate<DBRow> Filter = null, string SqlQuery = null, DBSelectMode SelectMode = DBSelectMode.OnlyDataBase)
         {
+            // With a predicate, StrictSelect and SkipUndeleted search as Complex.
+            if (SelectMode == DBSelectMode.StrictSelect || SelectMode == DBSelectMode.SkipUndeleted) SelectMode = DBSelectMode.Complex;
             switch (SelectMode)
             {
                 case DBSelectMode.Complex:
@@ -924,6 +1008,28 @@ namespace DBSetExtension
                     }, null, DBSelectMode.OnlySet);
                 case DBSelectMode.OnlyDataBase:
                     return new DBRowCollection(this, Select(tableName, nameValuePair));
+                case DBSelectMode.StrictSelect:
+                case DBSelectMode.SkipUndeleted:
+                    {
+                        bool strict = selectMode == DBSelectMode.StrictSelect;
+                        DBRowCollection inSet = GetRows(tableName, delegate (DBRow x)
+                        {
+                            return x.RowState != DataRowState.Deleted && (strict ? filterPairStrict(x, nameValuePair) : filterPair(ref x, ref nameValuePair));
+                        }, null, DBSelectMode.OnlySet);
+                        if (inSet.Count > 0)
+                        {
+                            return inSet;
+                        }
+                        string query = prepareSqlQuery(nameValuePair, strict);
+                        if (query == null)
+                        {
+                            return inSet;
+                        }
+                        DBTable table = tables[tableName];
+                        int key = table.PrimaryKey.ColumnIndex;
+                        return new DBRowCollection(this, Select(tableName, null, query)).FindAll(row =>
+                            strict || !table.Rows.Exists(x => x.RowState == DataRowState.Deleted && Equals(x[key, DBRowFieldMode.FromColumnModel], row[key, DBRowFieldMode.FromColumnModel])));
+                    }
             }
             return new DBRowCollection(this);
         }
@@ -935,6 +1041,8 @@ namespace DBSetExtension
 
         public DBRow GetRow(string tableName, Predicate<DBRow> Filter = null, string SqlQuery = null, DBSelectMode SelectMode = DBSelectMode.Complex)
         {
+            // With a predicate, StrictSelect and SkipUndeleted search as Complex.
+            if (SelectMode == DBSelectMode.StrictSelect || SelectMode == DBSelectMode.SkipUndeleted) SelectMode = DBSelectMode.Complex;
             switch (SelectMode)
             {
                 case DBSelectMode.Complex:
@@ -1038,6 +1146,9 @@ namespace DBSetExtension
                         return GetRow(tableName, null, str, DBSelectMode.OnlyDataBase);
                     }
                     break;
+                case DBSelectMode.StrictSelect:
+                case DBSelectMode.SkipUndeleted:
+                    return getRowStrictOrSkipDeleted(tableName, selectMode, nameValuePair);
             }
             return null;
         }
@@ -1173,7 +1284,7 @@ namespace DBSetExtension
         }
 
 
-        private string prepareSqlQuery(object[] nameValuePair)
+        private string prepareSqlQuery(object[] nameValuePair, bool strict = false)
         {
             // Clears any parameters added before, so only this clause's parameters are sent.
             parameters.Clear();
@@ -1184,16 +1295,19 @@ namespace DBSetExtension
                     return null;
             }
 
-            StringBuilder sb = new StringBuilder("WHERE " +
-                String.Format("Lower({0}{1}{2})=Lower(@p0)", provider.QuotePrefix, nameValuePair[0], provider.QuoteSuffix));
-            AddSQLParameter("@p0", nameValuePair[1]);
-
-            for (int i = 2; i < nameValuePair.Length; i += 2)
+            // No pairs: every row of the table.
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0; i < nameValuePair.Length; i += 2)
             {
-                sb.Append(" AND " +
-                    String.Format("Lower({0}{1}{2})=Lower(@p{3})", provider.QuotePrefix, nameValuePair[i], provider.QuoteSuffix, i));
-                AddSQLParameter("@p" + i, nameValuePair[i + 1]);
-
+                // Text is compared without case through Lower(), except in StrictSelect; other
+                // values as they are (Lower() would turn a number or a date into text that differs
+                // from the parameter's), and an empty value matches NULL, as it does in the set.
+                object value = nameValuePair[i + 1];
+                string format = value == null || value is DBNull ? "{0}{1}{2} IS NULL"
+                    : strict || !(value is string) ? "{0}{1}{2}=@p{3}" : "Lower({0}{1}{2})=Lower(@p{3})";
+                sb.Append(i == 0 ? "WHERE " : " AND ");
+                sb.Append(String.Format(format, provider.QuotePrefix, nameValuePair[i], provider.QuoteSuffix, i));
+                if (!(value == null || value is DBNull)) AddSQLParameter("@p" + i, value);
             }
             return sb.ToString();
         }
@@ -1210,6 +1324,58 @@ namespace DBSetExtension
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// StrictSelect's match: equal values of the same type, or the same text with case and
+        /// spaces.
+        /// </summary>
+        private static bool filterPairStrict(DBRow row, object[] nameValuePair)
+        {
+            for (int i = 0; i < nameValuePair.Length; i += 2)
+            {
+                object value1 = row[(string)nameValuePair[i], DBRowFieldMode.FromColumnModel];
+                object value2 = nameValuePair[i + 1] ?? DBNull.Value;
+                if (value1.GetType() == value2.GetType() ? !Equals(value1, value2) : !String.Equals(value1.ToString(), value2.ToString(), StringComparison.Ordinal))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The first row of the set matching the pairs (deleted rows not counted), then the first
+        /// database row; used by StrictSelect and SkipUndeleted.
+        /// </summary>
+        private DBRow getRowStrictOrSkipDeleted(string tableName, DBSelectMode selectMode, object[] nameValuePair)
+        {
+            bool strict = selectMode == DBSelectMode.StrictSelect;
+            DBTable table = tables[tableName];
+            for (int i = 0; i < table.Rows.Count; i++)
+            {
+                DBRow row = table.Rows[i];
+                if (row.RowState != DataRowState.Deleted && (strict ? filterPairStrict(row, nameValuePair) : filterPair(ref row, ref nameValuePair)))
+                {
+                    return row;
+                }
+            }
+            string sqlQuery = prepareSqlQuery(nameValuePair, strict);
+            if (sqlQuery == null)
+            {
+                return null;
+            }
+            int key = table.PrimaryKey.ColumnIndex;
+            foreach (DBRow row in Select(tableName, null, sqlQuery))
+            {
+                // SkipUndeleted: a row the set holds as deleted stays deleted.
+                if (!strict && table.Rows.Exists(x => x.RowState == DataRowState.Deleted && Equals(x[key, DBRowFieldMode.FromColumnModel], row[key, DBRowFieldMode.FromColumnModel])))
+                {
+                    continue;
+                }
+                return row;
+            }
+            return null;
         }
 
         /// <summary>

@@ -106,7 +106,9 @@ namespace FenveVik.Export
             [Description("Анадырь")]
             Anadyr,
             [Description("(не выбрано)")]
-            Unassigned = None
+            Unassigned = None,
+            // No time zone chosen (009 Setting_gis_api).
+            Default = None
         }
 
         /// <summary>
@@ -121,7 +123,11 @@ namespace FenveVik.Export
             [Description("Basic-авторизация")]
             Basic,
             [Description("ППАК")]
-            PPAK
+            PPAK,
+            // The production stand (008, 009).
+            Prod = PPAK,
+            // The production stand (009 Setting_gis_api).
+            Production = PPAK
         }
 
         /// <summary>

@@ -12,6 +12,8 @@ namespace FenveVik.Controls.Enums
         [Description("По завершенным обязательствам")]
         COMPLETED,
         [Description("По текущим и завершенным обязательствам")]
-        RUNNINGandCOMPLETED
+        RUNNINGandCOMPLETED,
+        // No status chosen: accounts of every status (009 Setting_gis_http).
+        Undefined = RUNNINGandCOMPLETED
     }
 }

@@ -14,6 +14,10 @@ namespace FenveVik.Controls.Enums
         [Description("Лицевые счета шаблоном Excel")]
         ACCOUNTBYEXCEL,
         [Description("Обновление оснований в ЛС")]
-        ACCOUNTGROUNDBYEXCEL
+        ACCOUNTGROUNDBYEXCEL,
+        // Caller names (009 Setting_gis_template).
+        None = NO,
+        // Account grounds updated from the Excel template (009 Setting_gis_template).
+        ByExcel = ACCOUNTGROUNDBYEXCEL
     }
 }

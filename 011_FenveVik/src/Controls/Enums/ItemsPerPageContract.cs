@@ -17,6 +17,8 @@ namespace FenveVik.Controls.Enums
         [Description("50")]
         ItemsPerPage50 = 50,
         [Description("100 (по умолчанию)")]
-        ItemsPerPage100 = 100
+        ItemsPerPage100 = 100,
+        // The default page size (009 Setting_gis_http).
+        obj1 = ItemsPerPage100
     }
 }

@@ -1,0 +1,89 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using ExampleAppWebPars;
+using Xunit;
+
+namespace Tests.ExampleAppWebPars
+{
+    // J13: ExampleAppWebPars.exe runs its step list (WebIns.SetVal) in headless Chromium against the
+    // stand-in site stubs/WebParsSite, which a local python3 http.server serves on 127.0.0.1.
+    public class WebInsTests
+    {
+        [Fact]
+        public void StepListRunsToItsEndAgainstStandInSite()
+        {
+            string log = RunExeAgainst(SiteDir());
+            Assert.Equal(8, log.Split('\n').Count(l => l.Trim() == "good"));
+            Assert.EndsWith("ItemText:Поставляется через УО; ItemValue:; ItemNum:0;AllowOneStapBreak:False; ItemAction:Click; ItemParemetr:; ItemState:0; ItemTimer:0; EnabledStapBreak:False; EnabledStapCount:0; EnabledStapName:;\ngood", log.Replace("\r", "").TrimEnd());
+        }
+
+        [Fact]
+        public void UnknownBrowserIsRefused()
+        {
+            var ex = Assert.Throws<InvalidOperationException>(() => new WebIns((Browser)99, "http://127.0.0.1/"));
+            Assert.Equal("Данный браузер не поддерживается", ex.Message);
+        }
+
+        private static string SiteDir([CallerFilePath] string path = "")
+        {
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(path), "..", "..", "stubs", "WebParsSite"));
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        // Serves siteDir on 127.0.0.1 (python3 http.server) while a copy of the program, its config pointed there,
+        // runs in a fresh folder; returns its WebLogs file.
+        private static string RunExeAgainst(string siteDir)
+        {
+            int port = FreePort();
+            using (var server = Process.Start(new ProcessStartInfo("python3", $"-m http.server {port} --bind 127.0.0.1 --directory \"{siteDir}\"") { UseShellExecute = false }))
+            {
+                try
+                {
+                    System.Threading.Thread.Sleep(1000);
+                    return RunExe($"http://127.0.0.1:{port}/");
+                }
+                finally
+                {
+                    server.Kill();
+                }
+            }
+        }
+
+        // Runs a copy of the program, its config pointed at siteUrl, in a fresh folder; returns its WebLogs file.
+        private static string RunExe(string siteUrl)
+        {
+            string bin = Path.GetDirectoryName(new Uri(typeof(WebIns).Assembly.CodeBase).LocalPath);
+            string dir = Path.Combine(Path.GetTempPath(), "webpars-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            foreach (var name in new[] { "ExampleAppWebPars.exe", "WebDriver.dll", "WebDriver.Support.dll" })
+            {
+                File.Copy(Path.Combine(bin, name), Path.Combine(dir, name));
+            }
+            string config = File.ReadAllText(Path.Combine(bin, "ExampleAppWebPars.exe.config"));
+            config = System.Text.RegularExpressions.Regex.Replace(config, "key=\"SiteUrl\" value=\"[^\"]*\"", $"key=\"SiteUrl\" value=\"{siteUrl}\"");
+            File.WriteAllText(Path.Combine(dir, "ExampleAppWebPars.exe.config"), config);
+
+            var psi = new ProcessStartInfo("xvfb-run", "-a mono ExampleAppWebPars.exe") { UseShellExecute = false, WorkingDirectory = dir };
+            psi.EnvironmentVariables["LANG"] = "ru_RU.UTF-8";
+            using (var p = Process.Start(psi))
+            {
+                Assert.True(p.WaitForExit(300000), "ExampleAppWebPars.exe did not end");
+                Assert.Equal(0, p.ExitCode);
+            }
+            return File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "WebLogs")).Single());
+        }
+    }
+}
