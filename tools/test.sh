@@ -4,4 +4,9 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 bash tools/setup.sh
 dotnet build ObmeVio.slnx -v q -clp:ErrorsOnly
-xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build
+# The tests whose client reads its endpoint from the test config run in a process of their own: in a long run, Mono's
+# configuration system can lose the test assembly's config once other code has used the configuration classes.
+xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build \
+  --filter "FullyQualifiedName~LicenseServiceClientTests|FullyQualifiedName~GisGkhApiServiceHelperTests"
+xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build \
+  --filter "FullyQualifiedName!~LicenseServiceClientTests&FullyQualifiedName!~GisGkhApiServiceHelperTests"

@@ -87,10 +87,12 @@ namespace SoltaBex
 
         /// <summary>
         /// Defaults include logs and cache, exclude both templates, and start with an empty
-        /// personal list so GetFile can read Count without a null check.
+        /// personal list so GetFile can read Count without a null check, and an empty text (Mono's
+        /// TextBox.Paste throws on null).
         /// </summary>
         public FeedBackSetting()
         {
+            TextЕreatment = "";
             FileLog = true;
             FileCache = true;
             FileExport = false;

@@ -182,7 +182,8 @@ namespace SoltaBex
             // Main
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.AutoSize = true;
+            // Not auto-sized: Mono shrinks an auto-sized form to a strip (controls overlap, closing hangs).
+            this.AutoSize = false;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ClientSize = new System.Drawing.Size(805, 405);
             this.Controls.Add(this.btnFolderImport);

@@ -138,22 +138,22 @@ namespace SoltaBex
                     // MKCOL creates one collection at a time and fails if the parent is missing,
                     // so the levels INN, then OGRN, then timestamp are created in this order.
                     string urlDir = SettingApp.FeedBackSetting.Inn;
-                    YandexDisk.MakeDirectory($"https://webdav.yandex.ru/{urlDir}", "MKCOL"); 
+                    YandexDisk.MakeDirectory($"{SettingApp.FeedBackSetting.WebDavUrl}/{urlDir}", "MKCOL"); 
                     urlDir = $"{urlDir}/{SettingApp.FeedBackSetting.Ogrn}";
-                    YandexDisk.MakeDirectory($"https://webdav.yandex.ru/{urlDir}", "MKCOL");
+                    YandexDisk.MakeDirectory($"{SettingApp.FeedBackSetting.WebDavUrl}/{urlDir}", "MKCOL");
                     // Folder name is "yyyy-MM-dd HH-mm-ss", with the space written as %20 because
                     // the segment goes straight into the URL.
                     urlDir = $"{urlDir}/{deteNow.ToString("yyyy-MM-dd")}%20{deteNow.ToString("HH-mm-ss")}";
-                    YandexDisk.MakeDirectory($"https://webdav.yandex.ru/{urlDir}", "MKCOL");
+                    YandexDisk.MakeDirectory($"{SettingApp.FeedBackSetting.WebDavUrl}/{urlDir}", "MKCOL");
                     foreach (string path in listPath)
                     {
                         string fileName = GlobalApp.GetFileNameFull(path);
                         LogInfo($"Отправка файла {fileName}", LogLevel.Info);
 
-                        YandexDisk.UploadFile($"https://webdav.yandex.ru/{urlDir}/{fileName}", "PUT", path);
+                        YandexDisk.UploadFile($"{SettingApp.FeedBackSetting.WebDavUrl}/{urlDir}/{fileName}", "PUT", path);
                         // Publishing must follow the upload, since it acts on the file already
                         // stored at that URL.
-                        YandexDisk.PublishFile($"https://webdav.yandex.ru/{urlDir}/{fileName}", "PROPPATCH", fileName);
+                        YandexDisk.PublishFile($"{SettingApp.FeedBackSetting.WebDavUrl}/{urlDir}/{fileName}", "PROPPATCH", fileName);
                     }
                 }
                 LogInfo($"3 Этап. Завершён", LogLevel.Info);
@@ -261,12 +261,12 @@ namespace SoltaBex
             {
                 using (MailMessage mail = new MailMessage())
                 {
-                    SmtpClient Smtp = new SmtpClient("smtp.yandex.ru", 587)
+                    SmtpClient Smtp = new SmtpClient(SettingApp.FeedBackSetting.SmtpHost, SettingApp.FeedBackSetting.SmtpPort)
                     {
                         DeliveryMethod = SmtpDeliveryMethod.Network,
                         UseDefaultCredentials = false,
                         Credentials = new NetworkCredential("helpdesk@feedback.example", "<smtp-password>"),
-                        EnableSsl = true
+                        EnableSsl = SettingApp.FeedBackSetting.SmtpSsl
                     };
 
                     mail.From = new MailAddress("helpdesk@feedback.example");
@@ -286,7 +286,7 @@ namespace SoltaBex
             catch (Exception exc)
             {
                 // Rethrown with host and port so the message box shows where sending failed.
-                throw new Exception($"Ошибка при отправке обращения через\nHOST: \"smtp.yandex.ru\"\nPORT: 587\n{exc.Message}");
+                throw new Exception($"Ошибка при отправке обращения через\nHOST: \"{SettingApp.FeedBackSetting.SmtpHost}\"\nPORT: {SettingApp.FeedBackSetting.SmtpPort}\n{exc.Message}");
             }
             
         }

@@ -12,6 +12,7 @@ using GisGkhHttp.Model.Houses.Rooms;
 using GisGkhHtml.Model.MeteringDevices;
 using GisGkhHtml.Model.MeteringDevices.MeteringDeviceArchive;
 using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriodBreaks;
+using GisGkhHttp.Model.Voting.AdditionalClasses;
 
 namespace GisGkhHttp
 {
@@ -43,11 +44,11 @@ namespace GisGkhHttp
 
         HouseManagementType[] ptHouseManagementTypes;
 
-        MunicipalResource[] municipalResources;
+        Model.Nsi.Result.MunicipalResource[] municipalResources;
         MunicipalResourceAndMeteringDeviceOkeiUnitLink[] municipalResourceAndMeteringDeviceOkeiUnitLink;
         List<MeteringDeviceInfo> meteringDevices;
 
-        DeviceType[] meteringDeviceTypes;
+        Model.Nsi.Result.DeviceType[] meteringDeviceTypes;
 
         Dictionary<string, ApartmentInfo[]> houseApartments;
         Dictionary<string, PorchSummary[]> housePorches;
@@ -59,7 +60,7 @@ namespace GisGkhHttp
 
         CalibirationInterval[] calibrationIntervals;
 
-        DeviceType[] deviceTypes;
+        Model.Nsi.Result.DeviceType[] deviceTypes;
         MunicipalServiceOkeiLinkResource getNsiTariffMunicipalLink;
         LifeCycleStageResult[] getLifeCycleStage;
         DeviceArchivingReasonRef[] deviceArchivingReasons;
@@ -177,7 +178,7 @@ namespace GisGkhHttp
             ptHouseManagementTypes = Service.GetNsiHouseManagmentTypes();
         }
 
-        public MunicipalResource[] MunicipalResources
+        public Model.Nsi.Result.MunicipalResource[] MunicipalResources
         {
             get
             {
@@ -201,8 +202,8 @@ namespace GisGkhHttp
 
 
 
-        MunicipalService[] ptMunicipalServices { get; set; }
-        public MunicipalService[] MunicipalServices
+        Model.Nsi.Result.MunicipalService[] ptMunicipalServices { get; set; }
+        public Model.Nsi.Result.MunicipalService[] MunicipalServices
         {
             get
             {
@@ -230,7 +231,7 @@ namespace GisGkhHttp
             }
         }
 
-        public DeviceType[] MeteringDeviceTypes
+        public Model.Nsi.Result.DeviceType[] MeteringDeviceTypes
         {
             get
             {
@@ -335,7 +336,7 @@ namespace GisGkhHttp
         /// This is the same service call as MeteringDeviceTypes, but cached in its own field, so
         /// the first use of each property makes its own request.
         /// </summary>
-        public DeviceType[] DeviceTypes
+        public Model.Nsi.Result.DeviceType[] DeviceTypes
         {
             get
             {

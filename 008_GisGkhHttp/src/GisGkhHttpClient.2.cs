@@ -1,11 +1,8 @@
-using DevExpress.Spreadsheet;
 using GisGkhHttp.Data.Common;
-using GisGkhHttp.Data.Ppa;
 using GisGkhHttp.Data.Rso;
 using GisGkhHttp.Model;
 using GisGkhHttp.Model.Enums;
 using GisGkhHttp.Model.Houses;
-using GisGkhHttp.Model.Pd;
 using GisGkhHttp.Model.Rso;
 using FenveVik.Controls.Elements;
 using FenveVik.Export;
@@ -20,14 +17,7 @@ using System.Windows.Forms;
 namespace GisGkhHttp
 {
     using GisGkhHttp.Model.AgreementRent.AdditionalClasses.Enums;
-    using GisGkhHttpImport;
-    using FenveVik.Controls.Export;
-    using FenveVik.Importable.AgreementRent;
-    using FenveVik.Importable.Rso;
-    using Model.AgreementMkd;
     using Model.AgreementRent;
-    using Model.Apartments;
-    using ReportsGisGkh;
 
     public partial class GisGkhHttpClient
     {

@@ -2,7 +2,6 @@ using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation;
 using GisGkhHttp.Data;
 using GisGkhHttp.Data.QualityAndVolume;
 using GisGkhHttp.Model.AgreementWork;
-using GisGkhHttp.Rules;
 using HtmlAgilityPack;
 using FenveVik.Export;
 using FenveVik.Logging;
@@ -171,7 +170,7 @@ namespace GisGkhHttp
             {
                 // Demo mode rebuilds the list from the BREAKCO link rows of the first house only,
                 // instead of taking every BREAK row.
-                var breakCoLogin = Set.GetRows("BREAKCO", conds: new object[]
+                var breakCoLogin = Set.GetRows("BREAKCO", new object[]
                     {
                         "BREAKCO_HOMEFIAS", FiasHouseList.FirstOrDefault()
                     });
@@ -180,7 +179,7 @@ namespace GisGkhHttp
 
                 foreach (var row in breakCoLogin)
                 {
-                    var breaks = Set.GetRows("BREAK", conds: new object[]
+                    var breaks = Set.GetRows("BREAK", new object[]
                     {
                         "BREAK_ID", row["BREAK_ID"].ToString()
                     });
@@ -270,7 +269,7 @@ namespace GisGkhHttp
 
             if (IsDemoMode)
             {
-                var breakCoLogin = Set.GetRows("APPEALCO", conds: new object[]
+                var breakCoLogin = Set.GetRows("APPEALCO", new object[]
                     {
                         "APPEALCO_HOMEFIAS", FiasHouseList.FirstOrDefault()
                     });
@@ -279,7 +278,7 @@ namespace GisGkhHttp
 
                 foreach (var row in breakCoLogin)
                 {
-                    var appeals = Set.GetRows("APPEAL", conds: new object[]
+                    var appeals = Set.GetRows("APPEAL", new object[]
                     {
                         "APPEAL_ID", row["APPEAL_ID"].ToString()
                     });
@@ -359,14 +358,14 @@ namespace GisGkhHttp
             {
                 tables = new List<DBSetExtension.DBRow>();
 
-                foreach (var row in Set.GetRows("AGREEMENTWORKCO", conds: new object[]
+                foreach (var row in Set.GetRows("AGREEMENTWORKCO", new object[]
                     {
                         "AGREEMENTWORKCO_HOMEFIAS", FiasHouseList.FirstOrDefault()
                     }))
                 {
                     // Service contracts are linked to the demo house through their number, not
                     // their ID. Rows sharing a number are then deduplicated by AGREEMENTWORK_ID.
-                    var agreementWorks = Set.GetRows("AGREEMENTWORK", conds: new object[]
+                    var agreementWorks = Set.GetRows("AGREEMENTWORK", new object[]
                     {
                         "AGREEMENTWORK_NUMBER", row["AGREEMENTWORKCO_NUMBER"]
                     });
@@ -438,7 +437,7 @@ namespace GisGkhHttp
             {
                 tables = new List<DBSetExtension.DBRow>();
 
-                foreach (var work in Set.GetRows("AGREEMENTWORKCO", conds: new object[]
+                foreach (var work in Set.GetRows("AGREEMENTWORKCO", new object[]
                     {
                         "AGREEMENTWORKCO_HOMEFIAS", FiasHouseList.FirstOrDefault()
                     }))
@@ -446,12 +445,12 @@ namespace GisGkhHttp
                     // Acts are reached by going from house to contract number, then to contract
                     // ID, then to acts. Deduplication by act ID keeps acts from being added twice
                     // when several link rows point to the same contract.
-                    foreach (var row in Set.GetRows("AGREEMENTWORK", conds: new object[]
+                    foreach (var row in Set.GetRows("AGREEMENTWORK", new object[]
                     {
                         "AGREEMENTWORK_NUMBER", work["AGREEMENTWORKCO_NUMBER"]
                     }))
                     {
-                        var agreementWorks = Set.GetRows("AGREEMENTWORKACT", conds: new object[]
+                        var agreementWorks = Set.GetRows("AGREEMENTWORKACT", new object[]
                         {
                             "AGREEMENTWORK_ID", row["AGREEMENTWORK_ID"]
                         }).ToList();

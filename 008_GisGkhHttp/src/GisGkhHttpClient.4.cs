@@ -1,32 +1,19 @@
 using DBSetExtension;
 using GisGkhHttp.Data.AgreementWork;
-using GisGkhHttp.Data.Bti.Parking;
 using GisGkhHttp.Data.Common;
 using GisGkhHttp.Data.HoaMember;
 using GisGkhHttp.Data.House;
-using GisGkhHttp.Data.HouseDecision;
-using GisGkhHttp.Data.SoGroup;
 using GisGkhHttp.ExportData;
 using GisGkhHttp.ExportData.FileProcessing;
 using GisGkhHttp.Model.AgreementWork;
-using GisGkhHttp.Model.AgreementWork.Enums;
 using GisGkhHttp.Model.AgreementWork.Houses;
-using GisGkhHttp.Model.Bti.ParkingSpace;
-using GisGkhHttp.Model.Common.Enums;
-using GisGkhHttp.Model.HelpUnit;
 using GisGkhHttp.Model.HouseManagment;
 using GisGkhHttp.Model.HoaMembers;
 using GisGkhHttp.Model.Insurance;
 using GisGkhHttp.Model.Ppa;
-using GisGkhHttp.Model.Registry;
-using GisGkhHttp.Model.SoGroup;
-using GisGkhHttp.Model.Subscriptions;
-using GisGkhHttp.Request.Filters;
 using FenveVik.Export;
 using FenveVik.Helpers;
 using FenveVik.Logging;
-using FenveVik.Model.Enums;
-using FenveVik.Models;
 using FenveVik.Excel;
 using System;
 using System.Collections.Generic;
@@ -35,13 +22,9 @@ using System.Linq;
 using GisGkhHttp.Model.Document;
 using GisGkhHttp.Model.Accounts.Enums;
 using GisGkhHttp.Model.Accounts;
-using GisGkhHttp.Model.Contracts;
 using GisGkhHttp.Data;
 using GisGkhHttp.Data.Document;
 using GisGkhHttp.Data.Accounts;
-using GisGkhHttp.Data.Contracts;
-using GisGkhHttp.Utility;
-using FenveVik.Excel.Mapper;
 using HtmlAgilityPack;
 using ICSharpCode.SharpZipLib.Zip;
 
@@ -489,7 +472,7 @@ namespace GisGkhHttp
 
                     // SingleOrDefault throws when two agreements share the number; that error is
                     // logged for this group only.
-                    var currentAgreement = agreementWorkDtos.Where(e => e.Number == agreementNumber.Key).SingleOrDefault();
+                    var currentAgreement = agreementWorkDtos.Where(e => e.Number == context.Number).SingleOrDefault();
                     if (currentAgreement == null)
                     {
                         throw new Exception("Не найден договор с номером  " + context.Number);

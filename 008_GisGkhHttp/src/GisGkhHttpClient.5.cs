@@ -17,7 +17,6 @@ using FenveVik.Excel;
 using FenveVik.Export;
 using FenveVik.Helpers;
 using FenveVik.Logging;
-using FenveVik.Module;
 using System;
 using System.Collections.Generic;
 using System.IO;

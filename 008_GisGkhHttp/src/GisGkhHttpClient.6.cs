@@ -1,16 +1,9 @@
-using DevExpress.Spreadsheet;
 using DBSetExtension;
 using GisGkhHttp.ExcelTemplate;
-using GisGkhHttp.Exception;
 using GisGkhHttp.ExportData;
-using GisGkhHttp.ExportData.DataConverter;
 using GisGkhHttp.ExportData.FileProcessing;
-using GisGkhHttp.Model.ActRendering;
-using GisGkhHttp.Model.HousingServices;
-using GisGkhHttp.Model.HousingServices.MassPlannedWorks;
 using GisGkhHttp.Model.MeteringDevices;
 using GisGkhHttp.Model.Payment.PaymentAcquiring;
-using GisGkhHttp.Model.Payment.PaymentBillingUnit;
 using GisGkhHttp.Model.Ppa;
 using HtmlAgilityPack;
 using FenveVik.Export;
@@ -25,21 +18,11 @@ using System.IO.Compression;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml;
-using GisGkhHttp.Intervals;
 using GisGkhHttp.Model.Houses;
-using GisGkhHttp.Model.MeteringDevices.Log;
 using GisGkhHttp.Model.Payment;
-using GisGkhHttp.Model.Payment.BaseModelTypes;
-using GisGkhHttp.Model.Payment.PaymentClaims;
-using GisGkhHttp.Model.RegOrgData;
-using GisGkhHttp.Model.RegOrgData.RegOrgDataBase;
-using GisGkhHttp.Model.RegOrgData.RegOrgDataData;
 using GisGkhHtml.Model.MeteringDevices;
-using GisGkhHtml.Model.MeteringDevices.InstalledMeteringDevice.MunicipalInfrastructure;
 using Newtonsoft.Json;
 using Formatting = Newtonsoft.Json.Formatting;
-using GisGkhHttp.Model.HousingServices.Base;
-using GisGkhHttp.Model.Payment.PaymentDetail;
 
 namespace GisGkhHttp
 {
@@ -306,7 +289,7 @@ namespace GisGkhHttp
                     // A NEW notification has no acknowledgement yet and is acknowledged directly;
                     // any other status is annulled first and then acknowledged again from the
                     // database.
-                    if (notification.Status == NotificationOfOrderExecutionStatusesEnum.NEW)
+                    if (notification.Status == enumNotificationOfOrderExecutionStatuses.NEW)
                     {
                         InsertNotificationAcknowledge(paymentDocNumber, notification, noteId);
                         continue;
@@ -503,8 +486,8 @@ namespace GisGkhHttp
             foreach (var outFileName in template.OutFileNames)
             {
                 var importType = type == DeviceResExcelTemplateType.Individual
-                    ? DeviceImportOperationType.UpdatingDeviceReadings
-                    : DeviceImportOperationType.CreatingODPUReadings;
+                    ? DeviceImportOperationType.IMPORT_PRIVATE_DEVICE_METERINGS
+                    : DeviceImportOperationType.IMPORT_COMMON_DEVICE_METERINGS;
 
                 var fileId = Service.ImportDeviceDataTemlate(outFileName, importType);
                 OnLog("Импорт сведений ПУ из файла \"" + outFileName + "\" начата, текущий результат:" +

@@ -15,6 +15,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DBSetExtension;
 
 
 namespace GisGkhHttp
@@ -414,11 +415,14 @@ namespace GisGkhHttp
 
         /// <summary>
         /// The TimeStamp argument is not used here. Every message goes to the application log
-        /// system with the given level.
+        /// system with the given level, so a DBLogger registered there records it too;
+        /// writeToDb marks a result message that must reach that log, so it is sent at Info level
+        /// at least.
         /// </summary>
-        public void OnLog(string message, bool TimeStamp = true, LogLevel level = LogLevel.EverythingButDebug)
+        public void OnLog(string message, bool TimeStamp = true, LogLevel logLevel = LogLevel.EverythingButDebug, bool writeToDb = false)
         {
-            AppContextHelper.Context.LogSystem.Log(message, level, "", true);
+            if (writeToDb && logLevel < LogLevel.Info) logLevel = LogLevel.Info;
+            AppContextHelper.Context.LogSystem.Log(message, logLevel, "", true);
         }
 
         public TextWriter DebugWriter

@@ -7,29 +7,21 @@ using Newtonsoft.Json;
 using GisGkhHttp.Authorize;
 using GisGkhHttp.Data;
 using GisGkhHttp.Data.OrganizationWork;
-using GisGkhHttp.Excel;
 using GisGkhHttp.Helpers;
 using GisGkhHttp.Model;
 using GisGkhHttp.Model.Accounts;
 using GisGkhHttp.Model.Accounts.Enums;
 using GisGkhHttp.Model.AgreementInfo;
-using GisGkhHttp.Model.Directory;
 using GisGkhHttp.Model.Document;
 using GisGkhHttp.Model.Enums;
 using GisGkhHttp.Model.Houses;
 using GisGkhHttp.Model.Managment.Agreement.AgreementData;
 using GisGkhHttp.Model.Managment.Agreement.Enums;
-using GisGkhHttp.Model.ManagmentContract;
 using GisGkhHttp.Model.Payment;
 using GisGkhHttp.Model.Payment.PaymentAcquiring;
 using GisGkhHttp.Model.Ppa;
-using GisGkhHttp.Services;
-using DevExpress.Spreadsheet;
-using GisGkhHttp.Model.Agreement;
-using GisGkhHttp.PackageStatus;
 using Newtonsoft.Json.Linq;
 using GisGkhHttp.Model.Managment.Agreement.AdditionalClasses;
-using GisGkhHttp.Model.Managment.Agreement.Fields;
 using GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.Enums;
 using FenveVik;
 using FenveVik.Export;
@@ -258,7 +250,7 @@ namespace GisGkhHttp
                     {
                         OnLog($"Договор Управления №\"{agreement.Number}\" от {agreement.StartDate?.ToString("dd.MM.yyy")} - начало выгрузки...", true);
 
-                        currentGisAgreement = new AgreementInfo();
+                        currentGisAgreement = new Model.AgreementInfo.AgreementInfo();
                         // A contract flagged as unique-numbered is matched by number, otherwise by
                         // GUID. More than one portal record with that number aborts this row
                         // through the catch below, instead of letting SingleOrDefault throw a less
@@ -351,7 +343,7 @@ namespace GisGkhHttp
                         OnLog($"Устав для №\"{agreement.Number}\" - начало выгрузки...", true);
 
 
-                        currentGisAgreement = new AgreementInfo();
+                        currentGisAgreement = new Model.AgreementInfo.AgreementInfo();
                         if (string.IsNullOrEmpty(agreement.Guid))
                         {
                             var searchResult = allGisAgreements.Where(p =>
@@ -432,7 +424,7 @@ namespace GisGkhHttp
         /// Moves a contract towards neededStatus. Only RUNNING is supported; any other target is
         /// just logged. The same external-system and lock checks used during import apply here.
         /// </summary>
-        private void TryChangeAgreementStatus(AgreementData currentGisAgreement, ManagementAgreementStatus neededStatus)
+        internal void TryChangeAgreementStatus(AgreementData currentGisAgreement, ManagementAgreementStatus neededStatus)
         {
             if (currentGisAgreement.FromExternalSystem)
             {

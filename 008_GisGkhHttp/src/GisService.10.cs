@@ -4,16 +4,11 @@ using GisGkhHttp.Helpers;
 using GisGkhHttp.Helpers.AgreementWork;
 using GisGkhHttp.Helpers.Data;
 using GisGkhHttp.Model;
-using GisGkhHttp.Model.AccessControl;
 using GisGkhHttp.Model.AgreementWork;
 using GisGkhHttp.Model.AgreementWork.AWEdit;
-using GisGkhHttp.Model.AgreementWork.CapitalRepairs;
 using GisGkhHttp.Model.AgreementWork.Create;
 using GisGkhHttp.Model.AgreementWork.Houses;
-using GisGkhHttp.Model.AgreementWork.InstrumentalMetering;
 using GisGkhHttp.Model.AgreementWork.Payment;
-using GisGkhHttp.Model.AgreementWork.SetHouseData;
-using GisGkhHttp.Model.AgreementWork.Title;
 using GisGkhHttp.Model.Common;
 using GisGkhHttp.Model.Files.Enums;
 using GisGkhHttp.Model.FileData;
@@ -22,9 +17,7 @@ using GisGkhHttp.Model.Houses;
 using GisGkhHttp.Model.Nsi;
 using GisGkhHttp.Model.Nsi.Result;
 using GisGkhHttp.Resource;
-using GisGkhHttp.Resource.HouseApi;
 using GisGkhHttp.Resource.ServiceResources;
-using GisGkhHttp.Status;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -133,7 +126,7 @@ namespace GisGkhHttp
             // time.
             if (payment.VersionInfo == null)
             {
-                payment.VersionInfo = new VersionInfo
+                payment.VersionInfo = new Model.AgreementWork.Payment.VersionInfo
                 {
                     Guid = null,
                     VersionNumber = 1,
@@ -141,9 +134,9 @@ namespace GisGkhHttp
                 };
             }
 
-            FileData file = UploadFile(FileContext.agreements, fileName);
+            Model.FileData.FileData file = UploadFile(FileContext.agreements, fileName);
 
-            List<FileData> fileDataList = new List<FileData>();
+            List<Model.FileData.FileData> fileDataList = new List<Model.FileData.FileData>();
             // The status is compared case-insensitively. If the upload is not OK, no payment is
             // posted and an empty string is returned instead of a guid.
             if (file.Status.ToUpper() == "OK")
@@ -156,7 +149,7 @@ namespace GisGkhHttp
             }
 
 
-            AttachmentList[] attachments = AgreementWorkHelper.CreateAttachmentList(fileDataList);
+            Model.AgreementWork.AttachmentList[] attachments = AgreementWorkHelper.CreateAttachmentList(fileDataList);
             payment.Attachments = attachments;
 
             string url = httpHelper.GetFullUri("/agreements/api/rest/services/agreements/work/payment/");
@@ -273,10 +266,10 @@ namespace GisGkhHttp
         {
             AgreementWorkEdit editData = AgreementWorkHelper.Data4Edit(agreementWorkData);
             // Вложения: прежние без удаляемых, затем новые загруженные файлы.
-            List<AttachmentList> attac = new List<AttachmentList>();
+            List<Model.AgreementWork.AttachmentList> attac = new List<Model.AgreementWork.AttachmentList>();
             // Existing attachments are kept unless their FileName equals one of the names to
             // delete. Every attachment with a matching name is dropped. Null lists count as empty.
-            foreach (AttachmentList attachmentList in agreementWorkData.AttachmentList)
+            foreach (Model.AgreementWork.AttachmentList attachmentList in agreementWorkData.AttachmentList)
             {
                 bool isFound = false;
                 foreach (string fileName in fileNames4Del ?? Enumerable.Empty<string>())
@@ -291,7 +284,7 @@ namespace GisGkhHttp
             {
                 // New files are uploaded one by one, in order, and appended after the kept
                 // attachments. An upload that throws aborts the edit before the PUT is sent.
-                FileData fileData = this.UploadFile(FileContext.agreements, fileName);
+                Model.FileData.FileData fileData = this.UploadFile(FileContext.agreements, fileName);
                 attac.Add(AgreementWorkHelper.AttachmentCreate(fileData));
             }
             editData.AttachmentList = attac.ToArray();
@@ -310,10 +303,10 @@ namespace GisGkhHttp
         public AgreementWorkData AddAgreementWork(AgreementWorkData agreementWorkData, string[] fileNames)
         {
             string awGuid = "";
-            List<FileData> fileDataList = new List<FileData>();
+            List<Model.FileData.FileData> fileDataList = new List<Model.FileData.FileData>();
             foreach (string fileName in fileNames)
             {
-                FileData file = UploadFile(FileContext.agreements, fileName);
+                Model.FileData.FileData file = UploadFile(FileContext.agreements, fileName);
                 // Here the status must be exactly "OK", with no case folding. Files that fail to
                 // upload are left out silently, and the agreement is still created without them.
                 if (file.Status == "OK")
@@ -428,12 +421,12 @@ namespace GisGkhHttp
             httpHelper.DoPut(terminationUrl, headerValue, jd12.ToJsonData());
         }
 
-        public void UnassignHouseAgreementWork(AwHouseDeleteRequest deleteData)
+        public string UnassignHouseAgreementWork(AwHouseDeleteRequest deleteData)
         {
             string url = httpHelper.GetFullUri(WorkHouseService.removalResource);
             // The page path uses the agreement guid from the delete request.
             string headerValue = "/agreements/work/edit/" + deleteData.AgreementGuid + "/info";
-            httpHelper.DoPut(url, headerValue, deleteData.ToJsonData());
+            return httpHelper.DoPut(url, headerValue, deleteData.ToJsonData());
         }
 
         public void AssignHouseAgreementWork(string Guid, HouseInfo[] houseInfoList)

@@ -11,13 +11,11 @@ using GisGkhHttp.Model;
 using GisGkhHttp.Model.HouseManagment;
 using GisGkhHttp.Model.MeteringDevices;
 using GisGkhHttp.Model.Nsi;
-using GisGkhHttp.Model.Nsi.Houses;
 using GisGkhHttp.Model.Nsi.Result;
 using GisGkhHttp.Model.PublicServiceVolumeAndQualityInformation.AdditionalClasses;
 using GisGkhHttp.Resource;
 using FenveVik.Controls.Elements;
 using FenveVik.Logging;
-using Json;
 using Newtonsoft.Json;
 
 namespace GisGkhHttp
@@ -42,13 +40,13 @@ namespace GisGkhHttp
         /// <summary>
         /// nsiDeviceMunicipalResource - Получение списка коммунальных ресурсов
         /// </summary>
-        public MunicipalResource[] GetNsiDeviceMunicipalResources()
+        public Model.Nsi.Result.MunicipalResource[] GetNsiDeviceMunicipalResources()
         {
             string uri = httpHelper.GetFullUri(NsiDeviceService.MunicipalResource);
             string data = "/devices";
             string result = httpHelper.DoGet(uri, data).ToString();
             OnLog(result, "httptest");
-            return JsonConvert.DeserializeObject<MunicipalResource[]>(result);
+            return JsonConvert.DeserializeObject<Model.Nsi.Result.MunicipalResource[]>(result);
         }
 
         /// <summary>
@@ -78,13 +76,13 @@ namespace GisGkhHttp
         /// <summary>
         /// nsiDeviceMunicipalServices - Получение списка коммунальных услуг
         /// </summary>
-        public MunicipalService[] GetNsiDeviceMunicipalServices()
+        public Model.Nsi.Result.MunicipalService[] GetNsiDeviceMunicipalServices()
         {
             string uri = httpHelper.GetFullUri(NsiDeviceService.MunicipalServices);
             string data = "/devices";
             string result = httpHelper.DoGet(uri, data).ToString();
             OnLog(result, "httptest");
-            return JsonConvert.DeserializeObject<MunicipalService[]>(result);
+            return JsonConvert.DeserializeObject<Model.Nsi.Result.MunicipalService[]>(result);
         }
 
         /// <summary>
@@ -149,13 +147,13 @@ namespace GisGkhHttp
         /// <summary>
         /// Получить список типов домов
         /// </summary>
-        public HouseType[] GetNsiHouseType(string agreementGuid)
+        public Model.HouseType[] GetNsiHouseType(string agreementGuid)
         {
             string uri = httpHelper.GetFullUri(NsiHouseService.HousesTypeResource);
             string data = "/agreements/provider/edit/" + agreementGuid + "/info";
             string result = httpHelper.DoGet(uri, data);
             OnLog(result, "httptest");
-            return JsonConvert.DeserializeObject<HouseType[]>(result);
+            return JsonConvert.DeserializeObject<Model.HouseType[]>(result);
         }
 
         /// <summary>

@@ -1,11 +1,7 @@
-using GisGkhHtml.Helpers.Parsers.StubData;
 using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriodBreaks;
 using GisGkhHttp.Helpers;
-using GisGkhHttp.Helpers.ContractPlacementRestricted;
 using GisGkhHttp.Helpers.Data;
 using GisGkhHttp.Model;
-using GisGkhHttp.Model.Cap;
-using GisGkhHttp.Model.ContractPlacementRestricted;
 using GisGkhHttp.Model.HouseManagment;
 using GisGkhHttp.Model.Nsi;
 using GisGkhHttp.Model.Votes;
@@ -21,7 +17,6 @@ using System.Data;
 using System.Linq;
 using System.Runtime.Serialization.Json;
 using System.Security.Cryptography;
-using GisGkhHttp.DTOModel;
 namespace GisGkhHttp
 {
     public partial class GisService

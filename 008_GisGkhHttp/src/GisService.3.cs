@@ -4,17 +4,14 @@ namespace GisGkhHttp
     using System.Collections.Generic;
     using System.Linq;
     using FenveVik.Logging;
-    using FenveVik.Logging.Interfaces;
     using GisGkhHttp.Helpers;
     using GisGkhHttp.Helpers.Data;
-    using GisGkhHttp.Helpers.Http;
     using GisGkhHttp.Model;
     using GisGkhHttp.Model.Managment;
     using GisGkhHttp.Model.Managment.Agreement;
     using GisGkhHttp.Model.Managment.Agreement.AdditionalClasses;
     using GisGkhHttp.Model.FileData;
     using GisGkhHttp.Model.Files.Enums;
-    using GisGkhHttp.Model.Managment.Agreement.Base;
     using GisGkhHttp.Model.Payment;
     using GisGkhHttp.Model.Payment.PaymentAcquiring;
     using GisGkhHttp.Resource;

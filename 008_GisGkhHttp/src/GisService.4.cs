@@ -15,6 +15,7 @@ using GisGkhHtml.Model.MeteringDevices.MeterReadings;
 using GisGkhHtml.Model.MeteringDevices.MeteringDeviceEdit;
 using FenveVik.Logging;
 using Newtonsoft.Json;
+using GisGkhHttp.Model.Rso.House;
 using Device = GisGkhHttp.Model.Device.Device;
 using RequestResult = GisGkhHttp.Model.MeteringDevices.RequestResult;
 using City = GisSearch.City;
@@ -106,10 +107,10 @@ namespace GisGkhHttp
         /// later pages. Nothing runs until the first MoveNext, so exceptions other than the 403
         /// case surface during enumeration, not at the call.
         /// </summary>
-        public IEnumerable<MeteringDeviceInfo> GetDeviceListLazy(HouseCustomSearchRequest houseCustomSearchRequest = null, int itemsPerPage = 100)
+        public IEnumerable<GisGkhHtml.Model.MeteringDevices.MeteringDeviceInfo> GetDeviceListLazy(HouseCustomSearchRequest houseCustomSearchRequest = null, int itemsPerPage = 100)
         {
             int page = 1;
-            MeteringDeviceInfo[] items = null;
+            GisGkhHtml.Model.MeteringDevices.MeteringDeviceInfo[] items = null;
             var count = 0;
             var deviceSearchRequest = houseCustomSearchRequest == null ? null : new DeviceCustomSearchRequest(houseCustomSearchRequest);
 
@@ -117,7 +118,7 @@ namespace GisGkhHttp
             {
                 try
                 {
-                    items = GetDeviceList(deviceSearchRequest, page, itemsPerPage)?.Items ?? new MeteringDeviceInfo[0];
+                    items = GetDeviceList(deviceSearchRequest, page, itemsPerPage)?.Items ?? new GisGkhHtml.Model.MeteringDevices.MeteringDeviceInfo[0];
                 }
                 catch (Exception ex)
                 {
@@ -165,15 +166,15 @@ namespace GisGkhHttp
         public MeteringDeviceSearchResult GetDeviceList(HouseCustomSearchRequest houseCustomSearchRequest = null, int itemsPerPage = 100)
         {
             int page = 1;
-            var items = new List<MeteringDeviceInfo>();
-            MeteringDeviceInfo[] subItems = null;
+            var items = new List<GisGkhHtml.Model.MeteringDevices.MeteringDeviceInfo>();
+            GisGkhHtml.Model.MeteringDevices.MeteringDeviceInfo[] subItems = null;
             var count = 0;
             var deviceSearchRequest = houseCustomSearchRequest == null ? null : new DeviceCustomSearchRequest(houseCustomSearchRequest);
             do
             {
                 try
                 {
-                    subItems = GetDeviceList(deviceSearchRequest, page, itemsPerPage)?.Items ?? new MeteringDeviceInfo[0];
+                    subItems = GetDeviceList(deviceSearchRequest, page, itemsPerPage)?.Items ?? new GisGkhHtml.Model.MeteringDevices.MeteringDeviceInfo[0];
                     items.AddRange(subItems);
                 }
                 catch (Exception ex)
@@ -190,7 +191,7 @@ namespace GisGkhHttp
                         // A page of full length is put in place only so the while test passes and
                         // the next page is tried. It is never added to items, so forbidden pages
                         // leave no entries in the result.
-                        subItems = new MeteringDeviceInfo[itemsPerPage];
+                        subItems = new GisGkhHtml.Model.MeteringDevices.MeteringDeviceInfo[itemsPerPage];
                         if (count > 5)
                         {
                             break;
@@ -394,9 +395,9 @@ namespace GisGkhHttp
         /// Looks up houses once for each entry in houseInfoArray and maps each house found to the
         /// address of the entry that found it.
         /// </summary>
-        public Dictionary<House2, Address> GetHouses4EditAgreementWork(string agreementGuid, HouseInfo[] houseInfoArray)
+        public Dictionary<Model.House2, Model.Address> GetHouses4EditAgreementWork(string agreementGuid, HouseInfo[] houseInfoArray)
         {
-            var res = new Dictionary<House2, Address>();
+            var res = new Dictionary<Model.House2, Model.Address>();
             foreach (var houseInfo in houseInfoArray)
             {
                 var url = httpHelper.GetFullUri(FiasResourceByCode.house);
@@ -407,7 +408,7 @@ namespace GisGkhHttp
                 url += "&strStatus=" + houseInfo.Address.House.StrStatus;
                 var requestString = "/agreements/work/edit/" + agreementGuid + "/houses";
                 var result = httpHelper.DoGet(url, requestString);
-                var houses = JsonConvert.DeserializeObject<House2[]>(result);
+                var houses = JsonConvert.DeserializeObject<Model.House2[]>(result);
                 foreach (var house in houses)
                 {
                     // Dictionary.Add throws ArgumentException if an equal House2 key was already

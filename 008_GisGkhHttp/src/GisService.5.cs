@@ -11,10 +11,7 @@ using FenveVik.Logging;
 using GisGkhHttp.Model.Votes.Add;
 using GisGkhHttp.Fias24;
 using GisGkhHttp.Model.Nsi.Result;
-using GisGkhHttp.ArchODJ;
-using GisGkhHttp.Model.Rso.House.Result;
 using GisGkhHttp.Model.Rso.House;
-using GisGkhHttp.Extensions;
 
 namespace GisGkhHttp
 {
@@ -343,7 +340,7 @@ namespace GisGkhHttp
                     Code = address.Settlement?.AoGuid
                 },
                 HouseNumber = address.House?.HouseNumber,
-                StrStatus = address.House?.StrStatus
+                StrStatus = address.House?.StrStatus?.ToString()
             };
         }
 
@@ -737,7 +734,7 @@ namespace GisGkhHttp
         /// <returns></returns>
         internal Model.HoaMembers.HoaMembersSearchResult GetHoaMembersList(int page, int itemsPerPage, string userOrgRootGuid)
         {
-            var resource = httpHelper.GetFullUri(ServiceResources.HoaMembersService.SearchResource, page, itemsPerPage);
+            var resource = httpHelper.GetFullUri(Resource.ServiceResources.HoaMembersService.SearchResource, page, itemsPerPage);
             const string descr = "/hoa-members";
 
             // Filters that are not used are sent as explicit nulls, and statuses is sent as an
@@ -763,7 +760,7 @@ namespace GisGkhHttp
         public Model.HoaMembers.HoaMemberData GetHoaMember(string hoaMemberGuid)
         {
             // The member Guid is used both in the resource and in the description path.
-            var resource = httpHelper.GetFullUri(ServiceResources.HoaMembersService.MemberResource, hoaMemberGuid);
+            var resource = httpHelper.GetFullUri(Resource.ServiceResources.HoaMembersService.MemberResource, hoaMemberGuid);
             var descr = "/hoa-members/" + hoaMemberGuid;
 
             // The result is unwrapped through MemberDetails to HoaMemberDetail. A response without
@@ -780,7 +777,7 @@ namespace GisGkhHttp
         /// <returns></returns>
         public string HoaMembersSave(Model.HoaMembers.HoaMemberSave hoaMembers)
         {
-            var resource = httpHelper.GetFullUri(ServiceResources.HoaMembersService.SaveResource);
+            var resource = httpHelper.GetFullUri(Resource.ServiceResources.HoaMembersService.SaveResource);
             const string descr = "/hoa-members/";
 
             // The save, update, approve and annul calls return only the member Guid from the
@@ -796,7 +793,7 @@ namespace GisGkhHttp
         /// <returns></returns>
         public string HoaMembersUpdate(Model.HoaMembers.HoaMemberSave hoaMembers)
         {
-            var resource = httpHelper.GetFullUri(ServiceResources.HoaMembersService.UpdateResource);
+            var resource = httpHelper.GetFullUri(Resource.ServiceResources.HoaMembersService.UpdateResource);
             const string descr = "/hoa-members/";
 
             return JsonConvert.DeserializeObject<Model.HoaMembers.HoaMemberSaveResult>(
@@ -810,7 +807,7 @@ namespace GisGkhHttp
         /// <returns></returns>
         public string HoaMembersUpdateAndApprove(Model.HoaMembers.HoaMemberSave hoaMembers)
         {
-            var resource = httpHelper.GetFullUri(ServiceResources.HoaMembersService.UpdateAndApproveResource);
+            var resource = httpHelper.GetFullUri(Resource.ServiceResources.HoaMembersService.UpdateAndApproveResource);
             const string descr = "/hoa-members/";
 
             return JsonConvert.DeserializeObject<Model.HoaMembers.HoaMemberSaveResult>(
@@ -824,7 +821,7 @@ namespace GisGkhHttp
         /// <returns></returns>
         public string HoaMembersSaveAndApprove(Model.HoaMembers.HoaMemberSave hoaMembers)
         {
-            var resource = httpHelper.GetFullUri(ServiceResources.HoaMembersService.SaveAndApproveResource);
+            var resource = httpHelper.GetFullUri(Resource.ServiceResources.HoaMembersService.SaveAndApproveResource);
             const string descr = "/hoa-members/";
 
             return JsonConvert.DeserializeObject<Model.HoaMembers.HoaMemberSaveResult>(
@@ -839,7 +836,7 @@ namespace GisGkhHttp
         /// <returns></returns>
         public string HoaMembersApprove(string hoaMemberGuid, int? version)
         {
-            var resource = httpHelper.GetFullUri(ServiceResources.HoaMembersService.ApproveResource);
+            var resource = httpHelper.GetFullUri(Resource.ServiceResources.HoaMembersService.ApproveResource);
             const string descr = "/hoa-members";
 
             // The version is sent along with the Guid so the service can act on that particular
@@ -863,7 +860,7 @@ namespace GisGkhHttp
         /// <returns></returns>
         public string HoaMembersAnnulate(string annulReason, string hoaMemberGuid, int? version)
         {
-            var resource = httpHelper.GetFullUri(ServiceResources.HoaMembersService.AnnulateResource);
+            var resource = httpHelper.GetFullUri(Resource.ServiceResources.HoaMembersService.AnnulateResource);
             const string descr = "/hoa-members";
 
             // The annul reason is sent as given, together with the Guid and the version.

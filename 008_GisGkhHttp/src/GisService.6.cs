@@ -1,7 +1,5 @@
 using GisGkhHttp.Helpers;
 using GisGkhHttp.Helpers.Data;
-using GisGkhHttp.Model.Apartment;
-using GisGkhHttp.Model.Error;
 using GisGkhHttp.Model.HoaMembers;
 using GisGkhHttp.Model.Houses;
 using GisGkhHttp.Model.Houses.Apartment;

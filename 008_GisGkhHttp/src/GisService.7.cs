@@ -5,7 +5,6 @@ using System.Linq;
 using GisGkhHttp.Helpers;
 using GisGkhHttp.Model.AgreementDataNew;
 using GisGkhHttp.Model.AgreementInfo;
-using GisGkhHttp.Model.AgreementRemoval;
 using GisGkhHttp.Model.Enums;
 using GisGkhHttp.Model.Managment.Agreement;
 using GisGkhHttp.Model.Managment.Agreement.AdditionalClasses;
@@ -18,12 +17,7 @@ using GisGkhHttp.Resource;
 using Newtonsoft.Json;
 using FenveVik.Logging;
 using GisGkhHttp.Helpers.Data;
-using GisGkhHttp.Model.License;
-using GisGkhHttp.Results;
-using GisGkhHttp.Model.Individuals;
-using DevExpress.Spreadsheet;
 using System.Windows.Forms;
-using FenveVik.Utility;
 
 namespace GisGkhHttp
 {
@@ -39,7 +33,7 @@ namespace GisGkhHttp
         /// <param name="fias">Код дома ФИАС</param>
         /// <param name="page">Номер страницы</param>
         /// <param name="itemsPerPage">Количество записей на странице</param>
-        private AgreementInfo[] GetAgreementList(string fias,int page, int itemsPerPage = 100)
+        private Model.AgreementInfo.AgreementInfo[] GetAgreementList(string fias,int page, int itemsPerPage = 100)
         {
             var houseCriteria = new AgreementsDocumentsSearch
             {
@@ -66,17 +60,17 @@ namespace GisGkhHttp
             var url = httpHelper.GetFullUri(AccountService.findDocAgreements, page, itemsPerPage);
             var respStr = httpHelper.DoPost(url, "/agreements", houseCriteria.ToJsonData());
             this.OnLog(respStr, "httptest");
-            return JsonConvert.DeserializeObject<AgreementInfo[]>(respStr);
+            return JsonConvert.DeserializeObject<Model.AgreementInfo.AgreementInfo[]>(respStr);
         }
 
         /// <summary>
         /// Поиск договоров УО по домам
         /// </summary>
         /// <param name="fiasHouseList">Список домов ФИАС</param>
-        public AgreementInfo[] GetAgreementList(List<string> fiasHouseList)
+        public Model.AgreementInfo.AgreementInfo[] GetAgreementList(List<string> fiasHouseList)
         {
 
-            var result = new List<AgreementInfo>();
+            var result = new List<Model.AgreementInfo.AgreementInfo>();
 
             // A null or empty house list falls back to one search with a null FIAS code. That
             // returns agreements for all houses rather than none.
@@ -91,7 +85,7 @@ namespace GisGkhHttp
             }
             else
             {
-                result.AddRange(GetAgreementList(null));
+                result.AddRange(GetAgreementList((string)null));
             }
             return result.ToArray();
         }
@@ -100,7 +94,7 @@ namespace GisGkhHttp
         /// Поиск договоров УО по статусу
         /// </summary>
         /// <param name="status">Статус договора</param>
-        public AgreementInfo[] GetAgreementList(ManagementAgreementStatus status)
+        public Model.AgreementInfo.AgreementInfo[] GetAgreementList(ManagementAgreementStatus status)
         {
             // The status travels through the AgreementStatus field rather than a parameter,
             // because the paged query reads it from there. The paged overload catches its own
@@ -109,7 +103,7 @@ namespace GisGkhHttp
             AgreementStatus = status;
             // The search is not limited to any house. The FIAS code is null and only the status
             // filters the results.
-            var result = GetAgreementList(null);
+            var result = GetAgreementList((string)null);
             AgreementStatus = null;
             return result;
         }
@@ -118,13 +112,13 @@ namespace GisGkhHttp
         /// Поиск договоров УО
         /// </summary>
         /// <param name="fias">Код дома ФИАС</param>
-        public AgreementInfo[] GetAgreementList(string fias = null)
+        public Model.AgreementInfo.AgreementInfo[] GetAgreementList(string fias = null)
         {
 
-            List<AgreementInfo> result = new List<AgreementInfo>();
+            List<Model.AgreementInfo.AgreementInfo> result = new List<Model.AgreementInfo.AgreementInfo>();
 
             int page = 1;
-            AgreementInfo[] list = null;
+            Model.AgreementInfo.AgreementInfo[] list = null;
 
             // Pages are requested from 1 upward until a page comes back shorter than
             // AgreementItemPerPage. With 100 per page and 250 agreements, pages 1 and 2 are full
@@ -271,7 +265,7 @@ namespace GisGkhHttp
         /// Получение информации о договоре УО
         /// </summary>
         /// <param name="agreementInfo">AgreementInfo</param>
-        public AgreementData GetAgreement(AgreementInfo agreementInfo)
+        public AgreementData GetAgreement(Model.AgreementInfo.AgreementInfo agreementInfo)
         {
             // Only MANAGEMENT and REGULATION agreements are supported. Any other type throws a
             // plain Exception with no message. The submit, cancel and terminate overloads below

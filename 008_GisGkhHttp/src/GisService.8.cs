@@ -512,7 +512,7 @@ namespace GisGkhHttp
             }
             else
             {
-                list.AddRange(this.GetRsoList(null));
+                list.AddRange(this.GetRsoList((string)null));
             }
 
             return list.ToArray();

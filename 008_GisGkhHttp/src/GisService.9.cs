@@ -5,37 +5,18 @@ using GisGkhHttp.Helpers;
 using GisGkhHttp.Helpers.AgreementWork;
 using GisGkhHttp.Helpers.Data;
 using GisGkhHttp.Model;
-using GisGkhHttp.Model.AccountLs.PaymentDocument;
-using GisGkhHttp.Model.AccountLs.Search;
-using GisGkhHttp.Model.Account.Export;
-using GisGkhHttp.Model.Account.Search;
 using GisGkhHttp.Model.AgreementWork;
 using GisGkhHttp.Model.AgreementWork.Act;
-using GisGkhHttp.Model.AgreementWork.Add;
-using GisGkhHttp.Model.AgreementWork.Edit;
-using GisGkhHttp.Model.Exports;
 using GisGkhHttp.Model.FileData;
 using GisGkhHttp.Model.Files;
 using FenveVik.Helpers;
 using GisGkhHttp.Model.Files.Enums;
-using GisGkhHttp.Model.Mediumphone;
-using GisGkhHttp.Model.NsiCommon;
-using GisGkhHttp.Model.NsiCommon.Add;
-using GisGkhHttp.Model.NsiCommon.Search;
-using GisGkhHttp.Model.NsiCommon.Search.Mass;
 using GisGkhHttp.Model.Org;
-using GisGkhHttp.Model.Org.Search;
-using GisGkhHttp.Model.Org.Search.Enum;
 using GisGkhHttp.Resource;
 using FenveVik.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using GisGkhHttp.Model.AccountLs.Enums;
-using GisGkhHttp.Model.Account.Enums;
 using System.Data;
-using GisGkhHttp.Model.NsiCommon.Add.Resources;
-using GisGkhHttp.Resource.LogService;
-using GisGkhHttp.Model.NsiCommon.Search.Mass.Enum;
 using System.IO;
 using System.Collections.Concurrent;
 using ICSharpCode.SharpZipLib.Zip;
@@ -47,13 +28,7 @@ using GisGkhHttp.Model.Rso.House;
 using GisGkhHttp.Model.Votes;
 using GisGkhHttp.Model.Votes.Search;
 using GisGkhHttp.Resource.ServiceResources;
-using GisGkhHttp.Model.Payments.Order.Save;
-using GisGkhHttp.Model.Rso.PVA;
 using GisGkhHttp.Model.Rso.PVAFM;
-using GisGkhHttp.ExtensionMethods;
-using GisGkhHttp.Model.Org.Ogrn;
-using GisGkhHttp.Model.RevenueSharing;
-using GisGkhHttp.Model.RevenueSharing.Add;
 
 namespace GisGkhHttp
 {
@@ -414,7 +389,7 @@ namespace GisGkhHttp
 
             vote.ProtocolGuid = null;
 
-            var files = new List<FileData>();
+            var files = new List<Model.FileData.FileData>();
             // Each file is uploaded first. A file whose upload status is not exactly "OK" is left
             // out silently, so the protocol can be created with fewer attachments than were given.
             foreach (var file in fileNames)
@@ -601,7 +576,7 @@ namespace GisGkhHttp
         {
             string response = "";
 
-            FileData fileData = UploadFile(FileContext.agreements, fileName);
+            Model.FileData.FileData fileData = UploadFile(FileContext.agreements, fileName);
             if (fileData.Status.ToUpper() != "OK") return response;
 
             AttachmentList attachmentList = AgreementWorkHelper.AttachmentCreate(fileData);

@@ -8,7 +8,6 @@ using GisGkhHttp.Model.AgreementRent;
 using GisGkhHttp.Model.AgreementRent.AdditionalClasses.Enums;
 using GisGkhHttp.Model.Enums;
 using FenveVik.Helpers;
-using FenveVik.Linq;
 
 namespace GisGkhHttp
 {

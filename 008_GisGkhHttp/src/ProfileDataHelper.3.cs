@@ -1,22 +1,10 @@
 using GisGkhHttp.Data;
-using GisGkhHttp.Data.MkdManageFirm;
-using GisGkhHttp.Data.Notification;
-using GisGkhHttp.Extentions;
-using GisGkhHttp.Gis.ExportTool.MkdManageFirm;
 using GisGkhHttp.Model.Common;
 using GisGkhHttp.Model.Enums;
-using GisGkhHttp.Model.Home;
 using GisGkhHttp.Model.Managment.Agreement.AgreementData;
 using GisGkhHttp.Model.Managment.Agreement.Payment;
 using GisGkhHttp.Model.Managment.Agreement.Report;
-using GisGkhHttp.Model.Managment.Houses;
-using GisGkhHttp.Model.MkdManageFirm;
 using GisGkhHttp.Model.Nsi;
-using GisGkhHttp.Model.Responses.AddressRepository;
-using GisGkhHttp.Model.Responses.NsiRef;
-using GisGkhHttp.Model.Responses.NsiRef.WebSerivceModel;
-using GisGkhHttp.Model.Responses.Voting;
-using GisGkhHttp.Security;
 using FenveVik.Export;
 using FenveVik.Helpers;
 using FenveVik.Logging;
@@ -239,7 +227,7 @@ namespace GisGkhHttp
                         {
                             Client.OnLog("        Ошибка: Нельзя изменить Информацию, т.к. она аннулирована");
                         }
-                        else if (fieldsData.Type.ToString() == AgreementPaymentType.BY_PROTOCOL.ToString() && fieldsData.ManagementProtocols.Count() == 0)
+                        else if (fieldsData.Type.ToString() == Model.Managment.Agreement.Enums.ManagementPaymentType.BY_PROTOCOL.ToString() && fieldsData.ManagementProtocols.Count() == 0)
                         {
                             Client.OnLog("        Ошибка: Для добавления новой Информации необходим как минимум один прикрепленные файлы.");
                         }
@@ -260,7 +248,7 @@ namespace GisGkhHttp
                             currentGisAgreement.AgreementType.ToString() == AgreementType.REGULATION.ToString())
                         {
                             AgreementPaymentNew fieldsData = agreementPayment.GetCreateData(agreement, null);
-                            if (fieldsData.Type.ToString() == AgreementPaymentType.BY_PROTOCOL.ToString() && fieldsData.ManagementProtocols.Count() == 0)
+                            if (fieldsData.Type.ToString() == Model.Managment.Agreement.Enums.ManagementPaymentType.BY_PROTOCOL.ToString() && fieldsData.ManagementProtocols.Count() == 0)
                             {
                                 Client.OnLog("        Ошибка: Для добавления новой Информации необходим как минимум один прикрепленные файлы.");
                             }
@@ -322,7 +310,7 @@ namespace GisGkhHttp
                             {
                                 // Placing checks the portal copy of the record, with the same file
                                 // and work-line rules as creating.
-                                if (zeroGisData.Type.ToString() == AgreementPaymentType.BY_PROTOCOL.ToString() && zeroGisData.ManagementProtocols.Count() == 0)
+                                if (zeroGisData.Type.ToString() == Model.Managment.Agreement.Enums.ManagementPaymentType.BY_PROTOCOL.ToString() && zeroGisData.ManagementProtocols.Count() == 0)
                                 {
                                     Client.OnLog("        Ошибка: Для перевода Информации в статус \"" + requireStatus.GetText() + "\" необходим как минимум один прикрепленные файлы.");
                                 }

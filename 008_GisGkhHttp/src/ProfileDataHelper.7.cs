@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using DataSets;
-using DevExpress.Spreadsheet;
-using DevExpress.Utils;
-using GisGkhHtml.Html.AccountListHtml;
 using GisGkhHttp.Data.Accounts;
 using GisGkhHttp.Data.Appeals;
 using GisGkhHttp.Data.Device;
@@ -14,41 +10,28 @@ using GisGkhHttp.Data.Document;
 using GisGkhHttp.ExcelTemplate;
 using GisGkhHttp.ExportData;
 using GisGkhHttp.ExportData.FileProcessing;
-using GisGkhHttp.Extractors;
 using GisGkhHttp.Helpers;
 using GisGkhHttp.Model.Accounts;
 using GisGkhHttp.Model.Accounts.Enums;
-using GisGkhHttp.Model.Addresses;
 using GisGkhHttp.Model.Device;
-using GisGkhHttp.Model.Device.MeteringDataBasic;
-using GisGkhHttp.Model.Device.MeteringDataOdpu;
-using GisGkhHttp.Model.Helpers.FindElementWrappers;
 using GisGkhHttp.Model.PublicServiceVolumeAndQualityInformation;
 using GisGkhHttp.Model.PublicServiceVolumeAndQualityInformation.Appeal;
-using GisGkhHttp.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriodBreaks;
 using NPOI.XSSF.UserModel;
 
-using GisGkhHtml.Html.HouseListHtml;
 using GisGkhHttp.Model.Houses;
 using NPOI.SS.UserModel;
 using FenveVik;
 using FenveVik.Logging;
 
-using GisGkhHtml.Html; using GisGkhHtml.Html.AccountListHtml; using GisGkhHtml.Html.HouseListHtml; using GisGkhHtml.Html.MeteringDevices; using GisGkhHtml.Html.PagesHTML.AppealDetail; using GisGkhHtml.Model.Helpers; using GisGkhHtml.Model.Helpers.HomeManagementParser.AllHouses; using GisGkhHtml.Model.Helpers.HomeManagementParser.AllHouses.HouseCardData; using GisGkhHtml.Model.Helpers.HomeManagementParser.AllHouses.HouseManagementServices; using GisGkhHtml.Model.Helpers.ViewModels; using GisGkhHtml.Model.Helpers.ViewModels.AccountCardDateRepeatableBlock; using GisGkhHtml.Model.Houses; using GisGkhHtml.Model.MeteringDevices; using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation; using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.AppealDetail; using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.HouseModel; using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriodBreaks; using GisGkhHttp.ExcelTemplate; using GisGkhHttp.ExportData; using GisGkhHttp.ExportData.FileProcessing; using GisGkhHttp.Extractors.Accounts; using GisGkhHttp.Extractors.Base; using GisGkhHttp.Model.MeteringDevices; using HtmlAgilityPack;
-using Newtonsoft.Json; using NPOI.SS.Formula.Functions; using GisGkhHtml.Model.PageInformation;
+using GisGkhHtml.Model.MeteringDevices; using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation; using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriodBreaks; using GisGkhHttp.ExcelTemplate; using GisGkhHttp.ExportData; using GisGkhHttp.ExportData.FileProcessing; using GisGkhHttp.Model.MeteringDevices; using HtmlAgilityPack;
+using Newtonsoft.Json; using NPOI.SS.Formula.Functions;
 using FenveVik.Controls;
-using FenveVik.DbProcessing;
-using GisGkhHttp.Model.MeteringDevices.Enums;
-using WebTools;
-using WebRequests;
 
-using DevExpress.Spreadsheet;
 using GisGkhHttp.Data.Appeals;
 using GisGkhHttp.Data.Device;
 using static GisGkhHttp.Data.Device.DataDevice;
 using GisGkhHttp.Model.Device.Enums;
 using GisGkhHttp.Model.MeteringDevices;
-using GisGkhHttp.Model.MeteringDevices.Enums;
 using GisGkhHttp.Model.PublicServiceVolumeAndQualityInformation.Appeal;
 using NPOI.OpenXmlFormats.Dml.Spreadsheet;
 using FenveVik.Controls.Elements;
@@ -477,18 +460,18 @@ namespace GisGkhHttp
 
 				// Only portal readings of the same metering type as the local row take part in the
 				// comparison; a missing history gives null and is treated as an empty list below.
-				List<DateDeviceMeteringResource> webDeviceMetering = getedDevice.Items?
+				List<Model.Device.DateDeviceMeteringResource> webDeviceMetering = getedDevice.Items?
 						.SelectMany(p => p.DeviceMeteringList.Select(u => u))
 						.Where(p => p.MeteringType == dataMetering.GetMeteringTypeGisLike())?.ToList();
 
-				List<DataDeviceMetering.DateDeviceMeteringResource> toAdd =
-					(webDeviceMetering ?? new List<DateDeviceMeteringResource>()).Select(p => new DataDeviceMetering.DateDeviceMeteringResource(this, p)).ToList();
+				List<global::GisGkhHttp.Data.Device.DataDeviceMetering.DateDeviceMeteringResource> toAdd =
+					(webDeviceMetering ?? new List<Model.Device.DateDeviceMeteringResource>()).Select(p => new global::GisGkhHttp.Data.Device.DataDeviceMetering.DateDeviceMeteringResource(this, p)).ToList();
 				// diff holds the local readings that the portal does not already have, using the
 				// metering comparer; an empty diff means nothing is sent.
-				List<DataDeviceMetering.DateDeviceMeteringResource> diff =
+				List<global::GisGkhHttp.Data.Device.DataDeviceMetering.DateDeviceMeteringResource> diff =
 					dataMetering.Resources.ToList().ExceptAll(
 						toAdd.ToList(),
-						new DataDeviceMetering.DeviceMeteringComparer()).ToList();
+						new global::GisGkhHttp.Data.Device.DataDeviceMetering.DeviceMeteringComparer()).ToList();
 				if (diff.Count != 0)
 				{
 					// Current and verification readings go through different calls; any other type

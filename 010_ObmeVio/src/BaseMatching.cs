@@ -236,6 +236,53 @@ namespace ObmeVio
         };
         }
         /// <summary>
+        /// Добавляет в словари таблицы дома: сам дом, его МКД и строки таблиц МКД, на которые ссылаются шаблоны
+        /// </summary>
+        protected void FillMKDDictList(DBRepository rep, Dictionary<string, Dictionary<long, object>> dictList, object home, object mkd)
+        {
+            long mkdID = DBRepository.GetValue<long>(mkd, "MKD_ID");
+
+            dictList["HOME"] = new Dictionary<long, object> { { DBRepository.GetValue<long>(home, "HOME_ID"), home } };
+            dictList["MKD"] = new Dictionary<long, object> { { mkdID, mkd } };
+
+            var tables = new Dictionary<string, Func<long, IBindingList>>
+            {
+                { "MKDHEATING", rep.GetMKDHeating },
+                { "MKDELECTRICITY", rep.GetMKDElectricity },
+                { "MKDHOTWS", rep.GetMKDHotWS },
+                { "MKDCOLDWS", rep.GetMKDColdWS },
+                { "MKDSEVERAGE", rep.GetMKDSeverage },
+                { "MKDCHUTE", rep.GetMKDChute },
+                { "MKDGAS", rep.GetMKDGas },
+                { "MKDDRAIN", rep.GetMKDDrain },
+                { "MKDVENTILATION", rep.GetMKDVentilation },
+                { "MKDLIFT", rep.GetMKDLift },
+                { "MKDPUBLICSERVICE", rep.GetMKDPublicService },
+                { "MKDPUBSERVMONTHINFO", rep.GetMKDPSMonthInfo },
+                { "MKDMANAGEFIRM", rep.GetMKDManageFirm },
+                { "MKDMONTHFIN", rep.GetMKDMonthFin },
+                { "MKDBASEMENT", rep.GetMKDBasement },
+                { "MKDCOMMONAREAS", rep.GetMKDCommonAreas },
+                { "MKDFRONT", rep.GetMKDFront },
+                { "MKDFACADE", rep.GetMKDFacade },
+                { "MKDROOF", rep.GetMKDRoof },
+                { "UTILITESOTHER", rep.GetMKDUtilitesOther },
+                { "MKDSERVICEINPUTS", rep.GetMKDServiceInputs },
+                { "MKDCOMPLETEWORK", rep.GetMKDCompleteWork },
+                { "MKDCOMPLETESUBWORK", rep.GetMKDCompleteSubWork },
+                { "MKDPUBSERVICE", rep.GetMKDPubService },
+                { "MKDFINANCE", rep.GetMKDFinance },
+                { "MKDOVERHAUL", rep.GetMKDOverHaul },
+                { "MKDMEETING", rep.GetMKDMeeting },
+                { "MKDROOM", rep.GetMKDRoom }
+            };
+            foreach (var table in tables)
+            {
+                dictList[table.Key] = GetDict(table.Key, table.Value, mkdID);
+            }
+        }
+
+        /// <summary>
         /// Builds a fresh dictionary from f(mkdID). Rows are keyed by their tableName + "_ID"
         /// column, so tableName must match that column prefix.
         /// </summary>

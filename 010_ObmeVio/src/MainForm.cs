@@ -10,7 +10,7 @@ namespace ObmeVio
     /// <summary>
     /// Главное окно: кнопки разделов, строка обновления и панель, в которой показываются экраны
     /// </summary>
-    public class MainForm : Form
+    public partial class MainForm : Form
     {
         private readonly Panel panelScreen = new Panel { Dock = DockStyle.Fill };
         private readonly FlowLayoutPanel panelButtons = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Padding = new Padding(20) };
@@ -37,10 +37,17 @@ namespace ObmeVio
             Controls.Add(panelUpdate);
 
             // Разделы, чьи экраны ещё не собраны, остаются недоступными.
-            btnImport.Enabled = btnExport.Enabled = btnLicenseManager.Enabled = btnActs.Enabled = false;
+            btnImport.Enabled = btnExport.Enabled = btnActs.Enabled = false;
+            btnLicenseManager.Click += (s, e) => ShowScreen(new LicenseManagerControl());
+            JoinScreens();
 
             Load += MainForm_Load;
         }
+
+        /// <summary>
+        /// Подключает экраны загрузки, выгрузки, актов и сервиса (MainForm.Screens.cs)
+        /// </summary>
+        partial void JoinScreens();
 
         private static Button CreateButton(string text)
         {
@@ -65,6 +72,12 @@ namespace ObmeVio
             btnExport.Visible = license.IsButtonUnload;
             btnLicenseManager.Visible = license.IsButtonLicenseManager;
             btnActs.Visible = license.IsButtonActs;
+
+            // Без лицензии в базе кнопок нет: сразу открывается менеджер лицензий
+            if (license.IsEmptyMode)
+            {
+                ShowScreen(new LicenseManagerControl());
+            }
         }
 
         /// <summary>
@@ -80,7 +93,7 @@ namespace ObmeVio
                 formControl.AddLicense += (s, e) =>
                 {
                     HideScreen((Control)s);
-                    btnLicenseManager.PerformClick();
+                    ShowScreen(new LicenseManagerControl());
                 };
             }
 

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-namespace ObmeVio
+namespace ObmeVio.Controls
 {
     [DebuggerNonUserCode]
     class TablessControl : TabControl

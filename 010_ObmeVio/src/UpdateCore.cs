@@ -11,7 +11,7 @@ internal static class UpdateCore {
 	/// <summary>
 	/// Путь папки куда загружается обновление
 	/// </summary>
-	public const string path_updateFolder = "update\\";
+	public static readonly string path_updateFolder = "update" + Path.DirectorySeparatorChar;
 
 	/// <summary>
 	/// Имя файла обновления
@@ -26,12 +26,12 @@ internal static class UpdateCore {
 	/// <summary>
 	/// Папка распакованных файлов обновления, обязательно со слэшем
 	/// </summary>
-	public const string path_unpackUpdateFolder = "update\\unpack\\";
+	public static readonly string path_unpackUpdateFolder = path_updateFolder + "unpack" + Path.DirectorySeparatorChar;
 
 	/// <summary>
 	/// Путь к архиватору, относительно папки откуда запускается updater.exe, обязательно со слэшем впереди, если ещё имеется путь
 	/// </summary>
-	public const string path_archiver = "data\\7z.exe";
+	public static readonly string path_archiver = Path.Combine("data", "7z.exe");
 
 	/// <summary>
 	/// Путь к updater.exe, относительно исполняемого файла, обновляющегося приложения

@@ -1,5 +1,5 @@
 using ExampleAppWebPars;
-using ExampleAppWebPars.WebIns;
+using static ExampleAppWebPars.WebIns;
 using ObmeVio.DBModel;
 using FenveVik.Export;
 using FenveVik.Helpers;

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using ExampleAppWebPars;
-using ExampleAppWebPars.WebIns;
+using static ExampleAppWebPars.WebIns;
 using ObmeVio.DBModel;
 using ObmeVio.DBModel.Repository;
 using FenveVik.Export;
@@ -18,7 +18,7 @@ namespace ObmeVio
     using System.Threading;
 
     using ExampleAppWebPars;
-    using ExampleAppWebPars.WebIns;
+    using static ExampleAppWebPars.WebIns;
 
     using ObmeVio.DBModel.Repository;
     using FenveVik.Export;

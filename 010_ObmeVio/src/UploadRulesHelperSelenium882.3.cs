@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using ExampleAppWebPars.WebIns;
-using ObmeVio.Export.UploadSelenium;
+using static ExampleAppWebPars.WebIns;
 
 namespace ObmeVio
 {
@@ -29,6 +28,14 @@ namespace ObmeVio
         Dictionary<Int64, Object> dictPersonType = new Dictionary<long, object>();
 
 
+
+        /// <summary>
+        /// Файлы добавляются первой кнопкой с текстом buttonText
+        /// </summary>
+        private static void AddFileSteps(ReformaExportSettings882 settings, string folder, List<ItemStep> rules, string buttonText)
+        {
+            AddFileSteps(settings, folder, rules, buttonText, 0);
+        }
 
         /// <summary>
         /// Appends one file step per file found under ImportFilesPath\folder, each followed by a

@@ -1,17 +1,13 @@
 using ExampleAppWebPars;
-using ExampleAppWebPars.WebIns;
+using static ExampleAppWebPars.WebIns;
 using Microsoft.Office.Interop.Word;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Net.NetworkInformation;
 using System.Security.Policy;
-using XmlSampleGenerator;
 using b = ObmeVio.DBModel.Repository.DBRepository;
 using ObmeVio.DBModel.Repository;
 using ObmeVio.DBModel;
-using ObmeVio.DBModel.FIAS.From_mf;
-using DevExpress.Data;
-using DevExpress.XtraEditors;
 namespace ObmeVio
 {
     partial class UploadRulesHelperSelenium882
@@ -142,6 +138,12 @@ namespace ObmeVio
                 new ItemStep() { ItemName = "credential", ItemParemetr = "value", ItemValue = password},
                 new ItemStep() { ItemClass = "x-btn-button", ItemAction = ItemActions.Click},
             };
+        }
+
+        public List<ItemStep> GetSaveHouseFormSteps()
+        {
+            // Сохранение формы первой кнопкой "Сохранить"
+            return GetSaveHouseFormSteps(0);
         }
 
         public List<ItemStep> GetSaveHouseFormSteps(int num)

@@ -1,8 +1,6 @@
 using GisGkhHttp.Helpers;
 using GisGkhHttp.Model.Managment.AdditionalAgreement;
 using GisGkhHttp.Model.Managment.Agreement.AgreementData;
-using FenveVik.ExcelService.ExcelTemplate;
-using FenveVik.LibraryDB.Models;
 using System;
 
 namespace GisGkhHttp.Data

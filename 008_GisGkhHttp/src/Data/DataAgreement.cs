@@ -5,7 +5,6 @@ using GisGkhHttp.Model;
 using GisGkhHttp.Model.AgreementDataNew;
 using GisGkhHttp.Model.Common;
 using GisGkhHttp.Model.Enums;
-using GisGkhHttp.Model.Exceptions;
 using GisGkhHttp.Model.Managment.Agreement;
 using GisGkhHttp.Model.Managment.Agreement.AdditionalClasses;
 using GisGkhHttp.Model.Managment.Agreement.AgreementData;
@@ -349,7 +348,7 @@ namespace GisGkhHttp.Data
                 OwnerVotingGuidList = new object[] { },
                 PaymentDay = DayMonth(PaymentDay, PaymentNextMonth),
                 UnlimitedTerm = true,
-                VersionInfoDTO = new VersionInfoDTO
+                VersionInfoDTO = new Model.Managment.Agreement.AgreementData.VersionInfoDTO
                 {
                     Guid = null,
                     LastUpdate = null,
@@ -429,7 +428,7 @@ namespace GisGkhHttp.Data
                 SecondPartyOrgGuid = org?.RootEntityGuid,
                 SecondPartyOrgRootGuid = org?.RootEntityGuid,
 
-                VersionInfoDTO = new VersionInfoDTO
+                VersionInfoDTO = new Model.Managment.Agreement.AgreementData.VersionInfoDTO
                 {
                     Guid = null,
                     LastUpdate = null,
@@ -473,7 +472,8 @@ namespace GisGkhHttp.Data
 
             import.AdditionalInformation = UploadFiles(FileHelper.GetAgreementAdditionalInformation(m), true);
 
-            if ((import.AgreementPartyType == AgreementPartyType.VOLUNTEERS) &&
+            // The owners register goes with an owners' meeting held by the homeowners themselves.
+            if ((import.AgreementPartyType == AgreementPartyType.HOMEOWNERS) &&
                 (import.AgreementBasis == AgreementBasis.OWNER_MEETING))
             {
                 import.OwnerRegisterAttatchments = UploadFiles(FileHelper.GetAgreementOwnerRegister(m), true);

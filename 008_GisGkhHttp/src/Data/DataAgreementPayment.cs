@@ -5,9 +5,7 @@ using GisGkhHttp.Model.Enums;
 using GisGkhHttp.Model.Managment.Agreement;
 using GisGkhHttp.Model.Managment.Agreement.Enums;
 using GisGkhHttp.Model.Managment.Agreement.Payment;
-using FenveVik.ExcelService.ExcelTemplate;
 using FenveVik.Helpers;
-using FenveVik.LibraryDB.Models;
 using System;
 using System.Linq;
 

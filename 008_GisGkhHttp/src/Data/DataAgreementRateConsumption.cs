@@ -1,8 +1,5 @@
-using GisGkhHttp.ExcelParser._227GKH.MKD;
 using GisGkhHttp.Model.Managment.Agreement;
 using GisGkhHttp.Model.Managment.Agreement.Information;
-using FenveVik.ExcelService.ExcelTemplate;
-using FenveVik.LibraryDB.Models;
 using System;
 
 namespace GisGkhHttp.Data

@@ -3,9 +3,7 @@ using GisGkhHttp.Model.Common;
 using GisGkhHttp.Model.Enums;
 using GisGkhHttp.Model.Managment.Agreement;
 using GisGkhHttp.Model.Managment.Agreement.Report;
-using FenveVik.ExcelService.ExcelTemplate;
 using FenveVik.Helpers;
-using FenveVik.LibraryDB.Models;
 using System;
 
 namespace GisGkhHttp.Data

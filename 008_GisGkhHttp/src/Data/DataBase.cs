@@ -170,7 +170,7 @@ namespace GisGkhHttp.Data
         /// </summary>
         /// <param name="folderPath"></param>
         /// <param name="required"></param>
-        protected FileDetails[] UploadFiles(string folderPath, bool required)
+        protected FileDetails[] UploadFiles(string folderPath, bool required = true)
         {
             List<FileDetails> resultFilesList = new List<FileDetails>();
             string[] files = null;

@@ -118,6 +118,22 @@ namespace GisGkhHttp.ExcelTemplate
             }
         }
 
+        /// <summary>
+        /// Removes the sheet's header row (the row holding the field names); a sheet that is not
+        /// in the workbook is skipped.
+        /// </summary>
+        protected void RemoveHeader(int excelInteropWorkerSheetIdx)
+        {
+            try
+            {
+                Worker[excelInteropWorkerSheetIdx].RemoveRowHeader();
+            }
+            catch (Exception ex)
+            {
+                LogDebug(ex.Message + " : " + ex.StackTrace);
+            }
+        }
+
         protected void RemoveHeader(int excelInteropWorkerSheetIdx, int start, int end)
         {
             try

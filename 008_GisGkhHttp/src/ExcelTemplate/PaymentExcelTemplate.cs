@@ -7,10 +7,8 @@ using FenveVik.Helpers;
 using System.IO;
 using GisGkhHttp.Model.Document;
 using GisGkhHttp.Model.Enums;
-using GisGkhHttp.Utils;
 using GisGkhHttp;
 using GisGkhHttpTests.ExcelTemplate;
-using FenveVik.Excel.ExcelAttributes;
 
 using IppDbSet = DBSetExtension.DBSet;
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using ICSharpZip = ICSharpCode.SharpZipLib.Zip;
 using GisGkhHttp.ExportData.FileProcessing;
-using GisApi;
 using GisGkhHttp.Helpers.Data;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;

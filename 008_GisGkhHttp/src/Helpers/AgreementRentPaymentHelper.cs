@@ -1,4 +1,3 @@
-using GisGkhHttp.Model.Agreements.AgreementRentPayment;
 using System;
 
 namespace GisGkhHttp.Helpers

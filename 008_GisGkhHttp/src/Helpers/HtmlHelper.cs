@@ -1,5 +1,4 @@
 using HtmlAgilityPack;
-using FenveVik.Export.ExportTypical;
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;

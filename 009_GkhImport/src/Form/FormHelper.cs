@@ -1,5 +1,4 @@
 using GisGkhHttp.Model.Accounts.AdditionalClasses;
-using GisGkhHttp.Model.Common.Documents;
 using GisGkhHttp.Model.Enums;
 using FenveVik.Helpers;
 using System;

@@ -3,14 +3,6 @@ using System.Data;
 using System.Globalization;
 using GkhImport.ImportCore;
 using GkhImport.FormStructure;
-using GkhImport.FormStructure.Interfaces;
-using GkhImport.FormStructure.Enums;
-using GkhImport.FormStructure.Exceptions;
-using GkhImport.FormStructure.Reserved;
-using GkhImport.FormStructure.Helpers;
-using FenveVik.DBase;
-using FenveVik.DBase.SQLite;
-using FenveVik.DBase.Firebird;
 using FirebirdSql.Data.FirebirdClient;
 
 

@@ -1,6 +1,5 @@
 using System;
 
-using GkhImport.DB;
 using GkhImport.FormSetting;
 using GkhImport.FormStructure;
 using GkhImport.ImportCore;

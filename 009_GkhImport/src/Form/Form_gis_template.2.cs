@@ -5,17 +5,12 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using FenveVik.FormsExtender;
 using FenveVik.Helpers;
-using SIDE;
 using System.Data.SQLite;
-using GkhImport.API.CRUD;
-using GkhImport.API.Methods;
 using GkhImport.FormSetting;
 using GkhImport.DataTranferScheme;
 using GkhImport.FormStructure;
 using GkhImport.ImportCore;
-using GkhImport.XMLTemplates;
 
 namespace GkhImport.Form
 {

@@ -1,12 +1,7 @@
 using System.Collections.Generic;
-using GkhImport.Core;
 using GkhImport.DataTranferScheme;
-using GkhImport.DataTranferScheme.Loader;
-using GkhImport.DataTranferScheme.OJTLoader;
 using GkhImport.Extensions;
 using GkhImport.FormStructure;
-using GkhImport.Model;
-using TemplateNPOI;
 
 namespace GkhImport.Form
 {

@@ -3,6 +3,7 @@ using GkhImport.FormSetting;
 using GkhImport.ImportCore;
 using GkhImport.ImportCore.ExcelWriter;
 using GkhImport.ImportCore.FormatHandler;
+using FenveVik;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,5 @@
 using GkhImport.ImportCore;
-using GkhImport.ImportCore.DBSetExtension;
-using GkhImport.Logging;
+using DBSetExtension;
 using FenveVik.Export;
 using System;
 using System.Collections.Generic;

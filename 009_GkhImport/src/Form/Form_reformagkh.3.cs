@@ -6,8 +6,10 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using GkhImport.ImportCore;
+using FormatHandler = GkhImport.ImportCore.FormatHandler;
 using GkhImport.FormSetting;
 using HtmlAgilityPack;
+using FenveVik;
 
 namespace GkhImport.Form
 {

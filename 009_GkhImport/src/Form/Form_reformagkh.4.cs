@@ -1,10 +1,6 @@
-using ELC.TextUtilities;
 using GkhImport.FormSetting;
 using GkhImport.ImportCore;
 using GkhImport.ImportCore.FormatHandler;
-using GkhImport.ImportCore.SyncData;
-using GkhImport.ImportServices;
-using GkhImport.Model;
 using HtmlAgilityPack;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;

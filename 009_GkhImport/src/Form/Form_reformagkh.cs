@@ -1,5 +1,4 @@
 using FenveVik;
-using FenveVik.Structures;
 using ReformaGkhApi;
 using System.Text.RegularExpressions;
 

@@ -12,6 +12,7 @@ namespace GkhImport.Form
     using System.Data;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
+    using FenveVik;
 
     internal class Form_reformagkh_org : ImportBase
     {

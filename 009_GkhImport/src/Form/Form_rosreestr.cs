@@ -5,13 +5,11 @@ using System.Windows.Forms;
 using GkhImport.FormSetting;
 using GkhImport.ImportCore;
 using GkhImport.ImportCore.FormatHandler;
-using GkhImport.ImportCore.IxtaniaGkhTypes;
+using FenveVik;
 using DBSetExtension;
 using DBSetExtension.Provider;
-using DBSetExtension.Provider.DBServer.SQL;
 using FirebirdSql.Data.FirebirdClient;
 using System.Data.SQLite;
-using DBSetExtension.Provider.DBServer;
 using System.Threading;
 
 namespace GkhImport.Form

@@ -30,6 +30,20 @@ namespace GkhImport.FormSetting
         public GisGkhExportSetting.TimeZonesEnum TimeZone { get; set; }
 
         /// <summary>
+        /// ОГРН организации, от имени которой идут запросы (заголовок запроса)
+        /// </summary>
+        [Category("Организация")]
+        [DisplayName("ОГРН")]
+        public string OGRN { get; set; }
+
+        /// <summary>
+        /// ИНН организации, договоры которой загружаются
+        /// </summary>
+        [Category("Организация")]
+        [DisplayName("ИНН")]
+        public string INN { get; set; }
+
+        /// <summary>
         /// Стенд
         /// </summary>
         [Category("Подключение")]

@@ -221,6 +221,15 @@ namespace GkhImport.FormSetting
         [Category("Авторизация"), DisplayName("Логин"), Description("Укажите номер телефона в формате +7(XXX)XXXXXXX")]
         public string UserName { get; set; }
 
+        /// <summary>
+        /// ИНН и ОГРН организации, в кабинет которой входит пользователь (вход по логину и паролю)
+        /// </summary>
+        [Category("Авторизация"), DisplayName("ИНН организации")]
+        public string INN { get; set; }
+
+        [Category("Авторизация"), DisplayName("ОГРН организации")]
+        public string OGRN { get; set; }
+
         [Category("Авторизация"), DisplayName("Способ авторизации"), TypeConverter(typeof(EnumTypeConverter))]
         public EsiaAuthType AuthType { get; set; }
 

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using GkhImport.FormSetting.Elements;
 using FenveVik.Controls;
-using FenveVik.Controls.Types;
-using FenveVik.Controls.Types.Attributes;
 using FenveVik.Export;
 using Newtonsoft.Json;
 

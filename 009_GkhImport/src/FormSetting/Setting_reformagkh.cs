@@ -1,4 +1,3 @@
-using GkhImport.Migration;
 using Newtonsoft.Json;
 using System;
 using System.CodeDom;
@@ -6,7 +5,6 @@ using System.ComponentModel;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms.Design;
 using FenveVik.Controls;
-using FenveVik.DBAtorSettings;
 
 
 namespace GkhImport.FormSetting

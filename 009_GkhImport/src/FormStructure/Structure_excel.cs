@@ -1,5 +1,6 @@
 using GkhImport.ImportCore.FormatHandler;
 using FenveVik.Excel;
+using ExcelInteropWorker = FenveVik.Excel.ExcelInteropWorker;
 
 namespace GkhImport.FormStructure
 {

@@ -70,7 +70,7 @@ namespace GkhImport.OneSHelper
                 throw new Exception("Переменная не является COM объектом");
             object result = null;
                 result = targetObject.GetType().InvokeMember(name,
-                        flags,
+                        flags | BindingFlags.Instance,
                         null,
                         targetObject,
                         parameters == null ? EmptyObjectParams : parameters.ToArray());
@@ -92,7 +92,7 @@ namespace GkhImport.OneSHelper
                 try
                 {
                     result = targetObject.GetType().InvokeMember(name,
-                        flags,
+                        flags | BindingFlags.Instance,
                         null,
                         targetObject,
                         EmptyObjectParams);

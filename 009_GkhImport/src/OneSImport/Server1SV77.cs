@@ -2,9 +2,6 @@ using DBSetExtension;
 using GkhImport.ImportCore;
 using GkhImport.OneSImport.ClassModel;
 using FenveVik;
-using FenveVik.DTO;
-using FenveVik.Enum;
-using FenveVik.Repository;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -1100,7 +1097,7 @@ namespace OneSImport
                 // before InvokeMember.
                 if (!targetObject.GetType().Name.Contains("ComObject")) throw new Exception("Переменная не является COM объектом");
                 object result = null;
-                result = targetObject.GetType().InvokeMember(name, flags, null, targetObject, parameters ?? EmptyObjectParams);
+                result = targetObject.GetType().InvokeMember(name, flags | BindingFlags.Instance, null, targetObject, parameters ?? EmptyObjectParams);
                 return result;
             }
             catch (Exception ex)
@@ -1127,7 +1124,7 @@ namespace OneSImport
                 if (!targetObject.GetType().Name.Contains("ComObject")) throw new Exception("Переменная не является COM объектом");
                 // The cast to T throws InvalidCastException when the COM property returns another
                 // type, and that is logged like any other failure.
-                object result = targetObject.GetType().InvokeMember(name, flags, null, targetObject, EmptyObjectParams);
+                object result = targetObject.GetType().InvokeMember(name, flags | BindingFlags.Instance, null, targetObject, EmptyObjectParams);
                 return (T)result;
             }
             catch (Exception ex)

@@ -14,7 +14,6 @@ using ObmeVio.Controls.Importer;
 using ObmeVio.DBModel;
 using FenveVik;
 using FenveVik.AppSettings;
-using FenveVik.DataProviders;
 using FenveVik.DBSetExtension;
 using FenveVik.Export;
 using FenveVik.Logging;

@@ -117,7 +117,7 @@ namespace VersionUpdater {
 			//кнопка old-style, чтобы можно было изменять её при анимации, если нужно
 			this.ctrl_btn.Click += ctrl_btn_Click;
 			//путь к файлу обновления
-			path_update = System.IO.Path.Combine("update\\", "updatefile.upd");
+			path_update = System.IO.Path.Combine(UpdateCore.path_updateFolder, "updatefile.upd");
 			//версия
 			currentVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
 			//очистка полей надписей
@@ -399,7 +399,7 @@ namespace VersionUpdater {
 				//проверка контрольной суммы
 				string correctHash = version_info[1].Trim();
 				if (!string.Equals(UpdateCore.ConvertHashToString(UpdateCore.GetFileHash(path_update)), correctHash, StringComparison.OrdinalIgnoreCase)) {
-					UpdateCore.ClearDirectory("update\\", false);
+					UpdateCore.ClearDirectory(UpdateCore.path_updateFolder, false);
 					info_DamageUpdate();
 					return;
 				}
@@ -434,7 +434,7 @@ namespace VersionUpdater {
 			UpdateCore.ExtractFromArchive(path_update, UpdateCore.path_unpackUpdateFolder);
 
 			//обновления updater.exe
-			string interUpdaterProgram = System.IO.Path.Combine(UpdateCore.path_unpackUpdateFolder, "files\\updater.exe");
+			string interUpdaterProgram = System.IO.Path.Combine(UpdateCore.path_unpackUpdateFolder, Path.Combine("files", "updater.exe"));
 			if (System.IO.File.Exists(interUpdaterProgram)) {
 				UpdateCore.ReplaceFile(interUpdaterProgram, UpdateCore.path_updaterProgram, true);
 			}

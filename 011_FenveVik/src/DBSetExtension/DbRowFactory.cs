@@ -30,6 +30,12 @@ namespace DBSetExtension
         /// <summary>Only the rows the set already holds (same as OnlySet).</summary>
         Cache = OnlySet,
         /// <summary>
+        /// Every row of the table, read from the database (008 reads whole tables with it at the
+        /// start of an upload; same as OnlyDataBase: Complex without a filter or query returns only
+        /// the rows the set already holds).
+        /// </summary>
+        All = OnlyDataBase,
+        /// <summary>
         /// As Complex, but values must match exactly: text is compared as it is, with case and
         /// spaces, in the set and in the database.
         /// </summary>
@@ -54,17 +60,34 @@ namespace DBSetExtension
         New = FromColumnModel,
         ValueDisplayText = FromColumnModel,
         /// <summary>
+        /// Names 008 reads fields with (same as FromColumnModel): the row keeps no original values,
+        /// so OldValue and Original read the value the row holds now.
+        /// </summary>
+        Current = FromColumnModel,
+        Default = FromColumnModel,
+        FieldIdRead = FromColumnModel,
+        GetFromMainTable = FromColumnModel,
+        OldValue = FromColumnModel,
+        Original = FromColumnModel,
+        Quick = FromColumnModel,
+        Real = FromColumnModel,
+        WithName = FromColumnModel,
+        Id = FromColumnModel,
+        /// <summary>
         /// Written converted to the column's type as DBData.Convert reads it (yes/no words, either
         /// decimal separator, spreadsheet day numbers for dates); an empty value or one that does
         /// not convert is written as DBNull.
         /// </summary>
         Value = 100,
         /// <summary>
-        /// Written as given, without conversion (the database converts it when saved); null and
-        /// an empty string are written as DBNull.
+        /// The value as the database takes it: converted by the set's data handler, an empty value
+        /// written as DBNull whatever the column model allows (same as AllowDBNull).
         /// </summary>
-        DBValue = 101,
-        None = DBValue,
+        DBValue = AllowDBNull,
+        /// <summary>
+        /// Written as given, without any conversion (null and an empty string as DBNull).
+        /// </summary>
+        None = 101,
         /// <summary>
         /// The given value takes priority over the stored one: always written, an empty value as
         /// DBNull, whatever the column model allows (same as AllowDBNull).

@@ -280,7 +280,7 @@ namespace DBSetExtension
         /// Applies the write modes beyond the DBNull rules of PrepareValue (see DBRowFieldMode).
         /// Returns false when the field keeps its value; prepared is set when value is final.
         /// Afterwards fieldMode is the mode PrepareValue applies. A Guid (a temporary key) and the
-        /// key column are never converted.
+        /// key column are never converted by Value and XML.
         /// </summary>
         private bool prepareModeValue(ref object value, ref DBRowFieldMode fieldMode, int index, ref DBColumn column, out bool prepared)
         {
@@ -301,9 +301,11 @@ namespace DBSetExtension
                         if (((string)value).Length == 0) value = DBNull.Value;
                     }
                     break;
-                case DBRowFieldMode.ConvertNull:
-                    break;
-                case DBRowFieldMode.DBValue:
+                case DBRowFieldMode.AllowDBNull:
+                case DBRowFieldMode.DisallowDBNull:
+                case DBRowFieldMode.FromColumnModel:
+                    return true;
+                case DBRowFieldMode.None:
                     prepared = true;
                     if (value == null || (value is string && ((string)value).Length == 0)) value = DBNull.Value;
                     return true;
@@ -313,9 +315,9 @@ namespace DBSetExtension
                     if (value is Guid || (Table.PrimaryKey != null && index == Table.PrimaryKey.ColumnIndex)) return true;
                     value = fieldMode == DBRowFieldMode.XML && value is string ? ConvertXmlValue((string)value, column.DataType) : ConvertValue(value, column.DataType);
                     return true;
-                default:
-                    return true;
             }
+            // Update, Insert, Clean, ConvertNull and modes without rules of their own write as
+            // FromColumnModel.
             fieldMode = DBRowFieldMode.FromColumnModel;
             return true;
         }

@@ -124,6 +124,11 @@ namespace FenveVik.Export
             Basic,
             [Description("ППАК")]
             PPAK,
+            // Test stands by the names 008 uses, with the texts of their values.
+            [Description("СИТ-1")]
+            Sit01 = SIT1,
+            [Description("СИТ-2")]
+            Sit02 = SIT2,
             // The production stand (008, 009).
             Prod = PPAK,
             // The production stand (009 Setting_gis_api).

@@ -1,6 +1,5 @@
 using GisGkhHttp.Model.Accounts.AdditionalClasses;
 using GisGkhHttp.Model.Accounts.Enums;
-using GisGkhHttp.Nsi.DictionaryAlias;
 using FenveVik;
 using FenveVik.Helpers;
 using System;

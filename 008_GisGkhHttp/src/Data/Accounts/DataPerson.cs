@@ -47,7 +47,7 @@ namespace GisGkhHttp.Data.Accounts
 
 
 
-        public DataPerson(ProfileDataHelper pdf, FenveVik.Export.DBSetExtension.DBRow row)
+        public DataPerson(ProfileDataHelper pdf, DBSetExtension.DBRow row)
             : base(pdf, row)
         {
         }
@@ -124,7 +124,7 @@ namespace GisGkhHttp.Data.Accounts
             IsRentor = IsTrue(payerData.Tenant);
         }
 
-        public override void FillFromRow(FenveVik.Export.DBSetExtension.DBRow row)
+        public override void FillFromRow(DBSetExtension.DBRow row)
         {
             Guid = GetDBValue<string>("PAYER_PAYERGUID");
             IsRentor = GetDBValue<string>("PAYER_ISRENTOR");

@@ -1,10 +1,7 @@
 using GisGkhHttp.Data.Accounts;
-using GisGkhHttp.Forms;
 using GisGkhHttp.Model.AgreementRent;
 using GisGkhHttp.Model.AgreementRent.Enums;
 using GisGkhHttp.Model.Documents;
-using GisGkhHttp.Model.OrganizationRegistry;
-using GisGkhHttp.Nsi.DictionaryAlias;
 using FenveVik;
 using System;
 using System.Data;
@@ -54,8 +51,8 @@ namespace GisGkhHttp.Data.AgreementRent
         /// is filled. Every other owner type reads citizen fields, and each is null when
         /// lesseeCitizen is null.
         /// </summary>
-        public DataAgreementRentPerson(ProfileDataHelper datahelper, OwnerType orgType, string orgGuid,
-            LesseeCitizen lesseeCitizen) : base(datahelper)
+        public DataAgreementRentPerson(ProfileDataHelper datahelper, OwnerType? orgType, string orgGuid,
+            LesseeCitizen lesseeCitizen = null) : base(datahelper)
         {
             switch (orgType)
             {

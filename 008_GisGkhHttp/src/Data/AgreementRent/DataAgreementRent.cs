@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
+using GisGkhHttp.Model.Managment.Agreement.AgreementData;
 
 namespace GisGkhHttp.Data.AgreementRent
 {

@@ -26,7 +26,7 @@ namespace GisGkhHttp.Data.AgreementRent
         /// <param name="datahelper"></param>
         /// <param name="gisData"></param>
         /// <param name="agreementRent"></param>
-        public DataAgreementRentPayment(ProfileDataHelper datahelper, RentAgreementPaymentDTO gisData, AgreementRent agreementRent) : base(datahelper)
+        public DataAgreementRentPayment(ProfileDataHelper datahelper, RentAgreementPaymentDTO gisData, Model.AgreementRent.AgreementRent agreementRent) : base(datahelper)
         {
             // The server record must carry VersionInfoDTO, a status and DatePeriod, or this
             // constructor throws. AchiveReason is not set here, so GetAchiveData on this instance

@@ -44,15 +44,30 @@ namespace GisGkhHttp.Data.AgreementWork
         public string Number { get; set; }
 
         /// <summary>
-        /// Rows arrive grouped by a key read through dynamic. The key must expose a Number member,
-        /// or this throws at runtime rather than at compile time.
+        /// Rows arrive grouped by the agreement number: the key is the number itself, or an object
+        /// with a Number member (read through dynamic, so another key throws at runtime).
         /// </summary>
         public DataAgreementWorkHouseContext(ProfileDataHelper dataHelper, IGrouping<object, DBSetExtension.DBRow> rows)
         {
             DataHelper = dataHelper;
-            Number = ((dynamic)rows.Key).Number;
+            Number = rows.Key is string number ? number
+                : rows.Key == null || rows.Key is System.DBNull ? null
+                : (string)((dynamic)rows.Key).Number;
             DataHouses = rows.Select(p => new DataAgreementWorkHouse(dataHelper, p)).ToList();
         }
+        /// <summary>
+        /// The request that detaches an attached house: the element's guid, and its root entity,
+        /// which is the work agreement the element belongs to.
+        /// </summary>
+        public global::GisGkhHttp.Model.HouseManagment.AwHouseDeleteRequest MapAwElementWithDeleteRequest(global::GisGkhHttp.Model.AgreementWork.Houses.AwHousesElement house)
+        {
+            return new global::GisGkhHttp.Model.HouseManagment.AwHouseDeleteRequest
+            {
+                AgreementGuid = house.RootEntityGuid,
+                HouseGuid = house.Guid
+            };
+        }
+
         /// <summary>
         /// Requests houses for all FIAS codes of the group and keeps only those whose house guid
         /// equals one of those codes. Any other houses the service returns are dropped.

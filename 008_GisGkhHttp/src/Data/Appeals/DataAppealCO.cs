@@ -32,7 +32,7 @@ namespace GisGkhHttp.Data.Appeals
         /// Returns the agreement's own address object for the house whose code equals HomeFias;
         /// throws when none or several match.
         /// </summary>
-        internal House GetCrateData(AgreementHousesResult houses)
+        internal GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriodBreaks.House GetCrateData(AgreementHousesResult houses)
         {
             var find = houses.Items.Where(p => p.Address.HouseRef.Code == HomeFias).SingleOrDefault();
             if (find == null) throw new Exception($"В договоре управления не найден дом с ФИАС:\"{HomeFias}\"");

@@ -2,7 +2,6 @@ using GisGkhHtml;
 using GisGkhHtml.Model.MeteringDevices;
 using GisGkhHtml.Model.MeteringDevices.MeteringDeviceArchive;
 using GisGkhHttp.Model.Accounts;
-using GisGkhHttp.Model.Apartment;
 using GisGkhHttp.Model.Device;
 using GisGkhHttp.Model.Device.Enums;
 using GisGkhHttp.Model.Houses;

@@ -1,10 +1,7 @@
 using DBSetExtension;
-using GisGkhHttp.Model.CommonTypes;
 using GisGkhHttp.Model.Device;
-using GisGkhHttp.Model.HomeManagement;
 using GisGkhHttp.Model.Nsi;
 using GisGkhHttp.Model.Nsi.Result;
-using GisGkhHttp.PaymentDocument;
 using System;
 using System.Linq;
 

@@ -36,8 +36,8 @@ namespace GisGkhHttp.Data.Document
 		public double? PeriodPaymentsRegistration { get; set; }
 		public double? LastPaymentDate { get; set; }
 
-		public MunicipalService[] MunicipalServices { get; set; }
-		public HousingService HousingServices { get; set; }
+		public Model.Document.MunicipalService[] MunicipalServices { get; set; }
+		public Model.Document.HousingService HousingServices { get; set; }
 		public PenaltiesService[] PenaltiesServices { get; set; }
 		public Debt[] Debts { get; set; }
 
@@ -84,7 +84,7 @@ namespace GisGkhHttp.Data.Document
 			LastPaymentDate = GetDBValue<double?>("PAYMENTDOC_LASTPAYDATE");
 
 			// Rows without a service name come back as null and are dropped here.
-			MunicipalService[] municipalServices = ProfileDataHelper.Client.Set.GetRows("PAYMENTDOCSERVICES", "PAYMENTDOC_NUMBER",
+			Model.Document.MunicipalService[] municipalServices = ProfileDataHelper.Client.Set.GetRows("PAYMENTDOCSERVICES", "PAYMENTDOC_NUMBER",
 				DocumentNumber)
 				.Select(p => new DataDocumentMunicipalService(ProfileDataHelper, p).GetCreateData()).Where(p => p != null)
 				.ToArray();
@@ -223,7 +223,7 @@ namespace GisGkhHttp.Data.Document
 			{
 				throw new Exception("Не найден получатель платежа по следующим реквизитам: БИК - " + ReciverBik + ", Расчетный счет - " + RevicerAccount + ".");
 			}
-			doc.Receiver = new Receiver()
+			doc.Receiver = new GisGkhHttp.Model.Payment.PaymentServices.Receiver()
 			{
 				Guid = paymentAccount.Guid,
 				RootGuid = paymentAccount.Guid

@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using GisGkhHttp.Model;
 using GisGkhHttp.Model.Common;
-using GisGkhHttp.Model.ContractData;
 using GisGkhHttp.Model.HoaMembers;
 using GisGkhHttp.Model.HoaMembers.Enums;
 using GisGkhHttp.Model.Houses.AdditionalClasses;
 using GisGkhHttp.Model.Managment.Agreement.AdditionalClasses;
 using GisGkhHttp.Model.Nsi.Result;
-using GisGkhHttp.Model.ShortHouseInfo;
-using GisGkhHttp.Changing;
 using GisGkhHttp.Data.Accounts;
 using GisGkhHttp.Model.OrgSearchResult;
 using FenveVik.Helpers;
@@ -47,7 +44,7 @@ namespace GisGkhHttp.Data.HoaMember
 
         public string AgreementIdentity { get; set; }
 
-        public TerminationReason TerminationReason { get; set; }
+        public Model.HoaMembers.Enums.TerminationReason TerminationReason { get; set; }
         public DateTime? TerminationDate { get; set; }
         public string AnnulmentReason { get; set; }
         public DateTime? OwnershipTerminationDate { get; set; }
@@ -90,7 +87,7 @@ namespace GisGkhHttp.Data.HoaMember
 
                 if (!string.IsNullOrEmpty(GetDBValue<string>("HOAMEMBER_T_REASON")))
                 {
-                    TerminationReason = GetDBValue<string>("HOAMEMBER_T_REASON").ToEnumValue<TerminationReason>();
+                    TerminationReason = GetDBValue<string>("HOAMEMBER_T_REASON").ToEnumValue<Model.HoaMembers.Enums.TerminationReason>();
                 }
                 else
                 {
@@ -207,11 +204,11 @@ namespace GisGkhHttp.Data.HoaMember
                     // House type code "1" is treated as managed, and every other code as built.
                     if (manage.HouseInfo.HouseType.Code == "1")
                     {
-                        ownership.HouseType = HouseType.MANAGED;
+                        ownership.HouseType = Model.HoaMembers.Enums.HouseType.MANAGED;
                     }
                     else
                     {
-                        ownership.HouseType = HouseType.BUILD;
+                        ownership.HouseType = Model.HoaMembers.Enums.HouseType.BUILD;
                     }
                 }
 
@@ -242,7 +239,7 @@ namespace GisGkhHttp.Data.HoaMember
                 ChairmanToDate = hoaMemberData.AuditCommissionChairmanToDate;
             }
             else
-                if (ElectionInfo == ElectionInfo.ELECTED_TO_BOARD)
+                if (ElectionInfo == ElectionInfo.ELECTED_TO_MANAGEMENT_BOARD)
             {
                 FromDate = hoaMemberData.BoardFromDate;
                 ToDate = hoaMemberData.BoardToDate;
@@ -292,7 +289,7 @@ namespace GisGkhHttp.Data.HoaMember
             data.AuditCommissionChairman = false;
             data.Member = true;
             data.IsPerson = false;
-            if (ElectionInfo == ElectionInfo.ELECTED_TO_BOARD)
+            if (ElectionInfo == ElectionInfo.ELECTED_TO_MANAGEMENT_BOARD)
             {
                 data.BoardFromDate = FromDate;
                 data.BoardToDate = ToDate;

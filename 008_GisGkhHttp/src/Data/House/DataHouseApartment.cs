@@ -2,17 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GisGkhHttp.Model;
-using GisGkhHttp.Model.HomeManagement;
 using GisGkhHttp.Model.HouseManagment;
 using GisGkhHttp.Model.Houses.AdditionalClasses;
 using GisGkhHttp.Model.Houses.Apartment;
 using GisGkhHttp.Model.Houses.Enums;
 using GisGkhHttp.Model.Houses.EstateObjectParams;
-using GisGkhHttp.Model.Houses.HouseManagmentExport;
-using GisGkhHttp.Model.Nsi.Enums;
 using GisGkhHttp.Model.Nsi.Result;
 using GisGkhHttp.Model.Rosreestr;
-using FenveVik.DataAccess;
 using FenveVik.Helpers;
 using ApartmentCategory = GisGkhHttp.Model.Houses.AdditionalClasses.ApartmentCategory;
 using ResidentialPremise = GisGkhHttp.Model.Houses.AdditionalClasses.ResidentialPremise;
@@ -315,7 +311,7 @@ namespace GisGkhHttp.Data.House
                     createdApartment.ResidentialPremise.ApartmentCategory =
                         new ApartmentCategory()
                         {
-                            Guid = apartmentCategories.Where(p => p.Code == Category).Single().Guid
+                            Guid = apartmentCategories.Where(p => p.Code == Category?.ToString()).Single().Guid
                         };
                     
                     if (apartmentData != null)
@@ -427,7 +423,7 @@ namespace GisGkhHttp.Data.House
                     createdApartment.NonResidentialPremise.Params = new GisGkhHttp.Model.Houses.AdditionalClasses.Param[0];
                     createdApartment.NonResidentialPremise.ApartmentCategory = new ApartmentCategory()
                     {
-                        Guid = apartmentCategories.Where(p => p.Code == Category).Single().Guid
+                        Guid = apartmentCategories.Where(p => p.Code == Category?.ToString()).Single().Guid
                     };
 
                     if (apartmentData != null)

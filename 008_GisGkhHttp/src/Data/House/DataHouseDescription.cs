@@ -111,7 +111,7 @@ namespace GisGkhHttp.Data.House
         {
             var result = new EstateObjectParamSave();
             var attributeDescriptionList = estateObjectList.Select(p => p.HousingFundAttributeDescription).ToList();
-            var paramList = new List<AdditionalClasses.Param>();
+            var paramList = new List<global::GisGkhHttp.Model.Houses.AdditionalClasses.Param>();
             // Any house type other than these two leaves Applicability at its default.
             if (dataHouse.HouseType.HouseTypeName == "Жилой")
             {
@@ -122,7 +122,7 @@ namespace GisGkhHttp.Data.House
                 result.Applicability = EstateObjectParamsRequestApplicability.APARTMENT_HOUSE;
             }
 
-            result.RaoRef = new AdditionalClasses.RaoRef()
+            result.RaoRef = new global::GisGkhHttp.Model.Houses.AdditionalClasses.RaoRef()
             {
                 Guid = dataHouse.Guid,
                 Type = "HOUSE"
@@ -132,7 +132,7 @@ namespace GisGkhHttp.Data.House
             result.Type = type;
             foreach (var param in houseParams.GroupBy(p => p.Code))
             {
-                var paramSave = new AdditionalClasses.Param();
+                var paramSave = new global::GisGkhHttp.Model.Houses.AdditionalClasses.Param();
                 var code = param.Key;
                 // SingleOrDefault throws if the classifier lists the same code twice; a code with
                 // no classifier entry is skipped and its local values are not sent.
@@ -140,7 +140,7 @@ namespace GisGkhHttp.Data.House
                 if (paramFromClassifier != null)
                 {
                     paramSave.AllowMultipleValues = paramFromClassifier.AllowMultipleValues;
-                    paramSave.NsiRef = new AdditionalClasses.NsiRef()
+                    paramSave.NsiRef = new global::GisGkhHttp.Model.Houses.AdditionalClasses.NsiRef()
                     {
                         Guid = paramFromClassifier.Guid,
                         Code = paramFromClassifier.Code
@@ -178,10 +178,10 @@ namespace GisGkhHttp.Data.House
 
             foreach (var value in attributeDescriptionList)
             {
-                var param = new AdditionalClasses.Param()
+                var param = new global::GisGkhHttp.Model.Houses.AdditionalClasses.Param()
                 {
                     AllowMultipleValues = value.AllowMultipleValues,
-                    NsiRef = new AdditionalClasses.NsiRef()
+                    NsiRef = new global::GisGkhHttp.Model.Houses.AdditionalClasses.NsiRef()
                     {
                         Code = value.Code,
                         Guid = value.Guid
@@ -221,13 +221,13 @@ namespace GisGkhHttp.Data.House
                 {
                     Guid = dataHouse.Guid
                 },
-                LiftTypeRef = new LiftTypeRef()
+                LiftTypeRef = new global::GisGkhHttp.Model.Houses.AdditionalClasses.LiftTypeRef()
                 {
-                    Code = System.Convert.ToString(type.GetHashCode()),
+                    Code = type,
                 },
                 Number = number,
                 PorchNumber = rowLift["MKDLIFTS_PORCHNUMBER"].ToString(),
-                Params = new List<AdditionalClasses.Param>(),
+                Params = new List<global::GisGkhHttp.Model.Houses.AdditionalClasses.Param>(),
                 Status = LiftStatus.APPROVED
             };
             if (liftInfo != null)
@@ -241,14 +241,14 @@ namespace GisGkhHttp.Data.House
             // FillFromRow loads them per lift.
             foreach (var param in houseParams.Where(p => p.Type == number).GroupBy(p => p.Code))
             {
-                var paramSave = new AdditionalClasses.Param();
+                var paramSave = new global::GisGkhHttp.Model.Houses.AdditionalClasses.Param();
 
                 var code = param.Key;
                 var paramFromClassifier = attributeDescriptionList.Where(p => p.Code == code).SingleOrDefault();
                 if (paramFromClassifier != null)
                 {
                     paramSave.AllowMultipleValues = paramFromClassifier.AllowMultipleValues;
-                    paramSave.NsiRef = new AdditionalClasses.NsiRef()
+                    paramSave.NsiRef = new global::GisGkhHttp.Model.Houses.AdditionalClasses.NsiRef()
                     {
                         Guid = paramFromClassifier.Guid,
                         Code = paramFromClassifier.Code

@@ -96,10 +96,10 @@ namespace GisGkhHttp.Data.House
                 throw new Exception("Не заполнено обязательное поле - Номер подъезда");
             data.Porch.PorchNumber = PorchNumber;
 
-            data.Porch.House = new GisGkhHttp.Model.House
+            data.Porch.House = new GisGkhHttp.Model.Houses.AdditionalClasses.House
             {
                 Guid = houseData.Guid,
-                Address = new Address
+                Address = new GisGkhHttp.Model.Address
                 {
                     FormattedAddress = houseData.Address.FormattedAddress
                 }

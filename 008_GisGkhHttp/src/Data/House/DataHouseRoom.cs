@@ -4,15 +4,14 @@ using GisGkhHttp.Model.Houses.Rooms;
 using GisGkhHttp.Model.HouseManagment;
 using GisGkhHttp.Model.Rosreestr;
 using FenveVik.Helpers;
-using ObmeVioMain;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using static FenveVik.Extensions.DBSetExtension;
+using DBSetExtension;
 using GisGkhHttp.Model.Houses;
 using GisGkhHttp.Model.Houses.Apartment;
-using Mode = FenveVik.Extensions.DBSetExtension.DBRowFieldMode;
+using Mode = DBSetExtension.DBRowFieldMode;
 
 namespace GisGkhHttp.Data.House
 {

@@ -1,7 +1,6 @@
 using GisGkhHttp.Data.Common;
 using GisGkhHttp.Helpers;
 using GisGkhHttp.Model.HouseManagment;
-using GisGkhHttp.Service.HouseManagment;
 using FenveVik.Helpers;
 using System;
 using System.Collections.Generic;

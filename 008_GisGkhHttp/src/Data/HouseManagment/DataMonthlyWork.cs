@@ -1,5 +1,3 @@
-using GisGkhHttp.Service;
-using GKH.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -340,10 +340,10 @@ namespace GisGkhHttp.Data.HouseManagment
 				{
 					if (!string.IsNullOrEmpty(AccidentServiceType))
 					{
-						MunicipalService municipalService = dataHelper.Service.GetNsiDeviceMunicipalServices().Where(p => p.Name == AccidentServiceType)
+						Model.Nsi.Result.MunicipalService municipalService = dataHelper.Service.GetNsiDeviceMunicipalServices().Where(p => p.Name == AccidentServiceType)
 							.Single();
 
-						result.MunicipalService = new MunicipalService
+						result.MunicipalService = new Model.HouseManagment.MunicipalService
 						{
 							Guid = municipalService.Guid
 						};
@@ -357,10 +357,10 @@ namespace GisGkhHttp.Data.HouseManagment
 			{
 				if (!string.IsNullOrEmpty(DeliveryRestrictionResource))
 				{
-					MunicipalResource municipalResource = dataHelper.Service.GetNsiDeviceMunicipalResources().Where(p => p.MunicipalResourceName == DeliveryRestrictionResource)
+					Model.Nsi.Result.MunicipalResource municipalResource = dataHelper.Service.GetNsiDeviceMunicipalResources().Where(p => p.MunicipalResourceName == DeliveryRestrictionResource)
 						.Single();
 
-					result.MunicipalResource = new MunicipalResource
+					result.MunicipalResource = new Model.HouseManagment.MunicipalResource
 					{
 						Guid = municipalResource.Guid
 					};

@@ -2,7 +2,6 @@ using DBSetExtension;
 using GisGkhHttp.Model.FileData;
 using GisGkhHttp.Model.Files.Enums;
 using GisGkhHttp.Model.HouseManagment;
-using GisGkhHttp.Web;
 using FenveVik;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using GisGkhHttp.Service;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -71,7 +71,7 @@ namespace GisGkhHttp.Data.MeteringDevices
                 {
                     DeviceRef = new DeviceRef2()
                     {
-                        DeviceType = new DeviceType()
+                        DeviceType = new GisGkhHtml.Model.MeteringDevices.MeterReadings.DeviceType()
                         {
                             Code = existingMeteringDeviceInfo.DeviceType.Guid,
                             Guid = existingMeteringDeviceInfo.DeviceType.Code
@@ -84,7 +84,7 @@ namespace GisGkhHttp.Data.MeteringDevices
                     Metering1 = metering.Metering1.ToString(),
                     Metering2 = metering.Metering2.ToString(),
                     Metering3 = metering.Metering3.ToString(),
-                    MunicipalResource = new MunicipalResource()
+                    MunicipalResource = new GisGkhHtml.Model.MeteringDevices.MeterReadings.MunicipalResource()
                     {
                         Guid = ProfileDataHelper.Client
                         .tempData.MunicipalResourceAndMeteringDeviceOkeiUnitLink.FirstOrDefault(
@@ -121,7 +121,7 @@ namespace GisGkhHttp.Data.MeteringDevices
                     Metering1 = metering.Metering1?.ToString(),
                     Metering2 = metering.Metering2?.ToString(),
                     Metering3 = metering.Metering3?.ToString(),
-                    MunicipalResource = new MunicipalResource()
+                    MunicipalResource = new GisGkhHtml.Model.MeteringDevices.MeterReadings.MunicipalResource()
                     {
                         Guid = ProfileDataHelper.Client
                         .tempData.MunicipalResourceAndMeteringDeviceOkeiUnitLink.FirstOrDefault(
@@ -167,7 +167,7 @@ namespace GisGkhHttp.Data.MeteringDevices
                     Metering1 = metering.Metering1?.ToString(),
                     Metering2 = metering.Metering2?.ToString(),
                     Metering3 = metering.Metering3?.ToString(),
-                    MunicipalResource = new MunicipalResource()
+                    MunicipalResource = new GisGkhHtml.Model.MeteringDevices.MeterReadings.MunicipalResource()
                     {
                         Guid = ProfileDataHelper.Client
                         .tempData.MunicipalResourceAndMeteringDeviceOkeiUnitLink.FirstOrDefault(

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Data;
 using DBSetExtension;
 using GisGkhHtml.Model.MeteringDevices;
 using GisGkhHtml.Model.MeteringDevices.MeteringDeviceAdd;
@@ -271,13 +270,13 @@ namespace GisGkhHttp.Data.MeteringDevices
         {
             GisGkhHtml.Model.MeteringDevices.MeteringDeviceAdd.MeteringDeviceAddBase ret;
             GisGkhHtml.Model.MeteringDevices.MeteringDeviceAdd.MeteringDeviceBase device;
-            List<Account> meteringDeviceAccounts = new List<Account>();
+            List<GisGkhHtml.Model.MeteringDevices.MeteringDeviceAdd.Account> meteringDeviceAccounts = new List<GisGkhHtml.Model.MeteringDevices.MeteringDeviceAdd.Account>();
             //Получаем guid привязанных ЛС
             if (DeviceAccounts?.Count > 0)
             {
                 foreach (KeyValuePair<string, string> deviceAccountsKVP in DeviceAccounts)
                 {
-                    meteringDeviceAccounts.Add(new Account { Guid = deviceAccountsKVP.Key, AccountNumber = deviceAccountsKVP.Value });
+                    meteringDeviceAccounts.Add(new GisGkhHtml.Model.MeteringDevices.MeteringDeviceAdd.Account { Guid = deviceAccountsKVP.Key, AccountNumber = deviceAccountsKVP.Value });
                 }
             }
             List<GisGkhHtml.Model.MeteringDevices.MeteringDeviceAdd.BaseMeteringList> baseMeterings;
@@ -756,7 +755,7 @@ namespace GisGkhHttp.Data.MeteringDevices
             // are taken from the registered device so the request edits that record and does not
             // create a new one.
             device.DeviceNumberGisHcs = existingMeteringDevice.DeviceNumberGisHcs;
-            device.DeviceTariffType = new DeviceTariffType
+            device.DeviceTariffType = new GisGkhHtml.Model.DeviceTariffType
             {
                 Code = DeviceTariffType?.Code,
                 Guid = DeviceTariffType?.Guid

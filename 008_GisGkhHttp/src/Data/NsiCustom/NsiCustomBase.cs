@@ -8,7 +8,6 @@ using GisGkhHttp.Model;
 using GisGkhHttp.Model.Nsi;
 using GisGkhHttp.Model.Nsi.Result;
 using GisGkhHttp.Resource;
-using GisGkhHttpDemo;
 using FenveVik;
 using Newtonsoft.Json.Linq;
 

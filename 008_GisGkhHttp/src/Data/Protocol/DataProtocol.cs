@@ -76,7 +76,7 @@ namespace GisGkhHttp.Data.Protocol
             // The portal list is reversed, and the database list below is sorted by descending
             // question number, so both sources give Questions in the same order for the
             // SequenceEqual check in Equals.
-            Questions = voteDataGis.MadeDecisionList.Reverse().Select(p => new DataQuestion(pdh, p)).ToList();
+            Questions = voteDataGis.MadeDecisionList.AsEnumerable().Reverse().Select(p => new DataQuestion(pdh, p)).ToList();
             Status = voteDataGis.VotingProtocolStatus;
             ChangesBase = voteDataGis.ChangesBase;
         }

@@ -1,9 +1,8 @@
 using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriods.Houses;
-using FenveVik.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static FenveVik.Data.DBSetExtension;
+using DBSetExtension;
 
 namespace GisGkhHttp.Data.QualityAndVolume
 {

@@ -1,8 +1,7 @@
 using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriods.Houses;
-using FenveVik.Data;
 using System;
 using System.Linq;
-using static FenveVik.Data.DBSetExtension;
+using DBSetExtension;
 
 namespace GisGkhHttp.Data.QualityAndVolume
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using FormatExpression.Object;
 using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriods.Houses;
 
 namespace GisGkhHttp.Data.QualityAndVolume

@@ -1,10 +1,6 @@
-using DevExpress.Spreadsheet;
 using GisGkhHttp.Data.Accounts;
 using GisGkhHttp.Model.Common;
 using GisGkhHttp.Model.Enums;
-using GisGkhHttp.Model.FileUpload;
-using GisGkhHttp.Model.HouseManagement.Base;
-using GisGkhHttp.Model.HouseManagement.Import;
 using GisGkhHttp.Model.OrgSearchResult;
 using GisGkhHttp.Model.Person;
 using GisGkhHttp.Model.Rso;

@@ -4,8 +4,6 @@ using GisGkhHttp.Model.Nsi.Result;
 using GisGkhHttp.Model.Rso.House;
 using GisGkhHttp.Model.Rso.Metric;
 using GisGkhHttp.Model.Rso.PVAFM;
-using GisGkhHttp.Model.SingleType;
-using GisGkhHtml.Model.GLN.StreamTypings;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using GisGkhHttp.Model;
 using GisGkhHttp.Model.Rso.Enums;
 using GisGkhHttp.Model.Rso.House;
 using GisGkhHttp.Model.Rso.PVAFM;
-using GisGkhHtml.Model.GLN.StreamTypings;
 using FenveVik.Helpers;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriodBreaks;
 using GisGkhHttp.Helpers;
 using GisGkhHttp.Model;
-using GisGkhHttp.Model.LifeSupportContract;
 using GisGkhHttp.Model.Nsi.Result;
 using GisGkhHttp.Model.Rso.Metric;
 using GisGkhHttp.Model.Rso.PVAFM;

@@ -1,13 +1,10 @@
 using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriodBreaks;
 using GisGkhHttp.Model.Rso;
+using DBSetExtension;
 using FenveVik;
 using System;
 using System.Linq;
-using _DBData;
-using GisGkhHttp.Infrastructure;
 using Newtonsoft.Json;
-using Service = GisGkhHttp.Model.Rso.Service;
-using HouseManagement = GisGkhHttp.Model.Rso.HouseManagement;
 using GisGkhHttp.Model.Rso.PVAFM;
 
 namespace GisGkhHttp.Data.Rso

@@ -1,6 +1,7 @@
 using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
+using GisGkhHttp.Model.Accounts.AdditionalClasses;
 
 namespace GisGkhHttp.Model.Accounts
 {

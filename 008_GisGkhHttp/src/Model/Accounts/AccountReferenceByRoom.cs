@@ -206,7 +206,7 @@ namespace GisGkhHttp.Model.Accounts
         public HouseRefWithNsi HouseRefWithNsi { get; set; }
 
         [JsonProperty("apartmentRefWithNsi")]
-        public ApartmentRefWithNsi ApartmentRefWithNsi { get; set; }
+        public Houses.AdditionalClasses.ApartmentRefWithNsi ApartmentRefWithNsi { get; set; }
 
         [JsonProperty("residentialHouseType")]
         public object ResidentialHouseType { get; set; }

@@ -7,7 +7,6 @@ using GisGkhHttp.Data.Accounts;
 using GisGkhHttp.Model.Accounts.AdditionalClasses;
 using GisGkhHttp.Model.Accounts.Enums;
 using GisGkhHttp.Model.AgreementInfo;
-using GisGkhHttp.Model.Apartment;
 using GisGkhHttp.Model.Houses;
 using GisGkhHttp.Model.Houses.Rooms;
 using GisGkhHttp.Model.Managment.Agreement.AdditionalClasses;

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using System;
+using GisGkhHtml.Model.MeteringDevices.MeterReadings;
 
 namespace GisGkhHttp.Model.Device
 {

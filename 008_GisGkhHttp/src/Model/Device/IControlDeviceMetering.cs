@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using GisGkhHtml.Model.MeteringDevices.MeterReadings;
 
 namespace GisGkhHttp.Model.Device
 {

@@ -2,7 +2,7 @@ using System.Linq;
 using Newtonsoft.Json;
 using GisGkhHttp.Model.Houses;
 using GisGkhHttp.Model.Device.Enums;
-using static GisGkhHttp.Model.Device.DeviceCustomSearchRequestJsonTypes;
+using GisGkhHttp.Model.Device.DeviceCustomSearchRequestJsonTypes;
 
 namespace GisGkhHttp.Model.Device
 {

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using GisGkhHttp.Model.Payment.PaymentServices;
 
 namespace GisGkhHttp.Model.Documents
 {

@@ -29,5 +29,23 @@ namespace GisGkhHttp.Model.Enums
 
         [Description("Отозвать заявку")]
         RESTORATION,
+
+        // A status the portal sent that is not in this list.
+        [Description("Неизвестный")]
+        Unknown,
+    }
+
+    public static class ManagementAgreementStatusExtensions
+    {
+        /// <summary>
+        /// Final statuses: an agreement that expired, was terminated or annulled can no longer be
+        /// edited.
+        /// </summary>
+        public static bool IsLocked(this ManagementAgreementStatus status)
+        {
+            return status == ManagementAgreementStatus.EXPIRED
+                || status == ManagementAgreementStatus.TERMINATED
+                || status == ManagementAgreementStatus.ARCHIVED;
+        }
     }
 }

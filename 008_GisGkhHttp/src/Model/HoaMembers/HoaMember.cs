@@ -222,7 +222,7 @@ namespace GisGkhHttp.Model.HoaMembers
             , NullValueHandling = NullValueHandling.Ignore
         )]
         [JsonConverter(typeof(StringEnumConverter))]
-        public TerminationReason? TerminationReason { get; set; }
+        public Enums.TerminationReason? TerminationReason { get; set; }
 
         [JsonProperty("actual"
             , NullValueHandling = NullValueHandling.Ignore

@@ -114,7 +114,7 @@ namespace GisGkhHttp.Model.Houses
     /// both before iterating.
     /// </summary>
     [JsonProperty("devices")]
-    public Device[] Devices { get; set; }
+    public AdditionalClasses.Device[] Devices { get; set; }
 
     [JsonProperty("accountRefs")]
     public object[] AccountRefs { get; set; }

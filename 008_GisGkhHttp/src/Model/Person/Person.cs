@@ -1,4 +1,3 @@
-using GisGkhHttp.Model.Address;
 using Newtonsoft.Json;
 
 namespace GisGkhHttp.Model.Person

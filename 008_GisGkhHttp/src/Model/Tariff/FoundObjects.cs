@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using System.Reflection;
+using GisGkhHttp.Model.Accounts.AdditionalClasses;
 
 namespace GisGkhHttp.Model.Tariff
 {

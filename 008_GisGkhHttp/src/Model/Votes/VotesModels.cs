@@ -581,7 +581,7 @@ namespace GisGkhHttp.Model.Votes
         /// Адрес
         /// </summary>
         [JsonProperty("house")]
-        public House House { get; set; }
+        public Voting.AdditionalClasses.House House { get; set; }
 
         /// <summary>
         /// Основание для изменения
@@ -755,13 +755,13 @@ namespace GisGkhHttp.Model.Votes
         /// Данные о физическом лице
         /// </summary>
         [JsonProperty("person", NullValueHandling = NullValueHandling.Ignore)]
-        public Person Person { get; set; }
+        public Voting.AdditionalClasses.Person Person { get; set; }
 
         /// <summary>
         /// Данные о юридическом лице
         /// </summary>
         [JsonProperty("legalEntity", NullValueHandling = NullValueHandling.Ignore)]
-        public LegalEntity LegalEntity { get; set; }
+        public Voting.AdditionalClasses.LegalEntity LegalEntity { get; set; }
 
         [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)]
         public dynamic Guid { get; set; }

@@ -1,4 +1,3 @@
-using GisGkhHttp.Controller;
 
 namespace GisGkhHttp.Resource.ServiceResources
 {

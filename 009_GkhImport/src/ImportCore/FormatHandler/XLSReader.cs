@@ -8,11 +8,11 @@ namespace GkhImport.ImportCore.FormatHandler
     /// </summary>
     class XLSReader:IDisposable
     {
-        ExcelInteropWorker worker = null;
+        FenveVik.Excel.ExcelInteropWorker worker = null;
 
         public XLSReader(string filePath)
         {
-            worker = new ExcelInteropWorker(filePath);
+            worker = new FenveVik.Excel.ExcelInteropWorker(filePath);
         }
 
 

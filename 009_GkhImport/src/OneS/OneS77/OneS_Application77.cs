@@ -45,9 +45,9 @@ namespace GkhImport.OneS.OneS77
         public OneS_Application77()
         {
             // ProgIDs are tried in a fixed order and the first one registered is used.
-            comConnectorType = Type.GetTypeFromProgID("V77L.Application");
-            if (comConnectorType == null) comConnectorType = Type.GetTypeFromProgID("V77.Application");
-            if (comConnectorType == null) comConnectorType = Type.GetTypeFromProgID("V77S.Application");
+            comConnectorType = ComActivation.GetTypeFromProgID("V77L.Application");
+            if (comConnectorType == null) comConnectorType = ComActivation.GetTypeFromProgID("V77.Application");
+            if (comConnectorType == null) comConnectorType = ComActivation.GetTypeFromProgID("V77S.Application");
 
             if (comConnectorType == null)
             {
@@ -63,7 +63,7 @@ namespace GkhImport.OneS.OneS77
 
         public void Dispose()
         {
-            Marshal.FinalReleaseComObject(COMServerObject);
+            ComActivation.Release(COMServerObject);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace GkhImport.OneS.OneS83
         {
             // The ProgID resolves only where the 8.3 COM connector is registered, in a matching
             // bitness.
-            var progId = Type.GetTypeFromProgID("V83.COMConnector");
+            var progId = GkhImport.OneSHelper.ComActivation.GetTypeFromProgID("V83.COMConnector");
 
             if (progId == null)
             {
@@ -56,8 +56,8 @@ namespace GkhImport.OneS.OneS83
         public void Dispose()
         {
             // The connection is released before the connector that created it.
-            Marshal.FinalReleaseComObject(v83ComConnection);
-            Marshal.FinalReleaseComObject(v83ComConnector);
+            GkhImport.OneSHelper.ComActivation.Release(v83ComConnection);
+            GkhImport.OneSHelper.ComActivation.Release(v83ComConnector);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace GkhImport.OneS.OneService
         /// set makes it false, and an object with no public fields counts as empty. Properties are
         /// not inspected.
         /// </summary>
-        internal static bool IsAllNullOrDefault77(object myObject)
+        internal static bool IsAllNullOrDefault77(this object myObject)
         {
             foreach (var field in myObject.GetType().GetFields())
             {
@@ -33,7 +33,7 @@ namespace GkhImport.OneS.OneService
         /// Same walk as the 77 variant, but each field goes through the 83 rules, so an empty
         /// string, a zero number or 01.01.0100 also counts as empty.
         /// </summary>
-        internal static bool IsAllNullOrDefault83(object myObject)
+        internal static bool IsAllNullOrDefault83(this object myObject)
         {
             foreach (var field in myObject.GetType().GetFields())
             {
@@ -50,11 +50,11 @@ namespace GkhImport.OneS.OneService
         /// T is inferred at compile time. When called with an object-typed field value, default(T)
         /// is null, so a boxed zero or false is not treated as default.
         /// </summary>
-        internal static bool IsNullOrDefault77<T>(T value)
+        internal static bool IsNullOrDefault77<T>(this T value)
         {
             return object.Equals(value, default(T));
         }
-        internal static bool IsNullOrDefault83<T>(T value)
+        internal static bool IsNullOrDefault83<T>(this T value)
         {
             return Default83(value);
         }

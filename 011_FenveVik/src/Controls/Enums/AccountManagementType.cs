@@ -14,6 +14,12 @@ namespace FenveVik.Controls.Enums
         [Description("По текущим и завершенным обязательствам")]
         RUNNINGandCOMPLETED,
         // No status chosen: accounts of every status (009 Setting_gis_http).
-        Undefined = RUNNINGandCOMPLETED
+        Undefined = RUNNINGandCOMPLETED,
+        // Who manages the account's house (009 DataTransferFromHttp).
+        [Description("Управляющая организация")]
+        УправляющаяОрганизация,
+        // Who manages the account's house (009 DataTransferFromHttp).
+        [Description("Непосредственное управление")]
+        НепосредственноеУправление
     }
 }

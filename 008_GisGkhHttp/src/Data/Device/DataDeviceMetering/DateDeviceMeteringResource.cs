@@ -82,7 +82,7 @@ namespace GisGkhHttp.Data.Device.DataDeviceMetering
             {
                 Guid = municipalResourceAndMeteringDeviceOkeiUnitLink.Guid,
                 Code = municipalResourceAndMeteringDeviceOkeiUnitLink.Code,
-                MunicipalResource = new MunicipalResource()
+                MunicipalResource = new Model.Device.MunicipalResource()
                 {
                     Guid = municipalResourceAndMeteringDeviceOkeiUnitLink.MunicipalResource.Guid, 
                 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DBSetExtension;
 using GisGkhHttp.Helpers;
-using GisGkhHttp.Model.HC;
 using GisGkhHttp.Model.Managment.ContractObjectService;
 using GisGkhHttp.Model.Managment.Agreement.AgreementData;
 using GisGkhHttp.Model.Managment.Agreement.AdditionalClasses;
@@ -122,6 +121,12 @@ namespace GisGkhHttp.Data.NsiCustom.ContractObject
         public DateTime? StartDate { get; set; }
         public DateTime? EndDate { get; set; }
 
+        /// <summary>
+        /// Services listed for a managed object are the ones its management agreement provides;
+        /// the database keeps no flag that says otherwise, so this is true unless a caller clears it.
+        /// </summary>
+        public bool IsEnvisagedByManagingContract { get; set; } = true;
+
 
         private ProfileDataHelper dataHelper;
 
@@ -186,6 +191,12 @@ namespace GisGkhHttp.Data.NsiCustom.ContractObject
         public DateTime? StartDate { get; set; }
         public DateTime? EndDate { get; set; }
 
+        /// <summary>
+        /// Services listed for a managed object are the ones its management agreement provides;
+        /// the database keeps no flag that says otherwise, so this is true unless a caller clears it.
+        /// </summary>
+        public bool IsEnvisagedByManagingContract { get; set; } = true;
+
 
         private ProfileDataHelper dataHelper;
 
@@ -202,7 +213,7 @@ namespace GisGkhHttp.Data.NsiCustom.ContractObject
             // The name must match exactly one utility service from the cached data.
             // SingleOrDefault throws when there are duplicates, and a missing name leaves null,
             // which fails when the Service is filled in below.
-            MunicipalService nsiMunicipalService = dataHelper.Client.tempData.MunicipalServices.Where(p => p.Name == ServiceName).SingleOrDefault();
+            var nsiMunicipalService = dataHelper.Client.tempData.MunicipalServices.Where(p => p.Name == ServiceName).SingleOrDefault();
 
             CommunalServiceCO result = new CommunalServiceCO()
             {

@@ -44,7 +44,7 @@ namespace GisGkhHttp.Data.QualityAndVolume.Breaks
             return true;
         }
 
-        internal House GetCreateData(AgreementHousesResult houses)
+        internal GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriodBreaks.House GetCreateData(AgreementHousesResult houses)
         {
             // Matches the FIAS code against the agreement's houses; a duplicate match throws from
             // SingleOrDefault.

@@ -258,6 +258,24 @@ namespace GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation
         /// оказания коммунальных услуг и превышения допустимой продолжительности и 
         /// (или) количества перерывов в режиме ограничения в данном сводном соглашении
         /// </summary>
+        /// <summary>
+        /// Month and year of the newest registration period (its periodMonth text, a date);
+        /// null when the agreement has no period yet.
+        /// </summary>
+        [JsonIgnore]
+        public int? InformationMonth => PeriodDate(LastRegistrationPeriod?.PeriodMonth)?.Month;
+
+        [JsonIgnore]
+        public int? InformationYear => PeriodDate(LastRegistrationPeriod?.PeriodMonth)?.Year;
+
+        private static DateTime? PeriodDate(string text)
+        {
+            if (string.IsNullOrWhiteSpace(text)) return null;
+            string[] formats = { "yyyy-MM-dd", "yyyy-MM", "dd.MM.yyyy", "MM.yyyy", "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-ddTHH:mm:ss.fffzzz" };
+            if (DateTime.TryParseExact(text.Trim(), formats, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var date)) return date;
+            return DateTime.TryParse(text, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date) ? date : (DateTime?)null;
+        }
+
         [JsonProperty("lastRegistrationPeriod")]
         public RegistrationPeriodData LastRegistrationPeriod { get; set; }
 

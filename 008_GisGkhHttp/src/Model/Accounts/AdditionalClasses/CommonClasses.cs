@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using System;
+using GisGkhHttp.Model.Common;
 
 namespace GisGkhHttp.Model.Accounts.AdditionalClasses
 {

@@ -1,5 +1,3 @@
-using GisGkhHttp.Model.Common.Address.AdditionalClasses;
-using GisGkhHttp.Model.HomeManagement;
 using Newtonsoft.Json;
 
 namespace GisGkhHttp.Model.Common.Address

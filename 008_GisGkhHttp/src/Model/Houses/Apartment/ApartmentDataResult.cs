@@ -491,7 +491,7 @@ namespace GisGkhHttp.Model.Houses.Apartment
         public AccountRefWithBills[] AccountRefWithBills      { get; set; }
 
         [JsonProperty("devices")]
-        public Device[] Devices                               { get; set; }
+        public AdditionalClasses.Device[] Devices                               { get; set; }
 
         [JsonProperty("hasLinkWithDevice")]
         public bool? HasLinkWithDevice                      { get; set; }

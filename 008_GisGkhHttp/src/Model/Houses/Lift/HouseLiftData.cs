@@ -80,6 +80,9 @@ namespace GisGkhHttp.Model.Houses.Lift
         [JsonProperty("liftTypeRef")]
         public LiftTypeRef LiftTypeRef { get; set; }
 
+        [JsonProperty("params", NullValueHandling = NullValueHandling.Ignore)]
+        public System.Collections.Generic.List<Param> Params { get; set; }
+
         [JsonProperty("capacity")]
         public object Capacity { get; set; }
 

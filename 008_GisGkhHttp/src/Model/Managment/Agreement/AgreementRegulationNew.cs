@@ -98,7 +98,7 @@ namespace GisGkhHttp.Model.Managment.Agreement
         /// Omitted when null, so termination and annulment details are sent only when they are set.
         /// </summary>
         [JsonProperty("terminationReason", NullValueHandling = NullValueHandling.Ignore)]
-        public TerminationReason TerminationReason { get; set; }
+        public AgreementData.TerminationReason TerminationReason { get; set; }
         [JsonProperty("annulmentReason", NullValueHandling = NullValueHandling.Ignore)]
         public AnnulmentReason AnnulmentReason { get; set; }
         [JsonProperty("userAccept", NullValueHandling = NullValueHandling.Ignore)]

@@ -14,7 +14,7 @@ namespace GisGkhHttp.Model.Managment.Agreement
         [JsonProperty("documentGuid")]
         public string DocumentGuid { get; set; }
         [JsonProperty("terminationReason")]
-        public TerminationReason TerminationReason { get; set; }
+        public AgreementTerminateJsonTypes.TerminationReason TerminationReason { get; set; }
         /// <summary>
         /// Null is allowed here and goes through DateConverter.
         /// </summary>

@@ -1,5 +1,6 @@
 using FenveVik.Helpers;
 using System;
+using System.ComponentModel;
 
 namespace GisGkhHttp.Model.Managment.ContractObjectService
 {

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using System;
 using Newtonsoft.Json.Converters;
 using GisGkhHttp.Model.Payment.Enums;
-using GisGkhHttp.Model.Payment.Requisitions;
 
 namespace GisGkhHttp.Model.Payment.PaymentServices {
 

@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using System;
 using Newtonsoft.Json.Converters;
 using GisGkhHttp.Model.Payment.Enums;
+using GisGkhHttp.Model.Org.AdditionalClasses;
 
 namespace GisGkhHttp.Model.Payment.PaymentServices {
 

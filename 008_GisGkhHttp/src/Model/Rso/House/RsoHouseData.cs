@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GisGkhHttp.Model.Process;
 using GisGkhHttp.Model.Rso.Metric;
 using Newtonsoft.Json;
 

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using GisGkhHttp.Model.Process;
 using GisGkhHttp.Model.Rso.Enums;
-using GisGkhHttp.OldModel.Api;
 using GisGkhHttp.Model.Rso.PVAFM;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

@@ -1,7 +1,5 @@
 using System;
-using GisGkhHttp.Model.Process;
 using GisGkhHttp.Model.Rso.Enums;
-using GisGkhHttp.OldModel.Api;
 using GisGkhHttp.Model.Rso.PVAFM;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
@@ -35,7 +33,7 @@ namespace GisGkhHttp.Model.Rso.Metric
     public CommunalResource MunicipalResource { get; set; }
 
     [JsonProperty("metric")]
-    public Metric Metric { get; set; }
+    public PVAFM.Metric Metric { get; set; }
 
     [JsonProperty("valueStart")]
     public string ValueStart { get; set; }

@@ -1,6 +1,7 @@
 using GisGkhHttp.Model;
 using Newtonsoft.Json;
 using System;
+using GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriodBreaks;
 
 namespace GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.ConsumerAppeals
 {

@@ -66,5 +66,8 @@ namespace GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.Registration
         /// </summary>
         [JsonProperty("creatorOrgName")]
         public object CreatorOrgName { get; set; }
+
+        [JsonProperty("agreementInfo", NullValueHandling = NullValueHandling.Ignore)]
+        public AgreementInfo AgreementInfo { get; set; }
     }
 }

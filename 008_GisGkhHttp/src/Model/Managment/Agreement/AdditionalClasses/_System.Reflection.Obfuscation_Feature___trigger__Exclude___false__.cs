@@ -2,7 +2,6 @@ using GisGkhHttp.CustomJson;
 using GisGkhHttp.Model.Enums;
 using GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.Address;
 using GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.Enums;
-using GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.House;
 using GisGkhHttp.Model.Managment.ContractObjectService;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
@@ -128,7 +127,7 @@ namespace GisGkhHttp.Model.Managment.Agreement.AdditionalClasses
         public string RootEntityGuid { get; set; }
 
         [JsonProperty("houseInfo", NullValueHandling = NullValueHandling.Ignore)]
-        public HouseInfo HouseInfo { get; set; }
+        public Houses.HouseInfo HouseInfo { get; set; }
 
         [JsonProperty("agreementVersionNumber", NullValueHandling = NullValueHandling.Ignore)]
 

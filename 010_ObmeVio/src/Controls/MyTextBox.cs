@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace ObmeVio.Controls
+{
+    /// <summary>
+    /// Поле вывода журнала на экранах программы
+    /// </summary>
+    public class MyTextBox : TextBox
+    {
+    }
+}

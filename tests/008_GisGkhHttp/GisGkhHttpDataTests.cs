@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Linq;
+using DBSetExtension;
+using DBSetExtension.Provider;
+using FenveVik.Export;
+using FirebirdSql.Data.FirebirdClient;
+using GisGkhHttp;
+using GisGkhHttp.Data.AgreementRent;
+using GisGkhHttp.Model.AgreementRent;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace Tests.GisGkhHttp008
+{
+    /// <summary>
+    /// A rent payment read from the program's database row and the same payment read from the
+    /// portal's JSON, compared as the upload compares them.
+    /// </summary>
+    public class GisGkhHttpDataTests : IDisposable
+    {
+        private readonly string path = Path.Combine(Path.GetTempPath(), "gis-http-" + Guid.NewGuid().ToString("N") + ".fdb");
+        private readonly FbConnection connection;
+        private readonly DBSet set;
+
+        public GisGkhHttpDataTests()
+        {
+            var csb = new FbConnectionStringBuilder { DataSource = "localhost", Database = path, UserID = "SYSDBA", Password = "masterkey", Charset = "WIN1251", Dialect = 3 };
+            FbConnection.CreateDatabase(csb.ToString(), 8192, false, true);
+            connection = new FbConnection(csb.ToString());
+            connection.Open();
+            foreach (var sql in new[]
+            {
+                "CREATE TABLE AGREEMENTRENTPAY (AGREEMENTRENTPAY_ID INTEGER NOT NULL PRIMARY KEY, AGREEMENTRENT_ADDRESS VARCHAR(250), " +
+                "AGREEMENTRENT_FIAS VARCHAR(50), AGREEMENTRENT_NUMBER VARCHAR(50), AGREEMENTRENT_DATE DATE, AGREEMENTRENTPAY_STATUS VARCHAR(50), " +
+                "AGREEMENTRENTPAY_PERIODFROM DATE, AGREEMENTRENTPAY_PERIODTO DATE, AGREEMENTRENTPAY_BILL DOUBLE PRECISION, " +
+                "AGREEMENTRENTPAY_PAID DOUBLE PRECISION, AGREEMENTRENTPAY_DEBT DOUBLE PRECISION, AGREEMENTRENTPAY_ACHIVEREASON VARCHAR(250))",
+                "INSERT INTO AGREEMENTRENTPAY VALUES (1, 'ул. Мира, 1', 'fias-1', 'ДОИ-7', '2023-12-01', 'Информация размещена', '2024-01-01', '2024-01-31', 1500.5, 1000, -500.5, NULL)",
+                "INSERT INTO AGREEMENTRENTPAY VALUES (2, 'ул. Мира, 1', 'fias-1', 'ДОИ-7', '2023-12-01', 'Проект', '2024-02-01', '2024-02-29', NULL, 0, 0, NULL)",
+            })
+                using (var command = new FbCommand(sql, connection)) command.ExecuteNonQuery();
+            set = new DBSet(new FireBirdProvider(connection), new DBSetDataHandler());
+        }
+
+        private ProfileDataHelper Helper() => new ProfileDataHelper(new GisGkhFilePathHelper("7700000000"), set);
+
+        private static RentAgreementPaymentDTO PortalPayment(double debt) => JsonConvert.DeserializeObject<RentAgreementPaymentDTO>(
+            "{\"guid\":\"p-1\",\"rentAgrGuid\":\"r-1\",\"rentAgreementPaymentStatus\":\"APPROVED\",\"versionInfoDTO\":{\"guid\":\"v-1\"}," +
+            "\"datePeriod\":{\"from\":\"01.01.2024\",\"to\":\"31.01.2024\"},\"bill\":1500.5,\"paid\":1000,\"debt\":" + debt.ToString(System.Globalization.CultureInfo.InvariantCulture) + "}");
+
+        [Fact]
+        public void PaymentFromTheRowEqualsThePortalPaymentWithTheSameFigures()
+        {
+            var row = set.GetRow("AGREEMENTRENTPAY", "AGREEMENTRENTPAY_ID", 1);
+            var agreement = new AgreementRent { Number = "ДОИ-7", SignDate = new DateTime(2023, 12, 1) };
+
+            var fromDb = new DataAgreementRentPayment(Helper(), row);
+            var fromPortal = new DataAgreementRentPayment(Helper(), PortalPayment(-500.5), agreement);
+
+            Assert.Equal("Информация размещена", fromPortal.Status);
+            Assert.Equal("v-1", fromPortal.VersionGuid);
+            Assert.True(fromDb.Equals(fromPortal));
+            Assert.False(fromDb.Equals(new DataAgreementRentPayment(Helper(), PortalPayment(-500), agreement)));
+            Assert.Equal("fias-1", fromDb.AgreementRentFias);
+            Assert.Equal(new DateTime(2024, 1, 31), fromDb.GetCreateData("r-1").DatePeriod.To);
+        }
+
+        [Fact]
+        public void RowWithoutTheChargedSumIsRejected()
+        {
+            var row = set.GetRow("AGREEMENTRENTPAY", "AGREEMENTRENTPAY_ID", 2);
+
+            var error = Assert.Throws<Exception>(() => new DataAgreementRentPayment(Helper(), row));
+
+            Assert.Contains("Начислено", error.Message);
+        }
+
+        [Fact]
+        public void RowValuesAndTheAllSelectModeServeTheUpload()
+        {
+            // All reads the whole table from the database (the set holds no rows yet).
+            var rows = set.GetRows("AGREEMENTRENTPAY", null, null, DBSelectMode.All).ToList();
+            var second = rows.Single(r => r.GetDBValue<int>("AGREEMENTRENTPAY_ID") == 2);
+
+            Assert.Equal(new[] { 1, 2 }, rows.Select(r => r.GetDBValue<int>("AGREEMENTRENTPAY_ID")).OrderBy(i => i));
+            Assert.Null(second.GetDBValue<double?>("AGREEMENTRENTPAY_BILL"));
+            Assert.Equal(0.0, second.GetDBValue<double>("AGREEMENTRENTPAY_BILL"));
+            Assert.Equal(new DateTime(2024, 2, 29), second.GetDBValue<DateTime?>("AGREEMENTRENTPAY_PERIODTO"));
+            Assert.Equal("Проект", second["AGREEMENTRENTPAY_STATUS", DBRowFieldMode.Original]);
+        }
+
+        public void Dispose()
+        {
+            connection.Dispose();
+            FbConnection.ClearAllPools();
+            FbConnection.DropDatabase(new FbConnectionStringBuilder { DataSource = "localhost", Database = path, UserID = "SYSDBA", Password = "masterkey" }.ToString());
+        }
+    }
+}

@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Concurrent;
+using System.Data.Common;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using DBSetExtension.Provider;
+using FenveVik;
+using FirebirdSql.Data.FirebirdClient;
+using GisGkhHttp.Helpers;
+using GisGkhHttp.Helpers.Data;
+using GisGkhHttp.Resource.ServiceResources;
+using Xunit;
+
+namespace Tests.GisGkhHttp008
+{
+    /// <summary>HttpGisHelper talking to a local HttpListener that stands in for the portal.</summary>
+    public class HttpGisHelperTests : IDisposable
+    {
+        private readonly int port;
+        private readonly HttpListener listener = new HttpListener();
+        private readonly ConcurrentQueue<Seen> seen = new ConcurrentQueue<Seen>();
+        private Func<HttpListenerRequest, HttpListenerResponse, string> answer = (q, r) => "{}";
+        private readonly string cachePath = Path.Combine(Path.GetTempPath(), "gis-http-cache-" + Guid.NewGuid().ToString("N") + ".fdb");
+        private FbConnection cacheConnection;
+
+        private class Seen
+        {
+            public string Method, Path, Body, ContentType, Cookie, StateGuid, SessionGuid, Referer, Authorization;
+        }
+
+        public HttpGisHelperTests()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            listener.Prefixes.Add($"http://localhost:{port}/");
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Start();
+            Task.Run(() => Serve());
+        }
+
+        private void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = listener.GetContext(); }
+                catch (Exception) { return; }
+                var request = context.Request;
+                string body;
+                using (var reader = new StreamReader(request.InputStream, Encoding.UTF8)) body = reader.ReadToEnd();
+                seen.Enqueue(new Seen
+                {
+                    Method = request.HttpMethod,
+                    Path = request.Url.PathAndQuery,
+                    Body = body,
+                    ContentType = request.ContentType,
+                    Cookie = request.Headers["Cookie"],
+                    StateGuid = request.Headers["State-GUID"],
+                    SessionGuid = request.Headers["Session-GUID"],
+                    Referer = request.Headers["Referer"],
+                    Authorization = request.Headers["Authorization"]
+                });
+                string text = answer(request, context.Response);
+                byte[] bytes = Encoding.UTF8.GetBytes(text);
+                context.Response.ContentType = "application/json; charset=utf-8";
+                context.Response.ContentLength64 = bytes.Length;
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+        }
+
+        private string Host => $"http://localhost:{port}";
+
+        private Seen[] Requests => seen.ToArray();
+
+        [Fact]
+        public void RequestsCarryTheStatePageSessionAndTheCookiesTheServerSet()
+        {
+            answer = (q, r) =>
+            {
+                if (q.Url.AbsolutePath == "/login") r.AppendHeader("Set-Cookie", "JSESSIONID=abc123; Path=/");
+                return "{\"ok\":true}";
+            };
+            var http = new HttpGisHelper(null, false, false) { Host = Host };
+            http.SetSessionGuidCookie(null);
+
+            http.DoGet("/login");
+            string reply = http.DoPost("/ppa/api/rest/services/ppa/search", "/agreements/list", new JsonData("{\"page\":1}"));
+
+            Assert.Equal("{\"ok\":true}", reply);
+            var post = Requests[1];
+            Assert.Equal("POST", post.Method);
+            Assert.Equal("{\"page\":1}", post.Body);
+            Assert.StartsWith("application/json", post.ContentType);
+            Assert.Equal("/agreements/list", post.StateGuid);
+            Assert.Equal(Host + "/agreements/list", post.Referer);
+            Assert.Contains("JSESSIONID=abc123", post.Cookie);
+            Assert.Contains("sessionGUID=" + post.SessionGuid, post.Cookie);
+            Assert.Null(Requests[0].StateGuid);
+        }
+
+        [Fact]
+        public void BasicHeaderGoesOnlyToTheStandHost()
+        {
+            var http = new HttpGisHelper(null, false, false) { Host = Host };
+            http.BasicAuthHeader = http.GetBasicAuthorizationHeader("sit", "пароль");
+
+            http.DoGet("/nsi");
+            http.DoGet($"http://127.0.0.1:{port}/elsewhere");
+
+            Assert.Equal("Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("sit:пароль")), Requests[0].Authorization);
+            Assert.Null(Requests[1].Authorization);
+        }
+
+        [Fact]
+        public void ResourcePlaceholdersAreFilledInTheirOrder()
+        {
+            var http = new HttpGisHelper(null, false, false) { Host = Host + "/" };
+
+            Assert.Equal(Host + "/hoamembers/api/rest/services/search/list;page=2;itemsPerPage=50",
+                http.GetFullUri(HoaMembersService.SearchResource, 2, 50));
+            Assert.Equal(Host + "/hoamembers/api/rest/services/member?guid=a%20b&actualize=false&agreementGuid=",
+                http.GetFullUri(HoaMembersService.MemberResource, "a b"));
+            Assert.Equal("https://other.host/x", http.GetFullUri("https://other.host/x"));
+        }
+
+        [Fact]
+        public void ServerErrorKeepsStatusAndBody()
+        {
+            answer = (q, r) => { r.StatusCode = 500; return "{\"error\":\"SRV001\"}"; };
+            var http = new HttpGisHelper(null, false, false) { Host = Host };
+
+            var error = Assert.Throws<WebException>(() => http.DoGet("/house/card", "/house"));
+
+            Assert.Contains("500", error.Message);
+            Assert.Contains("SRV001", error.Message);
+            Assert.Equal(WebExceptionStatus.ProtocolError, error.Status);
+        }
+
+        [Fact]
+        public void CachedAnswersAreReusedButErrorsAreAskedAgain()
+        {
+            var cache = new TestCacheDb(OpenCache());
+            int calls = 0;
+            answer = (q, r) =>
+            {
+                calls++;
+                if (q.Url.AbsolutePath == "/fail") r.StatusCode = 503;
+                return "{\"n\":" + calls + "}";
+            };
+            var http = new HttpGisHelper(cache, true, true) { Host = Host };
+
+            Assert.Equal("{\"n\":1}", http.DoPost("/search", "/page", new JsonData("{\"q\":1}")));
+            Assert.Equal("{\"n\":1}", http.DoPost("/search", "/page", new JsonData("{\"q\":1}")));
+            Assert.Equal("{\"n\":2}", http.DoPost("/search", "/page", new JsonData("{\"q\":2}")));
+            Assert.Equal("{\"n\":3}", http.DoPost("/search", "/other", new JsonData("{\"q\":1}")));
+            Assert.Throws<WebException>(() => http.DoGet("/fail"));
+            Assert.Throws<WebException>(() => http.DoGet("/fail"));
+
+            Assert.Equal(5, calls);
+        }
+
+        private FbConnection OpenCache()
+        {
+            var csb = new FbConnectionStringBuilder { DataSource = "localhost", Database = cachePath, UserID = "SYSDBA", Password = "masterkey", Charset = "WIN1251", Dialect = 3 };
+            FbConnection.CreateDatabase(csb.ToString(), 8192, false, true);
+            cacheConnection = new FbConnection(csb.ToString());
+            cacheConnection.Open();
+            using (var command = new FbCommand("CREATE TABLE CACHE (HASH CHAR(72) NOT NULL PRIMARY KEY, REQUEST BLOB SUB_TYPE 0, " +
+                "RESPONSE BLOB SUB_TYPE 0, DATETIME TIMESTAMP, ISERROR SMALLINT)", cacheConnection))
+                command.ExecuteNonQuery();
+            return cacheConnection;
+        }
+
+        private class TestCacheDb : ICacheDb
+        {
+            public TestCacheDb(FbConnection connection)
+            {
+                DBConnection = connection;
+                DBProvider = new FireBirdProvider(connection);
+            }
+
+            public DbConnection DBConnection { get; }
+            public ProviderBase DBProvider { get; }
+            public void Initialize(string dbPath = null, string dbClientLibraryPath = null) { }
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+            listener.Close();
+            if (cacheConnection != null)
+            {
+                cacheConnection.Dispose();
+                FbConnection.ClearAllPools();
+                FbConnection.DropDatabase(new FbConnectionStringBuilder { DataSource = "localhost", Database = cachePath, UserID = "SYSDBA", Password = "masterkey" }.ToString());
+            }
+        }
+    }
+}

@@ -1,0 +1,131 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Windows.Forms;
+using FenveVik.AppSettings;
+using ObmeVio;
+using ObmeVio.Controls;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// J2: the licence manager screen (MainForm's "Менеджер лицензий", opened by itself while the database holds no
+    /// licence) and the licence checks behind the export jobs, with a PFX certificate made for the test.
+    /// </summary>
+    public class LicenseManagerTests : IDisposable
+    {
+        private const string Inn = "5001000001";
+        private readonly AppDir app = new AppDir().WithDatabase();
+        private readonly string oldDirectory = Environment.CurrentDirectory;
+        private readonly string pfx;
+        private readonly Form form = new Form();
+        private readonly Probe screen = new Probe();
+
+        /// <summary>The screen with its licence check reachable, as the export screens call it.</summary>
+        private class Probe : LicenseManagerControl
+        {
+            public int AddLicenseRequests;
+            public Probe() { AddLicense += (s, e) => AddLicenseRequests++; }
+            public bool Verify(string inn) => VerifyLicenseSafe(inn);
+        }
+
+        public LicenseManagerTests()
+        {
+            Environment.CurrentDirectory = app.Path;
+            pfx = TestCertificate.MakePfx(Path.Combine(app.Path, "certs"), Inn, "Test firm", "secret");
+            form.Controls.Add(screen);
+            form.Show();
+        }
+
+        private int CertificatesInDatabase() => Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM LICENSE WHERE LICENSE_CERTFILE IS NOT NULL"));
+
+        [Fact]
+        public void LicenceIsAddedListedAndDeleted()
+        {
+            Assert.Empty(screen.listViewLicenses.Items);
+
+            screen.AddLicenseFile(pfx, "secret");
+
+            var item = Assert.Single(screen.listViewLicenses.Items.Cast<ListViewItem>());
+            Assert.Equal(new[] { Inn, "Test firm" }, new[] { item.SubItems[0].Text, item.SubItems[1].Text });
+            Assert.Equal(Inn, app.Scalar("SELECT LICENSE_CERTINN FROM LICENSE WHERE LICENSE_CERTFILE IS NOT NULL"));
+            Assert.Equal(1, CertificatesInDatabase());
+
+            item.Selected = true;
+            screen.DeleteSelectedLicense();
+
+            Assert.Empty(screen.listViewLicenses.Items);
+            Assert.Equal(0, CertificatesInDatabase());
+        }
+
+        [Fact]
+        public void WrongPasswordAddsNothing()
+        {
+            Assert.ThrowsAny<CryptographicException>(() => screen.AddLicenseFile(pfx, "wrong"));
+
+            Assert.Empty(screen.listViewLicenses.Items);
+            Assert.Equal(0, CertificatesInDatabase());
+        }
+
+        [Fact]
+        public void CorrectInnRefusesForeignInn()
+        {
+            screen.AddLicenseFile(pfx, "secret");
+
+            Assert.True(LicenseHelper.CorrectINN(Inn));
+            Assert.False(LicenseHelper.CorrectINN("5002000002"));
+        }
+
+        [Fact]
+        public void LicenceCheckIsRefusedByServerStandIn()
+        {
+            screen.AddLicenseFile(pfx, "secret");
+            LicenseHelper.UpdateLicense();
+            AppContextHelper.AppVersion = "1.0.8.5";
+            Assert.True(AppContextHelper.License.IsUserMode);
+
+            var start = new ProcessStartInfo("mono", "LicenseServer.exe")
+            { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
+            using (var server = Process.Start(start))
+            {
+                try
+                {
+                    server.StandardOutput.ReadLine();
+
+                    // A foreign organisation is refused locally, before the server is asked.
+                    bool foreign = true;
+                    var said = MessageBoxes.Answer(() => foreign = screen.Verify("5002000002"));
+                    Assert.False(foreign);
+                    Assert.Equal(new[] { "Проверка лицензии: Лицензия не совпадает с загружаемой или выгружаемой организацией" }, said);
+                    Assert.Equal(0, screen.AddLicenseRequests);
+
+                    // The licensed organisation: signed request to the stand-in, which refuses; the screen asks for a licence.
+                    bool own = true;
+                    said = MessageBoxes.Answer(() => own = screen.Verify(Inn));
+                    Assert.False(own);
+                    Assert.Equal(new[] { "Проверка лицензии: Лицензия не действительна" }, said);
+                    Assert.Equal(1, screen.AddLicenseRequests);
+                    Assert.StartsWith("GetXMLTemplate INN=" + Inn + " CERTINN=" + Inn, server.StandardOutput.ReadLine());
+                    Assert.EndsWith("NotValid", server.StandardOutput.ReadLine());
+                }
+                finally
+                {
+                    server.Kill();
+                    server.WaitForExit();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Environment.CurrentDirectory = oldDirectory;
+            global::FenveVik.Global.DBConnection?.Dispose();
+            global::FenveVik.Global.DBConnection = null;
+            app.Dispose();
+        }
+    }
+}
