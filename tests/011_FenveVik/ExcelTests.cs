@@ -7,7 +7,7 @@ using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using Xunit;
 
-namespace Tests.FenveVik
+namespace Tests.FenveVikExcel
 {
     /// <summary>
     /// FenveVik's Excel layer on workbooks made by the test with NPOI: ExcelInteropWorker (import

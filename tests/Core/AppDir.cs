@@ -77,6 +77,8 @@ namespace Tests
 
         public void Dispose()
         {
+            // A test that works in this folder leaves it before the folder goes.
+            if (Environment.CurrentDirectory.StartsWith(Path)) Environment.CurrentDirectory = Root;
             FbConnection.ClearAllPools();
             try { Directory.Delete(Path, true); } catch (IOException) { }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 
 namespace GisGkhHttp.Model.Device
 {
@@ -18,6 +19,7 @@ namespace GisGkhHttp.Model.Device
     {
         [JsonProperty("guid")] public string Guid { get; set; }
         [JsonProperty("accountNumber", NullValueHandling = NullValueHandling.Ignore)] public string AccountNumber { get; set; }
+        [JsonProperty("accountType", NullValueHandling = NullValueHandling.Ignore)] [JsonConverter(typeof(StringEnumConverter))] public GisGkhHttp.Model.Accounts.Enums.AccountType? AccountType { get; set; }
     }
 
     public class DeviceTariffType
@@ -53,6 +55,9 @@ namespace GisGkhHttp.Model.Device
         [JsonProperty("customMetering1", NullValueHandling = NullValueHandling.Ignore)] public double? CustomMetering1 { get; set; }
         [JsonProperty("customMetering2", NullValueHandling = NullValueHandling.Ignore)] public double? CustomMetering2 { get; set; }
         [JsonProperty("customMetering3", NullValueHandling = NullValueHandling.Ignore)] public double? CustomMetering3 { get; set; }
+        [JsonProperty("metering1", NullValueHandling = NullValueHandling.Ignore)] public double? Metering1 { get; set; }
+        [JsonProperty("metering2", NullValueHandling = NullValueHandling.Ignore)] public double? Metering2 { get; set; }
+        [JsonProperty("metering3", NullValueHandling = NullValueHandling.Ignore)] public double? Metering3 { get; set; }
         /// <summary>The block as it is sent when the device is created: the resource goes only by its link.</summary>
         public BaseMetering GetCreateData(BaseMetering source) => new BaseMetering
         {

@@ -16,6 +16,7 @@ namespace GisGkhHttp.Model.Accounts.AdditionalClasses
         [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)] public string Guid { get; set; }
         [JsonProperty("flatNumber", NullValueHandling = NullValueHandling.Ignore)] public string FlatNumber { get; set; }
         [JsonProperty("apartmentUid", NullValueHandling = NullValueHandling.Ignore)] public string ApartmentUid { get; set; }
+        [JsonProperty("apartmentCategory", NullValueHandling = NullValueHandling.Ignore)] public GisGkhHttp.Model.Houses.AdditionalClasses.ApartmentCategory ApartmentCategory { get; set; }
     }
 
     public class AccountSharePremis
@@ -35,6 +36,7 @@ namespace GisGkhHttp.Model.Accounts.AdditionalClasses
         [JsonProperty("number", NullValueHandling = NullValueHandling.Ignore)] public string Number { get; set; }
         [JsonProperty("startDate", NullValueHandling = NullValueHandling.Ignore)] [JsonConverter(typeof(DateConverter))] public DateTime? StartDate { get; set; }
         [JsonProperty("type", NullValueHandling = NullValueHandling.Ignore)] [JsonConverter(typeof(StringEnumConverter))] public AccountBaseType? Type { get; set; }
+        [JsonProperty("actual", NullValueHandling = NullValueHandling.Ignore)] public bool? Actual { get; set; }
     }
 
     public class CloseReason
@@ -56,5 +58,9 @@ namespace GisGkhHttp.Model.Accounts.AdditionalClasses
     {
         [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)] public string Guid { get; set; }
         [JsonProperty("code", NullValueHandling = NullValueHandling.Ignore)] public string Code { get; set; }
+        [JsonProperty("number", NullValueHandling = NullValueHandling.Ignore)] public string Number { get; set; }
+        [JsonProperty("series", NullValueHandling = NullValueHandling.Ignore)] public string Series { get; set; }
+        [JsonProperty("documentType", NullValueHandling = NullValueHandling.Ignore)] public GisGkhHttp.Model.Nsi.Result.DocumentTypeResult DocumentType { get; set; }
+        [JsonProperty("issueDate", NullValueHandling = NullValueHandling.Ignore)] [JsonConverter(typeof(DateConverter))] public DateTime? IssueDate { get; set; }
     }
 }

@@ -9,5 +9,9 @@ namespace GisGkhHttp.Model.Device.Enums
         ACTUAL,
         [Description("Архивирован")]
         ARCHIVE,
+        [Description("Архивирован")]
+        Archived = ARCHIVE,
+        [Description("Аннулирован")]
+        Annulled,
     }
 }

@@ -55,6 +55,7 @@ namespace GisGkhHttp.Model.Nsi.Result
         [JsonProperty("guid")] public string Guid { get; set; }
         [JsonProperty("code")] public string Code { get; set; }
         [JsonProperty("municipalResource")] public MunicipalResource MunicipalResource { get; set; }
+        [JsonProperty("okei", NullValueHandling = NullValueHandling.Ignore)] public Okei Okei { get; set; }
     }
 
     public class NsiDictionaryTable
