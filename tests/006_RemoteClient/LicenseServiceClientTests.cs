@@ -37,7 +37,7 @@ namespace Tests.RemoteClient
             }
             finally
             {
-                host.Kill();
+                if (!host.HasExited) host.Kill();
                 host.WaitForExit();
             }
         }
