@@ -9,4 +9,7 @@ dotnet build ObmeVio.slnx -v q -clp:ErrorsOnly
 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build \
   --filter "FullyQualifiedName~LicenseServiceClientTests|FullyQualifiedName~GisGkhApiServiceHelperTests"
 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build \
-  --filter "FullyQualifiedName!~LicenseServiceClientTests&FullyQualifiedName!~GisGkhApiServiceHelperTests"
+  --filter "FullyQualifiedName!~LicenseServiceClientTests&FullyQualifiedName!~GisGkhApiServiceHelperTests&FullyQualifiedName!~LicenceServerCheckTests"
+# Once the licence client has read its endpoint, a Firebird connection empties later config reads under Mono: the
+# licence check through the program's own code runs alone.
+xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build --filter "FullyQualifiedName~LicenceServerCheckTests"

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using FenveVik.AppSettings;
 using ObmeVio.Controls;
+using ObmeVio.Controls.Importer;
 using VersionUpdater;
 
 namespace ObmeVio
@@ -10,7 +11,7 @@ namespace ObmeVio
     /// <summary>
     /// Главное окно: кнопки разделов, строка обновления и панель, в которой показываются экраны
     /// </summary>
-    public partial class MainForm : Form
+    public class MainForm : Form
     {
         private readonly Panel panelScreen = new Panel { Dock = DockStyle.Fill };
         private readonly FlowLayoutPanel panelButtons = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Padding = new Padding(20) };
@@ -18,6 +19,7 @@ namespace ObmeVio
         private readonly Button btnExport = CreateButton("Выгрузка");
         private readonly Button btnLicenseManager = CreateButton("Менеджер лицензий");
         private readonly Button btnActs = CreateButton("Акты");
+        private readonly Button btnTools = CreateButton("Сервис");
         private readonly Label lblUpdate = new Label { AutoSize = true };
         private readonly Button btnUpdate = new Button { AutoSize = true };
         private readonly Label lblUpdateComment = new Label { AutoSize = true };
@@ -31,23 +33,20 @@ namespace ObmeVio
 
             var panelUpdate = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 60 };
             panelUpdate.Controls.AddRange(new Control[] { lblUpdate, btnUpdate, lblUpdateComment });
-            panelButtons.Controls.AddRange(new Control[] { btnImport, btnExport, btnLicenseManager, btnActs });
+            panelButtons.Controls.AddRange(new Control[] { btnImport, btnExport, btnLicenseManager, btnActs, btnTools });
             panelScreen.Controls.Add(panelButtons);
             Controls.Add(panelScreen);
             Controls.Add(panelUpdate);
 
-            // Разделы, чьи экраны ещё не собраны, остаются недоступными.
-            btnImport.Enabled = btnExport.Enabled = btnActs.Enabled = false;
+            btnImport.Click += (s, e) => ShowScreen(new ImporterControl());
+            btnExport.Click += (s, e) => ShowScreen(new ExportControl());
             btnLicenseManager.Click += (s, e) => ShowScreen(new LicenseManagerControl());
-            JoinScreens();
+            btnActs.Click += (s, e) => ShowScreen(new AktGenerator());
+            // Инструменты Excel и подпись файлов
+            btnTools.Click += (s, e) => ShowScreen(new ToolsControl());
 
             Load += MainForm_Load;
         }
-
-        /// <summary>
-        /// Подключает экраны загрузки, выгрузки, актов и сервиса (MainForm.Screens.cs)
-        /// </summary>
-        partial void JoinScreens();
 
         private static Button CreateButton(string text)
         {

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -25,7 +24,7 @@ namespace Tests
         private readonly Probe screen = new Probe();
 
         /// <summary>The screen with its licence check reachable, as the export screens call it.</summary>
-        private class Probe : LicenseManagerControl
+        internal class Probe : LicenseManagerControl
         {
             public int AddLicenseRequests;
             public Probe() { AddLicense += (s, e) => AddLicenseRequests++; }
@@ -80,43 +79,18 @@ namespace Tests
         }
 
         [Fact]
-        public void LicenceCheckIsRefusedByServerStandIn()
+        public void LicenceCheckRefusesForeignFirmBeforeAskingServer()
         {
             screen.AddLicenseFile(pfx, "secret");
             LicenseHelper.UpdateLicense();
-            AppContextHelper.AppVersion = "1.0.8.5";
             Assert.True(AppContextHelper.License.IsUserMode);
 
-            var start = new ProcessStartInfo("mono", "LicenseServer.exe")
-            { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
-            using (var server = Process.Start(start))
-            {
-                try
-                {
-                    server.StandardOutput.ReadLine();
+            bool result = true;
+            var said = MessageBoxes.Answer(() => result = screen.Verify("5002000002"));
 
-                    // A foreign organisation is refused locally, before the server is asked.
-                    bool foreign = true;
-                    var said = MessageBoxes.Answer(() => foreign = screen.Verify("5002000002"));
-                    Assert.False(foreign);
-                    Assert.Equal(new[] { "Проверка лицензии: Лицензия не совпадает с загружаемой или выгружаемой организацией" }, said);
-                    Assert.Equal(0, screen.AddLicenseRequests);
-
-                    // The licensed organisation: signed request to the stand-in, which refuses; the screen asks for a licence.
-                    bool own = true;
-                    said = MessageBoxes.Answer(() => own = screen.Verify(Inn));
-                    Assert.False(own);
-                    Assert.Equal(new[] { "Проверка лицензии: Лицензия не действительна" }, said);
-                    Assert.Equal(1, screen.AddLicenseRequests);
-                    Assert.StartsWith("GetXMLTemplate INN=" + Inn + " CERTINN=" + Inn, server.StandardOutput.ReadLine());
-                    Assert.EndsWith("NotValid", server.StandardOutput.ReadLine());
-                }
-                finally
-                {
-                    server.Kill();
-                    server.WaitForExit();
-                }
-            }
+            Assert.False(result);
+            Assert.Equal(new[] { "Проверка лицензии: Лицензия не совпадает с загружаемой или выгружаемой организацией" }, said);
+            Assert.Equal(0, screen.AddLicenseRequests);
         }
 
         public void Dispose()

@@ -60,10 +60,10 @@ namespace Tests
             return archive;
         }
 
-        private void WaitForLabel(string text)
+        private void WaitForLabel(string text, Func<bool> andThen = null)
         {
             var end = DateTime.Now.AddSeconds(60);
-            while (label.Text != text && DateTime.Now < end)
+            while (!(label.Text == text && (andThen == null || andThen())) && DateTime.Now < end)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
@@ -77,7 +77,8 @@ namespace Tests
             byte[] archive = Publish("1.0.8.6");
 
             new VersionUpdater.Updater(new DownloaderJKH(), label, button, comment);
-            WaitForLabel("Доступна новая версия 1.0.8.6");
+            // The label, the button and the comment are set one after another by the update thread.
+            WaitForLabel("Доступна новая версия 1.0.8.6", () => comment.Visible);
             Assert.Equal("Исправления", comment.Text);
             Assert.Equal("Загрузить обновление", button.Text);
 
@@ -96,7 +97,7 @@ namespace Tests
             Publish("1.0.8.6", damaged: true);
 
             new VersionUpdater.Updater(new DownloaderJKH(), label, button, comment);
-            WaitForLabel("Доступна новая версия 1.0.8.6");
+            WaitForLabel("Доступна новая версия 1.0.8.6", () => comment.Visible);
             button.PerformClick();
 
             WaitForLabel("Обновление невозможно, файл обновления повреждён");

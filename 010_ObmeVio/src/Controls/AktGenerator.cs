@@ -550,6 +550,8 @@ namespace ObmeVio.Controls
             {
                 components.Dispose();
             }
+            // The log destination added in AktGenerator_Load goes with the screen.
+            if (disposing) AppContextHelper.Context.LogSystem.DeleteLogDest(myTextBox2);
             base.Dispose(disposing);
         }
 

@@ -17,6 +17,8 @@ namespace ObmeVio.Controls
 			{
 				components.Dispose();
 			}
+			// Журналы экрана отключаются вместе с ним
+			if (disposing) loggers.ForEach(l => FenveVik.AppSettings.AppContextHelper.Context.LogSystem.DeleteLog(l));
 			base.Dispose(disposing);
 		}
 
@@ -68,7 +70,7 @@ namespace ObmeVio.Controls
 
 		private static MyTextBox NewLog()
 		{
-			return new MyTextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, BackColor = Color.White, Font = new Font(FontFamily.GenericMonospace, 9F) };
+			return new MyTextBox { Multiline = true, Dock = DockStyle.Fill, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, BackColor = Color.White, Font = new Font(FontFamily.GenericMonospace, 9F) };
 		}
 
 		/// <summary>

@@ -68,7 +68,6 @@ namespace ObmeVio.Controls
 			loggers.Add(logSystem.AddLogDest(new TextBoxLogger(LogLevel.Info, myTextBox1, "ExportReformaGkh822")));
 			loggers.Add(logSystem.AddLogDest(new TextBoxLogger(LogLevel.Info, tbLogGisHttp, "ExportGisGkhHttp")));
 			loggers.Add(logSystem.AddLogDest(new TextBoxLogger(LogLevel.Info, tbLogGisGkh, "ExportGisGkhApi")));
-			HandleDestroyed += (s, ev) => loggers.ForEach(l => logSystem.DeleteLog(l));
 		}
 
 		private void OpenPage(TabPage page)
