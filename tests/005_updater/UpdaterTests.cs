@@ -111,6 +111,10 @@ namespace Tests.Updater
             catch (ArgumentException)
             {
             }
+            catch (InvalidOperationException)
+            {
+                // it ended on its own between the lookup and Kill
+            }
             Thread.Sleep(500);
         }
 
