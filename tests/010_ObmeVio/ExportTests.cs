@@ -78,7 +78,7 @@ namespace Tests
 
             AllControls(screen).OfType<Button>().First(b => b.Text == "ГИС ЖКХ (АПИ)").PerformClick();
             AllControls(screen).OfType<Button>().First(b => b.Text == "Заполнить шаблон ГИС ЖКХ.xlsx").PerformClick();
-            var log = AllControls(screen).OfType<MyTextBox>().Single(t => t.Parent.Parent == AllControls(screen).OfType<TabControl>().First().SelectedTab);
+            var log = AllControls(screen).OfType<MyTextBox>().Single(t => t.Parent.Parent.Parent == AllControls(screen).OfType<TabControl>().First().SelectedTab);
             var end = DateTime.Now.AddSeconds(60);
             while (!log.Text.Contains("завершена") && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
 

@@ -85,7 +85,10 @@ namespace ObmeVio.Controls
 			grid.Dock = DockStyle.Left;
 			grid.Width = 420;
 			var groupLog = new GroupBox { Dock = DockStyle.Fill, Text = "Окно вывода" };
-			groupLog.Controls.Add(log);
+			// Журнал - в панели: Mono не растягивает поле, лежащее прямо в GroupBox на ещё не показанной вкладке
+			var panelLog = new Panel { Dock = DockStyle.Fill };
+			panelLog.Controls.Add(log);
+			groupLog.Controls.Add(panelLog);
 			page.Controls.Add(groupLog);
 			page.Controls.Add(grid);
 			if (top != null)

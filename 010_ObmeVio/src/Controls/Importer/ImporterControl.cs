@@ -67,12 +67,16 @@ namespace ObmeVio.Controls.Importer
                 .Where(t => (t != ImportType.OneS77 || license.IsDownloadOneS77) && (t != ImportType.OneS83 || license.IsDownloadOneS83))
                 .Select(t => new { Text = t.GetDescription(), Value = t }).ToList();
             cbSource.SelectedIndexChanged += (sender, e) => propertyGrid.SelectedObject = ImportBase.CreateSetting((ImportType)cbSource.SelectedValue);
-            propertyGrid.SelectedObject = cbSource.SelectedValue == null ? null : ImportBase.CreateSetting((ImportType)cbSource.SelectedValue);
 
             btnBrowse.Click += btnBrowse_Click;
             btnStart.Click += (sender, e) => Start();
             btnReturn.Click += btnReturn_Click;
-            Load += (sender, e) => logger = (TextBoxLogger)AppContextHelper.Context.LogSystem.AddLogDest(new TextBoxLogger(LogLevel.Info, tbLog, LogDestination));
+            Load += (sender, e) =>
+            {
+                logger = (TextBoxLogger)AppContextHelper.Context.LogSystem.AddLogDest(new TextBoxLogger(LogLevel.Info, tbLog, LogDestination));
+                // Список источников заполняется, когда экран уже на форме: настройки первого показываются здесь
+                propertyGrid.SelectedObject = cbSource.SelectedValue == null ? null : ImportBase.CreateSetting((ImportType)cbSource.SelectedValue);
+            };
         }
 
         /// <summary>
