@@ -9,7 +9,8 @@ dotnet build ObmeVio.slnx -v q -clp:ErrorsOnly
 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build \
   --filter "FullyQualifiedName~LicenseServiceClientTests|FullyQualifiedName~GisGkhApiServiceHelperTests"
 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build \
-  --filter "FullyQualifiedName!~LicenseServiceClientTests&FullyQualifiedName!~GisGkhApiServiceHelperTests&FullyQualifiedName!~LicenceServerCheckTests"
+  --filter "FullyQualifiedName!~LicenseServiceClientTests&FullyQualifiedName!~GisGkhApiServiceHelperTests&FullyQualifiedName!~LicenceServerCheckTests&FullyQualifiedName!~FeedBackEMailTests"
 # Once the licence client has read its endpoint, a Firebird connection empties later config reads under Mono: the
-# licence check through the program's own code runs alone.
+# licence check through the program's own code and the feedback e-mail (SMTP server from the test config) run alone.
 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build --filter "FullyQualifiedName~LicenceServerCheckTests"
+xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build --filter "FullyQualifiedName~FeedBackEMailTests"

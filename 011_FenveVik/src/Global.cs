@@ -3,6 +3,7 @@ using DBSetExtension.Provider;
 using FirebirdSql.Data.FirebirdClient;
 using FenveVik.Logging;
 using System;
+using System.Configuration;
 using System.CodeDom.Compiler;
 using System.Data.Common;
 using System.IO;
@@ -78,7 +79,8 @@ namespace FenveVik
 
         public static void SendFeedBackEMail(string caption, string message, string[] attachmentFiles = null)
         {
-            string smtpAddress = "smtp.mail.ru";
+            // Сервер почты можно задать в appSettings файла .config программы: FeedBackSmtpHost, FeedBackSmtpPort, FeedBackSmtpSsl
+            string smtpAddress = ConfigurationManager.AppSettings["FeedBackSmtpHost"] ?? "smtp.mail.ru";
             string mailAddress = "feedback@mailbox.example";
             string mailPassword = "<SMTP_PASSWORD>";
             string mailTo = "support@mailbox.example";
@@ -99,8 +101,8 @@ namespace FenveVik
 
             SmtpClient smtp = new SmtpClient();
             smtp.Host = smtpAddress;
-            smtp.Port = 587;
-            smtp.EnableSsl = true;
+            smtp.Port = int.Parse(ConfigurationManager.AppSettings["FeedBackSmtpPort"] ?? "587");
+            smtp.EnableSsl = bool.Parse(ConfigurationManager.AppSettings["FeedBackSmtpSsl"] ?? "true");
             // The login is the part of the sender address before the at sign.
             NetworkCredential Credentials = new NetworkCredential(mailAddress.Split('@')[0], mailPassword);
             smtp.Credentials = Credentials;
