@@ -50,8 +50,6 @@ namespace Tests
         public void Dispose()
         {
             Environment.CurrentDirectory = oldDirectory;
-            Global.DBConnection?.Dispose();
-            Global.DBConnection = null;
             app.Dispose();
         }
     }

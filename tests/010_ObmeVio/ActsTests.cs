@@ -102,8 +102,6 @@ namespace Tests
             File.Delete(startupActs);
             System.Threading.Thread.CurrentThread.CurrentCulture = oldCulture;
             Environment.CurrentDirectory = oldDirectory;
-            global::FenveVik.Global.DBConnection?.Dispose();
-            global::FenveVik.Global.DBConnection = null;
             app.Dispose();
         }
     }

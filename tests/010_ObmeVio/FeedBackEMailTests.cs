@@ -93,8 +93,6 @@ namespace Tests
             form.Dispose();
             if (!smtp.HasExited) smtp.Kill();
             Environment.CurrentDirectory = oldDirectory;
-            global::FenveVik.Global.DBConnection?.Dispose();
-            global::FenveVik.Global.DBConnection = null;
             app.Dispose();
         }
     }

@@ -72,8 +72,6 @@ namespace Tests
         {
             form.Dispose();
             Environment.CurrentDirectory = oldDirectory;
-            global::FenveVik.Global.DBConnection?.Dispose();
-            global::FenveVik.Global.DBConnection = null;
             app.Dispose();
         }
     }

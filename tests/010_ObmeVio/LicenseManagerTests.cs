@@ -97,8 +97,6 @@ namespace Tests
         {
             form.Dispose();
             Environment.CurrentDirectory = oldDirectory;
-            global::FenveVik.Global.DBConnection?.Dispose();
-            global::FenveVik.Global.DBConnection = null;
             app.Dispose();
         }
     }

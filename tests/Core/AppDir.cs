@@ -79,6 +79,9 @@ namespace Tests
         {
             // A test that works in this folder leaves it before the folder goes.
             if (Environment.CurrentDirectory.StartsWith(Path)) Environment.CurrentDirectory = Root;
+            // The program's shared connection goes with the database it was opened on.
+            FenveVik.Global.DBConnection?.Dispose();
+            FenveVik.Global.DBConnection = null;
             FbConnection.ClearAllPools();
             try { Directory.Delete(Path, true); } catch (IOException) { }
         }

@@ -4,6 +4,9 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.ServiceModel;
 using FenveVik.AppSettings;
+using System.IO;
+using GkhImport.FormSetting;
+using ObmeVio.Controls.Importer;
 
 namespace ObmeVio.Controls
 {
@@ -94,6 +97,48 @@ namespace ObmeVio.Controls
                 return false;
             }
             return true;
+        }
+
+        protected bool LoadExcelFile(string sourceDbName, string targetDbName, string exportFolder, ImportSettingBase importSettings, bool loadExcelFile, string logDestination)
+        {
+            // When import is switched off, this counts as success so acts can still be generated.
+            if (!loadExcelFile) return true;
+            string[] files = null;
+            if (Directory.Exists(exportFolder))
+            {
+                // With a three-letter extension pattern, GetFiles also returns longer extensions
+                // such as .xlsx.
+                files = Directory.GetFiles(exportFolder, "*.xls");
+            }
+
+            // Returning false here stops btnStart_Click before acts are generated.
+            if (files == null || files.Length == 0)
+            {
+                MessageBox.Show(this.FindForm(), "Перед тем, как выгрузить данные на сайт, необходимо сделать загрузку данных с сайта.", "Выгрузка");
+                return false;
+            }
+
+            foreach (string excelFile in files)
+            {
+                // Each file becomes a separate import task, and all of them write to the same
+                // target database.
+                ImportTaskCreate(excelFile, sourceDbName, targetDbName, importSettings, logDestination);
+            }
+
+            return true;
+        }
+
+        private void ImportTaskCreate(string fileName, string sourceDbName, string targetDbName, ImportSettingBase importSettings, string logDestination)
+        {
+            ImporterControl.ImportTask(new ImportTask()
+            {
+                ImportPath = fileName,
+                DBSourcePath = sourceDbName,
+                DBTargetPath = targetDbName,
+                Settings = importSettings,
+                FormType = importSettings.ImportType,
+                LogControl = logDestination
+            });
         }
     }
 }

@@ -342,38 +342,6 @@ namespace ObmeVio.Controls
 
 		#endregion
 
-		/// <summary>
-		/// Загружает в базу targetDbName все книги Excel папки exportFolder (источник importSettings), если это включено;
-		/// false - нечего загружать, выгрузка не начинается
-		/// </summary>
-		private bool LoadExcelFile(string sourceDbName, string targetDbName, string exportFolder, ImportSettingBase importSettings, bool loadExcelFile, string logDestination)
-		{
-			if (!loadExcelFile) return true;
-			string[] files = null;
-			if (Directory.Exists(exportFolder))
-			{
-				files = Directory.GetFiles(exportFolder, "*.xls");
-			}
-			if (files == null || files.Length == 0)
-			{
-				MessageBox.Show(FindForm(), "Перед тем, как выгрузить данные на сайт, необходимо сделать загрузку данных с сайта.", "Выгрузка");
-				return false;
-			}
-			foreach (string excelFile in files)
-			{
-				ImporterControl.ImportTask(new ImportTask
-				{
-					ImportPath = excelFile,
-					DBSourcePath = sourceDbName,
-					DBTargetPath = targetDbName,
-					Settings = importSettings,
-					FormType = importSettings.ImportType,
-					LogControl = logDestination
-				});
-			}
-			return true;
-		}
-
 		private static void WriteLog(TextBox textBox, string message, bool timeStamp)
 		{
 			textBox.Invoke(new Action(() =>
