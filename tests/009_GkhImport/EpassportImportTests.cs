@@ -92,8 +92,8 @@ namespace Tests.GkhImport009
                 Import(ImportType.epassport, Save(book, app, "passport.xlsx"));
 
                 Assert.Equal("г. Хабаровск, ул. Мира, 7", app.Scalar("SELECT HOME_ADDRESS FROM HOME"));
-                // Value mode: "123,5" is a number.
-                Assert.Equal(123.5, app.Scalar("SELECT MKD_AREANUMINV FROM MKD"));
+                // The inventory number is a text column: kept as written.
+                Assert.Equal("123,5", app.Scalar("SELECT MKD_AREANUMINV FROM MKD"));
                 Assert.Equal("Кирпичные", app.Scalar("SELECT T.TYPEWALLS_NAME FROM MKD M JOIN TYPEWALLS T ON T.TYPEWALLS_ID = M.TYPEWALLS_ID"));
                 Assert.Equal(28L, app.Scalar("SELECT COUNT(*) FROM MKDTARIF"));
                 Assert.Equal(10.5, app.Scalar("SELECT MAX(MKDTARIF_VOLUME) FROM MKDTARIF"));

@@ -41,7 +41,7 @@ namespace Tests.GkhImport009
                 Row(sheet, 2, Form2Headers);
                 var values = Form2Headers.Select(h => (object)10).ToArray();
                 values[0] = "Хабаровск"; values[1] = "ул."; values[2] = "Ленина"; values[3] = "5"; values[4] = "2";
-                values[5] = "УК Дом"; values[6] = "Подрядчик"; values[7] = "1-447"; values[9] = "12.05.1965";
+                values[5] = "УК Дом"; values[6] = "Подрядчик"; values[7] = "1-447"; values[8] = "ИН-501"; values[9] = "12.05.1965";
                 values[16] = 1234.5; values[38] = "48"; values[54] = "Кирпичное"; values[55] = "Деревянные";
                 values[65] = "есть"; values[66] = "нет";
                 Row(sheet, 3, values);
@@ -50,6 +50,7 @@ namespace Tests.GkhImport009
 
                 Assert.Equal("г. Хабаровск, ул. Ленина д. 5-2", app.Scalar("SELECT HOME_ADDRESS FROM HOME"));
                 Assert.Equal(1234.5, app.Scalar("SELECT MKD_SHOME FROM MKD"));
+                Assert.Equal("ИН-501", app.Scalar("SELECT MKD_AREANUMINV FROM MKD"));
                 Assert.Equal(1965.0, app.Scalar("SELECT MKD_YEARCOMMIS FROM MKD"));
                 // Value mode reads the text "48" as a number.
                 Assert.Equal(48.0, app.Scalar("SELECT MKD_NUMFLAT FROM MKD"));
