@@ -161,26 +161,19 @@ namespace Tests
         }
     }
 
-    /// <summary>NsiHelper lookups on a Firebird database made for the test.</summary>
+    /// <summary>NsiHelper lookups on a copy of the program's empty database (its NSI tables).</summary>
     public class GisGkhApiNsiHelperTests : IDisposable
     {
-        private readonly string path = Path.Combine(Path.GetTempPath(), "gis-nsi-" + Guid.NewGuid().ToString("N") + ".fdb");
+        private readonly AppDir app = new AppDir().WithDatabase();
         private readonly FbConnection connection;
         private DBSet set;
 
         public GisGkhApiNsiHelperTests()
         {
-            var csb = new FbConnectionStringBuilder { DataSource = "localhost", Database = path, UserID = "SYSDBA", Password = "masterkey", Charset = "WIN1251", Dialect = 3 };
-            FbConnection.CreateDatabase(csb.ToString(), 8192, false, true);
-            connection = new FbConnection(csb.ToString());
+            connection = new FbConnection(app.ConnectionString);
             connection.Open();
             foreach (var sql in new[]
             {
-                "CREATE GENERATOR GEN_ROW_ID",
-                "CREATE TABLE NSI (NSI_ID INTEGER NOT NULL PRIMARY KEY, NSI_NAME VARCHAR(250), NSI_REGISTRYNUMBER VARCHAR(20), NSI_MODIFIEDTIME TIMESTAMP)",
-                "CREATE TABLE NSIITEM (NSIITEM_ID INTEGER NOT NULL PRIMARY KEY, NSI_ID INTEGER, NSIITEM_ISACTUAL SMALLINT, NSIITEM_CODE VARCHAR(50), NSIITEM_GUID VARCHAR(50), NSIITEM_MODIFIEDTIME TIMESTAMP, NSIITEM_VALUE VARCHAR(1000), NSIITEM_SUBVALUE VARCHAR(1000))",
-                "CREATE TRIGGER NSI_BI FOR NSI BEFORE INSERT AS BEGIN IF (NEW.NSI_ID IS NULL) THEN NEW.NSI_ID = NEXT VALUE FOR GEN_ROW_ID; END",
-                "CREATE TRIGGER NSIITEM_BI FOR NSIITEM BEFORE INSERT AS BEGIN IF (NEW.NSIITEM_ID IS NULL) THEN NEW.NSIITEM_ID = NEXT VALUE FOR GEN_ROW_ID; END",
                 "INSERT INTO NSI (NSI_NAME, NSI_REGISTRYNUMBER, NSI_MODIFIEDTIME) VALUES ('Характеристика помещения', '30', CURRENT_TIMESTAMP)",
                 "INSERT INTO NSIITEM (NSI_ID, NSIITEM_ISACTUAL, NSIITEM_CODE, NSIITEM_GUID, NSIITEM_VALUE) SELECT NSI_ID, 1, '1', 'guid-1', 'Отдельная квартира' FROM NSI",
                 "INSERT INTO NSIITEM (NSI_ID, NSIITEM_ISACTUAL, NSIITEM_CODE, NSIITEM_GUID, NSIITEM_VALUE) SELECT NSI_ID, 0, '2', 'guid-2', 'Комната в коммунальной квартире' FROM NSI",
@@ -215,8 +208,7 @@ namespace Tests
         public void Dispose()
         {
             connection.Dispose();
-            FbConnection.ClearAllPools();
-            FbConnection.DropDatabase(new FbConnectionStringBuilder { DataSource = "localhost", Database = path, UserID = "SYSDBA", Password = "masterkey" }.ToString());
+            app.Dispose();
         }
     }
 }
