@@ -19,24 +19,22 @@ namespace Tests.GisGkhHttp008
     /// </summary>
     public class GisGkhHttpDataTests : IDisposable
     {
-        private readonly string path = Path.Combine(Path.GetTempPath(), "gis-http-" + Guid.NewGuid().ToString("N") + ".fdb");
+        private readonly AppDir app = new AppDir().WithDatabase();
         private readonly FbConnection connection;
         private readonly DBSet set;
 
         public GisGkhHttpDataTests()
         {
-            var csb = new FbConnectionStringBuilder { DataSource = "localhost", Database = path, UserID = "SYSDBA", Password = "masterkey", Charset = "WIN1251", Dialect = 3 };
-            FbConnection.CreateDatabase(csb.ToString(), 8192, false, true);
-            connection = new FbConnection(csb.ToString());
+            // The program's empty database (its AGREEMENTRENTPAY table) with two payments.
+            connection = new FbConnection(app.ConnectionString);
             connection.Open();
+            const string insert = "INSERT INTO AGREEMENTRENTPAY (AGREEMENTRENTPAY_ID, AGREEMENTRENT_ADDRESS, AGREEMENTRENT_FIAS, AGREEMENTRENT_NUMBER, " +
+                "AGREEMENTRENT_DATE, AGREEMENTRENTPAY_STATUS, AGREEMENTRENTPAY_PERIODFROM, AGREEMENTRENTPAY_PERIODTO, AGREEMENTRENTPAY_BILL, " +
+                "AGREEMENTRENTPAY_PAID, AGREEMENTRENTPAY_DEBT, AGREEMENTRENTPAY_ACHIVEREASON) VALUES ";
             foreach (var sql in new[]
             {
-                "CREATE TABLE AGREEMENTRENTPAY (AGREEMENTRENTPAY_ID INTEGER NOT NULL PRIMARY KEY, AGREEMENTRENT_ADDRESS VARCHAR(250), " +
-                "AGREEMENTRENT_FIAS VARCHAR(50), AGREEMENTRENT_NUMBER VARCHAR(50), AGREEMENTRENT_DATE DATE, AGREEMENTRENTPAY_STATUS VARCHAR(50), " +
-                "AGREEMENTRENTPAY_PERIODFROM DATE, AGREEMENTRENTPAY_PERIODTO DATE, AGREEMENTRENTPAY_BILL DOUBLE PRECISION, " +
-                "AGREEMENTRENTPAY_PAID DOUBLE PRECISION, AGREEMENTRENTPAY_DEBT DOUBLE PRECISION, AGREEMENTRENTPAY_ACHIVEREASON VARCHAR(250))",
-                "INSERT INTO AGREEMENTRENTPAY VALUES (1, 'ул. Мира, 1', 'fias-1', 'ДОИ-7', '2023-12-01', 'Информация размещена', '2024-01-01', '2024-01-31', 1500.5, 1000, -500.5, NULL)",
-                "INSERT INTO AGREEMENTRENTPAY VALUES (2, 'ул. Мира, 1', 'fias-1', 'ДОИ-7', '2023-12-01', 'Проект', '2024-02-01', '2024-02-29', NULL, 0, 0, NULL)",
+                insert + "(1, 'ул. Мира, 1', 'fias-1', 'ДОИ-7', '2023-12-01', 'Информация размещена', '2024-01-01', '2024-01-31', 1500.5, 1000, -500.5, NULL)",
+                insert + "(2, 'ул. Мира, 1', 'fias-1', 'ДОИ-7', '2023-12-01', 'Проект', '2024-02-01', '2024-02-29', NULL, 0, 0, NULL)",
             })
                 using (var command = new FbCommand(sql, connection)) command.ExecuteNonQuery();
             set = new DBSet(new FireBirdProvider(connection), new DBSetDataHandler());
@@ -92,8 +90,7 @@ namespace Tests.GisGkhHttp008
         public void Dispose()
         {
             connection.Dispose();
-            FbConnection.ClearAllPools();
-            FbConnection.DropDatabase(new FbConnectionStringBuilder { DataSource = "localhost", Database = path, UserID = "SYSDBA", Password = "masterkey" }.ToString());
+            app.Dispose();
         }
     }
 }
