@@ -1241,9 +1241,8 @@ namespace GisGkhApi
 				var list = responseContract.Items?.Cast<HouseManagementService.exportSupplyResourceContractResultType>()
 					.Where(c => c.ObjectAddress != null).SelectMany(c => c.ObjectAddress)?
 					.Select(p => p.FIASHouseGuid)?.Distinct()?.ToList();
-				// list is null when the response has no Items. AddRange then throws
-				// ArgumentNullException.
-				HomeFiaslist.AddRange(list);
+				// list is null when the response has no Items (no contracts).
+				if (list != null) HomeFiaslist.AddRange(list);
 			}
 
 			// ЭКСПОРТ БД Формирует список адреса из устава и договора УО

@@ -186,8 +186,8 @@ namespace GisGkhApi
                     doc.Load(ms);
                 }
                 var signed = doc.SelectSingleNode("//*[@Id='" + SignedId + "']") as XmlElement;
-                if (signed == null) return null;
-                signed.InsertBefore(SignElement(doc, signed, helper.SigningCertificate), signed.FirstChild);
+                // A request with no signed element (getState) is sent as it was read.
+                if (signed != null) signed.InsertBefore(SignElement(doc, signed, helper.SigningCertificate), signed.FirstChild);
                 var copy = Message.CreateMessage(XmlReader.Create(new StringReader(doc.OuterXml)), int.MaxValue, request.Version);
                 copy.Properties.CopyProperties(request.Properties);
                 request = copy;

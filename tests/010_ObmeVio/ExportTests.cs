@@ -15,7 +15,7 @@ namespace Tests
     /// </summary>
     public class ExportTests : IDisposable
     {
-        private readonly AppDir app = new AppDir().WithDatabase();
+        internal readonly AppDir app = new AppDir().WithDatabase();
         private readonly string oldDirectory = Environment.CurrentDirectory;
         private readonly Form form = new Form();
         internal ExportControl screen;

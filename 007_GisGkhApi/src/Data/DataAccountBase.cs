@@ -27,6 +27,7 @@ namespace GisGkhApi.Data
             {
                 TransportGUID = ServiceHelper.GenerateGUID(),
                 AccountNumber = row["ACCOUNTDATA_NUMBER"].ToString(),
+                Accommodation = new[] { new AccountTypeAccommodation { FIASHouseGuid = HomeFIAS } },
                 AccountGUID = apiAccounts.FirstOrDefault(a => a.AccountNumber == row["ACCOUNTDATA_NUMBER"].ToString())?.AccountGUID
             }).ToArray();
             if (accounts.Length == 0)

@@ -338,6 +338,7 @@ namespace GisGkhApi.Data
                         device.DownloadFiles();
                     }
                 }
+                Set.Save();
                 Client.OnLog("Сохранение информации о приборах учета в базу данных завершено", true);
             }
             else

@@ -4,7 +4,7 @@ namespace GisGkhApi.HouseManagementService {
     public partial class AccountIndType {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public System.DateTime DateOfBirth { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string FirstName { get; set; }
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)] public object Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ID", typeof(ID), Order=2)][System.Xml.Serialization.XmlElementAttribute("SNILS", typeof(string), Order=2)] public object Item { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=3)] public string Patronymic { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=4)] public Sex Sex { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=5)] public string Surname { get; set; }
@@ -14,12 +14,17 @@ namespace GisGkhApi.HouseManagementService {
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class AccountType : System.ComponentModel.INotifyPropertyChanged {
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public AccountTypeAccommodation[] Accommodation { get; set; }
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         protected void RaisePropertyChanged(string propertyName) { PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName)); }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
+    public partial class AccountTypeAccommodation {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string FIASHouseGuid { get; set; }
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class AccountTypePayerInfo {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Ind", typeof(AccountIndType), Order=0)][System.Xml.Serialization.XmlElementAttribute("Org", typeof(RegOrgVersionType), Order=0)] public object Item { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=1)] public bool IsRenter { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
@@ -283,7 +288,7 @@ namespace GisGkhApi.HouseManagementService {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/", IsNullable=false)]
     public partial class ImportResult {
-        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("CommonResult", typeof(ImportResultCommonResult), Order=0)] public object[] Items { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
     public partial class ImportResultCommonResult {
@@ -549,7 +554,7 @@ namespace GisGkhApi.HouseManagementService {
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class exportHouseResultType {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ApartmentHouse", typeof(exportHouseResultTypeApartmentHouse), Order=0)] public object Item { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class exportHouseResultTypeApartmentHouse {
@@ -577,7 +582,7 @@ namespace GisGkhApi.HouseManagementService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/", IsNullable=false)]
     public partial class exportMeteringDeviceDataRequest : BaseType {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("FIASHouseGuid", typeof(string), Order=0)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")] public object[] Items { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public GisGkhApi.HouseManagementService.ItemsChoiceType4[] ItemsElementName { get; set; }
     }
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
@@ -934,7 +939,7 @@ namespace GisGkhApi.HouseManagementService {
     public partial class importHouseUORequestApartmentHouse {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public importHouseUORequestApartmentHouseEntranceToCreate[] EntranceToCreate { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=1)] public importHouseUORequestApartmentHouseEntranceToUpdate[] EntranceToUpdate { get; set; }
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)] public object Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ApartmentHouseToCreate", typeof(importHouseUORequestApartmentHouseApartmentHouseToCreate), Order=2)][System.Xml.Serialization.XmlElementAttribute("ApartmentHouseToUpdate", typeof(importHouseUORequestApartmentHouseApartmentHouseToUpdate), Order=2)] public object Item { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=3)] public importHouseUORequestApartmentHouseNonResidentialPremiseToCreate[] NonResidentialPremiseToCreate { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=4)] public importHouseUORequestApartmentHouseNonResidentialPremiseToUpdate[] NonResidentialPremiseToUpdate { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=5)] public importHouseUORequestApartmentHouseResidentialPremises[] ResidentialPremises { get; set; }

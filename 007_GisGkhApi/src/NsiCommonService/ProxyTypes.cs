@@ -24,6 +24,7 @@ namespace GisGkhApi.NsiCommonService {
         Item67,
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-base/")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(NsiElementStringFieldType))]
     public partial class NsiElementFieldType {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string Name { get; set; }
     }
@@ -34,6 +35,10 @@ namespace GisGkhApi.NsiCommonService {
         [System.Xml.Serialization.XmlElementAttribute(Order=2)] public string Code { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=3)] public string GUID { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=4)] public bool IsActual { get; set; }
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-base/")]
+    public partial class NsiElementStringFieldType : NsiElementFieldType {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string Value { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-base/")]
     public partial class NsiItemType {
@@ -61,6 +66,13 @@ namespace GisGkhApi.NsiCommonService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-common/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-common/", IsNullable=false)]
     public partial class exportNsiItemResult {
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("NsiItem", typeof(NsiItemType), Order=0)] public object Item { get; set; }
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
+    public partial class ErrorMessageType {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string ErrorCode { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string Description { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)] public string StackTrace { get; set; }
     }
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-common-service/", ConfigurationName="NsiCommonService.NsiPortsType")]
     public interface NsiPortsType {

@@ -107,10 +107,18 @@ namespace GisGkhApi.NsiService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/nsi/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi/", IsNullable=false)]
     public partial class exportNsiItemResult {
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("NsiItem", typeof(NsiItemType), Order=0)] public object Item { get; set; }
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
+    public partial class ErrorMessageType {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string ErrorCode { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string Description { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)] public string StackTrace { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/nsi/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi/", IsNullable=false)]
     public partial class exportNsiPagingItemResult {
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("NsiItem", typeof(NsiItemType), Order=0)] public object Item { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/nsi/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi/", IsNullable=false)]

@@ -60,7 +60,7 @@ namespace GisGkhApi.RegOrgCommonService {
     public partial class exportOrgRegistryRequestSearchCriteria {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public bool isRegistered { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public bool isRegisteredSpecified { get; set; }
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)] public string[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("KPP", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/organizations-base/", Order=2)][System.Xml.Serialization.XmlElementAttribute("NZA", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/organizations-base/", Order=2)][System.Xml.Serialization.XmlElementAttribute("OGRN", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/organizations-base/", Order=2)][System.Xml.Serialization.XmlElementAttribute("OGRNIP", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/organizations-base/", Order=2)][System.Xml.Serialization.XmlElementAttribute("orgRootEntityGUID", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/organizations-registry-base/", Order=2)][System.Xml.Serialization.XmlElementAttribute("orgVersionGUID", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/organizations-registry-base/", Order=2)][System.Xml.Serialization.XmlElementAttribute("orgPPAGUID", typeof(string), Order=2)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")] public string[] Items { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public GisGkhApi.RegOrgCommonService.ItemsChoiceType3[] ItemsElementName { get; set; }
     }
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
@@ -71,6 +71,13 @@ namespace GisGkhApi.RegOrgCommonService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/organizations-registry-common/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/organizations-registry-common/", IsNullable=false)]
     public partial class exportOrgRegistryResult {
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("OrgData", typeof(exportOrgRegistryResultType), Order=0)] public object[] Items { get; set; }
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
+    public partial class ErrorMessageType {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string ErrorCode { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string Description { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)] public string StackTrace { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/organizations-registry-common/")]
     public partial class exportOrgRegistryResultTypeOrgVersionSubsidiary {

@@ -1,10 +1,13 @@
 using System;
+using System.Linq;
 
 using GkhImport.FormSetting;
 using GkhImport.FormStructure;
 using GkhImport.ImportCore;
 using GisGkhApi;
 using FenveVik.Logging;
+using ObmeVio.DBModel;
+using ObmeVio.DBModel.Repository;
 
 namespace GkhImport.Form
 {
@@ -40,6 +43,19 @@ namespace GkhImport.Form
 					// built.
 					this.client.Setting.TimeZone = setting.TimeZone;
 					this.client.Setting.Stend = setting.StendKind;
+					// The parts after the house list are loaded per house of the program's database (HOME with its MKD).
+					this.client.GetMkdListHandler = (s, e) =>
+					{
+						var repo = RepositoryFactory.CreateRepository(new FbDBInfo());
+						e.MkdList = repo.GetAllHome().Cast<object>()
+							.Select(home => new { Home = home, Mkd = repo.GetMKD(DBRepository.GetValue<long>(home, "HOME_ID")).Cast<object>().FirstOrDefault() })
+							.Where(h => h.Mkd != null)
+							.Select(h => new GisGkhApiClient.GetMkdListEventArgs.MkdListItem { MKD_ID = DBRepository.GetValue<long>(h.Mkd, "MKD_ID"), Address = DBRepository.GetStringValue(h.Home, "HOME_ADDRESS"), HomeRow = h.Home, Tag = h.Home })
+							.ToArray();
+					};
+					// Templates: the house's own fields (HOME.X) from its row, the firm's INN from the settings (FIRM is cleared).
+					this.client.ReadTemplateHandler = (s, e) => e.ReturnValue = e.Template.EndsWith("FIRM.FIRM_INN") ? setting.INN
+						: e.Template.StartsWith("HOME.") ? DBData.Convert(((System.Data.DataRowView)e.Tag)[e.Template.Substring(5)], e.ReturnValueType) : null;
 				}
 				return this.client;
 			}

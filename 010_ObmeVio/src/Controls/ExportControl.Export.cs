@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -252,7 +253,6 @@ namespace ObmeVio.Controls
 		/// </summary>
 		private void ExportGisGkhApiInThread()
 		{
-			GisGkhApiClient client = null;
 			try
 			{
 				bool needReturn = false;
@@ -272,7 +272,27 @@ namespace ObmeVio.Controls
 				{
 					throw new LicenseNotSupportedException("Для выгружаемой организации не установлена лицензия");
 				}
+				ExportGisGkhApiClient(dbInfo, repo, inn, GisGkhApiClient.GetTransportCertificates, GisGkhApiClient.GetSignCertificates);
+			}
+			catch (Exception ex)
+			{
+				WriteLogGisGkh($"ОШИБКА РАБОТЫ АПИ-КЛИЕНТА:\r\n\t{ex.Message}", true);
+			}
+			finally
+			{
+				WriteLogGisGkh(new string('=', 30) + Environment.NewLine + "Операция выгрузки завершена.", false);
+			}
+		}
 
+		/// <summary>
+		/// The client calls that follow the licence checks: the houses of the database by their templates; the
+		/// transport and signing certificates are the first of those the pickers give.
+		/// </summary>
+		internal void ExportGisGkhApiClient(DBInfo dbInfo, DBRepository repo, string inn, Func<X509Certificate2Collection> transportCertificates, Func<X509Certificate2Collection> signCertificates)
+		{
+			GisGkhApiClient client = null;
+			try
+			{
 				var matching = new TemplateMatching(dbInfo);
 				matching.LoadDictionaries();
 				client = new GisGkhApiClient(globalSettingsGisApi);
@@ -296,7 +316,7 @@ namespace ObmeVio.Controls
 					object value = matching.GetValue((ce.Tag as ReformaApiMKDInfo)?.Home, ce.Template);
 					ce.ReturnValue = DBData.Convert(value, ce.ReturnValueType, true, msg => WriteLogGisGkh("Предупреждение: " + msg, false));
 				};
-				client.Initialize(GisGkhApiClient.GetTransportCertificates()[0], GisGkhApiClient.GetSignCertificates()[0], globalSettingsGisApi.OGRN);
+				client.Initialize(transportCertificates()[0], signCertificates()[0], globalSettingsGisApi.OGRN);
 
 				if (globalSettingsGisApi.UpdateNSI) client.UpdateNsi();
 				if (globalSettingsGisApi.UploadContractsAndHouses)
@@ -336,7 +356,6 @@ namespace ObmeVio.Controls
 			finally
 			{
 				client?.Close();
-				WriteLogGisGkh(new string('=', 30) + Environment.NewLine + "Операция выгрузки завершена.", false);
 			}
 		}
 

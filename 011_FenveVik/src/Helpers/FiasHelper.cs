@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -9,11 +10,12 @@ namespace FenveVik.Helpers
     /// </summary>
     public class FiasHelper
     {
+        /// <summary>The host is the appSettings key "FiasUrl" when it is set (e.g. a local stand-in).</summary>
         public static string FindAddress(string fias)
         {
             // The identifier is appended without URL encoding, so it must contain only URL-safe
             // characters.
-            using (WebResponse webResponse = WebRequest.Create("http://gkh-service.example/fias.php?fiasaddrtxt=" + fias).GetResponse())
+            using (WebResponse webResponse = WebRequest.Create((ConfigurationManager.AppSettings["FiasUrl"] ?? "http://gkh-service.example") + "/fias.php?fiasaddrtxt=" + fias).GetResponse())
             {
                 // ContentLength is -1 when the length is unknown, so only a declared empty body
                 // returns early.

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading.Tasks;
+using GkhImport;
+using GkhImport.Form;
+using GkhImport.FormSetting;
+using Xunit;
+
+namespace Tests.GkhImport009
+{
+    /// <summary>
+    /// J4.3 gis_api: the import "АПИ ГИС ЖКХ" against the GIS API stand-in (stubs/GisGkhApiServer, its own process on
+    /// the tests' GisGkhApiUrl and FiasUrl). Under Mono the certificate picker can't open, so the run begins behind it:
+    /// GisGkhApiClient.Initialize gets a certificate made with openssl, then the calls Form_gis_api.FillDataBase makes.
+    /// </summary>
+    public class GisApiImportTests : IDisposable
+    {
+        internal const string Ogrn = "1025001000017";
+        internal const string Fias1 = "0c5b2444-70a0-4932-980c-b4dc0d3f02b5";
+
+        private readonly Process server = StartServer();
+        private readonly AppDir app = ImportRun.NewApp();
+        private readonly X509Certificate2 certificate;
+
+        public GisApiImportTests()
+        {
+            certificate = Certificate(app);
+        }
+
+        internal static Process StartServer()
+        {
+            var server = Process.Start(new ProcessStartInfo("mono", "GisGkhApiServer.exe 18092")
+            { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.StartsWith("GIS GKH API stand-in", Said(server));
+            return server;
+        }
+
+        internal static X509Certificate2 Certificate(AppDir app) =>
+            new X509Certificate2(TestCertificate.MakePfx(Path.Combine(app.Path, "certs"), "5001000001", "Test firm", "1"), "1", X509KeyStorageFlags.Exportable);
+
+        /// <summary>The next line the stand-in printed (one a request).</summary>
+        internal static string Said(Process server)
+        {
+            Task<string> line = server.StandardOutput.ReadLineAsync();
+            Assert.True(line.Wait(TimeSpan.FromSeconds(20)), "the GIS API stand-in said nothing");
+            return line.Result;
+        }
+
+        private List<string> Import(Setting_gis_api setting)
+        {
+            var log = new List<string>();
+            try
+            {
+                using (var form = (Form_gis_api)ImportBase.Create(ImportType.gis_api, setting))
+                {
+                    form.Client.LogHandler = (s, e) => log.Add(e.Message);
+                    form.Client.Initialize(certificate, certificate, setting.OGRN);
+                    form.Client.ExportHouseList(setting.MkdCount);
+                    form.Client.ExportHouse(setting.OGF, setting.Entrance, setting.Premises);
+                    form.Client.ExportAccountsData();
+                    form.Client.ExportMeteringDevices(setting.DownloadFiles);
+                }
+            }
+            finally { ImportRun.CloseDatabase(); }
+            return log;
+        }
+
+        [Fact]
+        public void HousesAccountsAndDevicesAreWrittenToDatabase()
+        {
+            var setting = new Setting_gis_api { OGRN = Ogrn, INN = "5001000001", TimeZone = FenveVik.Export.GisGkhExportSetting.TimeZonesEnum.Moscow, UpdateNSI = false, Entrance = false, Premises = false, DownloadFiles = false };
+
+            var log = Import(setting);
+
+            Assert.False(log.Exists(l => l.Contains("ОШИБКА")), string.Join("\n", log));
+            Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM HOME H JOIN MKD M ON M.HOME_ID = H.HOME_ID")));
+            Assert.Equal(1975, Convert.ToInt32(app.Scalar("SELECT M.MKD_YEARCOMMIS FROM HOME H JOIN MKD M ON M.HOME_ID = H.HOME_ID WHERE H.HOME_FIAS = '" + Fias1 + "' AND H.HOME_ADDRESS = 'г. Город, ул. Лесная, 1'")));
+            Assert.Equal("Петрова", app.Scalar("SELECT P.PAYER_LASTNAME FROM ACCOUNTDATA A JOIN ACCOUNTTOPAYER AP ON AP.ACCOUNTDATA_ID = A.ACCOUNTDATA_ID JOIN PAYER P ON P.PAYER_ID = AP.PAYER_ID WHERE A.ACCOUNTDATA_NUMBER = '200001'"));
+            Assert.Equal("СГВ-15", app.Scalar("SELECT D.MKDSERVICEINPUTS_MARK FROM MKDSERVICEINPUTS D JOIN MKD M ON M.MKD_ID = D.MKD_ID JOIN HOME H ON H.HOME_ID = M.HOME_ID WHERE D.MKDSERVICEINPUTS_NUMBER = 'ПУ-1001' AND H.HOME_FIAS = '" + Fias1 + "'"));
+        }
+
+        public void Dispose()
+        {
+            server.Kill();
+            server.Dispose();
+            app.Dispose();
+        }
+    }
+}

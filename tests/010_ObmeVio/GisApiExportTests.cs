@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+using FenveVik.Export;
+using ObmeVio.DBModel;
+using ObmeVio.DBModel.Repository;
+using Tests.GkhImport009;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// J5.3: the export "ГИС ЖКХ (АПИ)" against the GIS API stand-in (stubs/GisGkhApiServer, its own process). The
+    /// run starts at the client calls that follow the licence checks (the licence server refuses, the certificate
+    /// picker can't open under Mono), with a certificate made with openssl.
+    /// </summary>
+    public class GisApiExportTests : IDisposable
+    {
+        private readonly Process server = GisApiImportTests.StartServer();
+        private readonly ExportTests export = new ExportTests();
+
+        private string Export(string ogrn)
+        {
+            export.Open("5001000001");
+            var setting = (GisGkhExportSetting)ExportTests.AllControls(export.screen).OfType<PropertyGrid>().Select(g => g.SelectedObject).First(o => o is GisGkhExportSetting);
+            setting.OGRN = ogrn;
+            setting.TimeZone = GisGkhExportSetting.TimeZonesEnum.Moscow;
+            setting.HouseData = GisGkhExportSetting.OGFActionKind.Export;
+            setting.ExportLS = true;
+            var certificate = new X509Certificate2Collection(GisApiImportTests.Certificate(export.app));
+            var dbInfo = new FbDBInfo();
+
+            export.screen.ExportGisGkhApiClient(dbInfo, RepositoryFactory.CreateRepository(dbInfo), "5001000001", () => certificate, () => certificate);
+            Application.DoEvents();
+            return ExportTests.AllControls(export.screen).OfType<ObmeVio.Controls.MyTextBox>().Select(t => t.Text).First(t => t.Contains("ОГРН"));
+        }
+
+        [Fact]
+        public void HousesAndAccountsOfDatabaseReachTheService()
+        {
+            long home = Convert.ToInt64(export.app.Scalar("INSERT INTO HOME (HOME_FIAS, HOME_ADDRESS) VALUES ('7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d', 'г. Город, ул. Новая, 5') RETURNING HOME_ID"));
+            export.app.Scalar("INSERT INTO MKD (HOME_ID, MKD_YEARCOMMIS, MKD_SHOME, MKD_NUMFLOORMX, MKD_IMPORTTYPE) VALUES (" + home + ", 1990, 3456.7, 12, 1) RETURNING MKD_ID");
+            export.app.Scalar("INSERT INTO ACCOUNTDATA (ACCOUNTDATA_NUMBER, ACCOUNTDATA_FIAS, ACCOUNTDATA_TOTALSQUARE) VALUES ('500001', '7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d', 48.2) RETURNING ACCOUNTDATA_ID");
+
+            var log = Export(GisApiImportTests.Ogrn);
+
+            Assert.False(log.Contains("ОШИБКА"), log);
+            var said = new List<string>();
+            while (said.LastOrDefault()?.StartsWith("importAccountData") != true) said.Add(GisApiImportTests.Said(server));
+            Assert.Contains("importHouseUOData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d TotalSquare=3456.7 UsedYear=1990 FloorCount=12", said);
+            Assert.Equal("importAccountData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d AccountNumber=500001", said.Last());
+        }
+
+        [Fact]
+        public void UnknownOgrnIsReportedInLog()
+        {
+            var log = Export("1027700000005");
+
+            Assert.Contains("Организация с ОГРН 1027700000005 не найдена в реестре", log);
+        }
+
+        public void Dispose()
+        {
+            server.Kill();
+            server.Dispose();
+            export.Dispose();
+        }
+    }
+}
