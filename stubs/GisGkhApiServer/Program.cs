@@ -161,6 +161,7 @@ namespace GisGkhApiServer
 				body = Encoding.UTF8.GetBytes(text.Append("</s:Body></s:Envelope>").ToString());
 				context.Response.ContentType = "text/xml; charset=utf-8";
 			}
+			context.Response.ContentLength64 = body.Length;
 			context.Response.OutputStream.Write(body, 0, body.Length);
 			context.Response.Close();
 		}

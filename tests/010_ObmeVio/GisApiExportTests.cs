@@ -33,7 +33,10 @@ namespace Tests
             var certificate = new X509Certificate2Collection(GisApiImportTests.Certificate(export.app));
             var dbInfo = new FbDBInfo();
 
-            export.screen.ExportGisGkhApiClient(dbInfo, RepositoryFactory.CreateRepository(dbInfo), "5001000001", () => certificate, () => certificate);
+            // On a thread of its own, as the export screen runs it; the log is written through the window.
+            var thread = new System.Threading.Thread(() => export.screen.ExportGisGkhApiClient(dbInfo, RepositoryFactory.CreateRepository(dbInfo), "5001000001", () => certificate, () => certificate));
+            thread.Start();
+            while (!thread.Join(50)) Application.DoEvents();
             Application.DoEvents();
             return ExportTests.AllControls(export.screen).OfType<ObmeVio.Controls.MyTextBox>().Select(t => t.Text).First(t => t.Contains("ОГРН"));
         }
