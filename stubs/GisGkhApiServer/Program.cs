@@ -65,6 +65,7 @@ namespace GisGkhApiServer
 			{ "95", new[] { "Документ, удостоверяющий личность", "Паспорт гражданина Российской Федерации" } }
 		};
 
+		static readonly string charterGuid = Guid.NewGuid().ToString();
 		static readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
 		static readonly Dictionary<string, object> asyncResults = new Dictionary<string, object>();
 
@@ -232,7 +233,7 @@ namespace GisGkhApiServer
 						RequestState = 3,
 						Items = new object[] { new HMSA.exportCAChResultType { Item = new HMSA.exportCAChResultTypeCharter
 						{
-							CharterStatus = HMSA.CharterStatus.Approved, CharterGUID = Guid.NewGuid().ToString(),
+							CharterStatus = HMSA.CharterStatus.Approved, CharterGUID = charterGuid,
 							ContractObject = houses.Keys.Select(f => new HMSA.exportCAChResultTypeCharterContractObject { FIASHouseGuid = f }).ToArray()
 						} } }
 					};
@@ -243,6 +244,35 @@ namespace GisGkhApiServer
 					var guid = element.GetElementsByTagName("MessageGUID", "http://dom.gosuslugi.ru/schema/integration/base/")[0].InnerText;
 					Log("getState", "MessageGUID=" + guid);
 					return asyncResults[guid];
+				}
+				case "exportCAChRequest":
+				{
+					// The houses are managed by the organisation's charter.
+					var fias = element.GetElementsByTagName("FIASHouseGuid", element.NamespaceURI)[0].InnerText;
+					Log("exportCAChData", "FIASHouseGuid=" + fias);
+					if (!houses.ContainsKey(fias)) return new HMS.exportCAChResult { Items = new object[] { NotFound("договоры и уставы дома " + fias) } };
+					return new HMS.exportCAChResult { Items = new object[] { new HMS.exportCAChResultType { Item = new HMS.exportCAChResultTypeCharter
+					{
+						CharterStatus = HMS.CharterStatus.Approved, CharterGUID = charterGuid,
+						ContractObject = new[] { new HMS.exportCAChResultTypeCharterContractObject { FIASHouseGuid = fias } }
+					} } } };
+				}
+				case "exportVotingProtocolRequest":
+				case "exportStatusPublicPropertyContractRequest":
+				{
+					var fias = element.GetElementsByTagName("FIASHouseGuid", element.NamespaceURI).OfType<XmlElement>().FirstOrDefault()?.InnerText;
+					Log(element.LocalName.Replace("Request", ""), "FIASHouseGuid=" + fias);
+					// No protocols or agreements on common property are held for the houses.
+					var error = NotFound((element.LocalName == "exportVotingProtocolRequest" ? "протоколы ОСС дома " : "договоры пользования общим имуществом дома ") + fias);
+					if (element.LocalName == "exportVotingProtocolRequest") return new HMS.exportVotingProtocolResult { Items = new object[] { error } };
+					return new HMS.exportStatusPublicPropertyContractResult { Item = error };
+				}
+				case "exportWorkingListRequest":
+				{
+					var fias = element.GetElementsByTagName("FIASHouseGuid", element.NamespaceURI).OfType<XmlElement>().FirstOrDefault()?.InnerText;
+					Log("exportWorkingList", "FIASHouseGuid=" + fias);
+					// No lists of works are held for the houses.
+					return new GisGkhApi.ServicesService.exportWorkingListResult { Items = new object[] { new GisGkhApi.ServicesService.ErrorMessageType { ErrorCode = "INT002012", Description = "Нет объектов для экспорта: перечни работ дома " + fias } } };
 				}
 				case "exportHouseRequest":
 				{

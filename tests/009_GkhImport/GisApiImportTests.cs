@@ -58,10 +58,15 @@ namespace Tests.GkhImport009
                 {
                     form.Client.LogHandler = (s, e) => log.Add(e.Message);
                     form.Client.Initialize(certificate, certificate, setting.OGRN);
+                    if (setting.UpdateNSI) form.Client.UpdateNsi();
                     form.Client.ExportHouseList(setting.MkdCount);
+                    if (setting.DU) form.Client.ExportContractsData(setting.INN, setting.DownloadFiles);
                     form.Client.ExportHouse(setting.OGF, setting.Entrance, setting.Premises);
-                    form.Client.ExportAccountsData();
-                    form.Client.ExportMeteringDevices(setting.DownloadFiles);
+                    if (setting.LC) form.Client.ExportAccountsData();
+                    if (setting.VoitingProtocols) form.Client.ExportProtocols(setting.DownloadFiles);
+                    if (setting.WorkPlan) form.Client.ExportWorkPlans();
+                    if (setting.PU) form.Client.ExportMeteringDevices(setting.DownloadFiles);
+                    if (setting.DOI) form.Client.ExportPublicPropertyContracts(setting.DownloadFiles, setting.INN);
                 }
             }
             finally { ImportRun.CloseDatabase(); }
@@ -71,7 +76,7 @@ namespace Tests.GkhImport009
         [Fact]
         public void HousesAccountsAndDevicesAreWrittenToDatabase()
         {
-            var setting = new Setting_gis_api { OGRN = Ogrn, INN = "5001000001", TimeZone = FenveVik.Export.GisGkhExportSetting.TimeZonesEnum.Moscow, UpdateNSI = false, Entrance = false, Premises = false, DownloadFiles = false };
+            var setting = new Setting_gis_api { OGRN = Ogrn, INN = "5001000001", TimeZone = FenveVik.Export.GisGkhExportSetting.TimeZonesEnum.Moscow };
 
             var log = Import(setting);
 

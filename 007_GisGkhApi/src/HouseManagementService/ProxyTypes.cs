@@ -509,16 +509,17 @@ namespace GisGkhApi.HouseManagementService {
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class exportCAChRequestCriteriaType {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("CharterGUID", typeof(string), Order=0)][System.Xml.Serialization.XmlElementAttribute("CharterVersionGUID", typeof(string), Order=0)][System.Xml.Serialization.XmlElementAttribute("ContractGUID", typeof(string), Order=0)][System.Xml.Serialization.XmlElementAttribute("ContractVersionGUID", typeof(string), Order=0)][System.Xml.Serialization.XmlElementAttribute("FIASHouseGuid", typeof(string), Order=0)][System.Xml.Serialization.XmlElementAttribute("LastVersionOnly", typeof(bool), Order=0)][System.Xml.Serialization.XmlElementAttribute("SigningDate", typeof(System.DateTime), Order=0)][System.Xml.Serialization.XmlElementAttribute("UOGUID", typeof(string), Order=0)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")] public object[] Items { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public ItemsChoiceType12[] ItemsElementName { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/", IsNullable=false)]
     public partial class exportCAChResult {
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("exportCAChResult", typeof(exportCAChResultType), Order=0)] public object[] Items { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class exportCAChResultType {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Charter", typeof(exportCAChResultTypeCharter), Order=0)][System.Xml.Serialization.XmlElementAttribute("Contract", typeof(exportCAChResultTypeContract), Order=0)] public object Item { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class exportCAChResultTypeCharterCharterPaymentsInfoStatus {

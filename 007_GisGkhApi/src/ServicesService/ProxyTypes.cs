@@ -59,7 +59,7 @@ namespace GisGkhApi.ServicesService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/services/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/services/", IsNullable=false)]
     public partial class exportWorkingListRequest : BaseType {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("FIASHouseGuid", typeof(string), Order=0)][System.Xml.Serialization.XmlElementAttribute("MonthYearFrom", typeof(exportWorkingListRequestMonthYearFrom), Order=0)][System.Xml.Serialization.XmlElementAttribute("MonthYearTo", typeof(exportWorkingListRequestMonthYearTo), Order=0)][System.Xml.Serialization.XmlElementAttribute("WorkListGUID", typeof(string), Order=0)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")] public object[] Items { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public GisGkhApi.ServicesService.ItemsChoiceType3[] ItemsElementName { get; set; }
     }
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
@@ -74,7 +74,13 @@ namespace GisGkhApi.ServicesService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/services/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/services/", IsNullable=false)]
     public partial class exportWorkingListResult {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("exportWorkingListResult", typeof(exportWorkingListResultType), Order=0)] public object[] Items { get; set; }
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
+    public partial class ErrorMessageType {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string ErrorCode { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string Description { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)] public string StackTrace { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/services/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/services/", IsNullable=false)]
