@@ -332,6 +332,20 @@ namespace GisGkhApiServer
 					}
 					return Imported(sent.Length);
 				}
+				case "importMeteringDeviceDataRequest":
+				{
+					var sent = Read<HMS.importMeteringDeviceDataRequest>(element);
+					if (!houses.ContainsKey(sent.FIASHouseGuid)) return new HMS.ImportResult { Items = new object[] { NotFound("дом " + sent.FIASHouseGuid) } };
+					if (!devices.ContainsKey(sent.FIASHouseGuid)) devices[sent.FIASHouseGuid] = new List<HMS.exportMeteringDeviceDataResultType>();
+					foreach (var device in sent.MeteringDevice)
+					{
+						var data = device.DeviceDataToCreate ?? device.DeviceDataToUpdate;
+						Log("importMeteringDeviceData", "FIASHouseGuid=" + sent.FIASHouseGuid, "MeteringDeviceNumber=" + data.MeteringDeviceNumber, "MeteringDeviceStamp=" + data.MeteringDeviceStamp);
+						devices[sent.FIASHouseGuid].RemoveAll(d => d.MeteringDeviceVersionGUID == device.MeteringDeviceVersionGUID || d.BasicChatacteristicts.MeteringDeviceNumber == data.MeteringDeviceNumber);
+						devices[sent.FIASHouseGuid].Add(new HMS.exportMeteringDeviceDataResultType { MeteringDeviceVersionGUID = Guid.NewGuid().ToString(), StatusRootDoc = HMS.exportMeteringDeviceDataResultTypeStatusRootDoc.Active, BasicChatacteristicts = data });
+					}
+					return Imported(sent.MeteringDevice.Length);
+				}
 			}
 			throw new NotSupportedException("operation " + element.LocalName + " at " + path);
 		}

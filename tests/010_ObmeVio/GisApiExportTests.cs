@@ -30,6 +30,7 @@ namespace Tests
             setting.TimeZone = GisGkhExportSetting.TimeZonesEnum.Moscow;
             setting.HouseData = GisGkhExportSetting.OGFActionKind.Export;
             setting.ExportLS = true;
+            setting.ExportPrUch = true;
             var certificate = new X509Certificate2Collection(GisApiImportTests.Certificate(export.app));
             var dbInfo = new FbDBInfo();
 
@@ -45,16 +46,18 @@ namespace Tests
         public void HousesAndAccountsOfDatabaseReachTheService()
         {
             long home = Convert.ToInt64(export.app.Scalar("INSERT INTO HOME (HOME_FIAS, HOME_ADDRESS) VALUES ('7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d', 'г. Город, ул. Новая, 5') RETURNING HOME_ID"));
-            export.app.Scalar("INSERT INTO MKD (HOME_ID, MKD_YEARCOMMIS, MKD_SHOME, MKD_NUMFLOORMX, MKD_IMPORTTYPE) VALUES (" + home + ", 1990, 3456.7, 12, 1) RETURNING MKD_ID");
+            long mkd = Convert.ToInt64(export.app.Scalar("INSERT INTO MKD (HOME_ID, MKD_YEARCOMMIS, MKD_SHOME, MKD_NUMFLOORMX, MKD_IMPORTTYPE) VALUES (" + home + ", 1990, 3456.7, 12, 1) RETURNING MKD_ID"));
+            export.app.Scalar("INSERT INTO MKDSERVICEINPUTS (MKD_ID, MKDSERVICEINPUTS_NUMBER, MKDSERVICEINPUTS_MARK, MKDSERVICEINPUTS_DATEON) VALUES (" + mkd + ", 'ПУ-5001', 'СХВ-15', '2021-05-01') RETURNING MKDSERVICEINPUTS_ID");
             export.app.Scalar("INSERT INTO ACCOUNTDATA (ACCOUNTDATA_NUMBER, ACCOUNTDATA_FIAS, ACCOUNTDATA_TOTALSQUARE) VALUES ('500001', '7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d', 48.2) RETURNING ACCOUNTDATA_ID");
 
             var log = Export(GisApiImportTests.Ogrn);
 
             Assert.False(log.Contains("ОШИБКА"), log);
             var said = new List<string>();
-            while (said.LastOrDefault()?.StartsWith("importAccountData") != true) said.Add(GisApiImportTests.Said(server));
+            while (said.LastOrDefault()?.StartsWith("importMeteringDeviceData") != true) said.Add(GisApiImportTests.Said(server));
             Assert.Contains("importHouseUOData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d TotalSquare=3456.7 UsedYear=1990 FloorCount=12", said);
-            Assert.Equal("importAccountData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d AccountNumber=500001", said.Last());
+            Assert.Contains("importAccountData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d AccountNumber=500001", said);
+            Assert.Equal("importMeteringDeviceData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d MeteringDeviceNumber=ПУ-5001 MeteringDeviceStamp=СХВ-15", said.Last());
         }
 
         [Fact]
