@@ -56,6 +56,14 @@ namespace GisGkhApiServer
 			{ "0c5b2444-70a0-4932-980c-b4dc0d3f02b5", new List<HMS.exportMeteringDeviceDataResultType> { Device("ПУ-1001", "СГВ-15", new DateTime(2020, 3, 1)) } }
 		};
 
+		static Program()
+		{
+			devices["0c5b2444-70a0-4932-980c-b4dc0d3f02b5"][0].CertificateAttachment = new[] { new HMS.AttachmentType
+			{
+				Attachment = new HMS.Attachment { AttachmentGUID = "c3f1e2d4-0000-4000-8000-000000001001" }, Name = "Акт ввода ПУ-1001.txt", Description = "Акт ввода ПУ-1001"
+			} };
+		}
+
 		// NSI registries by number: the field's name, then the values.
 		static readonly Dictionary<string, string[]> nsi = new Dictionary<string, string[]>
 		{
@@ -66,7 +74,11 @@ namespace GisGkhApiServer
 		};
 
 		static readonly string charterGuid = Guid.NewGuid().ToString();
-		static readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
+		// The file store: attachment GUID -> content (the meter's certificate, then what is uploaded).
+		static readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>
+		{
+			{ "c3f1e2d4-0000-4000-8000-000000001001", Encoding.UTF8.GetBytes("Акт ввода в эксплуатацию прибора учета ПУ-1001") }
+		};
 		static readonly Dictionary<string, object> asyncResults = new Dictionary<string, object>();
 
 		static HMS.exportAccountResultType Account(string number, decimal square, int persons, string surname, string name)

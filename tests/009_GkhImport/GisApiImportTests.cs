@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using GkhImport;
@@ -27,6 +28,8 @@ namespace Tests.GkhImport009
 
         public GisApiImportTests()
         {
+            // As the program's start: its settings (the folder the attachments go to).
+            FenveVik.AppSettings.AppSetting.LoadSetting();
             certificate = Certificate(app);
         }
 
@@ -84,6 +87,11 @@ namespace Tests.GkhImport009
             Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM HOME H JOIN MKD M ON M.HOME_ID = H.HOME_ID")));
             Assert.Equal(1975, Convert.ToInt32(app.Scalar("SELECT M.MKD_YEARCOMMIS FROM HOME H JOIN MKD M ON M.HOME_ID = H.HOME_ID WHERE H.HOME_FIAS = '" + Fias1 + "' AND H.HOME_ADDRESS = 'г. Город, ул. Лесная, 1'")));
             Assert.Equal("Петрова", app.Scalar("SELECT P.PAYER_LASTNAME FROM ACCOUNTDATA A JOIN ACCOUNTTOPAYER AP ON AP.ACCOUNTDATA_ID = A.ACCOUNTDATA_ID JOIN PAYER P ON P.PAYER_ID = AP.PAYER_ID WHERE A.ACCOUNTDATA_NUMBER = '200001'"));
+            // The meter's certificate from the file store, in the firm's folder of the program.
+            string files = FenveVik.AppSettings.AppSetting.PathSetting.FilesPath + @"\5001000001\ГИС ЖКХ";
+            string certificateText = File.ReadAllText(Directory.GetFiles(files, "Акт ввода ПУ-1001.txt", SearchOption.AllDirectories).Single());
+            Directory.Delete(files, true);
+            Assert.Equal("Акт ввода в эксплуатацию прибора учета ПУ-1001", certificateText);
             Assert.Equal("СГВ-15", app.Scalar("SELECT D.MKDSERVICEINPUTS_MARK FROM MKDSERVICEINPUTS D JOIN MKD M ON M.MKD_ID = D.MKD_ID JOIN HOME H ON H.HOME_ID = M.HOME_ID WHERE D.MKDSERVICEINPUTS_NUMBER = 'ПУ-1001' AND H.HOME_FIAS = '" + Fias1 + "'"));
         }
 
