@@ -97,16 +97,18 @@ namespace ReformaGkhApi
 
                 // The endpoint is fixed on first use, so testMode must be set (in the constructor)
                 // before any service call.
-                var endpointAddress = new EndpointAddress(testMode ? testServiceUrl : serviceUrl);
-                // All timeouts are TimeSpan.MaxValue, so a stalled call never times out on its
-                // own; message size quotas are int.MaxValue so large base64 files in GetFileByID
+                // The appSettings key "ReformaGkhApiUrl" points the client at another host (such as a local stand-in).
+                var url = System.Configuration.ConfigurationManager.AppSettings["ReformaGkhApiUrl"];
+                var endpointAddress = new EndpointAddress(!string.IsNullOrEmpty(url) ? url : testMode ? testServiceUrl : serviceUrl);
+                // All timeouts are TimeSpan.MaxValue (the send timeout int.MaxValue ms, the longest Mono's
+                // HTTP request takes), so a stalled call never times out on its own; message size quotas are int.MaxValue so large base64 files in GetFileByID
                 // fit in one buffered message.
-                var binding = new BasicHttpBinding(BasicHttpSecurityMode.Transport)
+                var binding = new BasicHttpBinding(endpointAddress.Uri.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None)
                 {
                     CloseTimeout = TimeSpan.MaxValue,
                     OpenTimeout = TimeSpan.MaxValue,
                     ReceiveTimeout = TimeSpan.MaxValue,
-                    SendTimeout = TimeSpan.MaxValue,
+                    SendTimeout = TimeSpan.FromMilliseconds(int.MaxValue),
 
                     AllowCookies = false,
                     BypassProxyOnLocal = false,
