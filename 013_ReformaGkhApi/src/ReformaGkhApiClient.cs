@@ -100,8 +100,9 @@ namespace ReformaGkhApi
                 // The appSettings key "ReformaGkhApiUrl" points the client at another host (such as a local stand-in).
                 var url = System.Configuration.ConfigurationManager.AppSettings["ReformaGkhApiUrl"];
                 var endpointAddress = new EndpointAddress(!string.IsNullOrEmpty(url) ? url : testMode ? testServiceUrl : serviceUrl);
-                // All timeouts are TimeSpan.MaxValue (the send timeout int.MaxValue ms, the longest Mono's
-                // HTTP request takes), so a stalled call never times out on its own; message size quotas are int.MaxValue so large base64 files in GetFileByID
+                // All timeouts are TimeSpan.MaxValue (the send timeout int.MaxValue ms, the longest
+                // Mono's HTTP request takes), so a stalled call never times out on its
+                // own; message size quotas are int.MaxValue so large base64 files in GetFileByID
                 // fit in one buffered message.
                 var binding = new BasicHttpBinding(endpointAddress.Uri.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None)
                 {
