@@ -27,12 +27,16 @@ namespace Tests.ReformaGkhApi
 		const string Inn = "6670000001";
 		readonly AppDir app = new AppDir().WithDatabase();
 		readonly string oldDirectory = Environment.CurrentDirectory;
+		readonly PathSetting oldPathSetting = AppSetting.PathSetting;
 		readonly Process server;
 		readonly List<string> served = new List<string>();
 
 		public ReformaApiJobsTests()
 		{
 			Environment.CurrentDirectory = app.Path;
+			// The Reforma files (downloaded, to upload) in a folder of the test's own.
+			AppSetting.PathSetting = new PathSetting();
+			AppSetting.PathSetting.Edit(Path.Combine(app.Path, "Files"));
 			server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(AppDir.Root, "stubs", "ReformaApi", "reforma_api.py") + "\" 18095")
 			{ UseShellExecute = false, RedirectStandardOutput = true });
 			// The stand-in prints each call; its first line says it listens.
@@ -70,7 +74,6 @@ namespace Tests.ReformaGkhApi
 		[Fact]
 		public void ImportWritesCompanyAndHouses()
 		{
-			AppSetting.LoadSetting();
 			string log = Import(2025);
 
 			Assert.Contains("Загрузка завершена.", log);
@@ -97,7 +100,6 @@ namespace Tests.ReformaGkhApi
 		[Fact]
 		public void ExportSetsCompanyProfileFromDatabase()
 		{
-			AppSetting.LoadSetting();
 			long firm = Convert.ToInt64(app.Scalar("INSERT INTO FIRM (FIRM_NAME, FIRM_INN, FIRM_NUMBEROGRN, FIRM_TELEPHONE, FIRM_STAFFTOTAL) VALUES ('ООО \"УК Лесная\"', '" + Inn + "', '1146670009999', '+7 (343) 300-00-03', 31) RETURNING FIRM_ID"));
 			app.Scalar("INSERT INTO FIRMEXTEN (FIRM_ID, FIRMEXTEN_FP_1) VALUES (" + firm + ", 2750000.25) RETURNING FIRMEXTEN_ID");
 			app.Scalar("INSERT INTO FIRMLICENSE (FIRM_ID, FIRMLICENSE_NUMBER, FIRMLICENSE_ROWNUM) VALUES (" + firm + ", '066-000777', 1) RETURNING FIRMLICENSE_ID");
@@ -144,6 +146,7 @@ namespace Tests.ReformaGkhApi
 			server.Kill();
 			server.WaitForExit();
 			Environment.CurrentDirectory = oldDirectory;
+			AppSetting.PathSetting = oldPathSetting;
 			app.Dispose();
 		}
 	}
