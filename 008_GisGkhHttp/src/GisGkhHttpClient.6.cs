@@ -23,6 +23,7 @@ using GisGkhHttp.Model.Payment;
 using GisGkhHtml.Model.MeteringDevices;
 using Newtonsoft.Json;
 using Formatting = Newtonsoft.Json.Formatting;
+using NotificationOfOrderExecutionStatusesEnum = GisGkhHttp.Model.Payment.PaymentAcquiring.enumNotificationOfOrderExecutionStatuses;
 
 namespace GisGkhHttp
 {
@@ -289,7 +290,7 @@ namespace GisGkhHttp
                     // A NEW notification has no acknowledgement yet and is acknowledged directly;
                     // any other status is annulled first and then acknowledged again from the
                     // database.
-                    if (notification.Status == enumNotificationOfOrderExecutionStatuses.NEW)
+                    if (notification.Status == NotificationOfOrderExecutionStatusesEnum.NEW)
                     {
                         InsertNotificationAcknowledge(paymentDocNumber, notification, noteId);
                         continue;
@@ -486,8 +487,8 @@ namespace GisGkhHttp
             foreach (var outFileName in template.OutFileNames)
             {
                 var importType = type == DeviceResExcelTemplateType.Individual
-                    ? DeviceImportOperationType.IMPORT_PRIVATE_DEVICE_METERINGS
-                    : DeviceImportOperationType.IMPORT_COMMON_DEVICE_METERINGS;
+                    ? DeviceImportOperationType.UpdatingDeviceReadings
+                    : DeviceImportOperationType.CreatingODPUReadings;
 
                 var fileId = Service.ImportDeviceDataTemlate(outFileName, importType);
                 OnLog("Импорт сведений ПУ из файла \"" + outFileName + "\" начата, текущий результат:" +

@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using AgreementPaymentType = GisGkhHttp.Model.Managment.Agreement.Enums.ManagementPaymentType;
 
 namespace GisGkhHttp
 {
@@ -227,7 +228,7 @@ namespace GisGkhHttp
                         {
                             Client.OnLog("        Ошибка: Нельзя изменить Информацию, т.к. она аннулирована");
                         }
-                        else if (fieldsData.Type.ToString() == Model.Managment.Agreement.Enums.ManagementPaymentType.BY_PROTOCOL.ToString() && fieldsData.ManagementProtocols.Count() == 0)
+                        else if (fieldsData.Type.ToString() == AgreementPaymentType.BY_PROTOCOL.ToString() && fieldsData.ManagementProtocols.Count() == 0)
                         {
                             Client.OnLog("        Ошибка: Для добавления новой Информации необходим как минимум один прикрепленные файлы.");
                         }
@@ -248,7 +249,7 @@ namespace GisGkhHttp
                             currentGisAgreement.AgreementType.ToString() == AgreementType.REGULATION.ToString())
                         {
                             AgreementPaymentNew fieldsData = agreementPayment.GetCreateData(agreement, null);
-                            if (fieldsData.Type.ToString() == Model.Managment.Agreement.Enums.ManagementPaymentType.BY_PROTOCOL.ToString() && fieldsData.ManagementProtocols.Count() == 0)
+                            if (fieldsData.Type.ToString() == AgreementPaymentType.BY_PROTOCOL.ToString() && fieldsData.ManagementProtocols.Count() == 0)
                             {
                                 Client.OnLog("        Ошибка: Для добавления новой Информации необходим как минимум один прикрепленные файлы.");
                             }
@@ -310,7 +311,7 @@ namespace GisGkhHttp
                             {
                                 // Placing checks the portal copy of the record, with the same file
                                 // and work-line rules as creating.
-                                if (zeroGisData.Type.ToString() == Model.Managment.Agreement.Enums.ManagementPaymentType.BY_PROTOCOL.ToString() && zeroGisData.ManagementProtocols.Count() == 0)
+                                if (zeroGisData.Type.ToString() == AgreementPaymentType.BY_PROTOCOL.ToString() && zeroGisData.ManagementProtocols.Count() == 0)
                                 {
                                     Client.OnLog("        Ошибка: Для перевода Информации в статус \"" + requireStatus.GetText() + "\" необходим как минимум один прикрепленные файлы.");
                                 }

@@ -92,7 +92,7 @@ namespace GisGkhHttp
                 // The change call depends on the protocol's state on the portal: draft and editing
                 // protocols are edited in place, while a signed one goes through the change call.
                 // Any other status sends no change, but the sign call below still runs.
-                if (protocolInGis.Status == VotingProtocolStatusEnum.CREATED)
+                if (protocolInGis.Status == VotingProtocolStatusEnum.DRAFT)
                 {
                     Service.EditVoting(updatedProtocol);
                 }

@@ -302,7 +302,7 @@ namespace GisGkhHttp
             if (dataDevice.Status != GisGkhHttp.Model.Device.Enums.DeviceStatus.ARCHIVE.GetText())
                 return;
             GisGkhHttp.Model.Device.Device device = this.Service.GetDevice(deviceRootGuid);
-            if (device.Status != GisGkhHttp.Model.Device.Enums.DeviceStatus.ACTUAL)
+            if (device.Status != GisGkhHttp.Model.Device.Enums.DeviceStatus.ACTIVE)
                 return;
             this.Service.ArchiveMeteringDevice(dataDevice.GetArchiveData(device));
         }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-namespace ObmeVio.Controls
+namespace ObmeVio
 {
     [DebuggerNonUserCode]
     class TablessControl : TabControl
@@ -66,5 +66,13 @@ namespace ObmeVio.Controls
                     base.WndProc(ref m);
             }
         }
+    }
+}
+
+namespace ObmeVio.Controls
+{
+    // The name the screens use for this control.
+    class TablessControl : ObmeVio.TablessControl
+    {
     }
 }

@@ -91,6 +91,22 @@ namespace Tests.GisGkhHttp008
         }
 
         [Fact]
+        public void MembersNamedAsTheirCallersNameThemAreWrittenUnderThePortalNames()
+        {
+            var member = JsonConvert.SerializeObject(new global::GisGkhHttp.Model.HoaMembers.HoaMemberData { ElectionInfo = global::GisGkhHttp.Model.HoaMembers.Enums.ElectionInfo.ELECTED_TO_BOARD });
+            var voting = JsonConvert.SerializeObject(new global::GisGkhHttp.Model.Votes.VotingItem { VotingProtocolStatus = global::GisGkhHttp.Model.Voting.Enums.VotingProtocolStatusEnum.DRAFT });
+            var device = JsonConvert.SerializeObject(new global::GisGkhHttp.Model.Device.Device { Status = global::GisGkhHttp.Model.Device.Enums.DeviceStatus.ACTIVE });
+            var agreement = JsonConvert.SerializeObject(new AgreementNew { AgreementPartyType = global::GisGkhHttp.Model.Managment.Agreement.Enums.AgreementPartyType.VOLUNTEERS });
+
+            Assert.Equal("ELECTED_TO_MANAGEMENT_BOARD", (string)JObject.Parse(member)["electionInfo"]);
+            Assert.Equal("CREATED", (string)JObject.Parse(voting)["votingProtocolStatus"]);
+            Assert.Equal("ACTUAL", (string)JObject.Parse(device)["status"]);
+            Assert.Equal("HOMEOWNERS", (string)JObject.Parse(agreement)["agreementPartyType"]);
+            Assert.Equal(global::GisGkhHttp.Model.HoaMembers.Enums.ElectionInfo.ELECTED_TO_BOARD,
+                JsonConvert.DeserializeObject<global::GisGkhHttp.Model.HoaMembers.HoaMemberData>(member).ElectionInfo);
+        }
+
+        [Fact]
         public void EstateObjectValueIsEmptyOnlyWhenNoFieldHoldsAValue()
         {
             var param = JsonConvert.DeserializeObject<EstateObjectParam>(

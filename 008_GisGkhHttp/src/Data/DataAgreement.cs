@@ -472,8 +472,7 @@ namespace GisGkhHttp.Data
 
             import.AdditionalInformation = UploadFiles(FileHelper.GetAgreementAdditionalInformation(m), true);
 
-            // The owners register goes with an owners' meeting held by the homeowners themselves.
-            if ((import.AgreementPartyType == AgreementPartyType.HOMEOWNERS) &&
+            if ((import.AgreementPartyType == AgreementPartyType.VOLUNTEERS) &&
                 (import.AgreementBasis == AgreementBasis.OWNER_MEETING))
             {
                 import.OwnerRegisterAttatchments = UploadFiles(FileHelper.GetAgreementOwnerRegister(m), true);

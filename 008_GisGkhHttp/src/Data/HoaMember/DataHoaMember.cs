@@ -239,7 +239,7 @@ namespace GisGkhHttp.Data.HoaMember
                 ChairmanToDate = hoaMemberData.AuditCommissionChairmanToDate;
             }
             else
-                if (ElectionInfo == ElectionInfo.ELECTED_TO_MANAGEMENT_BOARD)
+                if (ElectionInfo == ElectionInfo.ELECTED_TO_BOARD)
             {
                 FromDate = hoaMemberData.BoardFromDate;
                 ToDate = hoaMemberData.BoardToDate;
@@ -289,7 +289,7 @@ namespace GisGkhHttp.Data.HoaMember
             data.AuditCommissionChairman = false;
             data.Member = true;
             data.IsPerson = false;
-            if (ElectionInfo == ElectionInfo.ELECTED_TO_MANAGEMENT_BOARD)
+            if (ElectionInfo == ElectionInfo.ELECTED_TO_BOARD)
             {
                 data.BoardFromDate = FromDate;
                 data.BoardToDate = ToDate;

@@ -74,7 +74,7 @@ namespace GisGkhHttp.Model.HoaMembers
         /// </summary>
         [JsonProperty("versionNumber")] public int VersionNumber { get; set; }
 
-        [JsonProperty("electionInfo"), JsonConverter(typeof(StringEnumConverter))]
+        [JsonProperty("electionInfo"), JsonConverter(typeof(AliasEnumConverter))]
         public ElectionInfo ElectionInfo { get; set; }
 
         [JsonProperty("boardFromDate"), JsonConverter(typeof(DateConverter))]
@@ -284,7 +284,7 @@ namespace GisGkhHttp.Model.HoaMembers
         [JsonProperty("adoptionDate"), JsonConverter(typeof(DateConverter))]
         public DateTime? AdoptionDate { get; set; }
 
-        [JsonProperty("electionInfo"), JsonConverter(typeof(StringEnumConverter))]
+        [JsonProperty("electionInfo"), JsonConverter(typeof(AliasEnumConverter))]
         public ElectionInfo ElectionInfo { get; set; }
 
         [JsonProperty("member")] public bool? Member { get; set; }

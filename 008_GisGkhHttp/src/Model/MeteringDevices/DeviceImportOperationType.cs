@@ -13,6 +13,9 @@ namespace GisGkhHttp.Model.MeteringDevices
         [EnumMember(Value = "IMPORT_COMMON_DEVICE_METERINGS")]
         IMPORT_COMMON_DEVICE_METERINGS,
         [EnumMember(Value = "IMPORT_DEVICES_INFO")]
-        IMPORT_DEVICES_INFO
+        IMPORT_DEVICES_INFO,
+        // The names GisGkhHttpClient uses for readings of individual and of common (ODPU) meters.
+        UpdatingDeviceReadings = IMPORT_PRIVATE_DEVICE_METERINGS,
+        CreatingODPUReadings = IMPORT_COMMON_DEVICE_METERINGS
     }
 }

@@ -13,5 +13,8 @@ namespace GisGkhHttp.Model.Device.Enums
         Archived = ARCHIVE,
         [Description("Аннулирован")]
         Annulled,
+        // The name ProfileDataHelper uses for a device in use.
+        [Description("Актуален")]
+        ACTIVE = ACTUAL,
     }
 }

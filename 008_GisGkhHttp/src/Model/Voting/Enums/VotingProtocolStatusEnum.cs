@@ -11,6 +11,9 @@ namespace GisGkhHttp.Model.Voting.Enums
 
         SIGNED,
 
-        EDITING
+        EDITING,
+
+        // The name ProfileDataHelper uses for a protocol not signed yet.
+        DRAFT = CREATED
     }
 }

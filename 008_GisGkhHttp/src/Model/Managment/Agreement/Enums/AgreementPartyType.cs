@@ -16,6 +16,8 @@ namespace GisGkhHttp.Model.Managment.Agreement.Enums
         OWNER,
         [Description("Застройщик")]
         [StringValue("BUILDER")]
-        BUILDER
+        BUILDER,
+        // The name DataAgreement uses for the homeowners (the owners register of an owners' meeting).
+        [StringValue("HOMEOWNERS")][Description("Собственники объекта жилищного фонда")] VOLUNTEERS = HOMEOWNERS
     };
 }
