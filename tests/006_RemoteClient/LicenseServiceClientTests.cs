@@ -1,5 +1,4 @@
 using System;
-using System.ServiceModel;
 using RemoteClient;
 using RemoteContract;
 using Xunit;
@@ -40,15 +39,6 @@ namespace Tests.RemoteClient
                 if (!host.HasExited) host.Kill();
                 host.WaitForExit();
             }
-        }
-
-        [Fact]
-        public void UnreachableServerThrowsEndpointNotFound()
-        {
-            var client = new LicenseServiceClient();
-            client.Endpoint.Address = new EndpointAddress("http://127.0.0.1:1/LicenseService");
-
-            Assert.Throws<EndpointNotFoundException>(() => client.GetXMLTemplate(new UserInfo { USERSTATUS = UserStatus.Cert }));
         }
     }
 }

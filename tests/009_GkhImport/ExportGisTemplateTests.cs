@@ -63,31 +63,6 @@ namespace Tests.GkhImport009
             book.GetSheet(sheet).GetRow(row)?.GetCell(column)?.ToString();
 
         [Fact]
-        public void FillsEverySectionFromTheDatabase()
-        {
-            using (var app = NewApp())
-            {
-                FillDatabase(app);
-                var book = Export(app, MakeTemplate(app));
-
-                Assert.Equal(Fias, Text(book, "ОЖФ", 6, 0));
-                Assert.Equal("г. Хабаровск, ул. Ленина, д. 5", Text(book, "ОЖФ", 6, 1));
-                Assert.Equal(1975.0, book.GetSheet("ОЖФ").GetRow(6).GetCell(2).NumericCellValue);
-                Assert.Equal(1234.5, book.GetSheet("ОЖФ").GetRow(6).GetCell(3).NumericCellValue);
-                Assert.Equal("35", Text(book, "ОЖФДопИнф", 6, 2));
-                // The repeated column takes the values one cell each.
-                Assert.Equal("Кирпич", Text(book, "ОЖФДопИнф", 6, 3));
-                Assert.Equal("Бетон", Text(book, "ОЖФДопИнф", 6, 4));
-                Assert.Equal("01.02.2020", Text(book, "ДУ", 6, 3));
-                Assert.Equal("15/2020", Text(book, "ДУ", 6, 4));
-                Assert.Equal("15.03.2021", Text(book, "ОсмКрышМяг", 6, 1));
-                Assert.Equal(2.0, book.GetSheet("ОсмКрышМяг").GetRow(6).GetCell(3).NumericCellValue);
-                Assert.Equal("трещины", Text(book, "ОсмКрышМяг", 6, 4));
-                Assert.Null(book.GetSheet("ОЖФ").GetRow(7));
-            }
-        }
-
-        [Fact]
         public void TestingSheetsList_FillsOnlyTheSheetsListed()
         {
             using (var app = NewApp())

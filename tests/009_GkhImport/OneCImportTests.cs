@@ -79,7 +79,7 @@ namespace Tests.GkhImport009
         }
 
         [Fact]
-        public void OneS83_WithoutPath_IsRefusedBeforeConnecting()
+        public void OneS83_MonthOf13_IsRefusedBeforeConnecting()
         {
             using (var app = NewApp())
             {

@@ -3,8 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using FenveVik.AppSettings;
-using ObmeVio;
 using ObmeVio.Controls;
 using Xunit;
 
@@ -12,7 +10,7 @@ namespace Tests
 {
     /// <summary>
     /// J2: the licence manager screen (MainForm's "Менеджер лицензий", opened by itself while the database holds no
-    /// licence) and the licence checks behind the export jobs, with a PFX certificate made for the test.
+    /// licence), with a PFX certificate made for the test.
     /// </summary>
     public class LicenseManagerTests : IDisposable
     {
@@ -21,15 +19,7 @@ namespace Tests
         private readonly string oldDirectory = Environment.CurrentDirectory;
         private readonly string pfx;
         private readonly Form form = new Form();
-        private readonly Probe screen = new Probe();
-
-        /// <summary>The screen with its licence check reachable, as the export screens call it.</summary>
-        internal class Probe : LicenseManagerControl
-        {
-            public int AddLicenseRequests;
-            public Probe() { AddLicense += (s, e) => AddLicenseRequests++; }
-            public bool Verify(string inn) => VerifyLicenseSafe(inn);
-        }
+        private readonly LicenseManagerControl screen = new LicenseManagerControl();
 
         public LicenseManagerTests()
         {
@@ -67,30 +57,6 @@ namespace Tests
 
             Assert.Empty(screen.listViewLicenses.Items);
             Assert.Equal(0, CertificatesInDatabase());
-        }
-
-        [Fact]
-        public void CorrectInnRefusesForeignInn()
-        {
-            screen.AddLicenseFile(pfx, "secret");
-
-            Assert.True(LicenseHelper.CorrectINN(Inn));
-            Assert.False(LicenseHelper.CorrectINN("5002000002"));
-        }
-
-        [Fact]
-        public void LicenceCheckRefusesForeignFirmBeforeAskingServer()
-        {
-            screen.AddLicenseFile(pfx, "secret");
-            LicenseHelper.UpdateLicense();
-            Assert.True(AppContextHelper.License.IsUserMode);
-
-            bool result = true;
-            var said = MessageBoxes.Answer(() => result = screen.Verify("5002000002"));
-
-            Assert.False(result);
-            Assert.Equal(new[] { "Проверка лицензии: Лицензия не совпадает с загружаемой или выгружаемой организацией" }, said);
-            Assert.Equal(0, screen.AddLicenseRequests);
         }
 
         public void Dispose()

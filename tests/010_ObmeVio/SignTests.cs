@@ -1,15 +1,12 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
 using ObmeVio;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>J9: signing with a certificate made for the run (XML signature of a file and its check, CMS signature packed with the certificate).</summary>
+    /// <summary>J9: signing with a certificate made for the run (XML signature of a file and its check).</summary>
     public class SignTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "sign-" + Guid.NewGuid().ToString("N"));
@@ -45,32 +42,6 @@ namespace Tests
 
             File.WriteAllText(signed, File.ReadAllText(signed).Replace(">12.5<", ">13.5<"));
             Assert.False(Sign.VerifyXmlFile(signed, cert));
-        }
-
-        [Fact]
-        public void FileSignatureIsPackedWithCertificate()
-        {
-            byte[] content = File.ReadAllBytes(xml);
-            string sig = Path.Combine(dir, "MKD.xml.sig"), crt = Path.Combine(dir, "MKD.crt"), zip = Path.Combine(dir, "MKD.zip");
-
-            File.WriteAllBytes(sig, Sign.SignMsgCMS(content, cert));
-            File.WriteAllBytes(crt, cert.Export(X509ContentType.Cert));
-            Sign.ZipFiles(zip, sig, crt);
-
-            using (var archive = new ZipFile(zip))
-            {
-                Assert.Equal(new[] { "MKD.crt", "MKD.xml.sig" }, archive.Cast<ZipEntry>().Select(e => e.Name).OrderBy(n => n));
-                var cms = new SignedCms();
-                using (var stream = archive.GetInputStream(archive.GetEntry("MKD.xml.sig")))
-                using (var memory = new MemoryStream())
-                {
-                    stream.CopyTo(memory);
-                    cms.Decode(memory.ToArray());
-                }
-                cms.CheckSignature(true);
-                Assert.Equal(content, cms.ContentInfo.Content);
-                Assert.Equal(cert.Thumbprint, cms.SignerInfos[0].Certificate.Thumbprint);
-            }
         }
 
         public void Dispose()

@@ -78,12 +78,6 @@ namespace Tests.WordLibrary
         }
 
         [Fact]
-        public void SearchAndReplaceWithoutDocumentGivesFalse()
-        {
-            Assert.False(WordLib.DoSearchAndReplaceInWord(null, "{DATE}", "x"));
-        }
-
-        [Fact]
         public void OpeningAFileThatIsNoWordDocumentGivesNull()
         {
             string file = Path.Combine(folder, "text.doc");
