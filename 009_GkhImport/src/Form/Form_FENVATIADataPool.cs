@@ -232,7 +232,7 @@ namespace GkhImport.Form
                 if (setting_FENVATIADataPool.ExportAccounts)
                 {
                     OnLog("Лицевые счета - начало загрузки...", FenveVik.Logging.LogLevel.Information);
-                    var accounts = set.GetView(string.Format("SELECT ACCOUNT_ID, ACCOUNT_NO, ACCOUNT_OLDNO, HOUSE_ID, EXTID_HOUSE_FIAS, CITY_NAME, CITY_PFX, OBLAST_NAME, OBLAST_PFX, REGION_NAME, REGION_PFX, STREET_NAME, STREET_PFX, HOUSE_NO, HOUSE_BULDNO, HOUSE_LITER, HTYPE_ABBR, ADESC_S0, ADESC_SL, ADESC_SH, ACCPERSCNT_FACTCOUNT, HOUSE_ID, EMPLOYER, PERSON_LNAME, PERSON_FNAME, PERSON_MNAME, PERSON_BIRTHDAY, FLAT_NO FROM {0}", Model.Account.GetTable()), null).
+                    var accounts = set.GetView(string.Format("SELECT ACCOUNT_ID, ACCOUNT_NO, ACCOUNT_OLDNO, HOUSE_ID, EXTID_HOUSE_FIAS, CITY_NAME, CITY_PFX, OBLAST_NAME, OBLAST_PFX, REGION_NAME, REGION_PFX, STREET_NAME, STREET_PFX, HOUSE_NO, HOUSE_BULDNO, HOUSE_LITER, HTYPE_ABBR, ADESC_S0, ADESC_SL, ADESC_SH, ACCPERSCNT_FACTCOUNT, HOUSE_ID, EMPLOYER, PERSON_LNAME, PERSON_FNAME, PERSON_MNAME, PERSON_BIRTHDAY, FLAT_NO, FLAT_ENTRANCE, FTYPE_ABBR, FCAT_ABBR, FDESC_S0, FDESC_SL, OKTMO, HOUSE_BDATE FROM {0}", Model.Account.GetTable()), null).
                         Select(p => GetModelFromRow<Account>(p))
                         .ToArray();
                     int i = 0;
