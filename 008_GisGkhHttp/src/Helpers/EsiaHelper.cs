@@ -52,7 +52,8 @@ namespace GisGkhHttp.Helpers
 		public static Dictionary<string, string> CreateLoginParameters(string login, string password, EsiaAuthType authType, string command)
 		{
 			string IdTypeVal;
-			if (authType == EsiaAuthType.Телефон)
+			// The login-and-password entry of the import settings is the phone number (Setting_gis_http.UserName).
+			if (authType == EsiaAuthType.Телефон || authType == EsiaAuthType.UserLoginAndPassword)
 			{
 				IdTypeVal = "phone";
 			}

@@ -52,10 +52,21 @@ namespace GisGkhHttp.Helpers
         public CookieContainer Cookies { get; set; }
         public int Timeout { get; set; } = 300000;
 
+        /// <summary>
+        /// The absolute address, pointed elsewhere by the host map request_hosts.ini (lines "from=to",
+        /// the file 009's Request reads too), e.g. https://my.dom.gosuslugi.ru=http://127.0.0.1:18094.
+        /// </summary>
         public string GetFullUri(string uri)
         {
-            if (Uri.IsWellFormedUriString(uri, UriKind.Absolute)) return uri;
-            return Host.TrimEnd('/') + (uri.StartsWith("/") ? uri : "/" + uri);
+            if (!Uri.IsWellFormedUriString(uri, UriKind.Absolute)) uri = Host.TrimEnd('/') + (uri.StartsWith("/") ? uri : "/" + uri);
+            if (!File.Exists("request_hosts.ini")) return uri;
+            foreach (string line in File.ReadAllLines("request_hosts.ini", Encoding.UTF8))
+            {
+                int i = line.IndexOf('=');
+                if (i > 0 && uri.StartsWith(line.Substring(0, i).Trim(), StringComparison.OrdinalIgnoreCase))
+                    return line.Substring(i + 1).Trim() + uri.Substring(line.Substring(0, i).Trim().Length);
+            }
+            return uri;
         }
 
         /// <summary>

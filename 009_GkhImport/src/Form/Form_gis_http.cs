@@ -31,6 +31,9 @@ using GisGkhHttp.Model.Managment;
 using GisGkhHttp.Model.Houses;
 using GisGkhHttp.Model.HouseManagment;
 using GisGkhHttp.Model.AgreementRent;
+using GisGkhHttp.Model.Houses.Enums;
+using GkhImport.DataTranfer;
+using FenveVik.Controls.Enums;
 
 namespace GkhImport.Form
 {
@@ -42,6 +45,117 @@ namespace GkhImport.Form
             importFormStructure = new FormStructure.Structure_empty();
         }
         #endregion Конструкторы и инициализация
+
+        #region Загрузка
+
+        /// <summary>
+        /// Signs in through the service CreateAuthorizeService picks, then loads each chosen section
+        /// whose functions the user holds (CheckPermissions logs the missing ones and the section is
+        /// skipped). Sections are saved one by one, so a failing section keeps what the others wrote.
+        /// </summary>
+        public override void FillDataBase(string dbPath, string dbClientLibPath = null, string dbCachePath = null)
+        {
+            var setting = this.importSetting as Setting_gis_http;
+            if (setting == null)
+                throw new InvalidCastException("Не смог привести тип ImportSettingsBase к типу Setting_gis_http");
+
+            base.FillDataBase(dbPath, dbClientLibPath, dbCachePath);
+
+            OnLog("Авторизация на ГИС ЖКХ");
+            var client = new GisGkhHttpClient(CreateAuthorizeService(setting), dbPath, dbClientLibPath, dbCachePath, setting.UseCache, setting.ClearCache);
+            var service = client.Service;
+            OnLog("Вошли в кабинет организации \"" + client.CurrentUser.OrgFullName + "\"");
+            string[] privileges = client.CurrentUser.Privileges ?? new string[0];
+
+            // Checked rows of the FIAS filter; none means every house of the organization.
+            List<string> fiasList = setting.FilterFiasList?.Where(f => f.Check && !string.IsNullOrEmpty(f.Column1)).Select(f => f.Column1.Trim()).ToList();
+            if (fiasList != null && fiasList.Count == 0) fiasList = null;
+
+            if (setting.OJF.Houses && CheckPermissions(privileges, GetPrivileges(DownloadSection.Houses)))
+            {
+                OnLog("");
+                OnLog("Загрузка ОЖФ");
+                foreach (var house in service.GetHouseList(fiasList))
+                {
+                    CheckCancel();
+                    string fias = house.Address?.House?.HouseGuid;
+                    OnLog("    " + house.Address?.FormattedAddress);
+                    var rowHOME = set.GetRowOrNew("HOME", "HOME_FIAS", fias);
+                    rowHOME["HOME_ADDRESS"] = house.Address?.FormattedAddress;
+                    rowHOME["HOME_OKTMO"] = house.Oktmo?.Code;
+                    var rowMKD = set.GetRowOrNew("MKD", "HOME_ID", rowHOME["HOME_ID"]);
+                    rowMKD["MKD_YEARCOMMIS"] = house.OperationYear;
+                    double square;
+                    if (double.TryParse(house.TotalSquare, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out square))
+                        rowMKD["MKD_SHOME"] = square;
+
+                    // The house parameters go to MKDSPECIFIED under the request type name the export reads back.
+                    var types = new List<EstateObjectParamsRequestType>();
+                    if (setting.OJF.Information) types.Add(EstateObjectParamsRequestType.COMMON_ATTRIBUTE_DESCRIPTION);
+                    if (setting.OJF.ConstructiveElement) types.Add(EstateObjectParamsRequestType.STRUCTURAL_COMPONENTS);
+                    if (setting.OJF.InNouseNetwork) types.Add(EstateObjectParamsRequestType.HOUSE_NETS);
+                    foreach (var type in types)
+                        SaveEstateObjectParameters(rowMKD["MKD_ID"], service.GetEstateObjectParamList(house.Guid, house.HouseType?.Code, ObjectType.HOUSE, type), type.ToString());
+                }
+                SaveAndClear();
+            }
+
+            if (setting.CustomNsi && CheckPermissions(privileges, GetPrivileges(DownloadSection.Nsi)))
+            {
+                OnLog("");
+                OnLog("Загрузка справочников организации");
+                client.ExportCustomNsi();
+            }
+
+            if (setting.Accounts && CheckPermissions(privileges, GetPrivileges(DownloadSection.Accounts)))
+            {
+                OnLog("");
+                OnLog("Загрузка лицевых счетов");
+                var transfer = new DataTransferFromHttp();
+                var managementType = client.CurrentUser.IsUo() ? AccountManagementType.УправляющаяОрганизация : AccountManagementType.НепосредственноеУправление;
+                string status = setting.AccountManagementType == AccountManagementType.RUNNINGandCOMPLETED ? "RUNNINGandCOMPLETED" : setting.AccountManagementType.ToString();
+                foreach (var account in service.GetAccountListLazy(fiasList, status))
+                {
+                    CheckCancel();
+                    OnLog("    ЛС " + account.AccountNumber);
+                    transfer.AccountDataTransfer(set, service.GetAccount(account.Guid), managementType);
+                }
+                SaveAndClear();
+            }
+
+            if (setting.MeteringDevices && CheckPermissions(privileges, GetPrivileges(DownloadSection.Devices)))
+            {
+                OnLog("");
+                OnLog("Загрузка приборов учета");
+                foreach (var device in service.GetDeviceList().Items)
+                {
+                    CheckCancel();
+                    OnLog("    ПУ " + device.DeviceNumber);
+                    TranferDeviceHidden(client, service.GetDevice(device.RootGuid), set);
+                }
+                SaveAndClear();
+            }
+
+            // The payment documents of the month chosen; GetPrivileges names no functions for them.
+            if (setting.Payments)
+            {
+                OnLog("");
+                OnLog("Загрузка платежных документов за " + setting.PeriodForPayments.ToString("MM.yyyy"));
+                var transfer = new DataTransferFromHttp();
+                foreach (var item in service.GetPaymentDocumentList(setting.PeriodForPayments.Month, setting.PeriodForPayments.Year).PaymentItems)
+                {
+                    foreach (var document in item.PaymentDocuments ?? new GisGkhHttp.Model.Payment.PaymentDocument[0])
+                    {
+                        CheckCancel();
+                        OnLog("    ЛС " + item.AccountNumber + ", платежный документ " + item.PaymentDocumentNumber);
+                        transfer.AddPaymentDocServices(set, service.GetPaymentDocServices(document.Guid));
+                    }
+                }
+                SaveAndClear();
+            }
+        }
+
+        #endregion Загрузка
 
         #region Private Fields
 

@@ -1,0 +1,120 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FenveVik.Export;
+using GisGkhHttp;
+using GkhImport;
+using GkhImport.FormSetting;
+using ObmeVio.Controls.Importer;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// J4.3 gis_http and J5.2: the GIS portal web client (008) against the portal stand-in (stubs/GisGkhPortal on
+    /// 127.0.0.1:18094), reached through the program's request_hosts.ini. The import runs from the import screen;
+    /// the export starts at the client calls that follow the licence checks of ExportGisGkhInThreadHttp.
+    /// </summary>
+    public class GisHttpTests : IDisposable
+    {
+        private readonly AppDir app = new AppDir().WithDatabase();
+        private readonly string oldDirectory = Environment.CurrentDirectory;
+        private readonly string logDir;
+        private readonly Process portal;
+
+        public GisHttpTests()
+        {
+            Environment.CurrentDirectory = app.Path;
+            logDir = Path.Combine(app.Path, "portal");
+            portal = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(AppDir.Root, "stubs", "GisGkhPortal", "gis_portal.py") + "\" 18094 \"" + logDir + "\"")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            portal.StandardOutput.ReadLine();
+        }
+
+        private string Import(string phone, string password)
+        {
+            using (var form = new Form())
+            using (var screen = new ImporterControl())
+            {
+                form.Controls.Add(screen);
+                form.Show();
+                screen.cbSource.SelectedValue = ImportType.gis_http;
+                var setting = (Setting_gis_http)screen.propertyGrid.SelectedObject;
+                setting.UserName = phone;
+                setting.UserPassword = password;
+                setting.INN = "2465000010";
+                setting.OGRN = "1022402000010";
+                setting.PeriodForPayments = new DateTime(2026, 11, 1);
+                var thread = screen.Start();
+                while (thread.IsAlive)
+                {
+                    Application.DoEvents();
+                    thread.Join(50);
+                }
+                Application.DoEvents();
+                return screen.tbLog.Text;
+            }
+        }
+
+        [Fact]
+        public void ImportWritesHousesAccountsAndDevices()
+        {
+            string log = Import("+7(900)0000001", "secret1");
+
+            Assert.Contains("Загрузка завершена.", log);
+            Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM HOME H JOIN MKD M ON M.HOME_ID = H.HOME_ID")));
+            Assert.Equal("Красноярский край, г Красноярск, ул Ленина, д. 10", app.Scalar("SELECT HOME_ADDRESS FROM HOME WHERE HOME_FIAS = '0c5b2444-70a0-4932-980c-b4dc0d3f02b5'"));
+            Assert.Equal("Да", app.Scalar("SELECT S.MKDSPECIFIED_VALUE FROM MKDSPECIFIED S JOIN MKD M ON M.MKD_ID = S.MKD_ID JOIN HOME H ON H.HOME_ID = M.HOME_ID WHERE H.HOME_FIAS = '0c5b2444-70a0-4932-980c-b4dc0d3f02b5' AND S.MKDSPECIFIED_CODE = '20169' AND S.MKDSPECIFIED_TYPE = 'COMMON_ATTRIBUTE_DESCRIPTION'"));
+            Assert.Equal("Консьерж", app.Scalar("SELECT MKDADDSERVICESTYPE_NAME FROM MKDADDSERVICESTYPE WHERE MKDADDSERVICESTYPE_ISACTUAL = 'Да'"));
+            Assert.Equal("0c5b2444-70a0-4932-980c-b4dc0d3f02b5", app.Scalar("SELECT ACCOUNTDATA_FIAS FROM ACCOUNTDATA WHERE ACCOUNTDATA_NUMBER = '100200300'"));
+            Assert.Equal("12", app.Scalar("SELECT H.ACCOUNTDATAHOME_PREMISENUM FROM ACCOUNTDATAHOME H JOIN ACCOUNTDATA A ON A.ACCOUNTDATA_ID = H.ACCOUNTDATA_ID WHERE A.ACCOUNTDATA_NUMBER = '100200300'"));
+            Assert.Equal("Индивидуальный", app.Scalar("SELECT DEVICE_TYPE FROM DEVICE WHERE DEVICE_SERIALNUMBER = 'СВ-15-778899'"));
+            Assert.Equal("100200300", app.Scalar("SELECT A.DEVICEACCOUNT_NUMBER FROM DEVICEACCOUNT A JOIN DEVICE D ON D.DEVICE_ID = A.DEVICE_ID WHERE D.DEVICE_SERIALNUMBER = 'СВ-15-778899'"));
+            Assert.Equal("Холодная вода", app.Scalar("SELECT R.DEVICERES_RES FROM DEVICERES R JOIN DEVICE D ON D.DEVICE_ID = R.DEVICE_ID WHERE D.DEVICE_SERIALNUMBER = 'СВ-15-778899'"));
+            Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM PAYMENTDOCSERVICES WHERE PAYMENTDOC_NUMBER = '00100200300-1126'")));
+            Assert.Equal(352.0, Convert.ToDouble(app.Scalar("SELECT PAYMENTDOC_TOTALPAY FROM PAYMENTDOCSERVICES WHERE PAYMENTDOC_SERVICENAME = 'Холодное водоснабжение'")));
+        }
+
+        [Fact]
+        public void SectionWithoutItsFunctionIsSkipped()
+        {
+            string log = Import("+7(900)0000002", "secret2");
+
+            Assert.Contains("Для выполнения операции у пользователя должна быть функция:", log);
+            Assert.Equal(0, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM DEVICE")));
+            Assert.Equal(1, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM ACCOUNTDATA")));
+        }
+
+        [Fact]
+        public void ExportSendsAdditionalServicesOfDatabase()
+        {
+            app.Scalar("INSERT INTO MKDADDSERVICESTYPE (MKDADDSERVICESTYPE_NAME, MKDADDSERVICESTYPE_ISACTUAL, MKDADDSERVICESTYPE_UNIT) VALUES ('Охрана подъезда', 'Да', 'мес') RETURNING MKDADDSERVICESTYPE_ID");
+            app.Scalar("INSERT INTO HOME (HOME_ADDRESS, HOME_FIAS) VALUES ('г Красноярск, ул Ленина, д. 10', '0c5b2444-70a0-4932-980c-b4dc0d3f02b5') RETURNING HOME_ID");
+            var setting = new GisGkhHttpExportSetting { Login = "+7(900)0000001", Password = "secret1", AuthType = EsiaAuthType.Phone, INN = "2465000010", OGRN = "1022402000010", CustomNsi = true };
+
+            // ExportGisGkhInThreadHttp: the client signs in; past the licence checks come these calls.
+            var client = new GisGkhHttpClient(setting);
+            client.GetFiasHouseList();
+            client.SynchronizeAdditionalServices();
+
+            Assert.Equal(new[] { "0c5b2444-70a0-4932-980c-b4dc0d3f02b5" }, client.FiasHouseList);
+            var sent = File.ReadAllLines(Path.Combine(logDir, "requests.jsonl")).Select(Newtonsoft.Json.Linq.JObject.Parse)
+                .Where(r => (string)r["method"] == "POST" && ((string)r["path"]).Contains("/additional/service/types"))
+                .Select(r => Newtonsoft.Json.Linq.JObject.Parse((string)r["body"])).Single();
+            Assert.Equal("Охрана подъезда", (string)sent["name"]);
+            Assert.Equal("мес", (string)sent["dimensionsUnit"]["dimensionsUnitString"]);
+            // The table is written back from the portal's list, which now holds what was sent.
+            Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM MKDADDSERVICESTYPE WHERE MKDADDSERVICESTYPE_NAME IN ('Охрана подъезда', 'Консьерж')")));
+        }
+
+        public void Dispose()
+        {
+            if (!portal.HasExited) portal.Kill();
+            portal.Dispose();
+            Environment.CurrentDirectory = oldDirectory;
+            app.Dispose();
+        }
+    }
+}
