@@ -22,7 +22,7 @@ from urllib.parse import urlparse, parse_qs
 ORG = {"guid": "5b1f3c1e-0000-4000-8000-000000000001", "inn": "2465000010", "ogrn": "1022402000010",
        "kpp": "246501001", "fullName": "ООО \"Управляющая компания Пример\"", "shortName": "ООО \"УК Пример\""}
 
-ALL_PRIVILEGES = ["P_HOUSE_1", "P_ACCOUNT_1", "P_DEVICE_1", "P_NSI_1", "P_NSI_2"]
+ALL_PRIVILEGES = ["P_HOUSE_1", "P_ACCOUNT_1", "P_DEVICE_1", "P_NSI_1", "P_NSI_2", "P_JKHOK_1"]
 # Phone -> password and the functions the user holds; the second user lacks the devices function.
 USERS = {
     "+7(900)0000001": {"password": "secret1", "lastName": "Иванов", "privileges": ALL_PRIVILEGES},
@@ -57,6 +57,16 @@ PAYMENTS = [
     {"guid": "a8000000-0000-4000-8000-000000000001", "number": "00100200300-1126", "account": 0, "month": 11, "year": 2026,
      "bik": "040407001", "operatingAccount": "40702810900000000001",
      "charges": [("Холодное водоснабжение", 35.2, 10.0), ("Электроснабжение", 5.1, 120.0)]},
+]
+
+# Volume and quality information of the management agreement: per registration period and house, the volumes of the
+# municipal services (electricity may carry a second tariff) and the quality indicators.
+VOLUME_QUALITY = [
+    {"guid": "a9000000-0000-4000-8000-000000000001",
+     "agreement": {"guid": "aa000000-0000-4000-8000-000000000001", "number": "ДУ-7/2025", "agreementType": "MANAGEMENT"},
+     "periods": [{"guid": "ab000000-0000-4000-8000-000000000001", "month": "01.11.2026",
+                  "houses": [{"house": 0, "volumes": [("Холодное водоснабжение", 120.5, None), ("Электроснабжение", 3400.0, 1200.0)],
+                              "quality": [("COLD_WATER_1", True, None), ("HOT_WATER_1", None, 60.5)]}]}]},
 ]
 
 RESOURCES = {"cold": {"guid": "c3000000-0000-4000-8000-000000000001", "code": "1", "name": "Холодная вода", "service": "Холодное водоснабжение"},
@@ -150,6 +160,16 @@ def payment_doc(p):
             "paymentReferenceInformation": {"periodPaymentsRegistration": 0},
             "paymentRecalculationInformation": {"mainMunicipalRecalculationPaymentServiceInformation": []},
             "paymentServiceCharges": {"mainMunicipalServiceCharges": charges}}
+
+
+def volume_quality_house(period, entry):
+    h = HOUSES[entry["house"]]
+    return {"guid": str(uuid.uuid5(uuid.NAMESPACE_URL, period["guid"] + h["guid"])), "registrationPeriod": {"guid": period["guid"]},
+            "address": {"houseRef": {"guid": h["fias"], "code": h["fias"]}, "formattedAddress": h["address"]},
+            "volumeInfo": [dict({"municipalService": {"name": name}, "value": value}, **({"valueSecond": second} if second else {}))
+                           for name, value, second in entry["volumes"]],
+            "qualityInfo": [dict({"type": kind}, **({"booleanValue": flag} if flag is not None else {"stringValue": text}))
+                            for kind, flag, text in entry["quality"]]}
 
 
 def nsi_device_types():
@@ -283,6 +303,17 @@ class Handler(BaseHTTPRequestHandler):
         if re.search(r"/payment/documents/[0-9a-f-]{36}$", path):
             p = next((p for p in PAYMENTS if p["guid"] == path[-36:]), None)
             return self.send(200, payment_doc(p)) if p else self.send(404, {"error": "no payment document"})
+        # Volume and quality: the information of each agreement, its registration periods and their houses.
+        if "/volumequality" in path or "/volume-quality" in path or "volumeQuality" in path:
+            if "volumeQualityInfoGuid" in body and "registrationPeriodGuid" in body:
+                info = next((v for v in VOLUME_QUALITY if v["guid"] == body["volumeQualityInfoGuid"]), {"periods": []})
+                period = next((p for p in info["periods"] if p["guid"] == body["registrationPeriodGuid"]), None)
+                return self.send(200, [volume_quality_house(period, e) for e in period["houses"]] if period else [])
+            if "volumeQualityInfoGuid" in body:
+                info = next((v for v in VOLUME_QUALITY if v["guid"] == body["volumeQualityInfoGuid"]), {"periods": []})
+                return self.send(200, [{"guid": p["guid"], "volumeQualityInfoGuid": body["volumeQualityInfoGuid"], "periodMonth": p["month"]}
+                                       for p in info["periods"]])
+            return self.send(200, [{"guid": v["guid"], "agreementInfo": v["agreement"]} for v in VOLUME_QUALITY])
         # Devices: search, card by root guid, and the reference lists the import reads.
         if path.endswith("/devices/search"):
             return self.send(200, page([{"guid": d["rootGuid"], "rootGuid": d["rootGuid"], "deviceNumber": d["number"]}
@@ -302,7 +333,7 @@ class Handler(BaseHTTPRequestHandler):
             return self.send(200, nsi_intervals())
         if "okei" in path.lower() and "resource" in path.lower():
             return self.send(200, nsi_resource_links())
-        # Hierarchical reference books (municipal services, works, units): this organisation keeps none.
+        # Hierarchical reference books (units, the organisation's municipal services and works): none in this data.
         if "/dictionaries/nodes/" in path:
             return self.send(200, [])
         # The organisation's additional services: list by status, next code, create and edit.

@@ -47,6 +47,8 @@ namespace Tests
                 setting.INN = "2465000010";
                 setting.OGRN = "1022402000010";
                 setting.PeriodForPayments = new DateTime(2026, 11, 1);
+                setting.InformationPeriod.From = new DateTime(2026, 1, 1);
+                setting.InformationPeriod.To = new DateTime(2026, 12, 31);
                 var thread = screen.Start();
                 while (thread.IsAlive)
                 {
@@ -73,6 +75,8 @@ namespace Tests
             Assert.Equal("Индивидуальный", app.Scalar("SELECT DEVICE_TYPE FROM DEVICE WHERE DEVICE_SERIALNUMBER = 'СВ-15-778899'"));
             Assert.Equal("100200300", app.Scalar("SELECT A.DEVICEACCOUNT_NUMBER FROM DEVICEACCOUNT A JOIN DEVICE D ON D.DEVICE_ID = A.DEVICE_ID WHERE D.DEVICE_SERIALNUMBER = 'СВ-15-778899'"));
             Assert.Equal("Холодная вода", app.Scalar("SELECT R.DEVICERES_RES FROM DEVICERES R JOIN DEVICE D ON D.DEVICE_ID = R.DEVICE_ID WHERE D.DEVICE_SERIALNUMBER = 'СВ-15-778899'"));
+            Assert.Equal(1200.0, Convert.ToDouble(app.Scalar("SELECT V.VMS_ELECTRICITY2 FROM VMS V JOIN AGREEMENT A ON A.AGREEMENT_ID = V.AGREEMENT_ID WHERE A.AGREEMENT_NUMBER = 'ДУ-7/2025' AND V.VMS_MONTH = 11 AND V.VMS_YEAR = 2026 AND V.VMS_HOMEFIAS = '0c5b2444-70a0-4932-980c-b4dc0d3f02b5'")));
+            Assert.Equal("Соответствует", app.Scalar("SELECT IQPS_COLDWATER1 FROM IQPS WHERE IQPS_MONTH = 11"));
             Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM PAYMENTDOCSERVICES WHERE PAYMENTDOC_NUMBER = '00100200300-1126'")));
             Assert.Equal(352.0, Convert.ToDouble(app.Scalar("SELECT PAYMENTDOC_TOTALPAY FROM PAYMENTDOCSERVICES WHERE PAYMENTDOC_SERVICENAME = 'Холодное водоснабжение'")));
         }

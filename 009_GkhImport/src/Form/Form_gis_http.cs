@@ -107,6 +107,36 @@ namespace GkhImport.Form
                 client.ExportCustomNsi();
             }
 
+            if (setting.VAQOCRAS.VolumeAndQuality && CheckPermissions(privileges, GetPrivileges(DownloadSection.VolumeAndQuality)))
+            {
+                OnLog("");
+                OnLog("Загрузка объемов и показателей качества коммунальных услуг");
+                var from = new DateTime(setting.InformationPeriod.From.Year, setting.InformationPeriod.From.Month, 1);
+                foreach (var info in service.GetPublicServiceVolumeAndQualityInformationList(fiasList, setting.InformationPeriod))
+                {
+                    // Volumes and quality belong to an agreement, kept as the AGREEMENT row the export looks them up by.
+                    var rowAGREEMENT = set.GetRowOrNew("AGREEMENT", "AGREEMENT_GUID", info.AgreementInfo.Guid);
+                    rowAGREEMENT["AGREEMENT_NUMBER"] = info.AgreementInfo.Number;
+                    rowAGREEMENT["AGREEMENT_TYPE"] = info.AgreementInfo.AgreementType.GetText();
+                    foreach (var period in service.GetRegistrationPeriods(info.Guid).Where(p => p.PeriodMonth >= from && p.PeriodMonth <= setting.InformationPeriod.To))
+                    {
+                        foreach (var house in service.GetVolumeQualityHouses(info.Guid, period.Guid))
+                        {
+                            CheckCancel();
+                            string fias = house.Address?.HouseRef?.Code;
+                            OnLog("    Договор №" + info.AgreementInfo.Number + ", " + period.PeriodMonth.Value.ToString("MM.yyyy") + ", " + house.Address?.FormattedAddress);
+                            var rowVMS = set.GetRowOrNew("VMS", "AGREEMENT_ID", rowAGREEMENT["AGREEMENT_ID"], "VMS_HOMEFIAS", fias, "VMS_MONTH", period.PeriodMonth.Value.Month, "VMS_YEAR", period.PeriodMonth.Value.Year);
+                            foreach (var volume in house.VolumeInfo ?? new GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriods.Houses.VolumeInfo[0])
+                                SetVolumeRowValue(rowVMS, volume);
+                            var rowIQPS = set.GetRowOrNew("IQPS", "AGREEMENT_ID", rowAGREEMENT["AGREEMENT_ID"], "IQPS_HOMEFIAS", fias, "IQPS_MONTH", period.PeriodMonth.Value.Month, "IQPS_YEAR", period.PeriodMonth.Value.Year);
+                            foreach (var quality in house.QualityInfo ?? new GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriods.Houses.QualityInfo[0])
+                                SetQualityRowValue(rowIQPS, quality);
+                        }
+                    }
+                }
+                SaveAndClear();
+            }
+
             if (setting.Accounts && CheckPermissions(privileges, GetPrivileges(DownloadSection.Accounts)))
             {
                 OnLog("");
