@@ -6,9 +6,10 @@ Usage: gis_portal.py PORT [LOGDIR]
 Sign-in pages only as far as the client's login steps read them (no sign-in service: the login posted to
 /idp/login/pwd/do picks the user by its phone and password and a cookie keeps it); the current user and
 organisation, organisation settings, and the REST calls of the import (houses, house parameters,
-accounts, devices, device reference lists) and of the export (additional services: search, create) answered
-from the data below. What the export creates is kept and returned by later searches; every request that
-is not a GET is written to LOGDIR/requests.jsonl (one JSON object a line: method, path, body).
+accounts, devices, device reference lists, volumes and quality, payment documents, the FIAS address objects a house
+filter is looked up through) and of the export (additional services: search, create) answered from the data below.
+What the export creates is kept and returned by later searches; every request with a body (POST, PUT) is written to
+LOGDIR/requests.jsonl (one JSON object a line: method, path, body).
 """
 import json
 import os
@@ -50,6 +51,9 @@ ACCOUNTS = [
     {"guid": "b2000000-0000-4000-8000-000000000001", "accountNumber": "100200300", "accountType": "MANAGEMENT",
      "house": 0, "flat": "12", "payer": {"lastName": "Сидоров", "firstName": "Сидор", "patronymic": "Сидорович"},
      "totalSquare": 54.3, "livingCount": 3},
+    {"guid": "b2000000-0000-4000-8000-000000000002", "accountNumber": "100200301", "accountType": "MANAGEMENT",
+     "house": 1, "flat": "3", "payer": {"lastName": "Кузнецова", "firstName": "Анна", "patronymic": "Ивановна"},
+     "totalSquare": 41.0, "livingCount": 2},
 ]
 
 # Payment documents of an account for a month: the services charged (tariff, quantity).
@@ -172,6 +176,32 @@ def volume_quality_house(period, entry):
                             for kind, flag, text in entry["quality"]]}
 
 
+def fias_guid(*levels):
+    return str(uuid.uuid5(uuid.NAMESPACE_URL, "/".join(levels)))
+
+
+def fias_levels(query_code, level):
+    """The FIAS address objects of one level (region, city, street, house) under the parent code asked for,
+    built from the FIAS data: "г Красноярск" gives shortName "г" and name "Красноярск"."""
+    found = {}
+    for fias, a in FIAS.items():
+        region = fias_guid(a["admcode"])
+        city = fias_guid(a["admcode"], a["city"])
+        street = fias_guid(a["admcode"], a["city"], a["street"])
+        if level == "region":
+            short, name = a["adm"].split(" ", 1)[::-1] if " " in a["adm"] else ("", a["adm"])
+            found[region] = {"guid": region, "aoGuid": region, "regionCode": a["admcode"], "shortName": short, "formalName": name}
+        elif level == "city" and query_code == region:
+            short, name = a["city"].split(" ", 1)
+            found[city] = {"guid": city, "aoGuid": city, "shortName": short, "offName": name}
+        elif level == "street" and query_code == city:
+            short, name = a["street"].split(" ", 1)
+            found[street] = {"guid": street, "aoGuid": street, "shortName": short, "formalName": name}
+        elif level == "house" and query_code == street:
+            found[fias] = {"guid": fias, "aoGuid": street, "code": fias, "houseGuid": fias, "houseNumber": a["housenum"]}
+    return list(found.values())
+
+
 def nsi_device_types():
     return [{"guid": t["guid"], "code": t["code"], "deviceTypeName": t["name"]} for t in DEVICE_TYPES]
 
@@ -288,8 +318,9 @@ class Handler(BaseHTTPRequestHandler):
             return self.send(200, {"params": {"items": estate_params(body)}})
         # Accounts: search by type and status, card by guid.
         if "/accounts/search" in path or "/account/search" in path:
+            house = (body.get("addressFias") or {}).get("houseCode")
             found = [account_info(a) for a in ACCOUNTS if a["accountType"] == body.get("accountType")
-                     and body.get("accountManagementType") in (None, "RUNNING")]
+                     and body.get("accountManagementType") in (None, "RUNNING") and house in (None, HOUSES[a["house"]]["fias"])]
             return self.send(200, page(found, url.params, "items"))
         if re.search(r"/accounts?/[0-9a-f-]{36}$", path):
             a = next((a for a in ACCOUNTS if a["guid"] == path[-36:]), None)
@@ -303,6 +334,15 @@ class Handler(BaseHTTPRequestHandler):
         if re.search(r"/payment/documents/[0-9a-f-]{36}$", path):
             p = next((p for p in PAYMENTS if p["guid"] == path[-36:]), None)
             return self.send(200, payment_doc(p)) if p else self.send(404, {"error": "no payment document"})
+        # FIAS address objects: no house of this data is in the public register, so the client falls back to the
+        # FIAS lookup (/fias24/) and walks regions, cities, streets and house numbers.
+        if path.endswith("/fias/regions") or path.endswith("/nsi/fias/v4/regions"):
+            return self.send(200, fias_levels(None, "region"))
+        if path.endswith("/houses/public/searchByAddress"):
+            return self.send(200, {"total": 0, "items": []})
+        if "/nsi/fias/v4/" in path:
+            level = {"cities": ("city", "regionCode"), "streets": ("street", "cityCode"), "numbers": ("house", "streetCode")}.get(path.rsplit("/", 1)[1])
+            return self.send(200, fias_levels(query.get(level[1], [""])[0], level[0]) if level else [])
         # Volume and quality: the information of each agreement, its registration periods and their houses.
         if "/volumequality" in path or "/volume-quality" in path or "volumeQuality" in path:
             if "volumeQualityInfoGuid" in body and "registrationPeriodGuid" in body:
@@ -313,11 +353,14 @@ class Handler(BaseHTTPRequestHandler):
                 info = next((v for v in VOLUME_QUALITY if v["guid"] == body["volumeQualityInfoGuid"]), {"periods": []})
                 return self.send(200, [{"guid": p["guid"], "volumeQualityInfoGuid": body["volumeQualityInfoGuid"], "periodMonth": p["month"]}
                                        for p in info["periods"]])
-            return self.send(200, [{"guid": v["guid"], "agreementInfo": v["agreement"]} for v in VOLUME_QUALITY])
+            house = ((body.get("addressSearchCriteria") or {}).get("houseRef") or {}).get("code")
+            return self.send(200, [{"guid": v["guid"], "agreementInfo": v["agreement"]} for v in VOLUME_QUALITY
+                                   if house is None or any(HOUSES[e["house"]]["fias"] == house for p in v["periods"] for e in p["houses"])])
         # Devices: search, card by root guid, and the reference lists the import reads.
         if path.endswith("/devices/search"):
+            house = ((body.get("addressFias") or {}).get("fiasHouse") or {}).get("houseGuid")
             return self.send(200, page([{"guid": d["rootGuid"], "rootGuid": d["rootGuid"], "deviceNumber": d["number"]}
-                                        for d in DEVICES], url.params))
+                                        for d in DEVICES if house in (None, HOUSES[d["house"]]["fias"])], url.params))
         if re.search(r"/devices?/[0-9a-f-]{36}$", path):
             d = next((d for d in DEVICES if d["rootGuid"] == path[-36:]), None)
             return self.send(200, device_data(d)) if d else self.send(404, {"error": "no device"})

@@ -33,7 +33,7 @@ namespace Tests
             portal.StandardOutput.ReadLine();
         }
 
-        private string Import(string phone, string password)
+        private string Import(string phone, string password, string fias = null)
         {
             using (var form = new Form())
             using (var screen = new ImporterControl())
@@ -49,6 +49,7 @@ namespace Tests
                 setting.PeriodForPayments = new DateTime(2026, 11, 1);
                 setting.InformationPeriod.From = new DateTime(2026, 1, 1);
                 setting.InformationPeriod.To = new DateTime(2026, 12, 31);
+                if (fias != null) setting.FilterFiasList = new System.Collections.Generic.List<FenveVik.Filter> { new FenveVik.Filter { Check = true, Column1 = fias } };
                 var thread = screen.Start();
                 while (thread.IsAlive)
                 {
@@ -82,13 +83,17 @@ namespace Tests
         }
 
         [Fact]
-        public void SectionWithoutItsFunctionIsSkipped()
+        public void SectionWithoutItsFunctionIsSkippedAndFiasFilterKeepsOneHouse()
         {
-            string log = Import("+7(900)0000002", "secret2");
+            // The second user lacks the devices function; the filter names the house on ул Мира, whose address the
+            // account search finds through the FIAS lookup (Fias24Uri).
+            string log = Import("+7(900)0000002", "secret2", "e3b0c442-98fc-4c14-9afb-f4c8996fb924");
 
             Assert.Contains("Для выполнения операции у пользователя должна быть функция:", log);
+            Assert.Contains("Загрузка завершена.", log);
             Assert.Equal(0, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM DEVICE")));
-            Assert.Equal(1, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM ACCOUNTDATA")));
+            Assert.Equal("e3b0c442-98fc-4c14-9afb-f4c8996fb924", app.Scalar("SELECT LIST(HOME_FIAS) FROM HOME"));
+            Assert.Equal("100200301", app.Scalar("SELECT LIST(ACCOUNTDATA_NUMBER) FROM ACCOUNTDATA"));
         }
 
         [Fact]

@@ -157,7 +157,10 @@ namespace GkhImport.Form
             {
                 OnLog("");
                 OnLog("Загрузка приборов учета");
-                foreach (var device in service.GetDeviceList().Items)
+                // The device search takes one house at a time.
+                var devices = fiasList == null ? service.GetDeviceList().Items
+                    : fiasList.SelectMany(f => service.GetDeviceList(new HouseCustomSearchRequest { FiasHouseCodeList = new[] { f } }).Items).ToArray();
+                foreach (var device in devices)
                 {
                     CheckCancel();
                     OnLog("    ПУ " + device.DeviceNumber);
