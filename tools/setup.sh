@@ -2,7 +2,7 @@
 # Installs what a fresh Debian machine lacks and starts the local Firebird 3 server as root on localhost,
 # SYSDBA password "masterkey" (the code's own). Safe to run again.
 set -euo pipefail
-packages="mono-complete xvfb x11-utils firebird3.0-server firebird3.0-utils p7zip-full chromium chromium-driver"
+packages="mono-complete xvfb x11-utils firebird3.0-server firebird3.0-utils p7zip-full chromium chromium-driver sqlite3"
 missing=""
 for p in $packages; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then

@@ -1,6 +1,7 @@
 // Stand-in for Microsoft.Office.Interop.Excel (Excel over COM is not to be had here): Application,
 // Workbooks, Workbook and Sheets as 009's ExcelInteropWorker uses them, on NPOI workbooks in memory.
-// There is no window: Visible is only kept, and Hwnd is -1, a handle that no process has.
+// There is no window: showing the application (Visible) writes its new workbooks beside the program, and Hwnd is -1,
+// a handle that no process has.
 using System.Collections.Generic;
 using System.IO;
 using NPOI.SS.UserModel;
@@ -19,7 +20,17 @@ namespace Microsoft.Office.Interop.Excel
 
         public bool DisplayAlerts { get; set; }
 
-        public bool Visible { get; set; }
+        private bool visible;
+
+        /// <summary>
+        /// Showing the application shows its new workbooks: each is written to the current folder as Книга1.xlsx,
+        /// Книга2.xlsx, ... (the names Excel gives new books), as it stands at that moment.
+        /// </summary>
+        public bool Visible
+        {
+            get => visible;
+            set { visible = value; if (value) Workbooks.Show(); }
+        }
 
         /// <summary>
         /// How many sheets Workbooks.Add gives a new workbook.
@@ -65,7 +76,15 @@ namespace Microsoft.Office.Interop.Excel
             var book = new XSSFWorkbook();
             for (int i = 1; i <= application.SheetsInNewWorkbook; i++)
                 book.CreateSheet("Sheet" + i);
-            return Keep(new Workbook(book));
+            return Keep(new Workbook(book) { Number = ++added });
+        }
+
+        private static int added;
+
+        internal void Show()
+        {
+            foreach (var workbook in workbooks.FindAll(p => p.Number > 0))
+                using (var stream = File.Create("Книга" + workbook.Number + ".xlsx")) workbook.Book.Write(stream, false);
         }
 
         private Workbook Keep(Workbook workbook)
@@ -102,6 +121,11 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public Sheets Sheets { get; }
+
+        /// <summary>
+        /// The number of a new workbook (Книга1, Книга2, ...); 0 for one opened from a file.
+        /// </summary>
+        internal int Number { get; set; }
 
         /// <summary>
         /// The workbook is dropped unsaved, as the caller asks.

@@ -148,7 +148,7 @@ namespace GkhImport.Form
                         firmexten["FIRMEXTEN_FP_6", DBRowFieldMode.Set] = Row.Value;
                         firmexten["FIRMEXTEN_FP_6_9", DBRowFieldMode.Set] = Row.SubRow("Общая задолженность по тепловой энергии, руб.").Value;
                         firmexten["FIRMEXTEN_FP_6_1", DBRowFieldMode.Set] = Row.SubRow("Общая задолженность по тепловой энергии для нужд отопления, руб.").Value;
-                        firmexten["FirmExten_FP_6_7", DBRowFieldMode.Set] = Row.SubRow("Общая задолженность по тепловой энергии для нужд горячего водоснабжения, руб.").Value;
+                        firmexten["FIRMEXTEN_FP_6_7", DBRowFieldMode.Set] = Row.SubRow("Общая задолженность по тепловой энергии для нужд горячего водоснабжения, руб.").Value;
                         firmexten["FIRMEXTEN_FP_6_4", DBRowFieldMode.Set] = Row.SubRow("Общая задолженность по горячей воде, руб.").Value;
                         firmexten["FIRMEXTEN_FP_6_5", DBRowFieldMode.Set] = Row.SubRow("Общая задолженность по холодной воде, руб.").Value;
                         firmexten["FIRMEXTEN_FP_6_6", DBRowFieldMode.Set] = Row.SubRow("Общая задолженность по водоотведению, руб.").Value;

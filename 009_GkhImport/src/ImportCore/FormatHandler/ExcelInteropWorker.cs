@@ -22,8 +22,11 @@ namespace GkhImport.ImportCore.FormatHandler
         public ExcelInteropWorker(string filePath, bool ReadOnly = false)
         {
             // Starts a fresh spreadsheet application through its COM class id instead of attaching
-            // to a running one.
-            xlApp = (Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+            // to a running one; where the runtime has no COM activation (Mono), the Application class itself.
+            Type type;
+            try { type = Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")); }
+            catch (PlatformNotSupportedException) { type = typeof(Application); }
+            xlApp = (Application)Activator.CreateInstance(type);
             xlApp.UserControl = true;
             // Suppresses prompts so open, rename and close never block on a dialog.
             xlApp.DisplayAlerts = false;

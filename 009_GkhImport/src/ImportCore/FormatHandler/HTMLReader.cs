@@ -48,8 +48,9 @@ namespace GkhImport.ImportCore.FormatHandler
             }
             // A null name returns every descendant whatever its tag.
             var collection = name != null ? _node.Descendants(name) : _node.Descendants();
+            // Add(n, false): a plain Add would give each found node the list's parent (none).
             HtmlNodeCollection nlist = new HtmlNodeCollection(null);
-            foreach (var n in collection) nlist.Add(n);
+            foreach (var n in collection) nlist.Add(n, false);
             return nlist;
         }
 
@@ -117,12 +118,13 @@ namespace GkhImport.ImportCore.FormatHandler
         public static HtmlNodeCollection FindElements(HtmlNodeCollection collection, FilterPattern pattern)
         {
 
+            // Found nodes keep their own parent (a plain Add would set the list's, none).
             HtmlNodeCollection list = new HtmlNodeCollection(null);
             foreach (HtmlNode n in collection)
             {
-                if (pattern(n)) list.Add(n);
+                if (pattern(n)) list.Add(n, false);
                 HtmlNodeCollection _list = FindElements(n.ChildNodes, pattern);
-                foreach (var _n in _list) list.Add(_n);
+                foreach (var _n in _list) list.Add(_n, false);
             }
 
             return list;
