@@ -119,6 +119,11 @@ namespace Tests
         [Fact]
         public void ParcelsOfRosreestrLandInParcelDatabase()
         {
+            // The runner loads the assemblies from shadow copies: System.Data.SQLite's native part goes beside its copy,
+            // where Mono looks for it (as it lies beside the program's own).
+            string copy = Path.GetDirectoryName(typeof(SQLiteConnection).Assembly.Location);
+            if (!File.Exists(Path.Combine(copy, "SQLite.Interop.dll")))
+                File.Copy(Path.Combine(AppDir.BuildDir, "SQLite.Interop.dll"), Path.Combine(copy, "SQLite.Interop.dll"));
             RunImport(ImportType.rosreestr, "", "CadastrRayon", 0, "CadastrKvartal", 0);
 
             Assert.True(screen.tbLog.Text.Contains("Загрузка завершена."), screen.tbLog.Text);
