@@ -222,7 +222,7 @@ namespace ExampleAppWebPars
                     break;
                 }
 
-                // stepNum must be below Rules.Count on entry; an empty rule list throws
+                // ExecRules starts each list at its first step; an empty rule list throws
                 // ArgumentOutOfRangeException here.
                 ItemStep currentStep = Rules[stepNum];
                 if (currentStep.Debug)
@@ -623,6 +623,7 @@ namespace ExampleAppWebPars
             // handed list keeps its steps. Rules then refers to the caller's list.
             if (Rules != ruls) Rules.Clear();
             Rules = ruls;
+            stepNum = 0;
             Start();
         }
 
