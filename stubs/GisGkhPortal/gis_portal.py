@@ -36,15 +36,19 @@ FIAS = {
                                              "street": "ул Ленина", "housenum": "10"},
     "e3b0c442-98fc-4c14-9afb-f4c8996fb924": {"adm": "Красноярский край", "admcode": "24", "region": "", "city": "г Красноярск",
                                              "street": "ул Мира", "housenum": "5"},
+    # A house the portal does not hold yet: the export creates it.
+    "7d0a5f53-2c4e-4c2b-9f0e-3a1b2c3d4e5f": {"adm": "Красноярский край", "admcode": "24", "region": "", "city": "г Красноярск",
+                                             "street": "ул Карла Маркса", "housenum": "3"},
 }
 
 HOUSES = [
     {"guid": "a1000000-0000-4000-8000-000000000001", "fias": "0c5b2444-70a0-4932-980c-b4dc0d3f02b5",
      "address": "Красноярский край, г Красноярск, ул Ленина, д. 10", "oktmo": "04701000", "operationYear": 1975,
-     "totalSquare": "3560.4", "params": [("20816", {"string": "RU24308000-17"}), ("20169", {"logical": True})]},
+     "totalSquare": "3560.4", "params": [("20816", {"string": "RU24308000-17"}), ("20169", {"logical": True})],
+     "flats": ["7", "12"]},
     {"guid": "a1000000-0000-4000-8000-000000000002", "fias": "e3b0c442-98fc-4c14-9afb-f4c8996fb924",
      "address": "Красноярский край, г Красноярск, ул Мира, д. 5", "oktmo": "04701000", "operationYear": 1982,
-     "totalSquare": "2011.0", "params": [("20169", {"logical": False})]},
+     "totalSquare": "2011.0", "params": [("20169", {"logical": False})], "flats": ["3"]},
 ]
 
 ACCOUNTS = [
@@ -84,11 +88,53 @@ DEVICES = [
      "type": 0, "house": 0, "flat": "12", "account": 0, "resource": "cold", "metering": 123.5, "interval": 0},
 ]
 
+# Reference lists a house card is checked against: the time zone of each FIAS region, the OKTMO codes, house
+# conditions and life-cycle stages; the organisation manages every house of the FIAS data by a management agreement.
+TIME_ZONES = {"24": {"guid": "b5000000-0000-4000-8000-000000000007", "code": "7", "olson": "Asia/Krasnoyarsk"}}
+OKTMO = {"04701000": {"guid": "b6000000-0000-4000-8000-000000000001", "name": "г Красноярск"}}
+CONDITIONS = ["Исправный", "Аварийный", "Ветхий"]
+LIFE_CYCLE_STAGES = ["Эксплуатация", "Капитальный ремонт", "Реконструкция"]
+MANAGEMENT_TYPE = {"guid": "b7000000-0000-4000-8000-000000000001", "code": "1", "houseManagementTypeName": "Договор управления"}
+
 # The organisation's additional services (its own reference book); the export adds to it.
 SERVICES = [{"guid": "a7000000-0000-4000-8000-000000000001", "code": "1", "createDate": "2025-01-01T00:00:00", "status": "ACTIVE",
              "additionalServiceTypeName": "Консьерж", "dimensionsUnit": {"isOkeiUnit": False, "dimensionsUnitString": "мес"}}]
 
 state = {"lock": threading.Lock(), "services": SERVICES, "logdir": None}
+
+
+def nsi_ref(values, prefix, key):
+    return [{"guid": str(uuid.uuid5(uuid.NAMESPACE_URL, prefix + v)), "code": str(i + 1), key: v} for i, v in enumerate(values)]
+
+
+def house_card(h):
+    """The card of a house (GET /houses/<type>/<guid>): what the data or the last save holds."""
+    card = dict(house_info(h), **h.get("card", {}))
+    card["oktmo"] = {"code": h["oktmo"], "guid": OKTMO.get(h["oktmo"], {}).get("guid")}
+    condition = next((c for c in nsi_ref(CONDITIONS, "condition", "houseCondition") if c["guid"] == (card.get("houseCondition") or {}).get("guid")), None)
+    if condition:
+        card["houseCondition"] = {"guid": condition["guid"], "houseConditionName": condition["houseCondition"]}
+    return card
+
+
+def save_house(body, method):
+    """Create (POST) or edit (PUT) a house from the card sent; the house list and card searches return it."""
+    ref = (body.get("address") or {}).get("house") or {}
+    fias = ref.get("houseGuid") or ref.get("guid")
+    house = next((h for h in HOUSES if h["guid"] == body.get("houseGuid") or (method == "POST" and h["fias"] == fias)), None)
+    if method == "PUT" and house is None or fias not in FIAS:
+        return None
+    if house is None:
+        a = FIAS[fias]
+        house = {"guid": str(uuid.uuid4()), "fias": fias, "params": [], "flats": [],
+                 "address": "%s, %s, %s, д. %s" % (a["adm"], a["city"], a["street"], a["housenum"])}
+        HOUSES.append(house)
+    oktmo = next((code for code, o in OKTMO.items() if o["guid"] == (body.get("oktmo") or {}).get("guid")), None)
+    house.update(oktmo=oktmo or (body.get("oktmo") or {}).get("code"), operationYear=body.get("operationYear"),
+                 totalSquare=body.get("totalSquare"),
+                 card={k: body.get(k) for k in ("floorCount", "undergroundFloorCount", "culturalHeritage", "cadastreNumberIsAbsent",
+                                                "cadastreNumber", "houseCondition", "olsonTZ", "houseManagementType", "lifeCycleStage")})
+    return house
 
 
 def house_type(code="1"):
@@ -113,8 +159,37 @@ def estate_params(body):
     if house is None or body.get("type") not in (None, "COMMON_ATTRIBUTE_DESCRIPTION"):
         return []
     return [{"guid": str(uuid.uuid5(uuid.NAMESPACE_URL, guid + code)),
-             "housingFundAttributeDescription": {"code": code, "hasChildren": False}, "value": value}
+             "housingFundAttributeDescription": {"code": code, "hasChildren": False,
+                                                 "housingFundAttributeDescriptionValueType": next(iter(value)).upper()},
+             "allowMultipleValues": False, "value": value}
             for code, value in house["params"]]
+
+
+def apartments(house):
+    return [{"guid": fias_guid(house["guid"], flat), "flatNumber": flat} for flat in house["flats"]]
+
+
+def save_account(body, method):
+    """Create (POST) or edit (PUT) an account: its flat is found from the apartment of its first share, its
+    management agreement must be the organisation's; later searches and cards return it."""
+    shares = body.get("shares") or body.get("sharesPremises") or []
+    flat_guid = ((shares[0] if shares else {}).get("apartment") or {}).get("guid")
+    where = next(((i, a["flatNumber"]) for i, h in enumerate(HOUSES) for a in apartments(h) if a["guid"] == flat_guid), None)
+    if method == "POST":
+        if where is None or (body.get("agreementManagementInfo") or {}).get("guid") != VOLUME_QUALITY[0]["agreement"]["guid"]:
+            return None
+        account = {"guid": str(uuid.uuid4()), "accountNumber": body.get("accountNumber"), "accountType": body.get("accountType")}
+        ACCOUNTS.append(account)
+    else:
+        account = next((a for a in ACCOUNTS if a["guid"] == body.get("guid")), None)
+        if account is None:
+            return None
+    if where:
+        account["house"], account["flat"] = where
+    payer = body.get("payer") or {}
+    account.update(totalSquare=body.get("totalSquare"), livingCount=body.get("livingCount"),
+                   payer={"lastName": payer.get("lastName"), "firstName": payer.get("firstName"), "patronymic": payer.get("patronymic")})
+    return account
 
 
 def account_info(a):
@@ -314,8 +389,46 @@ class Handler(BaseHTTPRequestHandler):
         if path.endswith("/houses/search"):
             codes = body.get("fiasHouseCodeList") or []
             return self.send(200, page([house_info(h) for h in HOUSES if not codes or h["fias"] in codes], url.params))
+        # House cards: read, create (POST /houses), edit (PUT /houses), and the reference lists a card is checked against.
+        m = re.search(r"/houses/\d+/([0-9a-f-]{36})$", path)
+        if m:
+            return self.send(200, [house_card(h) for h in HOUSES if h["guid"] == m.group(1)])
+        if path.endswith("/homemanagement/api/rest/services/houses") and body is not None:
+            with state["lock"]:
+                house = save_house(body, self.command)
+            if house is None:
+                return self.send(400, {"error": "unknown house or FIAS code"})
+            return self.send(200, {"guid": house["guid"], "houseRef": {"houseGuid": house["fias"]}})
+        if "/search-management-base-by-code/" in path:
+            return self.send(200, {"houseManagementType": MANAGEMENT_TYPE}) if path.rsplit("/", 1)[1] in FIAS else self.send(404, "")
+        if path.endswith("/timezones"):
+            region = query.get("regionGuid", [""])[0]
+            return self.send(200, [{"guid": z["guid"], "code": z["code"], "olsonTZList": [{"guid": fias_guid(z["olson"]), "code": z["olson"]}]}
+                                   for code, z in TIME_ZONES.items() if fias_guid(code) == region])
+        if "/oktmo/search" in path:
+            return self.send(200, page([{"guid": o["guid"], "code": code, "name": o["name"]} for code, o in OKTMO.items()
+                                        if code.startswith(body.get("searchString") or "")], url.params, "oktmoList"))
+        if path.endswith("/conditions"):
+            return self.send(200, nsi_ref(CONDITIONS, "condition", "houseCondition"))
+        if path.endswith("/life/cycle/stages"):
+            return self.send(200, nsi_ref(LIFE_CYCLE_STAGES, "stage", "lifeCycleStage"))
         if path.endswith("/estate-object-params/search"):
             return self.send(200, {"params": {"items": estate_params(body)}})
+        # Accounts: the flats of a house (none of this data's flats is in a porch: they answer the search for flats
+        # without a porch), the agreement an account is opened on, create and edit.
+        if "/house-apartments/search" in path:
+            return self.send(200, page([a for h in HOUSES if h["guid"] == body.get("houseGuid")
+                                        and body.get("residentialPremisesWithoutPorch") for a in apartments(h)], url.params))
+        if path.endswith("/accounts/agreements/search"):
+            agreement = VOLUME_QUALITY[0]["agreement"]
+            found = {"managementAgreement": {"guid": agreement["guid"], "rootGuid": agreement["guid"]}} if body.get("accountType") == "MANAGEMENT" else {}
+            return self.send(200, {"agreementSearchResult": found})
+        if path.endswith("/homemanagement/api/rest/services/accounts") and body is not None:
+            with state["lock"]:
+                account = save_account(body, self.command)
+            if account is None:
+                return self.send(400, {"error": "unknown flat, agreement or account"})
+            return self.send(200, {"accountGuid": account["guid"]})
         # Accounts: search by type and status, card by guid.
         if "/accounts/search" in path or "/account/search" in path:
             house = (body.get("addressFias") or {}).get("houseCode")

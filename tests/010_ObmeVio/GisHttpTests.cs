@@ -97,23 +97,51 @@ namespace Tests
         }
 
         [Fact]
-        public void ExportSendsAdditionalServicesOfDatabase()
+        public void ExportSendsHousesAccountsAndAdditionalServicesOfDatabase()
         {
             app.Scalar("INSERT INTO MKDADDSERVICESTYPE (MKDADDSERVICESTYPE_NAME, MKDADDSERVICESTYPE_ISACTUAL, MKDADDSERVICESTYPE_UNIT) VALUES ('Охрана подъезда', 'Да', 'мес') RETURNING MKDADDSERVICESTYPE_ID");
-            app.Scalar("INSERT INTO HOME (HOME_ADDRESS, HOME_FIAS) VALUES ('г Красноярск, ул Ленина, д. 10', '0c5b2444-70a0-4932-980c-b4dc0d3f02b5') RETURNING HOME_ID");
-            var setting = new GisGkhHttpExportSetting { Login = "+7(900)0000001", Password = "secret1", AuthType = EsiaAuthType.Phone, INN = "2465000010", OGRN = "1022402000010", CustomNsi = true };
+            // A house the portal lacks (ул Карла Маркса) and one it holds with another commissioning year (ул Ленина).
+            var newHome = app.Scalar("INSERT INTO HOME (HOME_ADDRESS, HOME_FIAS, HOME_OKTMO) VALUES ('г Красноярск, ул Карла Маркса, д. 3', '7d0a5f53-2c4e-4c2b-9f0e-3a1b2c3d4e5f', '04701000') RETURNING HOME_ID");
+            var oldHome = app.Scalar("INSERT INTO HOME (HOME_ADDRESS, HOME_FIAS, HOME_OKTMO) VALUES ('г Красноярск, ул Ленина, д. 10', '0c5b2444-70a0-4932-980c-b4dc0d3f02b5', '04701000') RETURNING HOME_ID");
+            app.Scalar("INSERT INTO MKD (HOME_ID, MKDTYPE_ID, MKD_YEARCOMMIS, MKD_SHOME, MKD_NUMFLOORMX, MKD_UNDERGROUNDFLOORCOUNT, MKD_CULTURALHERITAGE, MKD_STATE) VALUES (" + newHome + ", 1, 1990, 1500.5, 5, '1', '0', 'Исправный') RETURNING MKD_ID");
+            app.Scalar("INSERT INTO MKD (HOME_ID, MKDTYPE_ID, MKD_YEARCOMMIS, MKD_SHOME, MKD_NUMFLOORMX, MKD_UNDERGROUNDFLOORCOUNT, MKD_CULTURALHERITAGE, MKD_STATE) VALUES (" + oldHome + ", 1, 1976, 3560.4, 9, '1', '0', 'Исправный') RETURNING MKD_ID");
+            var account = app.Scalar("INSERT INTO ACCOUNTDATA (ACCOUNTDATA_NUMBER, ACCOUNTDATA_FIAS, ACCOUNTDATA_TYPE, ACCOUNTDATA_TOTALSQUARE, ACCOUNTDATA_LIVECNT) VALUES ('500600700', '0c5b2444-70a0-4932-980c-b4dc0d3f02b5', 'ЛС УО', 48.2, 2) RETURNING ACCOUNTDATA_ID");
+            app.Scalar("INSERT INTO ACCOUNTDATAHOME (ACCOUNTDATA_ID, ACCOUNTDATAHOME_PREMISENUM, ACCOUNTDATAHOME_SHARE) VALUES (" + account + ", '7', 100) RETURNING ACCOUNTDATAHOME_ID");
+            var payer = app.Scalar("INSERT INTO PAYER (PAYER_LASTNAME, PAYER_FIRSTNAME) VALUES ('Орлова', 'Мария') RETURNING PAYER_ID");
+            app.Scalar("INSERT INTO ACCOUNTTOPAYER (ACCOUNTDATA_ID, PAYER_ID) VALUES (" + account + ", " + payer + ") RETURNING ACCOUNTTOPAYER_ID");
+            var setting = new GisGkhHttpExportSetting { Login = "+7(900)0000001", Password = "secret1", AuthType = EsiaAuthType.Phone, INN = "2465000010", OGRN = "1022402000010", CustomNsi = true, Account = FenveVik.Controls.Enums.AccountUnloadingMethod.ACCOUNT };
+            setting.House.Houses = true;
 
             // ExportGisGkhInThreadHttp: the client signs in; past the licence checks come these calls.
             var client = new GisGkhHttpClient(setting);
             client.GetFiasHouseList();
+            client.ImportHouses();
+            client.ImportAccounts();
             client.SynchronizeAdditionalServices();
 
-            Assert.Equal(new[] { "0c5b2444-70a0-4932-980c-b4dc0d3f02b5" }, client.FiasHouseList);
-            var sent = File.ReadAllLines(Path.Combine(logDir, "requests.jsonl")).Select(Newtonsoft.Json.Linq.JObject.Parse)
-                .Where(r => (string)r["method"] == "POST" && ((string)r["path"]).Contains("/additional/service/types"))
+            var sent = File.ReadAllLines(Path.Combine(logDir, "requests.jsonl")).Select(Newtonsoft.Json.Linq.JObject.Parse).ToList();
+            Func<string, string, Newtonsoft.Json.Linq.JObject> body = (method, path) => sent
+                .Where(r => (string)r["method"] == method && ((string)r["path"]).EndsWith(path))
                 .Select(r => Newtonsoft.Json.Linq.JObject.Parse((string)r["body"])).Single();
-            Assert.Equal("Охрана подъезда", (string)sent["name"]);
-            Assert.Equal("мес", (string)sent["dimensionsUnit"]["dimensionsUnitString"]);
+            var created = body("POST", "/services/houses");
+            Assert.Equal("7d0a5f53-2c4e-4c2b-9f0e-3a1b2c3d4e5f", (string)created["address"]["house"]["guid"]);
+            Assert.Equal(1990, (int)created["operationYear"]);
+            Assert.NotNull((string)created["olsonTZ"]["guid"]);
+            Assert.Equal("b6000000-0000-4000-8000-000000000001", (string)created["oktmo"]["guid"]);
+            var edited = body("PUT", "/services/houses");
+            Assert.Equal("a1000000-0000-4000-8000-000000000001", (string)edited["houseGuid"]);
+            Assert.Equal(1976, (int)edited["operationYear"]);
+            var opened = body("POST", "/services/accounts");
+            Assert.Equal("500600700", (string)opened["accountNumber"]);
+            Assert.Equal("MANAGEMENT", (string)opened["accountType"]);
+            Assert.Equal("Орлова", (string)opened["payer"]["lastName"]);
+            Assert.Equal("aa000000-0000-4000-8000-000000000001", (string)opened["agreementManagementInfo"]["guid"]);
+            // The portal keeps what was sent: its searches return the new house and the new account.
+            Assert.Contains(client.Service.GetHouseList(client.FiasHouseList, 100), h => h.Address.House.HouseGuid == "7d0a5f53-2c4e-4c2b-9f0e-3a1b2c3d4e5f");
+            Assert.Contains(client.Service.GetAccountListLazy(client.FiasHouseList), x => x.AccountNumber == "500600700");
+            var service = body("POST", "/additional/service/types;forceSaveOnSpellErrors=true");
+            Assert.Equal("Охрана подъезда", (string)service["name"]);
+            Assert.Equal("мес", (string)service["dimensionsUnit"]["dimensionsUnitString"]);
             // The table is written back from the portal's list, which now holds what was sent.
             Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM MKDADDSERVICESTYPE WHERE MKDADDSERVICESTYPE_NAME IN ('Охрана подъезда', 'Консьерж')")));
         }

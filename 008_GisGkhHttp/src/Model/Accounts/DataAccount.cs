@@ -316,6 +316,7 @@ namespace GisGkhHttp.Model.Accounts
         {
             Account account = new Account();
             account.AccountNumber = AccountNumber;
+            account.AccountType = AccountType;
 
             account.AgreementRsoInfo = null;
             account.AgreementTKOInfo = null;
