@@ -7,9 +7,11 @@ Sign-in pages only as far as the client's login steps read them (no sign-in serv
 /idp/login/pwd/do picks the user by its phone and password and a cookie keeps it); the current user and
 organisation, organisation settings, and the REST calls of the import (houses, house parameters,
 accounts, devices, device reference lists, volumes and quality, payment documents, the FIAS address objects a house
-filter is looked up through) and of the export (additional services: search, create) answered from the data below.
-What the export creates is kept and returned by later searches; every request with a body (POST, PUT) is written to
-LOGDIR/requests.jsonl (one JSON object a line: method, path, body).
+filter is looked up through) and of the export (house cards: create, edit, and the time zones, management base,
+OKTMO codes, conditions and life-cycle stages they are checked against; accounts: flats, agreement, create, edit;
+devices of a flat or a house: account references, tariff types, create, edit; additional services: search, create)
+answered from the data below. What the export creates is kept and returned by later searches; every request with
+a body (POST, PUT) is written to LOGDIR/requests.jsonl (one JSON object a line: method, path, body).
 """
 import json
 import os
@@ -166,7 +168,8 @@ def estate_params(body):
 
 
 def apartments(house):
-    return [{"guid": fias_guid(house["guid"], flat), "flatNumber": flat} for flat in house["flats"]]
+    return [{"guid": fias_guid(house["guid"], flat), "flatNumber": flat, "residentialPremiseType": {"premiseType": "Отдельная квартира"}}
+            for flat in house["flats"]]
 
 
 def save_account(body, method):
@@ -223,6 +226,32 @@ def device_data(d):
             "installationPlace": "INPUT",
             "baseMeteringList": [{"municipalResourceAndOkeiLink": {"municipalResource": {"guid": res["guid"]}},
                                   "metering1": d["metering"]}]}
+
+
+def save_device(body, method):
+    """Create (POST) or edit (PUT) a device of a flat or a house from the card sent: its house, flat, account,
+    resource and calibration interval are found by the guids the card names; later searches and cards return it."""
+    d = body.get("device") or {}
+    if method == "POST":
+        device = {"rootGuid": str(uuid.uuid4())}
+    else:
+        device = next((x for x in DEVICES if x["rootGuid"] == d.get("rootGuid")), None)
+        if device is None:
+            return None
+    house = next((i for i, h in enumerate(HOUSES) if h["guid"] in (d.get("houseGuids") or [])), None)
+    flat = next((a["flatNumber"] for h in HOUSES for a in apartments(h) if a["guid"] == d.get("apartmentGuid")), None)
+    account = next((i for i, a in enumerate(ACCOUNTS) for x in d.get("accounts") or [] if x.get("accountNumber") == a["accountNumber"]), None)
+    resource = next((k for k, r in RESOURCES.items() for x in d.get("municipalResources") or [] if x.get("guid") == r["guid"]), None)
+    kind = next((i for i, t in enumerate(DEVICE_TYPES) if t["guid"] == (d.get("deviceType") or {}).get("guid")), None)
+    interval = next((i for i, x in enumerate(INTERVALS) if x["guid"] == (d.get("deviceCalibrationInterval") or {}).get("guid")), 0)
+    if None in (house, account, resource, kind):
+        return None
+    device.update(number=d.get("deviceNumber"), brand=d.get("deviceBrand"), model=d.get("deviceModelNumber"), type=kind,
+                  house=house, flat=flat, account=account, resource=resource, interval=interval,
+                  metering=((d.get("baseMeteringList") or [{}])[0]).get("customMetering1"))
+    if method == "POST":
+        DEVICES.append(device)
+    return device
 
 
 def payment_doc(p):
@@ -286,8 +315,10 @@ def nsi_intervals():
 
 
 def nsi_resource_links():
-    return [{"municipalResource": {"guid": r["guid"], "code": r["code"], "municipalResourceName": r["name"]},
-             "okei": {"code": "113", "name": "м3"}} for r in RESOURCES.values()]
+    okei = {"1": ("113", "м3"), "3": ("245", "кВт.ч")}
+    return [{"guid": fias_guid("okei", r["guid"]), "code": r["code"],
+             "municipalResource": {"guid": r["guid"], "code": r["code"], "municipalResourceName": r["name"]},
+             "okei": {"code": okei[r["code"]][0], "name": okei[r["code"]][1]}} for r in RESOURCES.values()]
 
 
 def page(items, params, key="items"):
@@ -429,6 +460,11 @@ class Handler(BaseHTTPRequestHandler):
             if account is None:
                 return self.send(400, {"error": "unknown flat, agreement or account"})
             return self.send(200, {"accountGuid": account["guid"]})
+        if path.endswith("/accounts/references"):
+            flats = [(i, a["flatNumber"]) for i, h in enumerate(HOUSES) for a in apartments(h)
+                     if a["guid"] == body.get("apartmentGuid") or h["guid"] == body.get("houseGuid")]
+            return self.send(200, page([{"guid": a["guid"], "rootGuid": a["guid"], "accountNumber": a["accountNumber"]}
+                                        for a in ACCOUNTS if (a["house"], a["flat"]) in flats], url.params))
         # Accounts: search by type and status, card by guid.
         if "/accounts/search" in path or "/account/search" in path:
             house = (body.get("addressFias") or {}).get("houseCode")
@@ -477,6 +513,12 @@ class Handler(BaseHTTPRequestHandler):
         if re.search(r"/devices?/[0-9a-f-]{36}$", path):
             d = next((d for d in DEVICES if d["rootGuid"] == path[-36:]), None)
             return self.send(200, device_data(d)) if d else self.send(404, {"error": "no device"})
+        if re.search(r"/devices/(apartments|houses)$", path) and body is not None:
+            with state["lock"]:
+                device = save_device(body, self.command)
+            return self.send(200, {"guid": device["rootGuid"]}) if device else self.send(400, {"error": "unknown house, account, resource or device"})
+        if path.endswith("/nsi/devices/tariff/types"):
+            return self.send(200, nsi_ref(["Однотарифный", "Двухтарифный", "Трехтарифный"], "tariff", "deviceTariffType"))
         if path.endswith("/nsi/devices/types"):
             return self.send(200, nsi_device_types())
         if path.endswith("/nsi/devices/municipal/services"):

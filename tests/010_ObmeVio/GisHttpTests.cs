@@ -97,10 +97,11 @@ namespace Tests
         }
 
         [Fact]
-        public void ExportSendsHousesAccountsAndAdditionalServicesOfDatabase()
+        public void ExportSendsHousesAccountsDevicesAndServicesOfDatabase()
         {
             app.Scalar("INSERT INTO MKDADDSERVICESTYPE (MKDADDSERVICESTYPE_NAME, MKDADDSERVICESTYPE_ISACTUAL, MKDADDSERVICESTYPE_UNIT) VALUES ('Охрана подъезда', 'Да', 'мес') RETURNING MKDADDSERVICESTYPE_ID");
-            // A house the portal lacks (ул Карла Маркса) and one it holds with another commissioning year (ул Ленина).
+            // A house the portal lacks (ул Карла Маркса) and one it holds with another commissioning year (ул Ленина), where
+            // flat 7 gets an account and a cold-water meter.
             var newHome = app.Scalar("INSERT INTO HOME (HOME_ADDRESS, HOME_FIAS, HOME_OKTMO) VALUES ('г Красноярск, ул Карла Маркса, д. 3', '7d0a5f53-2c4e-4c2b-9f0e-3a1b2c3d4e5f', '04701000') RETURNING HOME_ID");
             var oldHome = app.Scalar("INSERT INTO HOME (HOME_ADDRESS, HOME_FIAS, HOME_OKTMO) VALUES ('г Красноярск, ул Ленина, д. 10', '0c5b2444-70a0-4932-980c-b4dc0d3f02b5', '04701000') RETURNING HOME_ID");
             app.Scalar("INSERT INTO MKD (HOME_ID, MKDTYPE_ID, MKD_YEARCOMMIS, MKD_SHOME, MKD_NUMFLOORMX, MKD_UNDERGROUNDFLOORCOUNT, MKD_CULTURALHERITAGE, MKD_STATE) VALUES (" + newHome + ", 1, 1990, 1500.5, 5, '1', '0', 'Исправный') RETURNING MKD_ID");
@@ -109,7 +110,10 @@ namespace Tests
             app.Scalar("INSERT INTO ACCOUNTDATAHOME (ACCOUNTDATA_ID, ACCOUNTDATAHOME_PREMISENUM, ACCOUNTDATAHOME_SHARE) VALUES (" + account + ", '7', 100) RETURNING ACCOUNTDATAHOME_ID");
             var payer = app.Scalar("INSERT INTO PAYER (PAYER_LASTNAME, PAYER_FIRSTNAME) VALUES ('Орлова', 'Мария') RETURNING PAYER_ID");
             app.Scalar("INSERT INTO ACCOUNTTOPAYER (ACCOUNTDATA_ID, PAYER_ID) VALUES (" + account + ", " + payer + ") RETURNING ACCOUNTTOPAYER_ID");
-            var setting = new GisGkhHttpExportSetting { Login = "+7(900)0000001", Password = "secret1", AuthType = EsiaAuthType.Phone, INN = "2465000010", OGRN = "1022402000010", CustomNsi = true, Account = FenveVik.Controls.Enums.AccountUnloadingMethod.ACCOUNT };
+            var device = app.Scalar("INSERT INTO DEVICE (DEVICE_TYPE, DEVICE_HOUSETYPE, DEVICE_FIAS, DEVICE_APARTMENT, DEVICE_SERIALNUMBER, DEVICE_MARK, DEVICE_MODEL, DEVICE_DATESTART, DEVICE_DATELASTCHECK, DEVICE_CHECKINTERVAL, DEVICE_REMOTE, DEVICE_STATUS) VALUES ('Индивидуальный', 'Многоквартирный', '0c5b2444-70a0-4932-980c-b4dc0d3f02b5', '7', 'ВК-20-112233', 'Пульсар', 'ВК-20', '2025-03-01', '2025-02-15', '6', 'Нет', 'Активный') RETURNING DEVICE_ID");
+            app.Scalar("INSERT INTO DEVICEACCOUNT (DEVICE_ID, DEVICEACCOUNT_NUMBER) VALUES (" + device + ", '500600700') RETURNING DEVICEACCOUNT_ID");
+            app.Scalar("INSERT INTO DEVICERES (DEVICE_ID, DEVICERES_RES, DEVICERES_T1, DEVICERES_TYPE) VALUES (" + device + ", 'Холодная вода', '15', 'BASE') RETURNING DEVICERES_ID");
+            var setting = new GisGkhHttpExportSetting { Login = "+7(900)0000001", Password = "secret1", AuthType = EsiaAuthType.Phone, INN = "2465000010", OGRN = "1022402000010", CustomNsi = true, Account = FenveVik.Controls.Enums.AccountUnloadingMethod.ACCOUNT, Device = true };
             setting.House.Houses = true;
 
             // ExportGisGkhInThreadHttp: the client signs in; past the licence checks come these calls.
@@ -117,6 +121,7 @@ namespace Tests
             client.GetFiasHouseList();
             client.ImportHouses();
             client.ImportAccounts();
+            client.ImportDevices();
             client.SynchronizeAdditionalServices();
 
             var sent = File.ReadAllLines(Path.Combine(logDir, "requests.jsonl")).Select(Newtonsoft.Json.Linq.JObject.Parse).ToList();
@@ -136,9 +141,14 @@ namespace Tests
             Assert.Equal("MANAGEMENT", (string)opened["accountType"]);
             Assert.Equal("Орлова", (string)opened["payer"]["lastName"]);
             Assert.Equal("aa000000-0000-4000-8000-000000000001", (string)opened["agreementManagementInfo"]["guid"]);
-            // The portal keeps what was sent: its searches return the new house and the new account.
+            var meter = (Newtonsoft.Json.Linq.JObject)body("POST", "/devices/apartments")["device"];
+            Assert.Equal("ВК-20-112233", (string)meter["deviceNumber"]);
+            Assert.Equal("500600700", (string)meter["accounts"][0]["accountNumber"]);
+            Assert.Equal(15.0, (double)meter["baseMeteringList"][0]["customMetering1"]);
+            // The portal keeps what was sent: its searches return the new house, account and device.
             Assert.Contains(client.Service.GetHouseList(client.FiasHouseList, 100), h => h.Address.House.HouseGuid == "7d0a5f53-2c4e-4c2b-9f0e-3a1b2c3d4e5f");
             Assert.Contains(client.Service.GetAccountListLazy(client.FiasHouseList), x => x.AccountNumber == "500600700");
+            Assert.Contains(client.Service.GetDeviceList(client.Service.GetAddressChainHouseCustom("0c5b2444-70a0-4932-980c-b4dc0d3f02b5")).Items, x => x.DeviceNumber == "ВК-20-112233");
             var service = body("POST", "/additional/service/types;forceSaveOnSpellErrors=true");
             Assert.Equal("Охрана подъезда", (string)service["name"]);
             Assert.Equal("мес", (string)service["dimensionsUnit"]["dimensionsUnitString"]);
