@@ -55,13 +55,7 @@ namespace Tests
             setting.Url = url;
             // Meters (fifteen more cursors) stay off to keep the run short.
             setting.ExportCalculations = setting.ExportPayments = true;
-            var thread = screen.Start();
-            while (thread.IsAlive)
-            {
-                Application.DoEvents();
-                thread.Join(50);
-            }
-            Application.DoEvents();
+            screen.RunToEnd();
             return setting;
         }
 

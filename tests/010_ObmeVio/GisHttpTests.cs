@@ -50,13 +50,7 @@ namespace Tests
                 setting.InformationPeriod.From = new DateTime(2026, 1, 1);
                 setting.InformationPeriod.To = new DateTime(2026, 12, 31);
                 if (fias != null) setting.FilterFiasList = new System.Collections.Generic.List<FenveVik.Filter> { new FenveVik.Filter { Check = true, Column1 = fias } };
-                var thread = screen.Start();
-                while (thread.IsAlive)
-                {
-                    Application.DoEvents();
-                    thread.Join(50);
-                }
-                Application.DoEvents();
+                screen.RunToEnd();
                 return screen.tbLog.Text;
             }
         }

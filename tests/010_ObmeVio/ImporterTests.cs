@@ -32,13 +32,7 @@ namespace Tests
         {
             screen.cbSource.SelectedValue = source;
             screen.tbPath.Text = path;
-            var thread = screen.Start();
-            while (thread.IsAlive)
-            {
-                Application.DoEvents();
-                thread.Join(50);
-            }
-            Application.DoEvents();
+            screen.RunToEnd();
         }
 
         [Fact]

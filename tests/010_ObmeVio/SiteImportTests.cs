@@ -53,13 +53,7 @@ namespace Tests
             for (int i = 0; i < settings.Length; i += 2)
                 System.ComponentModel.TypeDescriptor.GetProperties(setting)[(string)settings[i]].SetValue(setting, settings[i + 1]);
             screen.tbPath.Text = path;
-            var thread = screen.Start();
-            while (thread.IsAlive)
-            {
-                Application.DoEvents();
-                thread.Join(50);
-            }
-            Application.DoEvents();
+            screen.RunToEnd();
         }
 
         [Fact]

@@ -60,13 +60,7 @@ namespace Tests.ReformaGkhApi
 				setting.OrgInn = Inn;
 				setting.ArchiveYear = year;
 				setting.GetFileData = true;
-				var thread = screen.Start();
-				while (thread.IsAlive)
-				{
-					Application.DoEvents();
-					thread.Join(50);
-				}
-				Application.DoEvents();
+				screen.RunToEnd();
 				return screen.tbLog.Text;
 			}
 		}
