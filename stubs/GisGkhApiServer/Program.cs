@@ -74,6 +74,8 @@ namespace GisGkhApiServer
 		};
 
 		static readonly string charterGuid = Guid.NewGuid().ToString();
+		// Charters placed by importCharterData: house GUID -> charter GUID.
+		static readonly Dictionary<string, string> charters = new Dictionary<string, string>();
 		// The file store: attachment GUID -> content (the meter's certificate, then what is uploaded).
 		static readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>
 		{
@@ -262,10 +264,11 @@ namespace GisGkhApiServer
 					// The houses are managed by the organisation's charter.
 					var fias = element.GetElementsByTagName("FIASHouseGuid", element.NamespaceURI)[0].InnerText;
 					Log("exportCAChData", "FIASHouseGuid=" + fias);
-					if (!houses.ContainsKey(fias)) return new HMS.exportCAChResult { Items = new object[] { NotFound("договоры и уставы дома " + fias) } };
+					string placed;
+					if (!charters.TryGetValue(fias, out placed) && !houses.ContainsKey(fias)) return new HMS.exportCAChResult { Items = new object[] { NotFound("договоры и уставы дома " + fias) } };
 					return new HMS.exportCAChResult { Items = new object[] { new HMS.exportCAChResultType { Item = new HMS.exportCAChResultTypeCharter
 					{
-						CharterStatus = HMS.CharterStatus.Approved, CharterGUID = charterGuid,
+						CharterStatus = HMS.CharterStatus.Approved, CharterGUID = placed ?? charterGuid, CharterVersionGUID = placed ?? charterGuid,
 						ContractObject = new[] { new HMS.exportCAChResultTypeCharterContractObject { FIASHouseGuid = fias } }
 					} } } };
 				}
@@ -315,6 +318,20 @@ namespace GisGkhApiServer
 					List<HMS.exportMeteringDeviceDataResultType> list;
 					if (!devices.TryGetValue(fias, out list) || list.Count == 0) return new HMS.exportMeteringDeviceDataResult { Items = new object[] { NotFound("приборы учета дома " + fias) } };
 					return new HMS.exportMeteringDeviceDataResult { Items = list.ToArray() };
+				}
+				case "importCharterRequest":
+				{
+					// A charter placed for the houses it names is kept and given back by exportCAChData.
+					var placing = element.GetElementsByTagName("PlacingCharter", element.NamespaceURI).OfType<XmlElement>().FirstOrDefault();
+					if (placing == null) throw new NotSupportedException("importCharterData without PlacingCharter");
+					var guid = Guid.NewGuid().ToString();
+					var attachments = placing.GetElementsByTagName("AttachmentCharter", element.NamespaceURI).Count;
+					foreach (var fias in placing.GetElementsByTagName("FIASHouseGuid", element.NamespaceURI).OfType<XmlElement>().Select(e => e.InnerText))
+					{
+						Log("importCharterData", "FIASHouseGuid=" + fias, "AttachmentCharter=" + attachments);
+						charters[fias] = guid;
+					}
+					return new HMS.ImportResult { Items = new object[] { new HMS.ImportResultCommonResult { GUID = guid } } };
 				}
 				case "importHouseUORequest":
 				{

@@ -29,6 +29,7 @@ namespace Tests
             setting.OGRN = ogrn;
             setting.TimeZone = GisGkhExportSetting.TimeZonesEnum.Moscow;
             setting.HouseData = GisGkhExportSetting.OGFActionKind.Export;
+            setting.Charter = GisGkhExportSetting.CharterActionKind.Create;
             setting.ExportLS = true;
             setting.ExportPrUch = true;
             var certificate = new X509Certificate2Collection(GisApiImportTests.Certificate(export.app));
@@ -50,11 +51,21 @@ namespace Tests
             export.app.Scalar("INSERT INTO MKDSERVICEINPUTS (MKD_ID, MKDSERVICEINPUTS_NUMBER, MKDSERVICEINPUTS_MARK, MKDSERVICEINPUTS_DATEON) VALUES (" + mkd + ", 'ПУ-5001', 'СХВ-15', '2021-05-01') RETURNING MKDSERVICEINPUTS_ID");
             export.app.Scalar("INSERT INTO ACCOUNTDATA (ACCOUNTDATA_NUMBER, ACCOUNTDATA_FIAS, ACCOUNTDATA_TOTALSQUARE) VALUES ('500001', '7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d', 48.2) RETURNING ACCOUNTDATA_ID");
 
+            // The charter and the owners' protocol are read from the firm's folders of the house.
+            var folders = new GisGkhFilePathHelperObsolete("5001000001");
+            foreach (var folder in new[] { folders.GetMKDManageCharterPath("г. Город, ул. Новая, 5"), folders.GetMKDOwnersProtocolPath("г. Город, ул. Новая, 5") })
+            {
+                System.IO.Directory.CreateDirectory(folder);
+                System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Устав.txt"), "Устав дома");
+            }
+
             var log = Export(GisApiImportTests.Ogrn);
 
             Assert.False(log.Contains("ОШИБКА"), log);
             var said = new List<string>();
             while (said.LastOrDefault()?.StartsWith("importMeteringDeviceData") != true) said.Add(GisApiImportTests.Said(server));
+            Assert.Equal(2, said.Count(l => l.StartsWith("file PUT Устав.txt -> ")));
+            Assert.Contains("importCharterData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d AttachmentCharter=1", said);
             Assert.Contains("importHouseUOData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d TotalSquare=3456.7 UsedYear=1990 FloorCount=12", said);
             Assert.Contains("importAccountData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d AccountNumber=500001", said);
             Assert.Equal("importMeteringDeviceData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d MeteringDeviceNumber=ПУ-5001 MeteringDeviceStamp=СХВ-15", said.Last());
