@@ -76,6 +76,8 @@ namespace GisGkhApiServer
 		static readonly string charterGuid = Guid.NewGuid().ToString();
 		// Charters placed by importCharterData: house GUID -> charter GUID.
 		static readonly Dictionary<string, string> charters = new Dictionary<string, string>();
+		// Protocols of owners' meetings sent by importVotingProtocol, by house GUID.
+		static readonly Dictionary<string, List<HMS.exportVotingProtocolResultType>> protocols = new Dictionary<string, List<HMS.exportVotingProtocolResultType>>();
 		// The file store: attachment GUID -> content (the meter's certificate, then what is uploaded).
 		static readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>
 		{
@@ -277,7 +279,9 @@ namespace GisGkhApiServer
 				{
 					var fias = element.GetElementsByTagName("FIASHouseGuid", element.NamespaceURI).OfType<XmlElement>().FirstOrDefault()?.InnerText;
 					Log(element.LocalName.Replace("Request", ""), "FIASHouseGuid=" + fias);
-					// No protocols or agreements on common property are held for the houses.
+					List<HMS.exportVotingProtocolResultType> held;
+					if (element.LocalName == "exportVotingProtocolRequest" && protocols.TryGetValue(fias ?? "", out held)) return new HMS.exportVotingProtocolResult { Items = held.ToArray() };
+					// No other protocols or agreements on common property are held for the houses.
 					var error = NotFound((element.LocalName == "exportVotingProtocolRequest" ? "протоколы ОСС дома " : "договоры пользования общим имуществом дома ") + fias);
 					if (element.LocalName == "exportVotingProtocolRequest") return new HMS.exportVotingProtocolResult { Items = new object[] { error } };
 					return new HMS.exportStatusPublicPropertyContractResult { Item = error };
@@ -332,6 +336,18 @@ namespace GisGkhApiServer
 						charters[fias] = guid;
 					}
 					return new HMS.ImportResult { Items = new object[] { new HMS.ImportResultCommonResult { GUID = guid } } };
+				}
+				case "importVotingProtocolRequest":
+				{
+					var protocol = Read<HMS.importVotingProtocolRequest>(element).Protocol;
+					var decisions = protocol.DecisionList ?? new HMS.ProtocolTypeDecisionList[0];
+					Log("importVotingProtocol", "FIASHouseGuid=" + protocol.FIASHouseGuid, "ProtocolNum=" + protocol.ProtocolNum, "ProtocolDate=" + protocol.ProtocolDate.ToString("yyyy-MM-dd"),
+						"Decisions=" + string.Join("|", decisions.Select(d => d.QuestionName + ":" + d.Agree + "/" + d.Against + "/" + d.Abstent + ":" + d.votingResume)));
+					if (!houses.ContainsKey(protocol.FIASHouseGuid)) return new HMS.ImportResult { Items = new object[] { NotFound("дом " + protocol.FIASHouseGuid) } };
+					if (!protocols.ContainsKey(protocol.FIASHouseGuid)) protocols[protocol.FIASHouseGuid] = new List<HMS.exportVotingProtocolResultType>();
+					protocols[protocol.FIASHouseGuid].RemoveAll(p => p.ProtocolNum == protocol.ProtocolNum);
+					protocols[protocol.FIASHouseGuid].Add(new HMS.exportVotingProtocolResultType { ProtocolGUID = Guid.NewGuid().ToString(), ProtocolNum = protocol.ProtocolNum, DecisionList = decisions });
+					return Imported(1);
 				}
 				case "importHouseUORequest":
 				{
