@@ -70,8 +70,12 @@ namespace GisGkhApiServer
 			{ "24", new[] { "Состояние", "Исправный", "Аварийный" } },
 			{ "30", new[] { "Характеристика помещения", "Отдельная квартира", "Комната в коммунальной квартире" } },
 			{ "32", new[] { "Часовая зона (русскоязычное наименование)", "Калининград", "Москва", "Самара" } },
-			{ "95", new[] { "Документ, удостоверяющий личность", "Паспорт гражданина Российской Федерации" } }
+			{ "95", new[] { "Документ, удостоверяющий личность", "Паспорт гражданина Российской Федерации" } },
+			{ "2", new[] { "Вид коммунального ресурса", "Питьевая вода", "Тепловая энергия" } },
+			{ "3", new[] { "Вид коммунальной услуги", "Холодное водоснабжение", "Отопление" } }
 		};
+		// The organisation's own registry 51 (municipal services), as importMunicipalServices sends it.
+		static readonly List<GisGkhApi.NsiService.NsiElementType> municipalServices = new List<GisGkhApi.NsiService.NsiElementType>();
 
 		static readonly string charterGuid = Guid.NewGuid().ToString();
 		// Charters placed by importCharterData: house GUID -> charter GUID.
@@ -231,7 +235,12 @@ namespace GisGkhApiServer
 				{
 					var number = element["RegistryNumber", element.NamespaceURI].InnerText;
 					Log(element.LocalName.Replace("Request", ""), "RegistryNumber=" + number);
-					// The organisation has no registries of its own.
+					if (number == "51" && municipalServices.Count > 0)
+					{
+						var item = new GisGkhApi.NsiService.NsiItemType { NsiElement = municipalServices.ToArray() };
+						if (element.LocalName == "exportDataProviderNsiItemRequest") return new GisGkhApi.NsiService.exportNsiItemResult { Item = item };
+					}
+					// The organisation has no other registries of its own.
 					var error = new GisGkhApi.NsiService.ErrorMessageType { ErrorCode = "INT002012", Description = "Нет объектов для экспорта: справочник поставщика " + number };
 					if (element.LocalName == "exportDataProviderNsiItemRequest") return new GisGkhApi.NsiService.exportNsiItemResult { Item = error };
 					return new GisGkhApi.NsiService.exportNsiPagingItemResult { Item = error };
@@ -348,6 +357,31 @@ namespace GisGkhApiServer
 					protocols[protocol.FIASHouseGuid].RemoveAll(p => p.ProtocolNum == protocol.ProtocolNum);
 					protocols[protocol.FIASHouseGuid].Add(new HMS.exportVotingProtocolResultType { ProtocolGUID = Guid.NewGuid().ToString(), ProtocolNum = protocol.ProtocolNum, DecisionList = decisions });
 					return Imported(1);
+				}
+				case "importMunicipalServicesRequest":
+				{
+					// Each main municipal service becomes (or replaces) an element of the organisation's registry 51.
+					var sent = Read<GisGkhApi.NsiService.importMunicipalServicesRequest>(element).ImportMainMunicipalService ?? new GisGkhApi.NsiService.importMunicipalServicesRequestImportMainMunicipalService[0];
+					foreach (var service in sent)
+					{
+						Log("importMunicipalServices", "MainMunicipalServiceName=" + service.MainMunicipalServiceName, "MunicipalServiceRef=" + service.MunicipalServiceRef?.Name, "OKEI=" + service.OKEI,
+							"MunicipalResourceRef=" + string.Join("|", (service.MunicipalResourceRef ?? new GisGkhApi.NsiService.nsiRef[0]).Select(r => r.Name)));
+						municipalServices.RemoveAll(e => e.GUID == service.ElementGuid || ((GisGkhApi.NsiService.NsiElementStringFieldType)e.NsiElementField[0]).Value == service.MainMunicipalServiceName);
+						var fields = new List<GisGkhApi.NsiService.NsiElementFieldType>
+						{
+							new GisGkhApi.NsiService.NsiElementStringFieldType { Name = "Главная коммунальная услуга", Value = service.MainMunicipalServiceName },
+							new GisGkhApi.NsiService.NsiElementNsiRefFieldType { Name = "Вид коммунальной услуги", NsiRef = new GisGkhApi.NsiService.NsiElementNsiRefFieldTypeNsiRef { NsiItemRegistryNumber = "3", Ref = service.MunicipalServiceRef } },
+							new GisGkhApi.NsiService.NsiElementNsiRefFieldType { Name = "Единица измерения", NsiRef = new GisGkhApi.NsiService.NsiElementNsiRefFieldTypeNsiRef { Ref = new GisGkhApi.NsiService.nsiRef { Code = service.OKEI } } },
+							new GisGkhApi.NsiService.NsiElementStringFieldType { Name = "Порядок сортировки", Value = service.Item as string }
+						};
+						fields.AddRange((service.MunicipalResourceRef ?? new GisGkhApi.NsiService.nsiRef[0]).Select(r => new GisGkhApi.NsiService.NsiElementNsiRefFieldType { Name = "Коммунальный ресурс", NsiRef = new GisGkhApi.NsiService.NsiElementNsiRefFieldTypeNsiRef { NsiItemRegistryNumber = "2", Ref = r } }));
+						municipalServices.Add(new GisGkhApi.NsiService.NsiElementType
+						{
+							GUID = string.IsNullOrEmpty(service.ElementGuid) ? Guid.NewGuid().ToString() : service.ElementGuid, Code = (municipalServices.Count + 1).ToString(), IsActual = true,
+							Items = new[] { DateTime.Now }, NsiElementField = fields.ToArray()
+						});
+					}
+					return new GisGkhApi.NsiService.ImportResult();
 				}
 				case "importHouseUORequest":
 				{

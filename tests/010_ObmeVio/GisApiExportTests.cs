@@ -33,6 +33,7 @@ namespace Tests
             setting.ExportLS = true;
             setting.ExportPrUch = true;
             setting.ExportProt = true;
+            setting.ExportKomUsl = true;
             var certificate = new X509Certificate2Collection(GisApiImportTests.Certificate(export.app));
             var dbInfo = new FbDBInfo();
 
@@ -52,6 +53,9 @@ namespace Tests
             export.app.Scalar("INSERT INTO MKDSERVICEINPUTS (MKD_ID, MKDSERVICEINPUTS_NUMBER, MKDSERVICEINPUTS_MARK, MKDSERVICEINPUTS_DATEON) VALUES (" + mkd + ", 'ПУ-5001', 'СХВ-15', '2021-05-01') RETURNING MKDSERVICEINPUTS_ID");
             long protocol = Convert.ToInt64(export.app.Scalar("INSERT INTO VOTINGPROTOKOL (MKD_ID, VOTINGPROTOKOL_NUMBER, VOTINGPROTOKOL_DATE) VALUES (" + mkd + ", '7', '2022-03-15') RETURNING VOTINGPROTOKOL_ID"));
             export.app.Scalar("INSERT INTO VOTINGPROTOKOLRES (VOTINGPROTOKOL_ID, VOTINGPROTOKOLRES_QUESTION, VOTINGPROTOKOLRES_RESULT, VOTINGPROTOKOLRES_VOICET, VOTINGPROTOKOLRES_VOICEF, VOTINGPROTOKOLRES_VOICEN) VALUES (" + protocol + ", 'Выбор совета дома', 'Решение принято', 40, 5, 3) RETURNING VOTINGPROTOKOLRES_ID");
+            export.app.Scalar("INSERT INTO OKEI (OKEI_CODE, OKEI_NAME) VALUES ('113', 'Кубический метр') RETURNING OKEI_ID");
+            long service = Convert.ToInt64(export.app.Scalar("INSERT INTO MKDSERVICESTYPE (MKDSERVICESTYPE_NAME, MKDSERVICESTYPE_ISACTUAL, MKDSERVICESTYPE_SERVICES, MKDSERVICESTYPE_OKEI, MKDSERVICESTYPE_ORDER) VALUES ('Холодная вода', 'Да', 'Холодное водоснабжение', 'Кубический метр', '1') RETURNING MKDSERVICESTYPE_ID"));
+            export.app.Scalar("INSERT INTO MKDSERVICESRESOURCE (MKDSERVICESTYPE_ID, MKDSERVICESTYPE_RESOURCE) VALUES (" + service + ", 'Питьевая вода') RETURNING MKDSERVICESRESOURCE_ID");
             export.app.Scalar("INSERT INTO ACCOUNTDATA (ACCOUNTDATA_NUMBER, ACCOUNTDATA_FIAS, ACCOUNTDATA_TOTALSQUARE) VALUES ('500001', '7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d', 48.2) RETURNING ACCOUNTDATA_ID");
 
             // The charter and the owners' protocol are read from the firm's folders of the house.
@@ -66,13 +70,16 @@ namespace Tests
 
             Assert.False(log.Contains("ОШИБКА"), log);
             var said = new List<string>();
-            while (said.LastOrDefault()?.StartsWith("importVotingProtocol") != true) said.Add(GisApiImportTests.Said(server));
+            while (said.LastOrDefault()?.StartsWith("importMunicipalServices") != true) said.Add(GisApiImportTests.Said(server));
             Assert.Equal(2, said.Count(l => l.StartsWith("file PUT Устав.txt -> ")));
             Assert.Contains("importCharterData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d AttachmentCharter=1", said);
             Assert.Contains("importHouseUOData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d TotalSquare=3456.7 UsedYear=1990 FloorCount=12", said);
             Assert.Contains("importAccountData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d AccountNumber=500001", said);
             Assert.Contains("importMeteringDeviceData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d MeteringDeviceNumber=ПУ-5001 MeteringDeviceStamp=СХВ-15", said);
-            Assert.Equal("importVotingProtocol FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d ProtocolNum=7 ProtocolDate=2022-03-15 Decisions=Выбор совета дома:40/5/3:M", said.Last());
+            Assert.Contains("importVotingProtocol FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d ProtocolNum=7 ProtocolDate=2022-03-15 Decisions=Выбор совета дома:40/5/3:M", said);
+            // Registry 51 given back by the service is written over the database's services.
+            Assert.Equal("Холодное водоснабжение", export.app.Scalar("SELECT MKDSERVICESTYPE_SERVICES FROM MKDSERVICESTYPE WHERE MKDSERVICESTYPE_ID <> " + service + " AND MKDSERVICESTYPE_NAME = 'Холодная вода'"));
+            Assert.Equal("importMunicipalServices MainMunicipalServiceName=Холодная вода MunicipalServiceRef=Холодное водоснабжение OKEI=113 MunicipalResourceRef=Питьевая вода", said.Last());
         }
 
         [Fact]

@@ -28,15 +28,17 @@ namespace GisGkhApi.NsiService {
     public partial class ImportResult {
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-base/")]
-    public partial class NsiElementBooleanFieldType {
+    public partial class NsiElementBooleanFieldType : NsiElementFieldType {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public bool Value { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-base/")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(NsiElementBooleanFieldType))][System.Xml.Serialization.XmlIncludeAttribute(typeof(NsiElementNsiRefFieldType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(NsiElementOkeiRefFieldType))][System.Xml.Serialization.XmlIncludeAttribute(typeof(NsiElementStringFieldType))]
     public partial class NsiElementFieldType {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string Name { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-base/")]
-    public partial class NsiElementNsiRefFieldType {
+    public partial class NsiElementNsiRefFieldType : NsiElementFieldType {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public NsiElementNsiRefFieldTypeNsiRef NsiRef { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi/")]
@@ -45,11 +47,11 @@ namespace GisGkhApi.NsiService {
         [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string NsiItemRegistryNumber { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-base/")]
-    public partial class NsiElementOkeiRefFieldType {
+    public partial class NsiElementOkeiRefFieldType : NsiElementFieldType {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string Code { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-base/")]
-    public partial class NsiElementStringFieldType {
+    public partial class NsiElementStringFieldType : NsiElementFieldType {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string Value { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-base/")]
@@ -230,6 +232,8 @@ namespace GisGkhApi.NsiService {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-base/")]
     public partial class nsiRef {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string Code { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string GUID { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)] public string Name { get; set; }
     }
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/nsi-service/", ConfigurationName="NsiService.NsiPortsType")]
     public interface NsiPortsType {

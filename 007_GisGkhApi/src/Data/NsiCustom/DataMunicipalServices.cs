@@ -65,7 +65,7 @@ namespace GisGkhApi.Data.NsiCustom
 
             foreach (var munService in DataFromDB)
             {
-                if (DataFromApi.Any(p => p.ServiceName == munService.ServiceName))
+                if (DataFromApi?.Any(p => p.ServiceName == munService.ServiceName) == true)
                 {
                     var element = DataFromApi.Where(p => p.ServiceName == munService.ServiceName && p.IsActual).SingleOrDefault();
                     var elementForRecover = DataFromApi.Where(p => p.ServiceName == munService.ServiceName).OrderByDescending(p => p.ModifiedDate).FirstOrDefault();
