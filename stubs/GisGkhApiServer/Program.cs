@@ -1,6 +1,7 @@
 // Stand-in for the GIS GKH SOAP API (the real service can't be had here): SOAP 1.1 over HTTP on 127.0.0.1 at the
 // service paths of 007's ServiceHelper, answering the operations that the import "АПИ ГИС ЖКХ" (009 Form_gis_api)
-// sends and those of the export "ГИС ЖКХ (АПИ)" (010 ExportGisGkhApiInThread) for NSI, houses, accounts and meters,
+// sends and those of the export "ГИС ЖКХ (АПИ)" (010 ExportGisGkhApiInThread) for NSI, houses, accounts, meters,
+// the placing of a charter, owners' meeting protocols and the organisation's municipal services (registry 51),
 // with the file store (PUT/GET) and the FIAS address lookup (/fias.php?fiasaddrtxt=<guid>). Requests and answers are read and written with 007's own proxy
 // types. Answers follow from the request and this stand-in's small data: one organisation, two houses with
 // their accounts and a metering device, a few NSI registries. What an import operation sends is kept and given
