@@ -59,14 +59,7 @@ namespace GisGkhHttp.Helpers
         public string GetFullUri(string uri)
         {
             if (!Uri.IsWellFormedUriString(uri, UriKind.Absolute)) uri = Host.TrimEnd('/') + (uri.StartsWith("/") ? uri : "/" + uri);
-            if (!File.Exists("request_hosts.ini")) return uri;
-            foreach (string line in File.ReadAllLines("request_hosts.ini", Encoding.UTF8))
-            {
-                int i = line.IndexOf('=');
-                if (i > 0 && uri.StartsWith(line.Substring(0, i).Trim(), StringComparison.OrdinalIgnoreCase))
-                    return line.Substring(i + 1).Trim() + uri.Substring(line.Substring(0, i).Trim().Length);
-            }
-            return uri;
+            return FenveVik.Helpers.RequestHosts.Map(uri);
         }
 
         /// <summary>

@@ -126,16 +126,6 @@ namespace GkhImport.ImportCore
             return Uri.UnescapeDataString(Path.GetFileName(new Uri(MapUrl(url)).AbsolutePath));
         }
 
-        static string MapUrl(string url)
-        {
-            if (!File.Exists("request_hosts.ini")) return url;
-            foreach (var line in File.ReadAllLines("request_hosts.ini", Encoding.UTF8))
-            {
-                int i = line.IndexOf('=');
-                if (i > 0 && url.StartsWith(line.Substring(0, i).Trim(), StringComparison.OrdinalIgnoreCase))
-                    return line.Substring(i + 1).Trim() + url.Substring(line.Substring(0, i).Trim().Length);
-            }
-            return url;
-        }
+        static string MapUrl(string url) => FenveVik.Helpers.RequestHosts.Map(url);
     }
 }
