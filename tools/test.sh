@@ -9,7 +9,9 @@ dotnet build ObmeVio.slnx -v q -clp:ErrorsOnly
 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build \
   --filter "FullyQualifiedName~LicenseServiceClientTests|FullyQualifiedName~GisGkhApiServiceHelperTests"
 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build \
-  --filter "FullyQualifiedName!~LicenseServiceClientTests&FullyQualifiedName!~GisGkhApiServiceHelperTests&FullyQualifiedName!~LicenceServerCheckTests&FullyQualifiedName!~FeedBackEMailTests"
+  --filter "FullyQualifiedName!~LicenseServiceClientTests&FullyQualifiedName!~GisGkhApiServiceHelperTests&FullyQualifiedName!~LicenceServerCheckTests&FullyQualifiedName!~FeedBackEMailTests&FullyQualifiedName!~WebInsTests&FullyQualifiedName!~Reforma882SiteTests"
+# The browser runs read their Chrome arguments (headless, no sandbox for root) from the test config: in a process of their own.
+xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build --filter "FullyQualifiedName~WebInsTests|FullyQualifiedName~Reforma882SiteTests"
 # Once the licence client has read its endpoint, a Firebird connection empties later config reads under Mono: the
 # licence check through the program's own code and the feedback e-mail (SMTP server from the test config) run alone.
 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build --filter "FullyQualifiedName~LicenceServerCheckTests"
