@@ -23,7 +23,7 @@ using NSIC = GisGkhApi.NsiCommonService;
 
 namespace GisGkhApiServer
 {
-	public static class Program
+	public static partial class Program
 	{
 		class House
 		{
