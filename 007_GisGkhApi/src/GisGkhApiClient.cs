@@ -941,6 +941,8 @@ namespace GisGkhApi
 
 			var profile = new ProfileDataHelper(this);
 			var helper = new GisGkhFilePathHelperObsolete(profile.GetManageFirmInn());
+			// The local payment documents are replaced by those of all the houses read below.
+			set.ClearTables("PAYMENTDOC", "PAYMENTDOCSERVICES");
 			for (int i = 0, len = MKDList.Length; i < len; i++)
 			{
 				var MKD_ID = (long)MKDList[i].MKD_ID;
@@ -974,6 +976,9 @@ namespace GisGkhApi
 
 			var profile = new ProfileDataHelper(this);
 			var helper = new GisGkhFilePathHelperObsolete(profile.GetManageFirmInn());
+			// The local payments are replaced by those of all the houses read below. ACKNOWLEDGMENT
+			// comes first because its rows point at PAYMENTNOTIFICATIONS by id.
+			set.ClearTables("ACKNOWLEDGMENT", "PAYMENTNOTIFICATIONS");
 			for (int i = 0, len = MKDList.Length; i < len; i++)
 			{
 				var MKD_ID = (long)MKDList[i].MKD_ID;

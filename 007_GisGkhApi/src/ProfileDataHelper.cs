@@ -2015,10 +2015,6 @@ namespace GisGkhApi
 
         public void ExportPaymentDocumentData(int Month, Int16 Year)
         {
-            // The local payment tables are cleared before reading. An early return on INT002012
-            // therefore leaves them empty and unsaved.
-            this.set.ClearTables("PAYMENTDOC", "PAYMENTDOCSERVICES");
-
             Int64 MKD_ID = this.Get<Int64>("HOME.HOME_ID");
             var rowHome = set.GetRow("HOME", "HOME_ID", MKD_ID);
             var rowMKD = set.GetRow("MKD", "HOME_ID", MKD_ID);
@@ -2158,8 +2154,8 @@ namespace GisGkhApi
 
         private string GetNsiItemValueByCode(string Code)
         {
-            // A code is looked up across registries 1, 51 and 50 together. Single throws if that
-            // code is absent or is active in more than one of them.
+            // A code is looked up across registries 1, 51 and 50 together, those the organisation
+            // has. Single throws if that code is absent or is active in more than one of them.
             var NsiNumbers = new[] { "1", "51", "50" };
 
             var nsiRows = new List<DBRow>();
@@ -2169,7 +2165,7 @@ namespace GisGkhApi
             }
             
             var nsiItemRows = new List<DBRow>();
-            foreach (var nsi in nsiRows)
+            foreach (var nsi in nsiRows.Where(n => n != null))
             {
                 nsiItemRows.AddRange(set.GetRows("NSIITEM", "NSI_ID", nsi["NSI_ID"]));
             }

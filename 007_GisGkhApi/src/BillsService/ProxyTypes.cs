@@ -2,7 +2,7 @@
 namespace GisGkhApi.BillsService {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class AcknowledgmentRequestInfoType {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("PaymentDocumentAck", typeof(AcknowledgmentRequestInfoTypePaymentDocumentAck), Order=0)] public object Item { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class AcknowledgmentRequestInfoTypePaymentDocumentAck {
@@ -17,6 +17,12 @@ namespace GisGkhApi.BillsService {
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class DebtType {
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
+    public partial class ErrorMessageType {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string Description { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string ErrorCode { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)] public string StackTrace { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
     public partial class Fault {
@@ -51,7 +57,7 @@ namespace GisGkhApi.BillsService {
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class PaymentDocumentTypeChargeInfo {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("AdditionalService", typeof(PDServiceChargeTypeAdditionalService), Order=0)][System.Xml.Serialization.XmlElementAttribute("HousingService", typeof(PDServiceChargeTypeHousingService), Order=0)][System.Xml.Serialization.XmlElementAttribute("MunicipalService", typeof(PDServiceChargeTypeMunicipalService), Order=0)] public object Item { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class PaymentDocumentTypeInsuranceConsumptionVolume {
@@ -89,7 +95,7 @@ namespace GisGkhApi.BillsService {
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class exportNotificationsOfOrderExecutionRequestSupplierIDs {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Year", typeof(short), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("Month", typeof(int), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("FIASHouseGuid", typeof(string), Order=0)][System.Xml.Serialization.XmlElementAttribute("AccountNumber", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/account-base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("PaymentDocumentNumber", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/bills-base/", Order=0)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")] public object[] Items { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public GisGkhApi.BillsService.ItemsChoiceType4[] ItemsElementName { get; set; }
     }
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
@@ -100,7 +106,7 @@ namespace GisGkhApi.BillsService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/", IsNullable=false)]
     public partial class exportNotificationsOfOrderExecutionResult {
-        [System.Xml.Serialization.XmlElementAttribute("ExportNotificationsOfOrderExecutionResult", typeof(exportNotificationsOfOrderExecutionResultType), Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("ExportNotificationsOfOrderExecutionResult", typeof(exportNotificationsOfOrderExecutionResultType), Order=0)] public object[] Items { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class exportNotificationsOfOrderExecutionResultType {
@@ -124,24 +130,25 @@ namespace GisGkhApi.BillsService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/", IsNullable=false)]
     public partial class exportPaymentDocumentRequest : BaseType {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Year", typeof(short), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("Month", typeof(int), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("FIASHouseGuid", typeof(string), Order=0)][System.Xml.Serialization.XmlElementAttribute("AccountNumber", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/account-base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("PaymentDocumentNumber", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/bills-base/", Order=0)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")] public object[] Items { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public GisGkhApi.BillsService.ItemsChoiceType3[] ItemsElementName { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/", IsNullable=false)]
     public partial class exportPaymentDocumentResult {
-        [System.Xml.Serialization.XmlElementAttribute("ExportPaymentDocumentResult", typeof(exportPaymentDocumentResultType), Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("ExportPaymentDocumentResult", typeof(exportPaymentDocumentResultType), Order=0)] public object[] Items { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class exportPaymentDocumentResultType {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("PaymentDocument", typeof(exportPaymentDocumentResultTypePaymentDocument), Order=0)] public object Item { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class exportPaymentDocumentResultTypePaymentDocument {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public decimal AdvanceBllingPeriod { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=1)] public decimal DebtPreviousPeriods { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Expose", typeof(bool), Order=2)][System.Xml.Serialization.XmlElementAttribute("Withdraw", typeof(bool), Order=2)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")] public bool Item { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public ItemChoiceType ItemElementName { get; set; }
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ChargeInfo", typeof(PaymentDocumentTypeChargeInfo), Order=3)] public object[] Items { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=4)] public string PaymentDocumentID { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=5)] public string PaymentDocumentNumber { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=6)] public PaymentInformationExportType PaymentInformation { get; set; }

@@ -114,10 +114,6 @@ namespace GisGkhApi.Data
                 return;
             }
 
-            // The saved set replaces the table contents. ACKNOWLEDGMENT comes first because its
-            // rows point at PAYMENTNOTIFICATIONS by id.
-            Set.ClearTables(new string[]{"ACKNOWLEDGMENT", "PAYMENTNOTIFICATIONS" });
-
             foreach (var dataNotification in listDataNotification)
             {
                 var rowNotification = Set.NewRow("PAYMENTNOTIFICATIONS", true);
