@@ -73,6 +73,7 @@ namespace GisGkhApiServer
 			{ "32", new[] { "Часовая зона (русскоязычное наименование)", "Калининград", "Москва", "Самара" } },
 			{ "95", new[] { "Документ, удостоверяющий личность", "Паспорт гражданина Российской Федерации" } },
 			{ "2", new[] { "Вид коммунального ресурса", "Питьевая вода", "Тепловая энергия" } },
+			{ "50", new[] { "Вид жилищной  услуги", "Содержание жилого помещения", "Текущий ремонт жилого помещения" } },
 			{ "3", new[] { "Вид коммунальной услуги", "Холодное водоснабжение", "Отопление" } }
 		};
 		// The organisation's own registry 51 (municipal services), as importMunicipalServices sends it.
@@ -333,6 +334,10 @@ namespace GisGkhApiServer
 					if (!devices.TryGetValue(fias, out list) || list.Count == 0) return new HMS.exportMeteringDeviceDataResult { Items = new object[] { NotFound("приборы учета дома " + fias) } };
 					return new HMS.exportMeteringDeviceDataResult { Items = list.ToArray() };
 				}
+				case "exportPaymentDocumentRequest":
+					return ExportPaymentDocuments(element);
+				case "exportNotificationsOfOrderExecutionRequest":
+					return ExportPaymentNotifications(element);
 				case "importCharterRequest":
 				{
 					// A charter placed for the houses it names is kept and given back by exportCAChData.

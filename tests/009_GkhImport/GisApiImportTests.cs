@@ -70,6 +70,8 @@ namespace Tests.GkhImport009
                     if (setting.WorkPlan) form.Client.ExportWorkPlans();
                     if (setting.PU) form.Client.ExportMeteringDevices(setting.DownloadFiles);
                     if (setting.DOI) form.Client.ExportPublicPropertyContracts(setting.DownloadFiles, setting.INN);
+                    if (setting.PaymentDocuments) form.Client.ExportPaymentDocuments(setting.Month, setting.Year);
+                    if (setting.Notifications) form.Client.ExportPaymentNotifications(setting.Month, setting.Year);
                 }
             }
             finally { ImportRun.CloseDatabase(); }
@@ -80,6 +82,10 @@ namespace Tests.GkhImport009
         public void HousesAccountsAndDevicesAreWrittenToDatabase()
         {
             var setting = new Setting_gis_api { OGRN = Ogrn, INN = "5001000001", TimeZone = FenveVik.Export.GisGkhExportSetting.TimeZonesEnum.Moscow };
+            // The payment documents of March 2024 and the payments made on them.
+            setting.PaymentDocuments = setting.Notifications = true;
+            setting.Month = 3;
+            setting.Year = 2024;
 
             var log = Import(setting);
 
@@ -93,6 +99,12 @@ namespace Tests.GkhImport009
             Directory.Delete(files, true);
             Assert.Equal("Акт ввода в эксплуатацию прибора учета ПУ-1001", certificateText);
             Assert.Equal("СГВ-15", app.Scalar("SELECT D.MKDSERVICEINPUTS_MARK FROM MKDSERVICEINPUTS D JOIN MKD M ON M.MKD_ID = D.MKD_ID JOIN HOME H ON H.HOME_ID = M.HOME_ID WHERE D.MKDSERVICEINPUTS_NUMBER = 'ПУ-1001' AND H.HOME_FIAS = '" + Fias1 + "'"));
+            // Account 100001 (52.3 m2): 30.50 and 5.20 a m2 for the two housing services, paid on 10 April.
+            Assert.Equal("Выставлен", app.Scalar("SELECT PAYMENTDOC_STATE FROM PAYMENTDOC WHERE ACCOUNTDATA_NUMBER = '100001' AND PAYMENTDOC_NUMBER = '100001-202403' AND PAYMENTDOC_MONTH = 3 AND PAYMENTDOC_YEAR = 2024"));
+            Assert.Equal(1595.15, Convert.ToDouble(app.Scalar("SELECT PAYMENTDOC_TOTALPAY FROM PAYMENTDOCSERVICES WHERE PAYMENTDOC_NUMBER = '100001-202403' AND MKDSERVICESTYPE_NAME = 'Содержание жилого помещения'")));
+            Assert.Equal(1867.11, Convert.ToDouble(app.Scalar("SELECT PAYMENTNOTIFICATION_SUMM FROM PAYMENTNOTIFICATIONS WHERE PAYMENTNOTIFICATION_DOCNUMBER = '100001-202403' AND PAYMENTNOTIFICATION_DATE = '2024-04-10'")));
+            Assert.Equal(271.96, Convert.ToDouble(app.Scalar("SELECT A.ACKNOWLEDGMENT_SUMM FROM ACKNOWLEDGMENT A JOIN PAYMENTNOTIFICATIONS N ON N.PAYMENTNOTIFICATION_ID = A.PAYMENTNOTIFICATION_ID WHERE N.PAYMENTNOTIFICATION_DOCNUMBER = '100001-202403' AND A.ACKNOWLEDGMENT_SERVICENAME = 'Текущий ремонт жилого помещения'")));
+            Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM PAYMENTDOC WHERE PAYMENTDOC_NUMBER IN ('100001-202403', '200001-202403')")));
         }
 
         public void Dispose()
