@@ -254,8 +254,9 @@ internal static class UpdateCore {
 			ctrl.Invoke(action);
 		} else {
 			action();
+			// Only the window's own thread pumps its messages: Mono's message loop is not safe for several threads at once.
+			Application.DoEvents();
 		}
-		Application.DoEvents();
 	}
 	
 	/// <summary>
