@@ -73,6 +73,7 @@ namespace GisGkhApiServer
 			{ "32", new[] { "Часовая зона (русскоязычное наименование)", "Калининград", "Москва", "Самара" } },
 			{ "95", new[] { "Документ, удостоверяющий личность", "Паспорт гражданина Российской Федерации" } },
 			{ "2", new[] { "Вид коммунального ресурса", "Питьевая вода", "Тепловая энергия" } },
+			{ "50", new[] { "Вид жилищной  услуги", "Содержание жилого помещения" } },
 			{ "3", new[] { "Вид коммунальной услуги", "Холодное водоснабжение", "Отопление" } }
 		};
 		// The organisation's own registry 51 (municipal services), as importMunicipalServices sends it.
@@ -281,6 +282,7 @@ namespace GisGkhApiServer
 					return new HMS.exportCAChResult { Items = new object[] { new HMS.exportCAChResultType { Item = new HMS.exportCAChResultTypeCharter
 					{
 						CharterStatus = HMS.CharterStatus.Approved, CharterGUID = placed ?? charterGuid, CharterVersionGUID = placed ?? charterGuid,
+						AttachmentCharter = HeldCharter(fias).AttachmentCharter, MeetingProtocol = HeldProtocol(fias),
 						ContractObject = new[] { new HMS.exportCAChResultTypeCharterContractObject { FIASHouseGuid = fias } }
 					} } } };
 				}
@@ -337,13 +339,14 @@ namespace GisGkhApiServer
 				{
 					// A charter placed for the houses it names is kept and given back by exportCAChData.
 					var placing = element.GetElementsByTagName("PlacingCharter", element.NamespaceURI).OfType<XmlElement>().FirstOrDefault();
-					if (placing == null) throw new NotSupportedException("importCharterData without PlacingCharter");
+					if (placing == null) return EditCharter(element);
 					var guid = Guid.NewGuid().ToString();
 					var attachments = placing.GetElementsByTagName("AttachmentCharter", element.NamespaceURI).Count;
 					foreach (var fias in placing.GetElementsByTagName("FIASHouseGuid", element.NamespaceURI).OfType<XmlElement>().Select(e => e.InnerText))
 					{
 						Log("importCharterData", "FIASHouseGuid=" + fias, "AttachmentCharter=" + attachments);
 						charters[fias] = guid;
+						charterDocuments[fias] = Charter(placing);
 					}
 					return new HMS.ImportResult { Items = new object[] { new HMS.ImportResultCommonResult { GUID = guid } } };
 				}
@@ -426,6 +429,11 @@ namespace GisGkhApiServer
 					}
 					return Imported(sent.MeteringDevice.Length);
 				}
+				case "importPaymentDocumentRequest": return ImportPaymentDocuments(element);
+				case "exportPaymentDocumentRequest": return ExportPaymentDocuments(element);
+				case "importSupplierNotificationsOfOrderExecutionRequest": return ImportNotifications(element);
+				case "exportNotificationsOfOrderExecutionRequest": return ExportNotifications(element);
+				case "importAcknowledgmentRequest": return ImportAcknowledgments(element);
 			}
 			throw new NotSupportedException("operation " + element.LocalName + " at " + path);
 		}

@@ -34,6 +34,8 @@ namespace Tests
             setting.ExportPrUch = true;
             setting.ExportProt = true;
             setting.ExportKomUsl = true;
+            setting.ExportNach = true;
+            setting.ExportOpl = true;
             var certificate = new X509Certificate2Collection(GisApiImportTests.Certificate(export.app));
             var dbInfo = new FbDBInfo();
 
@@ -56,7 +58,15 @@ namespace Tests
             export.app.Scalar("INSERT INTO OKEI (OKEI_CODE, OKEI_NAME) VALUES ('113', 'Кубический метр') RETURNING OKEI_ID");
             long service = Convert.ToInt64(export.app.Scalar("INSERT INTO MKDSERVICESTYPE (MKDSERVICESTYPE_NAME, MKDSERVICESTYPE_ISACTUAL, MKDSERVICESTYPE_SERVICES, MKDSERVICESTYPE_OKEI, MKDSERVICESTYPE_ORDER) VALUES ('Холодная вода', 'Да', 'Холодное водоснабжение', 'Кубический метр', '1') RETURNING MKDSERVICESTYPE_ID"));
             export.app.Scalar("INSERT INTO MKDSERVICESRESOURCE (MKDSERVICESTYPE_ID, MKDSERVICESTYPE_RESOURCE) VALUES (" + service + ", 'Питьевая вода') RETURNING MKDSERVICESRESOURCE_ID");
-            export.app.Scalar("INSERT INTO ACCOUNTDATA (ACCOUNTDATA_NUMBER, ACCOUNTDATA_FIAS, ACCOUNTDATA_TOTALSQUARE) VALUES ('500001', '7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d', 48.2) RETURNING ACCOUNTDATA_ID");
+            long account = Convert.ToInt64(export.app.Scalar("INSERT INTO ACCOUNTDATA (ACCOUNTDATA_NUMBER, ACCOUNTDATA_FIAS, ACCOUNTDATA_TOTALSQUARE) VALUES ('500001', '7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d', 48.2) RETURNING ACCOUNTDATA_ID"));
+            // The account's payment document for May 2024 (housing upkeep), its payment and the payment's share of the service.
+            long entrance = Convert.ToInt64(export.app.Scalar("INSERT INTO ENTRANCEMKD (MKD_ID, ENTRANCEMKD_NUM) VALUES (" + mkd + ", '1') RETURNING ENTRANCEMKD_ID"));
+            long premises = Convert.ToInt64(export.app.Scalar("INSERT INTO PREMISES (MKD_ID, ENTRANCEMKD_ID, PREMISES_PREMISESNUM, PREMISES_TOTALAREA) VALUES (" + mkd + ", " + entrance + ", '12', 48.2) RETURNING PREMISES_ID"));
+            export.app.Scalar("INSERT INTO ACCOUNTTOPREMISES (ACCOUNTDATA_ID, PREMISES_ID) VALUES (" + account + ", " + premises + ") RETURNING ACCOUNTTOPREMISES_ID");
+            export.app.Scalar("INSERT INTO PAYMENTDOC (ACCOUNTDATA_NUMBER, PAYMENTDOC_NUMBER, PAYMENTDOC_MONTH, PAYMENTDOC_YEAR, PAYMENTDOC_STATE, PAYMENTRECEIVER_BIK, PAYMENTRECEIVER_ACCOUNT) VALUES ('500001', 'ПД-500001-05', 5, 2024, 'Выставлен', '044525225', '40702810900000000001') RETURNING PAYMENTDOC_ID");
+            export.app.Scalar("INSERT INTO PAYMENTDOCSERVICES (PAYMENTDOC_NUMBER, PAYMENTDOC_TYPE, MKDSERVICESTYPE_NAME, PAYMENTDOC_RATE, PAYMENTDOC_TOTALPAY, PAYMENTDOC_ACCOUNTTOTAL) VALUES ('ПД-500001-05', 1, 'Содержание жилого помещения', '25', 1205, 1205) RETURNING PAYMENTDOCSERVICES_ID");
+            long payment = Convert.ToInt64(export.app.Scalar("INSERT INTO PAYMENTNOTIFICATIONS (PAYMENTNOTIFICATION_DOCNUMBER, PAYMENTNOTIFICATION_DATE, PAYMENTNOTIFICATION_MONTH, PAYMENTNOTIFICATION_YEAR, PAYMENTNOTIFICATION_SUMM) VALUES ('ПД-500001-05', '2024-06-10', '5', 2024, 1205) RETURNING PAYMENTNOTIFICATION_ID"));
+            export.app.Scalar("INSERT INTO ACKNOWLEDGMENT (PAYMENTNOTIFICATION_ID, ACKNOWLEDGMENT_SERVICENAME, ACKNOWLEDGMENT_SUMM) VALUES (" + payment + ", 'Содержание жилого помещения', 12.05) RETURNING ACKNOWLEDGMENT_ID");
 
             // The charter and the owners' protocol are read from the firm's folders of the house.
             var folders = new GisGkhFilePathHelperObsolete("5001000001");
@@ -71,12 +81,20 @@ namespace Tests
             Assert.False(log.Contains("ОШИБКА"), log);
             var said = new List<string>();
             while (said.LastOrDefault()?.StartsWith("importMunicipalServices") != true) said.Add(GisApiImportTests.Said(server));
-            Assert.Equal(2, said.Count(l => l.StartsWith("file PUT Устав.txt -> ")));
+            // Placed with the charter, then uploaded again with the charter's services before the payment documents.
+            Assert.Equal(4, said.Count(l => l.StartsWith("file PUT Устав.txt -> ")));
             Assert.Contains("importCharterData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d AttachmentCharter=1", said);
             Assert.Contains("importHouseUOData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d TotalSquare=3456.7 UsedYear=1990 FloorCount=12", said);
             Assert.Contains("importAccountData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d AccountNumber=500001", said);
             Assert.Contains("importMeteringDeviceData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d MeteringDeviceNumber=ПУ-5001 MeteringDeviceStamp=СХВ-15", said);
             Assert.Contains("importVotingProtocol FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d ProtocolNum=7 ProtocolDate=2022-03-15 Decisions=Выбор совета дома:40/5/3:M", said);
+            Assert.Contains("importPaymentDocumentData FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d AccountNumber=500001 PaymentDocumentNumber=ПД-500001-05 Period=5.2024 Expose BankBIK=044525225 Charges=Содержание жилого помещения:1205", said);
+            // The payment is sent for the document the service placed, and its share of the service acknowledged for the notification the service answered.
+            var notification = said.Single(l => l.StartsWith("importSupplierNotificationsOfOrderExecution(async) "));
+            Assert.EndsWith(" Amount=1205 OrderDate=2024-06-10 OrderPeriod=5.2024", notification);
+            var acknowledgment = said.Single(l => l.StartsWith("importAcknowledgment "));
+            Assert.Contains(notification.Split(' ')[1], acknowledgment);
+            Assert.EndsWith(" Service=00000032-0000-0000-0000-000000000000 Amount=1205.00", acknowledgment);
             // Registry 51 given back by the service is written over the database's services.
             Assert.Equal("Холодное водоснабжение", export.app.Scalar("SELECT MKDSERVICESTYPE_SERVICES FROM MKDSERVICESTYPE WHERE MKDSERVICESTYPE_ID <> " + service + " AND MKDSERVICESTYPE_NAME = 'Холодная вода'"));
             Assert.Equal("importMunicipalServices MainMunicipalServiceName=Холодная вода MunicipalServiceRef=Холодное водоснабжение OKEI=113 MunicipalResourceRef=Питьевая вода", said.Last());

@@ -29,6 +29,18 @@ namespace GisGkhApi.BillsService {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/", IsNullable=false)]
     public partial class ImportResult {
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Order=0)][System.Xml.Serialization.XmlElementAttribute("CommonResult", typeof(ImportResultCommonResult), Order=0)] public object[] Items { get; set; }
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
+    public partial class ImportResultCommonResult {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string GUID { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string TransportGUID { get; set; }
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
+    public partial class ErrorMessageType {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string ErrorCode { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string Description { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)] public string StackTrace { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class NotificationOfOrderExecutionTypeOrderInfo {
@@ -51,7 +63,7 @@ namespace GisGkhApi.BillsService {
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class PaymentDocumentTypeChargeInfo {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("AdditionalService", typeof(PDServiceChargeTypeAdditionalService), Order=0)][System.Xml.Serialization.XmlElementAttribute("HousingService", typeof(PDServiceChargeTypeHousingService), Order=0)][System.Xml.Serialization.XmlElementAttribute("MunicipalService", typeof(PDServiceChargeTypeMunicipalService), Order=0)] public object Item { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class PaymentDocumentTypeInsuranceConsumptionVolume {
@@ -89,7 +101,7 @@ namespace GisGkhApi.BillsService {
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class exportNotificationsOfOrderExecutionRequestSupplierIDs {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("AccountNumber", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/account-base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("ServiceID", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/account-base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("UnifiedAccountNumber", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/account-base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("Month", typeof(int), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("Year", typeof(short), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("PaymentDocumentID", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/bills-base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("PaymentDocumentNumber", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/bills-base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("FIASHouseGuid", typeof(string), Order=0)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")] public object[] Items { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public GisGkhApi.BillsService.ItemsChoiceType4[] ItemsElementName { get; set; }
     }
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
@@ -100,7 +112,7 @@ namespace GisGkhApi.BillsService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/", IsNullable=false)]
     public partial class exportNotificationsOfOrderExecutionResult {
-        [System.Xml.Serialization.XmlElementAttribute("ExportNotificationsOfOrderExecutionResult", typeof(exportNotificationsOfOrderExecutionResultType), Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("ExportNotificationsOfOrderExecutionResult", typeof(exportNotificationsOfOrderExecutionResultType), Order=0)] public object[] Items { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class exportNotificationsOfOrderExecutionResultType {
@@ -124,17 +136,17 @@ namespace GisGkhApi.BillsService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/", IsNullable=false)]
     public partial class exportPaymentDocumentRequest : BaseType {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("AccountNumber", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/account-base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("ServiceID", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/account-base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("UnifiedAccountNumber", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/account-base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("Month", typeof(int), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("Year", typeof(short), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("PaymentDocumentID", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/bills-base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("PaymentDocumentNumber", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/bills-base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("FIASHouseGuid", typeof(string), Order=0)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")] public object[] Items { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public GisGkhApi.BillsService.ItemsChoiceType3[] ItemsElementName { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/", IsNullable=false)]
     public partial class exportPaymentDocumentResult {
-        [System.Xml.Serialization.XmlElementAttribute("ExportPaymentDocumentResult", typeof(exportPaymentDocumentResultType), Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("ExportPaymentDocumentResult", typeof(exportPaymentDocumentResultType), Order=0)] public object[] Items { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class exportPaymentDocumentResultType {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("PaymentDocument", typeof(exportPaymentDocumentResultTypePaymentDocument), Order=0)] public object Item { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class exportPaymentDocumentResultTypePaymentDocument {
@@ -203,7 +215,7 @@ namespace GisGkhApi.BillsService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/bills/", IsNullable=false)]
     public partial class importPaymentDocumentRequest : BaseType {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Month", typeof(int), Order=0)][System.Xml.Serialization.XmlElementAttribute("Year", typeof(short), Order=0)][System.Xml.Serialization.XmlElementAttribute("PaymentInformation", typeof(importPaymentDocumentRequestPaymentInformation), Order=0)][System.Xml.Serialization.XmlElementAttribute("PaymentDocument", typeof(importPaymentDocumentRequestPaymentDocument), Order=0)] public object[] Items { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/bills/")]
     public partial class importPaymentDocumentRequestPaymentDocument {
@@ -213,9 +225,9 @@ namespace GisGkhApi.BillsService {
         [System.Xml.Serialization.XmlIgnoreAttribute()] public bool AdvanceBllingPeriodSpecified { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=4)] public decimal DebtPreviousPeriods { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public bool DebtPreviousPeriodsSpecified { get; set; }
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)] public bool Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Expose", typeof(bool), Order=6)][System.Xml.Serialization.XmlElementAttribute("Withdraw", typeof(bool), Order=6)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")] public bool Item { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public ItemChoiceType ItemElementName { get; set; }
-        [System.Xml.Serialization.XmlElementAttribute(Order=8)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ChargeInfo", typeof(PaymentDocumentTypeChargeInfo), Order=8)] public object[] Items { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=9)] public string PaymentDocumentID { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=10)] public string PaymentDocumentNumber { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=11)] public string PaymentInformationKey { get; set; }

@@ -386,7 +386,7 @@ namespace GisGkhApi.Data
             {
                 NSIregistryNumbers.Add(Set.GetRow("NSI", "NSI_REGISTRYNUMBER", registerNumber));
             }
-            foreach (var NSIregistryNumber in NSIregistryNumbers)
+            foreach (var NSIregistryNumber in NSIregistryNumbers.Where(r => r != null))
             {
                 var NSIItem = Set.GetRows("NSIITEM", "NSI_ID", NSIregistryNumber["NSI_ID", DBSetExtension.DBRowFieldMode.Set])
                     .Where(p => p["NSIITEM_VALUE", DBSetExtension.DBRowFieldMode.Set].ToString() == ServiceName && Convert.ToBoolean(p["NSIITEM_ISACTUAL", DBSetExtension.DBRowFieldMode.Set])).FirstOrDefault();
@@ -421,7 +421,7 @@ namespace GisGkhApi.Data
                 NSIregistryNumbers.Add(Set.GetRow("NSI", "NSI_REGISTRYNUMBER", registerNumber));
             }
             var NSIItems = new List<DBSetExtension.DBRow>();
-            foreach (var NSIregistryNumber in NSIregistryNumbers)
+            foreach (var NSIregistryNumber in NSIregistryNumbers.Where(r => r != null))
             {
                 NSIItems.AddRange(Set.GetRows("NSIITEM", "NSI_ID", NSIregistryNumber["NSI_ID", DBSetExtension.DBRowFieldMode.Set]));
             }

@@ -122,7 +122,7 @@ namespace GisGkhApi.HouseManagementService {
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class CharterExportTypeMeetingProtocol {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ProtocolMeetingOwners", typeof(AttachmentType), Order=0)][System.Xml.Serialization.XmlElementAttribute("VotingProtocolGUID", typeof(string), Order=0)] public object[] Items { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class CharterPaymentsInfoType : System.ComponentModel.INotifyPropertyChanged {
@@ -146,7 +146,7 @@ namespace GisGkhApi.HouseManagementService {
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class CharterTypeMeetingProtocol {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ProtocolMeetingOwners", typeof(AttachmentType), Order=0)][System.Xml.Serialization.XmlElementAttribute("VotingProtocolGUID", typeof(string), Order=0)] public object[] Items { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
     public partial class CommonResultType {

@@ -23,6 +23,12 @@ namespace GisGkhApi.PaymentServiceAsync {
     public partial class Fault {
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
+    public partial class ErrorMessageType {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string ErrorCode { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string Description { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)] public string StackTrace { get; set; }
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
     public partial class HeaderType {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public System.DateTime Date { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string MessageGUID { get; set; }
@@ -65,7 +71,7 @@ namespace GisGkhApi.PaymentServiceAsync {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/payment/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/payment/", IsNullable=false)]
     public partial class getStateResult {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("ImportResult", typeof(CommonResultType), Order=0)] public object[] Items { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=1)] public sbyte RequestState { get; set; }
     }
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
@@ -92,7 +98,7 @@ namespace GisGkhApi.PaymentServiceAsync {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/payment/")]
     public partial class importSupplierNotificationsOfOrderExecutionRequestSupplierNotificationOfOrderExecution {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public decimal Amount { get; set; }
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public object Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ServiceID", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/account-base/", Order=1)][System.Xml.Serialization.XmlElementAttribute("PaymentDocumentID", typeof(string), Namespace="http://dom.gosuslugi.ru/schema/integration/bills-base/", Order=1)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")] public object Item { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public GisGkhApi.PaymentServiceAsync.ItemChoiceType1 ItemElementName { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=3)] public System.DateTime OrderDate { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=4)] public SupplierNotificationOfOrderExecutionTypeOrderPeriod OrderPeriod { get; set; }
