@@ -39,7 +39,7 @@ namespace GisGkhApiServer
 		/// The document of an account for a month, or null if the account had none then (before its creation or
 		/// after the current month).
 		/// </summary>
-		static Bills.exportPaymentDocumentResultTypePaymentDocument PaymentDocument(HMS.exportAccountResultType account, int month, int year)
+		static Bills.exportPaymentDocumentResultTypePaymentDocument AccountPaymentDocument(HMS.exportAccountResultType account, int month, int year)
 		{
 			var period = new DateTime(year, month, 1);
 			if (period < new DateTime(account.CreationDate.Year, account.CreationDate.Month, 1) || period > DateTime.Today) return null;
@@ -67,7 +67,7 @@ namespace GisGkhApiServer
 			return accounts.TryGetValue(fias ?? "", out list) ? list.FirstOrDefault(a => a.AccountNumber == number) : null;
 		}
 
-		static object ExportPaymentDocuments(XmlElement element)
+		static object ExportAccountPaymentDocuments(XmlElement element)
 		{
 			var request = Read<Bills.exportPaymentDocumentRequest>(element);
 			var named = Named(request.Items, request.ItemsElementName);
@@ -79,7 +79,7 @@ namespace GisGkhApiServer
 			if (!houses.ContainsKey(fias ?? "")) return new Bills.exportPaymentDocumentResult { Items = new object[] { NoBills("дом " + fias) } };
 			// A document number names its account: <account>-<yyyyMM>.
 			var account = AccountOf(fias, number ?? documentNumber?.Split('-')[0]);
-			var document = account == null ? null : PaymentDocument(account, int.Parse(named["Month"]), int.Parse(named["Year"]));
+			var document = account == null ? null : AccountPaymentDocument(account, int.Parse(named["Month"]), int.Parse(named["Year"]));
 			if (document == null || (documentNumber != null && document.PaymentDocumentNumber != documentNumber))
 				return new Bills.exportPaymentDocumentResult { Items = new object[] { NoBills("платежные документы " + (number ?? documentNumber) + " за " + named["Month"] + "." + named["Year"]) } };
 			return new Bills.exportPaymentDocumentResult { Items = new object[] { new Bills.exportPaymentDocumentResultType { Item = document } } };
@@ -95,7 +95,7 @@ namespace GisGkhApiServer
 			Log("exportNotificationsOfOrderExecution", "Year=" + named["Year"], "Month=" + named["Month"], "FIASHouseGuid=" + fias, "PaymentDocumentNumber=" + documentNumber);
 			int month = int.Parse(named["Month"]), year = int.Parse(named["Year"]);
 			var account = AccountOf(fias, documentNumber?.Split('-')[0]);
-			var document = account == null ? null : PaymentDocument(account, month, year);
+			var document = account == null ? null : AccountPaymentDocument(account, month, year);
 			// Only a document of a past month is paid.
 			var paid = new DateTime(year, month, 1).AddMonths(1).AddDays(9);
 			if (document == null || document.PaymentDocumentNumber != documentNumber || paid > DateTime.Today)

@@ -282,6 +282,7 @@ namespace GisGkhApiServer
 					return new HMS.exportCAChResult { Items = new object[] { new HMS.exportCAChResultType { Item = new HMS.exportCAChResultTypeCharter
 					{
 						CharterStatus = HMS.CharterStatus.Approved, CharterGUID = placed ?? charterGuid, CharterVersionGUID = placed ?? charterGuid,
+						AttachmentCharter = HeldCharter(fias).AttachmentCharter, MeetingProtocol = HeldProtocol(fias),
 						ContractObject = new[] { new HMS.exportCAChResultTypeCharterContractObject { FIASHouseGuid = fias } }
 					} } } };
 				}
@@ -334,21 +335,18 @@ namespace GisGkhApiServer
 					if (!devices.TryGetValue(fias, out list) || list.Count == 0) return new HMS.exportMeteringDeviceDataResult { Items = new object[] { NotFound("приборы учета дома " + fias) } };
 					return new HMS.exportMeteringDeviceDataResult { Items = list.ToArray() };
 				}
-				case "exportPaymentDocumentRequest":
-					return ExportPaymentDocuments(element);
-				case "exportNotificationsOfOrderExecutionRequest":
-					return ExportPaymentNotifications(element);
 				case "importCharterRequest":
 				{
 					// A charter placed for the houses it names is kept and given back by exportCAChData.
 					var placing = element.GetElementsByTagName("PlacingCharter", element.NamespaceURI).OfType<XmlElement>().FirstOrDefault();
-					if (placing == null) throw new NotSupportedException("importCharterData without PlacingCharter");
+					if (placing == null) return EditCharter(element);
 					var guid = Guid.NewGuid().ToString();
 					var attachments = placing.GetElementsByTagName("AttachmentCharter", element.NamespaceURI).Count;
 					foreach (var fias in placing.GetElementsByTagName("FIASHouseGuid", element.NamespaceURI).OfType<XmlElement>().Select(e => e.InnerText))
 					{
 						Log("importCharterData", "FIASHouseGuid=" + fias, "AttachmentCharter=" + attachments);
 						charters[fias] = guid;
+						charterDocuments[fias] = Charter(placing);
 					}
 					return new HMS.ImportResult { Items = new object[] { new HMS.ImportResultCommonResult { GUID = guid } } };
 				}
@@ -431,6 +429,11 @@ namespace GisGkhApiServer
 					}
 					return Imported(sent.MeteringDevice.Length);
 				}
+				case "importPaymentDocumentRequest": return ImportPaymentDocuments(element);
+				case "exportPaymentDocumentRequest": return ExportPaymentDocuments(element);
+				case "importSupplierNotificationsOfOrderExecutionRequest": return ImportNotifications(element);
+				case "exportNotificationsOfOrderExecutionRequest": return ExportNotifications(element);
+				case "importAcknowledgmentRequest": return ImportAcknowledgments(element);
 			}
 			throw new NotSupportedException("operation " + element.LocalName + " at " + path);
 		}
