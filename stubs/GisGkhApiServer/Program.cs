@@ -273,9 +273,10 @@ namespace GisGkhApiServer
 				}
 				case "exportCAChRequest":
 				{
-					// The houses are managed by the organisation's charter.
+					// The houses are managed by the organisation's charter, unless a contract was placed for them (Contracts.cs).
 					var fias = element.GetElementsByTagName("FIASHouseGuid", element.NamespaceURI)[0].InnerText;
 					Log("exportCAChData", "FIASHouseGuid=" + fias);
+					if (managementContracts.ContainsKey(fias)) return ContractOf(fias);
 					string placed;
 					if (!charters.TryGetValue(fias, out placed) && !houses.ContainsKey(fias)) return new HMS.exportCAChResult { Items = new object[] { NotFound("договоры и уставы дома " + fias) } };
 					return new HMS.exportCAChResult { Items = new object[] { new HMS.exportCAChResultType { Item = new HMS.exportCAChResultTypeCharter
@@ -285,7 +286,6 @@ namespace GisGkhApiServer
 					} } } };
 				}
 				case "exportVotingProtocolRequest":
-				case "exportStatusPublicPropertyContractRequest":
 				{
 					var fias = element.GetElementsByTagName("FIASHouseGuid", element.NamespaceURI).OfType<XmlElement>().FirstOrDefault()?.InnerText;
 					Log(element.LocalName.Replace("Request", ""), "FIASHouseGuid=" + fias);
@@ -347,6 +347,9 @@ namespace GisGkhApiServer
 					}
 					return new HMS.ImportResult { Items = new object[] { new HMS.ImportResultCommonResult { GUID = guid } } };
 				}
+				case "importContractRequest": return ImportContract(element);
+				case "importPublicPropertyContractRequest": return ImportPublicPropertyContract(element);
+				case "exportStatusPublicPropertyContractRequest": return ExportPublicPropertyContracts(element);
 				case "importVotingProtocolRequest":
 				{
 					var protocol = Read<HMS.importVotingProtocolRequest>(element).Protocol;

@@ -22,9 +22,9 @@ namespace Tests
         private readonly Process server = GisApiImportTests.StartServer();
         private readonly ExportTests export = new ExportTests();
 
-        private string Export(string ogrn)
+        private string Export(string ogrn, Action<GisGkhExportSetting> change = null)
         {
-            export.Open("5001000001");
+            if (export.screen == null) export.Open("5001000001");
             var setting = (GisGkhExportSetting)ExportTests.AllControls(export.screen).OfType<PropertyGrid>().Select(g => g.SelectedObject).First(o => o is GisGkhExportSetting);
             setting.OGRN = ogrn;
             setting.TimeZone = GisGkhExportSetting.TimeZonesEnum.Moscow;
@@ -34,6 +34,7 @@ namespace Tests
             setting.ExportPrUch = true;
             setting.ExportProt = true;
             setting.ExportKomUsl = true;
+            change?.Invoke(setting);
             var certificate = new X509Certificate2Collection(GisApiImportTests.Certificate(export.app));
             var dbInfo = new FbDBInfo();
 
@@ -80,6 +81,37 @@ namespace Tests
             // Registry 51 given back by the service is written over the database's services.
             Assert.Equal("Холодное водоснабжение", export.app.Scalar("SELECT MKDSERVICESTYPE_SERVICES FROM MKDSERVICESTYPE WHERE MKDSERVICESTYPE_ID <> " + service + " AND MKDSERVICESTYPE_NAME = 'Холодная вода'"));
             Assert.Equal("importMunicipalServices MainMunicipalServiceName=Холодная вода MunicipalServiceRef=Холодное водоснабжение OKEI=113 MunicipalResourceRef=Питьевая вода", said.Last());
+
+            // The setting, not the house, chooses contract or charter. As a management company's export: the house's contract
+            // (placed, then approved) and its agreement on common property, which names the owners' protocol the service
+            // now holds (the agreements go before the protocols in one run). The charter's run left the firm's row.
+            export.app.Scalar("UPDATE OR INSERT INTO MKDMANAGEFIRM (MKD_ID, MKDMANAGEFIRM_MANAGEBASETYPEGIS, MKDMANAGEFIRM_NUMDOCGIS, MKDMANAGEFIRM_DATEZAKLDOCGIS, MKDMANAGEFIRM_DATEDOCGIS, MKDMANAGEFIRM_DATEENDDOC, MKDMANAGEFIRM_DATEMNGSTARTGIS, MKDMANAGEFIRM_DATEMANAGEEND, MKDMANAGEFIRM_METSTARTDAY, MKDMANAGEFIRM_METENDDAY, MKDMANAGEFIRM_PAYDOCDAY, MKDMANAGEFIRM_PAYDAY) VALUES (" + mkd + ", 'Решение собрания собственников', 'ДУ-5', '2022-04-01', '2022-05-01', '2027-04-30', '2022-05-01', '2027-04-30', '20', '25', '1', '10') MATCHING (MKD_ID) RETURNING MKDMANAGEFIRM_ID");
+            long nsi58 = Convert.ToInt64(export.app.Scalar("INSERT INTO NSI (NSI_REGISTRYNUMBER, NSI_NAME) VALUES ('58', 'Основание заключения договора') RETURNING NSI_ID"));
+            export.app.Scalar("INSERT INTO NSIITEM (NSI_ID, NSIITEM_CODE, NSIITEM_GUID, NSIITEM_ISACTUAL, NSIITEM_VALUE) VALUES (" + nsi58 + ", '1', '003a0000-0000-0000-0000-000000000000', 1, 'Решение собрания собственников') RETURNING NSIITEM_ID");
+            long agreement = Convert.ToInt64(export.app.Scalar("INSERT INTO MKDPUBPROPCONTRACT (MKD_ID, MKDPUBPROPCONTRACT_NUMBER, MKDPUBPROPCONTRACT_DATE, MKDPUBPROPCONTRACT_STARTDATE, MKDPUBPROPCONTRACT_ENDDATE, MKDPUBPROPCONTRACT_ACTIONTYPE) VALUES (" + mkd + ", 'ДОИ-1', '2022-06-01', '2022-07-01', '2023-06-30', 0) RETURNING MKDPUBPROPCONTRACT_ID"));
+            export.app.Scalar("INSERT INTO MKDPUBPROPCONTRACTPROT (MKDPUBPROPCONTRACT_ID, MKDPUBPROPCONTRACTPROT_NUMBER) VALUES (" + agreement + ", '7') RETURNING MKDPUBPROPCONTRACTPROT_ID");
+            foreach (var folder in new[] { folders.GetMKDManageDocPath("г. Город, ул. Новая, 5"), folders.GetPublicPropertyContractAttachments("г. Город, ул. Новая, 5", 0) })
+            {
+                System.IO.Directory.CreateDirectory(folder);
+                System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Договор.txt"), "Договор");
+            }
+            log = Export(GisApiImportTests.Ogrn, s =>
+            {
+                s.Charter = GisGkhExportSetting.CharterActionKind.None;
+                s.Contract = GisGkhExportSetting.DUActionKind.Create;
+                s.HouseData = GisGkhExportSetting.OGFActionKind.None;
+                s.ExportLS = s.ExportPrUch = s.ExportProt = s.ExportKomUsl = false;
+                s.ExportPubRoomsDog = true;
+                s.UpdateNSI = false;
+            });
+
+            Assert.False(log.Contains("ОШИБКА"), log);
+            said.Clear();
+            while (said.LastOrDefault()?.StartsWith("importPublicPropertyContract") != true) said.Add(GisApiImportTests.Said(server));
+            Assert.Contains("importContractData PlacingContract FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d DocNum=ДУ-5 ContractBase=Решение собрания собственников ContractAttachment=1 ProtocolMeetingOwners=1", said);
+            Assert.Contains(said, l => l.StartsWith("importContractData ApprovalContract ContractVersionGUID="));
+            Assert.Contains("exportStatusPublicPropertyContract FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d", said);
+            Assert.Matches("^importPublicPropertyContract FIASHouseGuid=7a1c2d3e-4f50-4a6b-8c7d-9e0f1a2b3c4d ContractNumber=ДОИ-1 DateSignature=2022-06-01 RentersMeetingProtocolGUID=[0-9a-f-]{36} Contract=1$", said.Last());
         }
 
         [Fact]

@@ -92,6 +92,7 @@ namespace GisGkhApi.Data
         {
             var row = Set.GetRowOrNew("MKDPUBPROPCONTRACT", "MKD_ID", MKD_ID, "MKDPUBPROPCONTRACT_NUMBER", Number);
             if (Date != null) row["MKDPUBPROPCONTRACT_DATE"] = Date;
+            Set.Save();
         }
 
         /// <summary>Downloads the contract files of the export into the house folder.</summary>

@@ -193,11 +193,11 @@ namespace GisGkhApi.HouseManagementService {
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class ContractTypeProtocol {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ProtocolAdd", typeof(ContractTypeProtocolProtocolAdd), Order=0)] public object[] Items { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class ContractTypeProtocolProtocolAdd {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public dynamic[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ProtocolBuildingOwner", typeof(AttachmentType), Order=0)][System.Xml.Serialization.XmlElementAttribute("ProtocolMeetingBoard", typeof(AttachmentType), Order=0)][System.Xml.Serialization.XmlElementAttribute("ProtocolMeetingOwners", typeof(AttachmentType), Order=0)][System.Xml.Serialization.XmlElementAttribute("ProtocolOK", typeof(AttachmentType), Order=0)][System.Xml.Serialization.XmlElementAttribute("PurchaseNumber", typeof(string), Order=0)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")] public dynamic[] Items { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public ItemsChoiceType5[] ItemsElementName { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
@@ -626,7 +626,7 @@ namespace GisGkhApi.HouseManagementService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/", IsNullable=false)]
     public partial class exportStatusPublicPropertyContractRequest : BaseType {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("FIASHouseGuid", typeof(string), Order=0)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")] public object[] Items { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public GisGkhApi.HouseManagementService.ItemsChoiceType9[] ItemsElementName { get; set; }
     }
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
@@ -812,7 +812,7 @@ namespace GisGkhApi.HouseManagementService {
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class importContractRequestContract {
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public object Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("PlacingContract", typeof(importContractRequestContractPlacingContract), Order=0)][System.Xml.Serialization.XmlElementAttribute("EditContract", typeof(importContractRequestContractEditContract), Order=0)][System.Xml.Serialization.XmlElementAttribute("ApprovalContract", typeof(importContractRequestContractApprovalContract), Order=0)][System.Xml.Serialization.XmlElementAttribute("RollOverContract", typeof(importContractRequestContractRollOverContract), Order=0)][System.Xml.Serialization.XmlElementAttribute("TerminateContract", typeof(importContractRequestContractTerminateContract), Order=0)][System.Xml.Serialization.XmlElementAttribute("AnnulmentContract", typeof(importContractRequestContractAnnulmentContract), Order=0)] public object Item { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string TransportGUID { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
@@ -1077,7 +1077,7 @@ namespace GisGkhApi.HouseManagementService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
     public partial class importPublicPropertyContractRequestContract {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string ContractVersionGUID { get; set; }
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public object Item { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("PublicPropertyContract", typeof(PublicPropertyContractType), Order=1)][System.Xml.Serialization.XmlElementAttribute("AnnulmentContract", typeof(importPublicPropertyContractRequestContractAnnulmentContract), Order=1)] public object Item { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=2)] public string TransportGUID { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/house-management/")]
