@@ -1094,6 +1094,7 @@ namespace GisGkhApi
 						HomeRow = MKDList[i].HomeRow,
 						FileHelper = helper
 					};
+					data.CreateOrUpdateWorkingList();
 				}
 				catch (EndpointNotFoundException) { throw; } // Прерываем выгрузку, т.к. это ошибка подключения
 				catch (Exception ex)

@@ -1,7 +1,15 @@
 // Proxy types of the service reference that the code uses, written from their uses.
 namespace GisGkhApi.ServicesService {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
+    public partial class Attachment {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string AttachmentGUID { get; set; }
+    }
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
     public partial class AttachmentType {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)] public Attachment Attachment { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public string Name { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)] public string Description { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)] public string AttachmentHASH { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/base/")]
     public partial class BaseType {
@@ -104,7 +112,7 @@ namespace GisGkhApi.ServicesService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/services/")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/services/", IsNullable=false)]
     public partial class exportWorkingPlanResult {
-        [System.Xml.Serialization.XmlElementAttribute("ExportWorkingPlanResult", typeof(exportWorkingPlanResultType), Order=0)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("ErrorMessage", typeof(ErrorMessageType), Namespace="http://dom.gosuslugi.ru/schema/integration/base/", Order=0)][System.Xml.Serialization.XmlElementAttribute("ExportWorkingPlanResult", typeof(exportWorkingPlanResultType), Order=0)] public object[] Items { get; set; }
     }
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dom.gosuslugi.ru/schema/integration/services/")]
     public partial class exportWorkingPlanResultType {
@@ -160,7 +168,7 @@ namespace GisGkhApi.ServicesService {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://dom.gosuslugi.ru/schema/integration/services/")]
     public partial class importWorkingListRequestApprovedWorkingListDataWorkListItem {
         [System.Xml.Serialization.XmlElementAttribute(Order=0)] public string Index { get; set; }
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)] public object[] Items { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("Amount", typeof(decimal), Order=1)][System.Xml.Serialization.XmlElementAttribute("Count", typeof(string), DataType="nonNegativeInteger", Order=1)][System.Xml.Serialization.XmlElementAttribute("Price", typeof(decimal), Order=1)][System.Xml.Serialization.XmlElementAttribute("TotalCost", typeof(decimal), Order=1)][System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")] public object[] Items { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()] public GisGkhApi.ServicesService.ItemsChoiceType4[] ItemsElementName { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=3)] public string TransportGUID { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(Order=4)] public nsiRef WorkItemNSI { get; set; }
