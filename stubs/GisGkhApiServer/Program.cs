@@ -276,6 +276,7 @@ namespace GisGkhApiServer
 					// The houses are managed by the organisation's charter.
 					var fias = element.GetElementsByTagName("FIASHouseGuid", element.NamespaceURI)[0].InnerText;
 					Log("exportCAChData", "FIASHouseGuid=" + fias);
+					if (managedByContract.ContainsKey(fias)) return ContractOf(fias);
 					string placed;
 					if (!charters.TryGetValue(fias, out placed) && !houses.ContainsKey(fias)) return new HMS.exportCAChResult { Items = new object[] { NotFound("договоры и уставы дома " + fias) } };
 					return new HMS.exportCAChResult { Items = new object[] { new HMS.exportCAChResultType { Item = new HMS.exportCAChResultTypeCharter
@@ -297,12 +298,13 @@ namespace GisGkhApiServer
 					return new HMS.exportStatusPublicPropertyContractResult { Item = error };
 				}
 				case "exportWorkingListRequest":
-				{
-					var fias = element.GetElementsByTagName("FIASHouseGuid", element.NamespaceURI).OfType<XmlElement>().FirstOrDefault()?.InnerText;
-					Log("exportWorkingList", "FIASHouseGuid=" + fias);
-					// No lists of works are held for the houses.
-					return new GisGkhApi.ServicesService.exportWorkingListResult { Items = new object[] { new GisGkhApi.ServicesService.ErrorMessageType { ErrorCode = "INT002012", Description = "Нет объектов для экспорта: перечни работ дома " + fias } } };
-				}
+					return ExportWorkingList(element);
+				case "exportWorkingPlanRequest":
+					return ExportWorkingPlan(element);
+				case "importWorkingListRequest":
+					return ImportWorkingList(element);
+				case "importWorkingPlanRequest":
+					return ImportWorkingPlan(element);
 				case "exportHouseRequest":
 				{
 					var fias = Read<HMS.exportHouseRequest>(element).FIASHouseGuid;

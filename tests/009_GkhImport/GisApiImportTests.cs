@@ -92,6 +92,10 @@ namespace Tests.GkhImport009
             string certificateText = File.ReadAllText(Directory.GetFiles(files, "Акт ввода ПУ-1001.txt", SearchOption.AllDirectories).Single());
             Directory.Delete(files, true);
             Assert.Equal("Акт ввода в эксплуатацию прибора учета ПУ-1001", certificateText);
+            // The house's list of works for 2024 with its plan (times a month), one row a work.
+            const string works = " FROM MKDCOMPLETEWORK W JOIN MKD M ON M.MKD_ID = W.MKD_ID JOIN HOME H ON H.HOME_ID = M.HOME_ID WHERE H.HOME_FIAS = '" + Fias1 + "'";
+            Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*)" + works)));
+            Assert.Equal("4|350|4200|2024-01-01|2024-12-01", app.Scalar("SELECT CAST(W.MKDCOMPLETEWORK_PLANCOUNT AS INTEGER) || '|' || CAST(W.MKDCOMPLETEWORK_PLANPRICE AS INTEGER) || '|' || CAST(W.MKDCOMPLETEWORK_PLANWORKCOST AS INTEGER) || '|' || W.MKDCOMPLETEWORK_FROM || '|' || W.MKDCOMPLETEWORK_TO" + works + " AND W.MKDCOMPLETEWORK_WORKNAME = 'Уборка лестничных клеток'"));
             Assert.Equal("СГВ-15", app.Scalar("SELECT D.MKDSERVICEINPUTS_MARK FROM MKDSERVICEINPUTS D JOIN MKD M ON M.MKD_ID = D.MKD_ID JOIN HOME H ON H.HOME_ID = M.HOME_ID WHERE D.MKDSERVICEINPUTS_NUMBER = 'ПУ-1001' AND H.HOME_FIAS = '" + Fias1 + "'"));
         }
 

@@ -22,7 +22,7 @@ namespace Tests
         private readonly Process server = GisApiImportTests.StartServer();
         private readonly ExportTests export = new ExportTests();
 
-        private string Export(string ogrn)
+        private string Export(string ogrn, Action<GisGkhExportSetting> alsoSet = null)
         {
             export.Open("5001000001");
             var setting = (GisGkhExportSetting)ExportTests.AllControls(export.screen).OfType<PropertyGrid>().Select(g => g.SelectedObject).First(o => o is GisGkhExportSetting);
@@ -34,6 +34,7 @@ namespace Tests
             setting.ExportPrUch = true;
             setting.ExportProt = true;
             setting.ExportKomUsl = true;
+            alsoSet?.Invoke(setting);
             var certificate = new X509Certificate2Collection(GisApiImportTests.Certificate(export.app));
             var dbInfo = new FbDBInfo();
 
@@ -80,6 +81,41 @@ namespace Tests
             // Registry 51 given back by the service is written over the database's services.
             Assert.Equal("Холодное водоснабжение", export.app.Scalar("SELECT MKDSERVICESTYPE_SERVICES FROM MKDSERVICESTYPE WHERE MKDSERVICESTYPE_ID <> " + service + " AND MKDSERVICESTYPE_NAME = 'Холодная вода'"));
             Assert.Equal("importMunicipalServices MainMunicipalServiceName=Холодная вода MunicipalServiceRef=Холодное водоснабжение OKEI=113 MunicipalResourceRef=Питьевая вода", said.Last());
+        }
+
+        [Fact]
+        public void WorkingListOfContractManagedHouseReachesTheService()
+        {
+            // A house that the service has as managed by the organisation's management contract (the export places the house's
+            // data first), its works for 2025, and the registries read: house state (24), time zone (32), the firm's works (59).
+            const string fias = "3f2e1d0c-9b8a-4c7d-8e6f-5a4b3c2d1e0f", address = "г. Город, ул. Полевая, 3";
+            long home = Convert.ToInt64(export.app.Scalar("INSERT INTO HOME (HOME_FIAS, HOME_ADDRESS) VALUES ('" + fias + "', '" + address + "') RETURNING HOME_ID"));
+            long mkd = Convert.ToInt64(export.app.Scalar("INSERT INTO MKD (HOME_ID, MKD_YEARCOMMIS, MKD_SHOME, MKD_NUMFLOORMX, MKD_IMPORTTYPE) VALUES (" + home + ", 2001, 2500, 9, 1) RETURNING MKD_ID"));
+            foreach (var item in new[] { "24 Исправный", "32 Москва", "59 Уборка придомовой территории" })
+            {
+                long nsi = Convert.ToInt64(export.app.Scalar("INSERT INTO NSI (NSI_REGISTRYNUMBER) VALUES ('" + item.Split(' ')[0] + "') RETURNING NSI_ID"));
+                export.app.Scalar("INSERT INTO NSIITEM (NSI_ID, NSIITEM_CODE, NSIITEM_GUID, NSIITEM_VALUE, NSIITEM_ISACTUAL) VALUES (" + nsi + ", '1', '" + Guid.NewGuid() + "', '" + item.Substring(3) + "', 1) RETURNING NSIITEM_ID");
+            }
+            export.app.Scalar("INSERT INTO MKDCOMPLETEWORK (MKD_ID, MKDCOMPLETEWORK_WORKNAME, MKDCOMPLETEWORK_FROM, MKDCOMPLETEWORK_TO, MKDCOMPLETEWORK_PLANWORKCOST) VALUES (" + mkd + ", 'Уборка придомовой территории', '2025-01-01', '2025-12-01', 12000) RETURNING MKDCOMPLETEWORK_ID");
+            // The basis of the works is read from the house's folder.
+            string folder = new GisGkhFilePathHelperObsolete("5001000001").GetMKDWorkingListBasePath(address);
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Основание.txt"), "Решение собрания о перечне работ");
+
+            var log = Export(GisApiImportTests.Ogrn, s =>
+            {
+                s.UpdateNSI = false;
+                s.Charter = GisGkhExportSetting.CharterActionKind.None;
+                s.HouseData = GisGkhExportSetting.OGFActionKind.None;
+                s.ExportLS = s.ExportPrUch = s.ExportProt = s.ExportKomUsl = false;
+                s.ExportVRPlan = true;
+            });
+
+            Assert.False(log.Contains("ОШИБКА"), log);
+            var said = new List<string>();
+            while (said.LastOrDefault()?.StartsWith("importWorkingList") != true) said.Add(GisApiImportTests.Said(server));
+            Assert.Contains(said, l => l.StartsWith("file PUT Основание.txt -> "));
+            Assert.Equal("importWorkingList FIASHouseGuid=" + fias + " ContractGUID=e5f6a7b8-0000-4000-8000-000000003001 MonthYearFrom=1.2025 MonthYearTo=12.2025 WorkListGUID= WorkListItem=1:Уборка придомовой территории:TotalCost=12000", said.Last());
         }
 
         [Fact]
