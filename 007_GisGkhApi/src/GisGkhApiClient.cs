@@ -1099,6 +1099,7 @@ namespace GisGkhApi
 						HomeRow = MKDList[i].HomeRow,
 						FileHelper = helper
 					};
+					data.CreateOrUpdateWorkingList();
 				}
 				catch (EndpointNotFoundException) { throw; } // Прерываем выгрузку, т.к. это ошибка подключения
 				catch (Exception ex)

@@ -15,8 +15,17 @@ namespace GisGkhApiServer
 {
 	public static partial class Program
 	{
-		// Management contracts placed by importContractData: house GUID -> contract.
-		static readonly Dictionary<string, HMS.exportCAChResultTypeContract> managementContracts = new Dictionary<string, HMS.exportCAChResultTypeContract>();
+		// Management contracts by house GUID; importContractData adds to them. A third house (no house data of its own) is
+		// managed by the organisation's approved contract, the one its lists of works are placed for (Works.cs).
+		static readonly Dictionary<string, HMS.exportCAChResultTypeContract> managementContracts = new Dictionary<string, HMS.exportCAChResultTypeContract>
+		{
+			{ "3f2e1d0c-9b8a-4c7d-8e6f-5a4b3c2d1e0f", new HMS.exportCAChResultTypeContract
+			{
+				ContractStatus = HMS.ContractStatus.Approved, ContractGUID = "e5f6a7b8-0000-4000-8000-000000003001", ContractVersionGUID = "e5f6a7b8-0000-4000-8000-000000003001", DocNum = "ДУ-3",
+				SigningDate = new DateTime(2023, 1, 1), EffectiveDate = new DateTime(2023, 1, 1), PlanDateComptetion = new DateTime(2028, 1, 1),
+				ContractObject = new[] { new HMS.exportCAChResultTypeContractContractObject { FIASHouseGuid = "3f2e1d0c-9b8a-4c7d-8e6f-5a4b3c2d1e0f", StartDate = new DateTime(2023, 1, 1) } }
+			} }
+		};
 		// Agreements on the use of common property kept by importPublicPropertyContract, by house GUID.
 		static readonly Dictionary<string, List<HMS.exportStatusPublicPropertyContractResultTypePublicPropertyContract>> publicPropertyContracts = new Dictionary<string, List<HMS.exportStatusPublicPropertyContractResultTypePublicPropertyContract>>();
 

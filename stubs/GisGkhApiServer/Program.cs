@@ -2,8 +2,9 @@
 // service paths of 007's ServiceHelper, answering the operations that the import "АПИ ГИС ЖКХ" (009 Form_gis_api)
 // sends and those of the export "ГИС ЖКХ (АПИ)" (010 ExportGisGkhApiInThread) for NSI, houses, accounts, meters,
 // the placing of a charter, owners' meeting protocols and the organisation's municipal services (registry 51),
-// with the file store (PUT/GET) and the FIAS address lookup (/fias.php?fiasaddrtxt=<guid>). Requests and answers are read and written with 007's own proxy
-// types. Answers follow from the request and this stand-in's small data: one organisation, two houses with
+// with the file store (PUT/GET) and the FIAS address lookup (/fias.php?fiasaddrtxt=<guid>); contracts, lists of works
+// and payments stand in Contracts.cs, Works.cs, Payments.cs and PaymentImports.cs. Requests and answers are read and
+// written with 007's own proxy types. Answers follow from the request and this stand-in's small data: one organisation, two houses with
 // their accounts and a metering device, a few NSI registries. What an import operation sends is kept and given
 // back by the matching export operation; an unknown OGRN or house GUID gets the service's ErrorMessage.
 // Each request is printed on one line: the operation and what it named.
@@ -299,12 +300,13 @@ namespace GisGkhApiServer
 					return new HMS.exportStatusPublicPropertyContractResult { Item = error };
 				}
 				case "exportWorkingListRequest":
-				{
-					var fias = element.GetElementsByTagName("FIASHouseGuid", element.NamespaceURI).OfType<XmlElement>().FirstOrDefault()?.InnerText;
-					Log("exportWorkingList", "FIASHouseGuid=" + fias);
-					// No lists of works are held for the houses.
-					return new GisGkhApi.ServicesService.exportWorkingListResult { Items = new object[] { new GisGkhApi.ServicesService.ErrorMessageType { ErrorCode = "INT002012", Description = "Нет объектов для экспорта: перечни работ дома " + fias } } };
-				}
+					return ExportWorkingList(element);
+				case "exportWorkingPlanRequest":
+					return ExportWorkingPlan(element);
+				case "importWorkingListRequest":
+					return ImportWorkingList(element);
+				case "importWorkingPlanRequest":
+					return ImportWorkingPlan(element);
 				case "exportHouseRequest":
 				{
 					var fias = Read<HMS.exportHouseRequest>(element).FIASHouseGuid;
