@@ -1778,7 +1778,7 @@ namespace GisGkhApi
 		}
 		public void ExportAdditionalServices()
 		{
-			var organizationWorks = new Data.NsiCustom.DataOrganizationWorks(new ProfileDataHelper(this));
+			var organizationWorks = new Data.NsiCustom.DataAdditionalServices(new ProfileDataHelper(this));
 			organizationWorks.ExportFromApi();
 		}
 		public void ExportMunicipalServices()
