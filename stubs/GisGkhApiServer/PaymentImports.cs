@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Xml;
-using System.Xml.Serialization;
 using HMS = GisGkhApi.HouseManagementService;
 using Bills = GisGkhApi.BillsService;
 using Payment = GisGkhApi.PaymentServiceAsync;
@@ -42,10 +41,9 @@ namespace GisGkhApiServer
 		/// <summary>The charter block (PlacingCharter or EditCharter) of an importCharterData request.</summary>
 		static HMS.CharterType Charter(XmlElement block)
 		{
-			var type = block.LocalName == "PlacingCharter" ? typeof(HMS.importCharterRequestPlacingCharter) : typeof(HMS.importCharterRequestEditCharter);
-			var charter = new XmlSerializer(type, new XmlRootAttribute(block.LocalName) { Namespace = block.NamespaceURI }).Deserialize(new XmlNodeReader(block));
-			var placing = charter as HMS.importCharterRequestPlacingCharter;
-			return placing == null ? (HMS.CharterType)charter : new HMS.CharterType { AttachmentCharter = placing.AttachmentCharter, Date = placing.Date, MeetingProtocol = placing.MeetingProtocol };
+			if (block.LocalName != "PlacingCharter") return ReadAs<HMS.importCharterRequestEditCharter>(block);
+			var placing = ReadAs<HMS.importCharterRequestPlacingCharter>(block);
+			return new HMS.CharterType { AttachmentCharter = placing.AttachmentCharter, Date = placing.Date, MeetingProtocol = placing.MeetingProtocol };
 		}
 
 		/// <summary>The house's charter as placed or last edited (its files and protocol, given back by exportCAChData).</summary>
@@ -114,11 +112,11 @@ namespace GisGkhApiServer
 		}
 
 		/// <summary>The documents of an export request's criteria (year, month, house GUID, a document or account number), by their names.</summary>
-		static List<PaymentDocument> Documents(object[] items, IEnumerable<object> names, out string said)
+		static List<PaymentDocument> Documents(object[] items, Array names, out string said)
 		{
-			var criteria = (items ?? new object[0]).Zip(names ?? new object[0], (item, name) => new { Name = name.ToString(), Value = Convert.ToString(item, CultureInfo.InvariantCulture) }).ToList();
-			said = string.Join(" ", criteria.Select(c => c.Name + "=" + c.Value));
-			Func<string, string> value = name => criteria.Where(c => c.Name == name).Select(c => c.Value).FirstOrDefault();
+			var criteria = Named(items ?? new object[0], names ?? new object[0]);
+			said = string.Join(" ", criteria.Select(c => c.Key + "=" + c.Value));
+			Func<string, string> value = name => { string v; return criteria.TryGetValue(name, out v) ? v : null; };
 			return paymentDocuments.Where(d => d.Year.ToString() == value("Year") && d.Month.ToString() == value("Month") && d.Fias == value("FIASHouseGuid")
 				&& (value("PaymentDocumentNumber") ?? d.Document.PaymentDocumentNumber) == d.Document.PaymentDocumentNumber && (value("AccountNumber") ?? d.AccountNumber) == d.AccountNumber).ToList();
 		}
@@ -127,7 +125,7 @@ namespace GisGkhApiServer
 		{
 			var request = Read<Bills.exportPaymentDocumentRequest>(element);
 			string said;
-			var found = Documents(request.Items, request.ItemsElementName?.Cast<object>(), out said);
+			var found = Documents(request.Items, request.ItemsElementName, out said);
 			// Without placed documents: those of the stand-in's own accounts (Payments.cs).
 			if (found.Count == 0) return ExportAccountPaymentDocuments(element);
 			Log("exportPaymentDocumentData", said);
@@ -138,7 +136,7 @@ namespace GisGkhApiServer
 		{
 			var request = Read<Bills.exportNotificationsOfOrderExecutionRequest>(element).SupplierIDs;
 			string said;
-			var found = Documents(request.Items, request.ItemsElementName?.Cast<object>(), out said);
+			var found = Documents(request.Items, request.ItemsElementName, out said);
 			var held = notifications.Values.Where(n => found.Contains(n.Key)).Select(n => n.Value).ToArray();
 			// Without notifications sent: the payments on the documents of the stand-in's own accounts (Payments.cs).
 			if (held.Length == 0) return ExportPaymentNotifications(element);

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
@@ -25,7 +24,7 @@ namespace Tests.SoltaBex
     {
         readonly string work = Path.Combine(Path.GetTempPath(), "soltabex-" + Guid.NewGuid().ToString("N"));
         readonly string store, mail, oldDir = Directory.GetCurrentDirectory();
-        readonly int davPort = FreePort(), smtpPort = FreePort();
+        readonly int davPort = AppDir.FreePort(), smtpPort = AppDir.FreePort();
         readonly List<Process> standIns = new List<Process>();
 
         public FeedBackTests()
@@ -172,15 +171,6 @@ namespace Tests.SoltaBex
             return message.Substring(0, split).Contains("Content-Transfer-Encoding: base64")
                 ? Encoding.UTF8.GetString(Convert.FromBase64String(body.Replace("\r\n", "")))
                 : body;
-        }
-
-        static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         static Process StartStandIn(string script, int port, string folder, [CallerFilePath] string here = "")

@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using ExampleAppWebPars;
 using Xunit;
@@ -34,20 +32,11 @@ namespace Tests.ExampleAppWebPars
             return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(path), "..", "..", "stubs", "WebParsSite"));
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         // Serves siteDir on 127.0.0.1 (python3 http.server) while a copy of the program, its config pointed there,
         // runs in a fresh folder; returns its WebLogs file.
         private static string RunExeAgainst(string siteDir)
         {
-            int port = FreePort();
+            int port = AppDir.FreePort();
             using (var server = Process.Start(new ProcessStartInfo("python3", $"-m http.server {port} --bind 127.0.0.1 --directory \"{siteDir}\"") { UseShellExecute = false }))
             {
                 try

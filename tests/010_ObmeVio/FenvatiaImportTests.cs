@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using FenvatiaXmlRpc;
 using GkhImport;
@@ -27,10 +25,7 @@ namespace Tests
 
         public FenvatiaImportTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            var port = AppDir.FreePort();
             server.Start("http://127.0.0.1:" + port + "/");
             url = "http://127.0.0.1:" + port + "/fenvatia/";
             Environment.CurrentDirectory = app.Path;

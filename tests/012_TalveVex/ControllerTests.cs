@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using FenvatiaXmlRpc;
 using TalveVex;
 using TalveVex.Model;
@@ -21,10 +19,7 @@ namespace Tests.TalveVex
 
 		public ControllerTests()
 		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
+			var port = AppDir.FreePort();
 			server.Start("http://127.0.0.1:" + port + "/");
 			url = "http://127.0.0.1:" + port + "/fenvatia/";
 		}

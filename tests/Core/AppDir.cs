@@ -55,6 +55,16 @@ namespace Tests
             }
         }
 
+        /// <summary>A port on 127.0.0.1 that nothing listens on now, for a stand-in of the run.</summary>
+        public static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
         public static string Run(string file, params string[] args)
         {
             var info = new ProcessStartInfo(file, string.Join(" ", Array.ConvertAll(args, a => "\"" + a + "\"")))
