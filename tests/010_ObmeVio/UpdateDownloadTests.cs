@@ -111,7 +111,8 @@ namespace Tests
 
             new VersionUpdater.Updater(new DownloaderJKH(), label, button, comment);
 
-            WaitForLabel("Установлена последняя версия программы.");
+            // The label and then the button are set by the update thread.
+            WaitForLabel("Установлена последняя версия программы.", () => button.Text == "Повторить");
             Assert.Equal("Повторить", button.Text);
         }
 
