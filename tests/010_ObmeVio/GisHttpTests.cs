@@ -74,6 +74,11 @@ namespace Tests
             Assert.Equal("Соответствует", app.Scalar("SELECT IQPS_COLDWATER1 FROM IQPS WHERE IQPS_MONTH = 11"));
             Assert.Equal(2, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM PAYMENTDOCSERVICES WHERE PAYMENTDOC_NUMBER = '00100200300-1126'")));
             Assert.Equal(352.0, Convert.ToDouble(app.Scalar("SELECT PAYMENTDOC_TOTALPAY FROM PAYMENTDOCSERVICES WHERE PAYMENTDOC_SERVICENAME = 'Холодное водоснабжение'")));
+            // The same portal data imported again gives the same rows, not a second copy of them.
+            Func<string> counts = () => string.Join(" ", new[] { "MKDSPECIFIED", "ACCOUNTTOPAYER", "ACCOUNTDATAHOME", "PAYMENTDOC", "PAYMENTDOCSERVICES", "DEVICE", "DEVICEACCOUNT", "DEVICERES" }.Select(t => app.Scalar("SELECT COUNT(*) FROM " + t)));
+            string once = counts();
+            Assert.Contains("Загрузка завершена.", Import("+7(900)0000001", "secret1"));
+            Assert.Equal(once, counts());
         }
 
         [Fact]

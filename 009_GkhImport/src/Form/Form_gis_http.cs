@@ -95,7 +95,10 @@ namespace GkhImport.Form
                     if (setting.OJF.ConstructiveElement) types.Add(EstateObjectParamsRequestType.STRUCTURAL_COMPONENTS);
                     if (setting.OJF.InNouseNetwork) types.Add(EstateObjectParamsRequestType.HOUSE_NETS);
                     foreach (var type in types)
+                    {
+                        DeleteSavedRows("MKDSPECIFIED", "MKD_ID", rowMKD["MKD_ID"], "MKDSPECIFIED_TYPE", type.ToString());
                         SaveEstateObjectParameters(rowMKD["MKD_ID"], service.GetEstateObjectParamList(house.Guid, house.HouseType?.Code, ObjectType.HOUSE, type), type.ToString());
+                    }
                 }
                 SaveAndClear();
             }
@@ -148,7 +151,11 @@ namespace GkhImport.Form
                 {
                     CheckCancel();
                     OnLog("    ЛС " + account.AccountNumber);
-                    transfer.AccountDataTransfer(set, service.GetAccount(account.Guid), managementType);
+                    var data = service.GetAccount(account.Guid);
+                    foreach (var rowACCOUNTDATA in set.GetRows("ACCOUNTDATA", "ACCOUNTDATA_NUMBER", data.AccountNumber, "ACCOUNTDATA_TYPE", data.AccountType.GetText()))
+                        foreach (var table in new[] { "ACCOUNTTOPAYER", "ACCOUNTDATAHOME", "ACCOUNTBASE" })
+                            DeleteSavedRows(table, "ACCOUNTDATA_ID", rowACCOUNTDATA["ACCOUNTDATA_ID"]);
+                    transfer.AccountDataTransfer(set, data, managementType);
                 }
                 SaveAndClear();
             }
@@ -164,7 +171,11 @@ namespace GkhImport.Form
                 {
                     CheckCancel();
                     OnLog("    ПУ " + device.DeviceNumber);
-                    TranferDeviceHidden(client, service.GetDevice(device.RootGuid), set);
+                    var data = service.GetDevice(device.RootGuid);
+                    foreach (var rowDEVICE in set.GetRows("DEVICE", "DEVICE_SERIALNUMBER", data.DeviceNumber, "DEVICE_MODEL", data.DeviceModelNumber))
+                        foreach (var table in new[] { "DEVICEACCOUNT", "DEVICEROOM", "DEVICERES", "DEVICE" })
+                            DeleteSavedRows(table, "DEVICE_ID", rowDEVICE["DEVICE_ID"]);
+                    TranferDeviceHidden(client, data, set);
                 }
                 SaveAndClear();
             }
@@ -181,7 +192,10 @@ namespace GkhImport.Form
                     {
                         CheckCancel();
                         OnLog("    ЛС " + item.AccountNumber + ", платежный документ " + item.PaymentDocumentNumber);
-                        transfer.AddPaymentDocServices(set, service.GetPaymentDocServices(document.Guid));
+                        var data = service.GetPaymentDocServices(document.Guid);
+                        foreach (var table in new[] { "PAYMENTDOC", "PAYMENTDOCSERVICES", "PAYMENTDOCDEBT", "PAYMENTCAP", "PAYMENTPENALTY" })
+                            DeleteSavedRows(table, "PAYMENTDOC_NUMBER", data.PaymentDocumentNumber);
+                        transfer.AddPaymentDocServices(set, data);
                     }
                 }
                 SaveAndClear();
@@ -197,6 +211,18 @@ namespace GkhImport.Form
         #endregion
 
         #region Private Methods
+
+        /// <summary>
+        /// The helpers of the sections add their rows with NewRow, so the saved rows they replace
+        /// are deleted first (on the next Save); only the rows matching the pairs go, which keeps
+        /// other houses, accounts, devices and documents that the run does not load.
+        /// </summary>
+        void DeleteSavedRows(string table, params object[] nameValuePair)
+        {
+            var rows = set.GetRows(table, nameValuePair);
+            set.AddRows(rows);
+            rows.DeleteRows();
+        }
 
         /// <summary>
         /// Writes one DEVICE row plus its child DEVICEACCOUNT, DEVICEROOM and DEVICERES rows;
