@@ -119,8 +119,10 @@ namespace Tests
             if (!File.Exists(Path.Combine(copy, "SQLite.Interop.dll")))
                 File.Copy(Path.Combine(AppDir.BuildDir, "SQLite.Interop.dll"), Path.Combine(copy, "SQLite.Interop.dll"));
             RunImport(ImportType.rosreestr, "", "CadastrRayon", 0, "CadastrKvartal", 0);
+            // A second run in the same window starts again from the blank template.
+            RunImport(ImportType.rosreestr, "", "CadastrRayon", 0, "CadastrKvartal", 0);
 
-            Assert.True(screen.tbLog.Text.Contains("Загрузка завершена."), screen.tbLog.Text);
+            Assert.True(screen.tbLog.Text.Contains("Загрузка завершена.") && !screen.tbLog.Text.Contains("Ошибка"), screen.tbLog.Text);
             using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(app.Path, "Fb\\Db\\rosreestr.sqlite3")))
             {
                 connection.Open();

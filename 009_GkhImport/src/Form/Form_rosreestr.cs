@@ -370,7 +370,9 @@ namespace GkhImport.Form
 		private DBSet prepareDBSet()
 		{
 			string copyFrom = @"data\rosreestr_clear.sqlite3";
-			string copyTo = @"Fb\Db\rosreestr.sqlite3";
+			// Rooted, so that File.Delete, File.Copy and SQLite (each through Path.GetFullPath) take one file: under
+			// MONO_IOMAP that maps a rooted name (Fb/Db/rosreestr.sqlite3) but not a relative one.
+			string copyTo = Path.GetFullPath(@"Fb\Db\rosreestr.sqlite3");
 
 			// Every run starts from a fresh copy of the blank template. Any database left by an
 			// earlier run is deleted.

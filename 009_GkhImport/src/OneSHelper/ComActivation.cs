@@ -27,6 +27,7 @@ namespace GkhImport.OneSHelper
                 try { AssemblyName.GetAssemblyName(file); Assembly.LoadFrom(file); }
                 catch (BadImageFormatException) { }
                 catch (FileLoadException) { }
+                catch (FileNotFoundException) { } // a listed name that MONO_IOMAP maps elsewhere, such as the link Fb\Client\\fbembed.dll
             }
             return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
                 .SelectMany(a => { try { return a.GetExportedTypes(); } catch (Exception) { return Type.EmptyTypes; } })
