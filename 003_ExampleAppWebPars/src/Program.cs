@@ -194,8 +194,8 @@ namespace ExampleAppWebPars
                 }
                 catch
                 {
-                    // errorCount is shared with the step retry logic, so it is reset here on both
-                    // exits.
+                    // errorCount is shared with the step retry logic, so a success leaves it to the
+                    // step; it is reset here only when the wait gives up.
                     errorCount++;
                     Thread.Sleep(1000);
                     if (errorCount > 100)
@@ -209,7 +209,6 @@ namespace ExampleAppWebPars
                     }
                 }
             } while (!isok);
-            errorCount = 0;
             return true;
         }
 
@@ -287,11 +286,11 @@ namespace ExampleAppWebPars
                                     string date = $"[{DateTime.Now.ToString("dd.MM.yyyy hh:mm:ss")}]";
                                     ww.WriteLine($"{date} {log}");
                                     ww.WriteLine($"2: {date} {ulla.Message} {ulla.StackTrace}");
-                                    if (errorCount >= 100)
-                                    {
-                                        ww.WriteLine("100 errore. break stream");
-                                    }
                                     bufExeption = ulla.Message;
+                                }
+                                if (errorCount >= 100)
+                                {
+                                    ww.WriteLine("100 errore. break stream");
                                 }
                             }
                         }

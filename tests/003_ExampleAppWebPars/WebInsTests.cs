@@ -21,6 +21,18 @@ namespace Tests.ExampleAppWebPars
         }
 
         [Fact]
+        public void StepWhoseElementNeverShowsEndsTheRunAfterHundredErrors()
+        {
+            // A copy of the site whose "Поставщики услуг" link is named otherwise: that step fails until the 100-error limit.
+            string site = Path.Combine(Path.GetTempPath(), "webparssite-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(site);
+            foreach (var f in Directory.GetFiles(SiteDir())) File.WriteAllText(Path.Combine(site, Path.GetFileName(f)), File.ReadAllText(f).Replace("Поставщики услуг", "Поставщики"));
+            string log = RunExeAgainst(site);
+            Assert.Equal(6, log.Split('\n').Count(l => l.Trim() == "good"));
+            Assert.EndsWith("100 errore. break stream", log.TrimEnd());
+        }
+
+        [Fact]
         public void UnknownBrowserIsRefused()
         {
             var ex = Assert.Throws<InvalidOperationException>(() => new WebIns((Browser)99, "http://127.0.0.1/"));
