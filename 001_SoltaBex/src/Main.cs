@@ -318,7 +318,15 @@ namespace SoltaBex
             // Runs on the UI thread. The archives stay in DirArchiver, because only ThreadFeedBack
             // deletes that folder.
             SettingApp.SaveSetting(textBox.Text, (typeComboBox.SelectedItem as ComboBoxItem).Value);
-            CreateArchive();
+            try
+            {
+                CreateArchive();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Сообщение", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                LogInfo(ex.Message, LogLevel.Info);
+            }
         }
         private void BtnFolderLog_Click(object sender, EventArgs e)
         {
