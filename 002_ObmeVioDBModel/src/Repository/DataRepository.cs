@@ -1970,7 +1970,7 @@ namespace ObmeVio.DBModel.Repository {
             DataSet dataSet = new DataSet();
             using (DbConnection connection = CreateConnection()) {
                 DbCommand command = CreateCommand();
-                command.CommandText = "SELECT * WHERE DOCUMENT_ID = @DOCUMENT_ID";
+                command.CommandText = "SELECT * FROM DOCUMENT WHERE DOCUMENT_ID = @DOCUMENT_ID";
                 DbParameter parameter = command.CreateParameter();
                 parameter.ParameterName = "@DOCUMENT_ID";
                 parameter.SourceColumn = "DOCUMENT_ID";
