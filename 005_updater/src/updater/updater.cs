@@ -269,7 +269,7 @@ namespace updater
         /// runs in its own transaction together with the number update, so a failure leaves the
         /// database at the last committed script. Example: stored 12, files 13 and 15 present: 13
         /// and 15 run, 14 is skipped, and the stored number ends at 15. Errors are shown here and
-        /// not rethrown, so the caller carries on.
+        /// then rethrown, so the caller stops.
         /// </summary>
         private void installUpdate_updateDB(FbConnection connection, Dictionary<Int64, String> dict, Int64 maxScriptVersion)
         {
@@ -354,6 +354,8 @@ namespace updater
                 }
                 msg += ex.Message;
                 MessageBox.Show(msg, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                connection.Dispose();
+                throw;
             }
 
             connection.Dispose();
