@@ -156,10 +156,11 @@ namespace GisGkhApi.Data
                 // WorkName is set here even when WorkingList is null and the period block above
                 // was skipped.
                 WorkName = workApiItem.WorkItemNSI?.Name;
-                int i1 = Array.BinarySearch(workApiItem?.ItemsElementName, ItemsChoiceType4.Count);
-                int i2 = Array.BinarySearch(workApiItem?.ItemsElementName, ItemsChoiceType4.Price);
-                int i3 = Array.BinarySearch(workApiItem?.ItemsElementName, ItemsChoiceType4.Amount);
-                int i4 = Array.BinarySearch(workApiItem?.ItemsElementName, ItemsChoiceType4.TotalCost);
+                var kinds = workApiItem.ItemsElementName ?? new ItemsChoiceType4[0];
+                int i1 = Array.IndexOf(kinds, ItemsChoiceType4.Count);
+                int i2 = Array.IndexOf(kinds, ItemsChoiceType4.Price);
+                int i3 = Array.IndexOf(kinds, ItemsChoiceType4.Amount);
+                int i4 = Array.IndexOf(kinds, ItemsChoiceType4.TotalCost);
 
                 // A negative index means the element kind is absent, and the property keeps its
                 // previous value.
