@@ -1074,7 +1074,7 @@ namespace GisGkhApi.Data
 					{
 						// Mirrors the skip in FillFromDB, so these codes are never written.
 						if (nonExistingCodes.Contains(ogfElement.Code)) continue;
-						var row = Set.NewRow("MKDSPECIFIED" ,"MKD_ID", houseMkdRow["MKD_ID"]);
+						var row = Set.GetRowOrNew("MKDSPECIFIED" ,"MKD_ID", houseMkdRow["MKD_ID"], "MKDSPECIFIED_CODE", ogfElement.Code);
 						row["MKDSPECIFIED_CODE"] = ogfElement.Code;
 						switch (ogfElement.Value.ItemElementName)
 						{
@@ -1102,7 +1102,7 @@ namespace GisGkhApi.Data
 				Set.Save();
 			}
 			
-			if (Entrances?.Count > 0)
+			if (saveEntrances && Entrances?.Count > 0)
 			{
 				foreach (var dataEntrance in Entrances)
 				{
@@ -1110,11 +1110,11 @@ namespace GisGkhApi.Data
 				}
 				Client.OnLog("Сохранение информации о подъездах в базу данных завершено", true);
 			}
-			else
+			else if (saveEntrances)
 			{
 				Client.OnLog("Не найдено информации о подъездах для дома по адресу " + HomeAddress, true);
 			}
-			if (Premises?.Count > 0)
+			if (savePremises && Premises?.Count > 0)
 			{
 				foreach (var premise in Premises)
 				{
@@ -1122,7 +1122,7 @@ namespace GisGkhApi.Data
 				}
 				Client.OnLog("Сохранение информации о помещениях в базу данных завершено", true);
 			}
-			else
+			else if (savePremises)
 			{
 				Client.OnLog("Не найдено информации о помещениях для дома по адресу " + HomeAddress, true);
 			}
@@ -1297,7 +1297,7 @@ namespace GisGkhApi.Data
 					{
 						currentPremise.ItemElementName == GisGkhApi.HouseManagementService.ItemsChoiceType6.CadastralNumber
 							? GisGkhApi.HouseManagementService.ItemsChoiceType6.CadastralNumber
-							: GisGkhApi.HouseManagementService.ItemsChoiceType6.RSO_GKN_EGRP_Registered
+							: currentPremise.ItemElementName
 					};
 					premise.PremisesGUID = currentPremise.PremisesGUID;
 					premise.PremisesNum = currentPremise.PremisesNum;
