@@ -47,9 +47,10 @@ namespace GisGkhApi.Data
 
         private void CreateOrUpdate(List<DataMeteringDevice> devices)
         {
-            // Any error from the export, not only a house missing on the portal, is treated as
-            // "nothing on the portal yet", and every device goes to creation.
+            // Only a house missing on the portal is treated as "nothing on the portal yet", and
+            // every device goes to creation. Any other export error is thrown.
             var apiData = GetApiData(RowData);
+            if (GisGkhApiClient.GetErrorMessage(apiData)?.ErrorCode != "INT002012") GisGkhApiClient.ThrowErrorIfExists(apiData);
             if (GisGkhApiClient.GetErrorMessage(apiData) != null)
             {
                 Create(devices);
@@ -177,7 +178,7 @@ namespace GisGkhApi.Data
                                 {
                                     // This looks in the full Devices list, not only in the devices
                                     // passed in.
-                                    if (Devices.Any(x => string.CompareOrdinal(x.MeteringDeviceNumber, device.MeteringDeviceNumber) == 0))
+                                    if (Devices.Any(x => string.CompareOrdinal(x.MeteringDeviceNumber, device.ReplaceDeviceNumber) == 0))
                                     {
                                         devicesForCancelArchival.Add(device);
                                     }
