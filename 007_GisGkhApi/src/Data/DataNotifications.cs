@@ -33,7 +33,7 @@ namespace GisGkhApi.Data
         public void FillFromApi(int Month, short Year)
         {
 
-            listDataNotification.Clear();
+            listDataNotification?.Clear();
             HomeFIAS = ((DataRowView)DataHelper.HomeRow)["HOME_FIAS"].ToString();
             var listAccountData = DataHelper.GetExportAccountData();
 
