@@ -91,8 +91,8 @@ namespace GisGkhApi.Data
     {
 
       // The parent protocol row is found or created by house and protocol number, and its id keys
-      // the result row. With this key each protocol holds a single result row, so saving a second
-      // question of the same protocol overwrites the first one's fields.
+      // the result row. The result row is also keyed by the question text, so each question of the
+      // same protocol keeps its own row.
       DBSetExtension.DBRow row1 = Set.GetRowOrNew("VOTINGPROTOKOL", new object[]
       {
         "MKD_ID", this.MKD_ID,
@@ -104,6 +104,7 @@ namespace GisGkhApi.Data
         new object[]
         {
           "VOTINGPROTOKOL_ID", row1["VOTINGPROTOKOL_ID", DBSetExtension.DBRowFieldMode.Set],
+          "VOTINGPROTOKOLRES_QUESTION", this.Question,
         });
 
       row2["VOTINGPROTOKOLRES_QUESTTYPENAME", DBSetExtension.DBRowFieldMode.Set] = this.QuestTypeName;
