@@ -90,8 +90,8 @@ namespace GisGkhApi.Data
             if (apiError == null)
             {
                 var cachedProtocols = apiData?.Items?.Cast<exportVotingProtocolResultType>().ToArray();
-                Protocols = cachedProtocols.Select(protocol => new DataRentersMeetingProtocol(DataHelper, null, protocol))
-                    ?.ToList();
+                Protocols = cachedProtocols?.Select(protocol => new DataRentersMeetingProtocol(DataHelper, null, protocol))
+                    ?.ToList() ?? new List<DataRentersMeetingProtocol>();
             }
             else Client.OnLog(apiError.ToString());
         }
@@ -373,7 +373,7 @@ namespace GisGkhApi.Data
                 int rowNum = 7;
                 foreach (var contract in Contracts)
                 {
-                    contract.RowNumber = rowNum;
+                    contract.RowNumber = rowNum++;
                     contract.SaveToDB();
                     // Files are fetched per contract right after that contract is saved.
                     if (downloadFiles)
