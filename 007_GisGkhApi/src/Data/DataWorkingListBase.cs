@@ -50,17 +50,20 @@ namespace GisGkhApi.Data
 
 		public override void CreateOrUpdate()
 		{
-			// This export runs before anything is sent and serves both stages. If it returns an
+			// This export runs before anything is sent and serves the list stage. If it returns an
 			// error, null is passed on, so every period group is sent with no WorkListGUID.
 			var workingListApiData = GetWorkingListApiData(RowData);
 			GisGkhApiClient.ErrorMessage error = GisGkhApiClient.GetErrorMessage(workingListApiData);
 			CreateWorkingList(error == null ? workingListApiData : null);
 
+			workingListApiData = GetWorkingListApiData(RowData);
+			error = GisGkhApiClient.GetErrorMessage(workingListApiData);
+
 			if (error == null)
 			{
-				// The plan stage reuses the list export taken before the import above, so plan
-				// items are built only for lists that were already on the server then. Lists with
-				// status C are also requested and are dropped in CreateWorkingPlan.
+				// The plan stage uses a list export taken after the import above, so plan items
+				// are also built for lists created by it. Lists with status C are also requested
+				// and are dropped in CreateWorkingPlan.
 				var workingPlanApiData = GetWorkingPlanApiData(RowData, workingListApiData.Items.Cast<exportWorkingListResultType>().ToArray());
 				GisGkhApiClient.ErrorMessage errorWorkingPlan = GisGkhApiClient.GetErrorMessage(workingPlanApiData);
 				CreateWorkingPlan(error == null ? workingListApiData : null, errorWorkingPlan == null ? workingPlanApiData : null);
@@ -122,6 +125,10 @@ namespace GisGkhApi.Data
 						wr.PeriodTo.Value.Year == workingList.WorkingList.MonthYearTo.Year &&
 						wr.PeriodTo.Value.Month == workingList.WorkingList.MonthYearTo.Month &&
 						wr.WorkName == workingListItem.WorkItemNSI.Name);
+					if (work == null)
+					{
+						continue;
+					}
 					WorkingPlanTypeWorkPlanItem workingPlanItem = new WorkingPlanTypeWorkPlanItem
 					{
 						Items = new object[] { Convert.ToString(work.PlanCount) },
