@@ -59,7 +59,7 @@ namespace GisGkhApi.Data.NsiCustom
             if(rowData == null)
                 throw new Exception("RowData не может быть null");
 
-            switch("Да")
+            switch(Convert.ToString(rowData["MKDADDSERVICESTYPE_ISACTUAL", DBSetExtension.DBRowFieldMode.ValueDisplayText]))
             {
                 case "Да"   :
                     IsActual = true;
@@ -81,6 +81,7 @@ namespace GisGkhApi.Data.NsiCustom
                 throw new Exception("Не заполнено обязательное поле - \"Наименование вида дополнительной услуги\"");
 
             //  Единица измерения
+            UnitName = Convert.ToString(rowData["MKDADDSERVICESTYPE_UNIT", DBSetExtension.DBRowFieldMode.ValueDisplayText]);
             OKEI     = Convert.ToString(rowData["MKDADDSERVICESTYPE_OKEI", DBSetExtension.DBRowFieldMode.ValueDisplayText]);
             // At least one unit form is required: either a text unit or an OKEI unit.
             if(String.IsNullOrEmpty(UnitName) && String.IsNullOrEmpty(OKEI))
