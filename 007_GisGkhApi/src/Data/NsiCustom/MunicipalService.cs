@@ -314,7 +314,7 @@ namespace GisGkhApi.Data.NsiCustom
             row["MKDSERVICESTYPE_SERVICES"] = ServiceType;
             row["MKDSERVICESTYPE_COMMON"] = BoolToString(GeneralNeeds);
             row["MKDSERVICESTYPE_SELF"] = BoolToString(SeflProduced);
-            row["MKDSERVICESTYPE_ORDEROUT"] = BoolToString(OrderOut);
+            row["MKDSERVICESTYPE_ORDEROUT"] = BoolToString(!OrderOut);
             row["MKDSERVICESTYPE_ORDER"] = Order;
             row["MKDSERVICESTYPE_OKEI"] = OKEI;
             foreach (string resource in ResourceTypes)
