@@ -58,6 +58,7 @@ namespace GisGkhApi.Data.Works
                     // Year is set through the out parameter, so this call must come before Year is
                     // assigned.
                     WorkingPlanListItems.Add(workPlanItemRow.GetCreateData(WorkList.WorkingList.WorkListItem, out year));
+                    workPlanType.WorkPlanItem = WorkingPlanListItems.ToArray();
                     workPlanType.Year = year;
                     WorkingPlanList.Add(workPlanType);
                 }
