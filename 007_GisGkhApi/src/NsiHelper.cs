@@ -17,7 +17,7 @@ namespace GisGkhApi
         {
             var nsi = dbSet.GetRows("NSI", "NSI_REGISTRYNUMBER", nsiRegistryNumber).OrderBy(p => p.Get<DateTime>("NSI_MODIFIEDTIME")).FirstOrDefault();
 
-            return dbSet.GetRows("NSIITEM", "NSI_ID", nsi["NSI_ID"]).Where(p => p["NSIITEM_CODE"].ToString() == cODE).Select(p => p.Get<string>("NSIITEM_VALUE")).FirstOrDefault().ToString();
+            return dbSet.GetRows("NSIITEM", "NSI_ID", nsi["NSI_ID"]).Where(p => p["NSIITEM_CODE"].ToString() == cODE).Select(p => p.Get<string>("NSIITEM_VALUE")).FirstOrDefault() ?? string.Empty;
         }
 
         public string GetNsiValueByCode(string cODE)
