@@ -36,7 +36,7 @@ namespace GisGkhApi.NsiService {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(Type=typeof(int), Order=2)]
         public object CurrentPage {
             get {
                 return this.currentPageField;
