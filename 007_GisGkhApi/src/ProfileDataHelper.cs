@@ -307,7 +307,7 @@ namespace GisGkhApi
                             // A service row counts as additional when MKDADDSERVICESTYPE_ID is not
                             // null. Its type is then looked up by the row's MKDSERVICESTYPE_NAME
                             // against MKDADDSERVICESTYPE_NAME.
-                            if (mkdService["MKDADDSERVICESTYPE_ID"] != null)
+                            if (!DBData.IsEmpty(mkdService["MKDADDSERVICESTYPE_ID"]))
                             {
                                 var service = new importCharterRequestPlacingCharterContractObjectAddService();
                                 service.BaseServiceCharter = new BaseServiceCharterType { Item = true };
@@ -775,7 +775,7 @@ namespace GisGkhApi
                     {
                         foreach (var mkdService in services)
                         {
-                            if (mkdService["MKDADDSERVICESTYPE_ID"] != null)
+                            if (!DBData.IsEmpty(mkdService["MKDADDSERVICESTYPE_ID"]))
                             {
                                 var service = new importContractRequestContractPlacingContractContractObjectAddService();
                                 service.BaseService = new BaseServiceType { Item = true };
@@ -1065,9 +1065,9 @@ namespace GisGkhApi
             {
                 Item = true
             };
-            // The edit targets the first contract object of the exported contract version,
-            // whichever house that object belongs to.
-            editContractObject.ContractObjectVersionGUID = upcomingContract.ContractObject.First().ContractObjectVersionGUID;
+            // The edit targets the contract object of the exported contract version that
+            // belongs to this house.
+            editContractObject.ContractObjectVersionGUID = upcomingContract.ContractObject.First(p => p.FIASHouseGuid == homeFIAS.ToString()).ContractObjectVersionGUID;
             List<importContractRequestContractEditContractContractObjectEditHouseService> houseServices = new List<importContractRequestContractEditContractContractObjectEditHouseService>();
             List<importContractRequestContractEditContractContractObjectEditAddService> doServices = new List<importContractRequestContractEditContractContractObjectEditAddService>();
             foreach (var mkdService in set.GetRows("MKDSERVICES", "MKD_ID", rowHome["MKD_ID"]))
@@ -1404,11 +1404,11 @@ namespace GisGkhApi
             }
 
             exportCAChResultType item = null;
-            // The Any-style check uses the filtered contracts list, but the status search below
-            // runs over all items and casts each one to a contract.
+            // Both the Any-style check and the status search below use the filtered contracts
+            // list, so only contract items are cast.
             if (contracts.Count() > 0)
             {
-                item = items.FirstOrDefault(
+                item = contracts.FirstOrDefault(
                     p => !badStatus.Contains(((exportCAChResultTypeContract)p.Item).ContractStatus)
                 );
             }
@@ -1650,7 +1650,7 @@ namespace GisGkhApi
             var rowMKD = set.GetRow("MKD", "HOME_ID", MKD_ID);
             var rowMKDManageFirm = set.GetRow("MKDMANAGEFIRM", "MKD_ID", rowMKD["MKD_ID"]);
 
-            var strBld = new StringBuilder(@"select * from mkd 
+            var strBld = new StringBuilder(@"select distinct PAYMENTDOC.* from mkd 
                                                                                 inner join ENTRANCEMKD on ENTRANCEMKD.MKD_ID = MKD.MKD_ID
                                                                                 inner join premises on premises.ENTRANCEMKD_ID = ENTRANCEMKD.ENTRANCEMKD_ID
                                                                                 inner join ACCOUNTTOPREMISES on ACCOUNTTOPREMISES.PREMISES_ID = PREMISES.PREMISES_ID
@@ -1665,8 +1665,8 @@ namespace GisGkhApi
             // A house with no payment documents in the database throws instead of returning.
             if (dbTable == null || dbTable.Count() == 0) throw new Exception(string.Format("Платежные документы для дома {0} не найдены в базе данных.", ((DataRowView)HomeRow)["HOME_FIAS"]));
 
-            // Rows are grouped by month and year, and one import request is sent per period. The
-            // joins can repeat a payment document once for each premises linked to its account.
+            // Rows are grouped by month and year, and one import request is sent per period. Each
+            // payment document appears once, even when its account is linked to several premises.
             var grouped = dbTable.GroupBy(x => new { PAYMENTDOC_MONTH = x["PAYMENTDOC_MONTH"], PAYMENTDOC_YEAR = x["PAYMENTDOC_YEAR"] });
             foreach (var group in grouped)
             {
@@ -2044,13 +2044,12 @@ namespace GisGkhApi
                 var errorResult = GisGkhApiClient.GetErrorMessage(exportPayDocResult);
                 if (errorResult != null)
                 {
-                    // The same INT002012 code returns at once from the whole method. The documents
-                    // already read for earlier accounts are then not saved, because set.Save is
-                    // never reached.
+                    // The same INT002012 code only skips this account, so the documents read for
+                    // the other accounts are still saved.
                     if (errorResult.ErrorCode == "INT002012")
                     {
                         Client.OnLog(errorResult.ToString());
-                        return;
+                        continue;
                     }
                     else
                         GisGkhApiClient.ThrowErrorIfExists(exportPayDocResult);
