@@ -94,9 +94,9 @@ namespace GisGkhHttp.CustomJson
                 {
                     obj.Remove(property.Name);
                 }
-                // Nested objects are filtered by their declared property type. If the property is
-                // not found, propInfo is null and this dereference throws.
-                if (property.Value.Type == JTokenType.Object)
+                // Nested objects that are kept are filtered by their declared property type. A
+                // property that is not found has already been removed, so it is not descended into.
+                else if (property.Value.Type == JTokenType.Object)
                 {
                     FilterProperties((JObject)property.Value, propInfo.PropertyType);
                 }
