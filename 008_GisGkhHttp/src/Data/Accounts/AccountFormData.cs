@@ -28,12 +28,12 @@ namespace GisGkhHttp.Data.Accounts
         public DataAccountBase(ProfileDataHelper pdh, BaseInfo baseInfo) : base(pdh)
         {
             // The ?. on baseInfo does not guard Type.Value, which throws when Type is null. The ??
-            // fallback dereferences baseInfo as well.
+            // fallback guards baseInfo with ?. as well.
             TypeGround = baseInfo?.Type.Value.GetText();
             NumberGround = baseInfo?.Number;
             // The root guid is preferred, and the version guid is used only when no root guid is
             // present.
-            GuidGround = baseInfo?.RootGuid ?? baseInfo.Guid;
+            GuidGround = baseInfo?.RootGuid ?? baseInfo?.Guid;
             StartDate = baseInfo?.StartDate;
         }
         public override void FillFromRow(DBSetExtension.DBRow row)
