@@ -347,7 +347,7 @@ namespace GisGkhHttp.Data.Accounts
             }
             else
             { 
-                if (Guid != other.Guid)
+                if (!string.IsNullOrEmpty(Guid) && !string.IsNullOrEmpty(other.Guid) && Guid != other.Guid)
                 {
                     return false;
                 }
