@@ -169,9 +169,9 @@ namespace GisGkhHttp.Data.AgreementRent
             ///Информация о собственнике
             Owner = new DataAgreementRentPerson(ProfileDataHelper, gisData.OwnerType, gisData.OwnerOrgGuid);
             ///Протоколы собрания с результатами очно-заочных голосований
-            var resultConfirmation = gisData.ConfirmationDocumentList?.Where(p => p.AuthorityConfirmationDocumentList?.Count() == 0);
+            var resultConfirmation = gisData.ConfirmationDocumentList?.Where(p => (p.AuthorityConfirmationDocumentList?.Count() ?? 0) == 0);
             ///Протоколы собрания с результатами очного голосования
-            var votingConfirmation = gisData.ConfirmationDocumentList?.Where(p => p.AuthorityConfirmationDocumentList?.Count() != 0);
+            var votingConfirmation = gisData.ConfirmationDocumentList?.Where(p => (p.AuthorityConfirmationDocumentList?.Count() ?? 0) != 0);
             // If the system sends no confirmation documents, both lists stay null rather than
             // empty.
             this.VotingResultList = resultConfirmation?.Select(p => new DataAgreementRentVotingResult(ProfileDataHelper, p)).ToList();
