@@ -104,7 +104,7 @@ namespace GisGkhHttp.Data.AgreementWork
                 LastUpdate = currentPayment.LastUpdate,
                 VersionInfo = new VersionInfo
                 {
-                    VersionNumber = currentPayment.VersionInfo.VersionNumber++,
+                    VersionNumber = currentPayment.VersionInfo.VersionNumber + 1,
                     VersionDateTime = DateTime.Now,
                     Guid = currentPayment.VersionInfo.Guid,
                     LastUpdate = 0
