@@ -72,8 +72,8 @@ namespace GisGkhHttp.Data
             var workArr = ProfileDataHelper.Client.Set.GetRows("MKDMANAGEFIRMPAYWORK",
                 "MKDMANAGEFIRMPAY_ID", GetDBValue<int>("MKDMANAGEFIRMPAY_ID"))
                  .Select(p => new DataAgreementPaymentWork(ProfileDataHelper, p).GetCreateData()).ToArray();
-            // With no works the list is left null rather than empty, and Equals then throws on
-            // this record.
+            // With no works the list is left null rather than empty; Equals treats a null list
+            // as empty.
             if (workArr.Count() == 0)
             {
                 ManagementWorkPaymentInfo = null;
@@ -173,11 +173,16 @@ namespace GisGkhHttp.Data
             if (ManagementPayment != other.ManagementPayment)
                 return false;
 
-            // Works are matched by code, and only the amounts of matching codes are compared; a
-            // code present on one side only passes this loop.
-            foreach (var thisManagementWorkPaymentInfo in ManagementWorkPaymentInfo)
+            var thisWorks = ManagementWorkPaymentInfo ?? new ManagementWorkPaymentInfo[0];
+            var otherWorks = other.ManagementWorkPaymentInfo ?? new ManagementWorkPaymentInfo[0];
+
+            // Works are matched by code, and the amounts of matching codes are compared; a
+            // code missing from the other side makes the payments differ.
+            foreach (var thisManagementWorkPaymentInfo in thisWorks)
             {
-                foreach (var managementWorkPaymentInfo in other.ManagementWorkPaymentInfo.Where(p => p.Work.Code == thisManagementWorkPaymentInfo.Work.Code))
+                if (!otherWorks.Any(p => p.Work.Code == thisManagementWorkPaymentInfo.Work.Code))
+                    return false;
+                foreach (var managementWorkPaymentInfo in otherWorks.Where(p => p.Work.Code == thisManagementWorkPaymentInfo.Work.Code))
                 {
                     if (thisManagementWorkPaymentInfo.PaymentAmount != managementWorkPaymentInfo.PaymentAmount)
                         return false;
@@ -186,9 +191,9 @@ namespace GisGkhHttp.Data
                 }
             }
 
-            // The counts are checked after the loop, so a differing work list is caught only when
-            // its length differs.
-            if (ManagementWorkPaymentInfo.Count() != other.ManagementWorkPaymentInfo.Count())
+            // The counts are checked after the loop, so a work list with extra entries is caught
+            // as well.
+            if (thisWorks.Count() != otherWorks.Count())
                 return false;
 
             return true;
