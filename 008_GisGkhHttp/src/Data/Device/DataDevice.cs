@@ -1325,10 +1325,10 @@ namespace GisGkhHttp.Data.Device
                     {//ОПУ             
                         if (gisDevicesHome.Any(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).Intersect(dataDevice.ResourceBlocks.Select(u => u.Resource)).Count() > 0))
                         {//Найдена запись с такой же комбинацией ресурсов, становим
-                            // Unlike the individual-device branch, this comparison keeps the order
-                            // of resources, so the same set listed in a different order gives
-                            // deviceInfo null while the method still returns true.
-                            deviceInfo = gisDevicesHome.Where(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).SequenceEqual(dataDevice.ResourceBlocks.Select(u => u.Resource))).SingleOrDefault();
+                            // As in the individual-device branch, this comparison ignores the order
+                            // of resources; deviceInfo is set only on an exact match of the whole
+                            // resource set, so the method can still return true with deviceInfo null.
+                            deviceInfo = gisDevicesHome.Where(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).OrderBy(o => o).SequenceEqual(dataDevice.ResourceBlocks.Select(u => u.Resource).OrderBy(o => o))).SingleOrDefault();
                             return true;
                         }
                         else
@@ -1371,8 +1371,8 @@ namespace GisGkhHttp.Data.Device
                                 var gisDevicesApartmentHomeRooms = gisDevicesApartmentHome.Where(p => p.Rooms.Select(u => u.RoomNumber).OrderBy(o => o).SequenceEqual(dataDevice.RoomNumbers.OrderBy(o => o))).ToList(); // выборка всех ипу по помещениям с prefix
                                 if (gisDevicesApartmentHomeRooms.Any(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).Intersect(dataDevice.ResourceBlocks.Select(u => u.Resource)).Count() > 0))
                                 {
-                                    // The resource comparison is order-sensitive, as in the other
-                                    // non-individual branches.
+                                    // The resource comparison is order-sensitive, as in the
+                                    // shared-flat branch.
                                     deviceInfo = gisDevicesApartmentHomeRooms.Where(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).SequenceEqual(dataDevice.ResourceBlocks.Select(u => u.Resource))).SingleOrDefault();
                                     return true;
                                 }
