@@ -337,7 +337,7 @@ namespace GisGkhHttp.Data.Device.DataDeviceMetering
                 else if (meteringRes.Metering3.HasValue)
                     throw new Exception($"Двух/трех тарифные ПУ доступны только для ресурса: Электрическая энергия");
 
-                deviceMetering.MunicipalResource = new Model.Device.MunicipalResource { Guid = tempMunRes.Guid };
+                deviceMetering.MunicipalResource = new Model.Device.MunicipalResource { Guid = tempMunRes.MunicipalResource.Guid };
 
                 controlMetering.Add(deviceMetering);
             }
