@@ -33,7 +33,7 @@ namespace GisGkhHttp.Data.Device.DataDeviceMetering
             return obj.Metering1.GetHashCode()
                 + obj.Metering2.GetHashCode()
                 + obj.Metering3.GetHashCode()
-                + obj.Resource.GetHashCode()
+                + (obj.Resource == null ? 0 : obj.Resource.GetHashCode())
                 + obj.ValueDate.GetHashCode();
         }
     }
