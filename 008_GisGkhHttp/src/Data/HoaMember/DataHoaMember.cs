@@ -184,8 +184,7 @@ namespace GisGkhHttp.Data.HoaMember
 
                 var ownership = new OwnershipInfoList();
 
-                // When no managed house matches, the ownership is still added but has every field
-                // unset. The null check below never fails for a freshly created object.
+                // When no managed house matches, the ownership is not added.
                 if (manage != null)
                 {
                     ownership.HouseGuid = manage.RootEntityGuid;
@@ -212,7 +211,7 @@ namespace GisGkhHttp.Data.HoaMember
                     }
                 }
 
-                if (ownership != null)
+                if (manage != null)
                     OwnershipInfoList.Add(ownership);
             }
         }
@@ -374,13 +373,13 @@ namespace GisGkhHttp.Data.HoaMember
                 data.TerminationApplicationAttachmentGuidSet.Add(file.ContentGuid.ToString());
             }
 
-            // An empty or null ownership list on hoaMemberData makes this lookup throw.
-            var firstOwnershName = hoaMemberData.OwnershipInfoList.FirstOrDefault();
+            // An empty or null ownership list on hoaMemberData, or a first entry without a Guid,
+            // leaves the map empty.
+            var firstOwnershName = hoaMemberData.OwnershipInfoList?.FirstOrDefault();
 
-            data.OwnershipTerminationDateMap = new Dictionary<string, object>
-            {
-                {firstOwnershName.Guid?.ToString(), OwnershipTerminationDate?.ToString()  }
-            };
+            data.OwnershipTerminationDateMap = new Dictionary<string, object>();
+            if (firstOwnershName?.Guid != null)
+                data.OwnershipTerminationDateMap.Add(firstOwnershName.Guid.ToString(), OwnershipTerminationDate?.ToString());
             return data;
         }
 
