@@ -138,9 +138,11 @@ namespace GisGkhHttp.Data.House
                 return Details == other.Details;
 
             // Each local detail is checked against every remote detail with the same Code; a code
-            // missing on the other side is not caught here but by the count check below.
+            // missing on the other side makes the lists unequal.
             foreach (var thisDetails in Details)
             {
+                if (!other.Details.Any(p => p.Code == thisDetails.Code))
+                    return false;
                 foreach (var otherDetails in other.Details.Where(p => p.Code == thisDetails.Code))
                 {
                     if (thisDetails.Value != otherDetails.Value)
@@ -150,8 +152,9 @@ namespace GisGkhHttp.Data.House
 
                 }
             }
-            // With counts compared after matching, lists such as A,A against A,B can still come
-            // out equal when both A entries agree.
+            // Remote codes missing locally also make the lists unequal.
+            if (other.Details.Any(p => !Details.Any(d => d.Code == p.Code)))
+                return false;
             if (Details.Count() != other.Details.Count())
                 return false;
 
