@@ -70,7 +70,7 @@ namespace GisGkhHttp.Data.House
             // list by code, type and value, so extra parameters in the other list do not break
             // equality. CancellationReason is not compared.
             foreach (DataHouseParams thisAIL in AdditionalInfoList)
-                if (other.AdditionalInfoList.Where(p => p.Code == thisAIL.Code && p.Type == thisAIL.Type && p.Value == thisAIL.Value).Count() == 0)
+                if (other.AdditionalInfoList.Where(p => p.Code == thisAIL.Code && p.Type == thisAIL.Type && object.Equals(p.Value, thisAIL.Value)).Count() == 0)
                     return false;
             return true;
         }
