@@ -83,8 +83,8 @@ namespace GisGkhHttp.Data.HouseManagment
 
             plannedWork.MonthlyFixedWork = MonthlyFixedWorks.GetCreateData();
 
-            // UploadPhotos returns null on any failure, so a missing folder or failed upload
-            // leaves Photos null instead of stopping the whole work.
+            // UploadPhotos passes on any failure, so a missing folder or failed upload
+            // stops the whole work.
             plannedWork.Photos = UploadPhotos();
 
             return plannedWork;
@@ -183,7 +183,7 @@ namespace GisGkhHttp.Data.HouseManagment
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
     }
