@@ -171,10 +171,10 @@ namespace GisGkhHttp.Data.HouseManagment
 				return false;
 			}
 
-			// Both the month and the year must be later to reject. Example: contract 05.2021
-			// against a start of 03.2020 returns false, but contract 02.2021 against 03.2020
-			// returns true.
-			if (monthManagementContract > StartPeriodMonth && yearManagementContract > StartPeriodYear)
+			// A contract date later than the start period (by year, then month) rejects. Example:
+			// contract 05.2021 or 02.2021 against a start of 03.2020 returns false.
+			if (yearManagementContract > StartPeriodYear
+				|| (yearManagementContract == StartPeriodYear && monthManagementContract > StartPeriodMonth))
 			{
 				return false;
 			}
