@@ -32,8 +32,8 @@ namespace GisGkhHttp.Data.MeteringDevices
         {
             var MeteringResourceGuid = ProfileDataHelper.Client
                 .tempData.MunicipalResourceAndMeteringDeviceOkeiUnitLink
-                .SingleOrDefault(
-                    resource => resource.MunicipalResource.MunicipalResourceName == MunicipalResourceName).Guid;
+                .FirstOrDefault(
+                    resource => resource.MunicipalResource.MunicipalResourceName == MunicipalResourceName)?.Guid;
 
             return new GisGkhHtml.Model.MeteringDevices.MeteringDeviceAdd.BaseMeteringList()
             {
@@ -51,8 +51,8 @@ namespace GisGkhHttp.Data.MeteringDevices
         {
             var MeteringResourceGuid = ProfileDataHelper.Client
                 .tempData.MunicipalResourceAndMeteringDeviceOkeiUnitLink
-                .SingleOrDefault(
-                    resource => resource.MunicipalResource.MunicipalResourceName == MunicipalResourceName).Guid;
+                .FirstOrDefault(
+                    resource => resource.MunicipalResource.MunicipalResourceName == MunicipalResourceName)?.Guid;
 
             return new GisGkhHtml.Model.MeteringDevices.MeteringDeviceEdit.BaseMeteringList()
             {
