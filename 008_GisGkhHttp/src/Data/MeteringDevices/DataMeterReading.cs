@@ -73,8 +73,8 @@ namespace GisGkhHttp.Data.MeteringDevices
                     {
                         DeviceType = new GisGkhHtml.Model.MeteringDevices.MeterReadings.DeviceType()
                         {
-                            Code = existingMeteringDeviceInfo.DeviceType.Guid,
-                            Guid = existingMeteringDeviceInfo.DeviceType.Code
+                            Code = existingMeteringDeviceInfo.DeviceType.Code,
+                            Guid = existingMeteringDeviceInfo.DeviceType.Guid
                         },
                         Guid = existingMeteringDeviceInfo.Guid,
                         LastUpdateUnixTime = existingMeteringDeviceInfo.LastUpdateUnixTime,
@@ -163,7 +163,7 @@ namespace GisGkhHttp.Data.MeteringDevices
                     Guid = Service.GetMeterReadings(existingMeteringDeviceInfo.RootGuid).Items.FirstOrDefault()?
                         .DeviceMeteringList
                         .FirstOrDefault(meterReading => meterReading.MeteringType == "VERIFICATION"
-                        && meterReading.MunicipalResourceAndOkeiLink.MunicipalResource.MunicipalResourceName == metering.MunicipalResourceName).Guid,
+                        && meterReading.MunicipalResourceAndOkeiLink.MunicipalResource.MunicipalResourceName == metering.MunicipalResourceName)?.Guid,
                     Metering1 = metering.Metering1?.ToString(),
                     Metering2 = metering.Metering2?.ToString(),
                     Metering3 = metering.Metering3?.ToString(),
