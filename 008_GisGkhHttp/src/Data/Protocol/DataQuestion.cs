@@ -63,9 +63,9 @@ namespace GisGkhHttp.Data.Protocol
             this.True = gisData.VotingResultTrue;
             this.False = gisData.VotingResultFalse;
             this.Abstent = gisData.VotingResultAbstent;
-            this.HouseManagmentType = gisData.Question.HouseManagementType.HouseManagementTypeName;
+            this.HouseManagmentType = gisData.Question.HouseManagementType?.HouseManagementTypeName;
             this.Desicion = gisData.VotingResume.GetText();
-            CapRemontFond = gisData.Question.MajorRepairsFormingMethod.MajorRepairsFormingMethod;
+            CapRemontFond = gisData.Question.MajorRepairsFormingMethod?.MajorRepairsFormingMethod;
         }
 
         /// <summary>
