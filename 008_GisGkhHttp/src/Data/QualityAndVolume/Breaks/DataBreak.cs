@@ -189,13 +189,18 @@ namespace GisGkhHttp.Data.QualityAndVolume.Breaks
 
             //Время перерыва
             if (StartDate != null && !string.IsNullOrEmpty(StartTime))
+            {
+                ParseTime(StartTime);
                 data.Start = GetDate(StartDate, StartTime);
+            }
             else
                 throw new Exception("Не заполнен обязательные блок \"Дата и время начала перерыва\"");
 
 
-            // The end is optional: a null end date gives a null Finish, and an unparsable end time
-            // gives the end date at midnight.
+            // The end is optional: a null end date gives a null Finish, and an empty end time
+            // gives the end date at midnight; an unrecognized end time throws.
+            if (EndDate != null && !string.IsNullOrEmpty(EndTime))
+                ParseTime(EndTime);
             data.Finish = GetDate(EndDate, EndTime);
 
             // Start must be strictly earlier than the end; equal values are rejected. The check is
