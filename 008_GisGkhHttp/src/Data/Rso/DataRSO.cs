@@ -195,6 +195,7 @@ namespace GisGkhHttp.Data.Rso
                 var tr = Service.GetNsiContractTerminationReasons()
                     .Where(p => p.ContractTerminationReason == GetDBValue<string>("SRC_TERMINATEREASON"))
                     .FirstOrDefault();
+                if (tr != null)
                 TerminationReason = new Model.Rso.TerminationReason()
                 {
                     Code = tr.Code
