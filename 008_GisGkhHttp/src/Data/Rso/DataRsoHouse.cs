@@ -291,6 +291,10 @@ namespace GisGkhHttp.Data.Rso
             }
 
             // Сравнение услуг
+            if (this.RsoHouseServiceList.Count != other.RsoHouseServiceList.Count)
+            {
+                return false;
+            }
             foreach (var thisRsoHouseService in this.RsoHouseServiceList)
             {
                 // warning starts at 1 and grows per matching portal service; still 1 after the
@@ -298,8 +302,8 @@ namespace GisGkhHttp.Data.Rso
                 // side.
                 int warning = 1;
 
-                // Matching is one-directional: extra services only in other are not detected, so
-                // equality is not symmetric.
+                // Matching is one-directional; extra services only in other are caught by the
+                // count check above.
                 foreach (var otherRsoHouseService in other.RsoHouseServiceList.Where(p => p.CommunalServiceType.Guid == thisRsoHouseService.CommunalServiceType.Guid
                         && p.Resource.Guid == thisRsoHouseService.Resource.Guid))
                 {
