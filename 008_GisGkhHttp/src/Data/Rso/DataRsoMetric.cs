@@ -55,7 +55,7 @@ namespace GisGkhHttp.Data.Rso
             {
                 Guid = GetDBValue<string>("SRCQUAL_GUID");
                 AgreementGuid = dbrowRso["SRC_GUID", DBSetExtension.DBRowFieldMode.WithName]!.ToString();
-                // Uses Guid, so SRCQUAL_GUID must be read first; service and resource stay null
+                // Uses AgreementGuid, so SRC_GUID must be read first; service and resource stay null
                 // when the pair is not found in the contract's links.
                 GetServiceMunicipal(dbrowRsoService["SRCCS_SERVICETYPE", DBSetExtension.DBRowFieldMode.WithName]!.ToString(),
                     dbrowRsoService["SRCCS_MUNICIPALRESOURCE", DBSetExtension.DBRowFieldMode.WithName]!.ToString());
@@ -63,9 +63,9 @@ namespace GisGkhHttp.Data.Rso
                 AdditionalInfo = GetDBValue<string>("SRCQUAL_ADDITIONAL");
                 string okeiName = GetDBValue<string>("SRCQUAL_OKEI");
                 // okei is taken by either national or international symbol; if none matches,
-                // reading okei.Guid throws.
+                // Measure is left without a GUID or code.
                 OkeiResult okei = Service.GetNsiOkeiActual(AgreementGuid).Where(p => (p.NationalSymbolName == okeiName || p.InternationalSymbolName == okeiName)).FirstOrDefault();
-                Measure = new Measure()
+                Measure = okei is null ? new Measure() : new Measure()
                 {
                     Guid = okei.Guid,
                     Code = okei.Code,
@@ -155,7 +155,7 @@ namespace GisGkhHttp.Data.Rso
         {
             // SingleOrDefault throws if the contract links the same service name, or a service the
             // same resource name, more than once.
-            var munic = Service.GetNsiContractServiceMunicipalLink(Guid).ResultList.Where(p => p.MunicipalService.Name == service)
+            var munic = Service.GetNsiContractServiceMunicipalLink(AgreementGuid).ResultList.Where(p => p.MunicipalService.Name == service)
                 .SingleOrDefault();
             var municRes = munic?.PaidResourceRateDimensionUnits.Where(p => p.PaidResource.PaidResourceName == municipal).SingleOrDefault();
             if(munic is not null)
