@@ -146,7 +146,7 @@ namespace GisGkhHttp.ExcelTemplate
                 for (int i = sheet.LastRowNum - 1; i >= row; i--)
                 {
                     sheet.RemoveRow(sheet.GetRow(i));
-                    sheet.ShiftRows(i-1, i, -1);
+                    sheet.ShiftRows(i + 1, sheet.LastRowNum, -1);
                 }
             }
         }
