@@ -219,7 +219,7 @@ namespace GisGkhHttp.ExcelTemplate
 			// RowIndex starts at row_basis1 and advances once per written ground, so this holds
 			// only after at least one row; with no grounds the output name is dropped instead of
 			// saving an empty file.
-			if (worker[_wsBasis].RowIndex - row_basis1 + 2 > 1)
+			if (worker[_wsBasis].RowIndex - row_basis1 > 0)
 			{
 				CleanUp();
 				SaveLast();
