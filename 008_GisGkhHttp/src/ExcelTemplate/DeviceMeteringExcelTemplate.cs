@@ -102,7 +102,7 @@ namespace GisGkhHttp.ExcelTemplate
                     }
                     if (deviceId != null)
                     {
-                        var devtype = (string)dr["DEVICE_TYPE"];
+                        var devtype = dr["DEVICE_TYPE"] as string;
                         {
                             // Every device with an id takes the next reference number, formatted
                             // to ten digits: a counter of 7 gives "0000000007". The counter keeps
@@ -117,7 +117,8 @@ namespace GisGkhHttp.ExcelTemplate
                         // the device got no extra account rows and no extra resource rows, no
                         // other sheet refers to it, and its reference number is cleared before the
                         // main row is written.
-                        if (wsAuxServicesCount == 0 && wsAuxAccountsCount == 0)
+                        if (wsAuxServicesCount == 0 && wsAuxAccountsCount == 0
+                            && !(GetDevType(devtype) == 3 && set.GetRows("DEVICEROOM", "DEVICE_ID", deviceId.Value)?.Count > 1))
                         {
                             dr["DEVICE_REFERENCENUMBER"] = null;
                         }
@@ -895,7 +896,7 @@ namespace GisGkhHttp.ExcelTemplate
                     }, //4
                     new ColumnDescription()
                     {
-                        FieldName = "_ADRESS",
+                        FieldName = "_Адрес",
                         FieldFindTemplate = "Адрес\\s+дома",
                         FieldFormat = "",
                         ColumnIndex = 5,
