@@ -92,6 +92,7 @@ namespace GisGkhHttp.ExcelTemplate
                 f = GetExcelTmpFile();
             LogDebug("Next file name:" + f);
             OutFileNames.Add(f);
+            worker?.Dispose();
             worker = new ExcelInteropWorkerX(TemplateFileName);
             Prepare();
         }
