@@ -226,8 +226,9 @@ namespace GisGkhHttp.ExcelTemplate
 
                                 PaymentsDebt.TrySetValueByName("_PAYMENTDOC_MONTH.PAYMENTDOC_YEAR", MonthAndYear(debt.PeriodMonth, debt.PeriodYear, paymentDoc));
                                 PaymentsDebt.TrySetValueByName("PAYMENTDOC_NUMBER", paymentDoc.DocumentNumber);
-                                PaymentsDebt.TrySetValueByName("PAYMENTDOC_SERVICENAME", debt.ServiceName);
-                                PaymentsDebt.TrySetValueByName("PAYMENTDOC_TOTALPAY", debt.Total);
+                                if (!String.IsNullOrEmpty(debserv))
+                                    PaymentsDebt.TrySetValueByName("PAYMENTDOCDEBT_SERVICE", debserv);
+                                PaymentsDebt.TrySetValueByName("PAYMENTDOCDEBT_TOTALPAY", debt.Total);
 
                                 PaymentsDebt.RowIndex++;
                             }
