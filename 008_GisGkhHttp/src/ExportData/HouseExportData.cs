@@ -46,11 +46,11 @@ namespace GisGkhHttp.ExportData
 
         /// <summary>
         /// Setting the flat number also overwrites ApartmentCategoryName, so that category must be
-        /// assigned after FlatNumber or it is lost. For example, "12" gives "Нежилое", while null
-        /// or "" gives "Жилое".
+        /// assigned after FlatNumber or it is lost. For example, "12" gives "Жилое", while null
+        /// or "" gives "Нежилое".
         /// </summary>
         [JsonProperty("flatNumber")]
-        public string FlatNumber { get { return _flatNumber; } set { ApartmentCategoryName = !string.IsNullOrEmpty(value) ? "Нежилое" : "Жилое"; _flatNumber = value; } }
+        public string FlatNumber { get { return _flatNumber; } set { ApartmentCategoryName = !string.IsNullOrEmpty(value) ? "Жилое" : "Нежилое"; _flatNumber = value; } }
 
         [JsonProperty("blockNumber")]
         public string BlockNumber { get; set; }
