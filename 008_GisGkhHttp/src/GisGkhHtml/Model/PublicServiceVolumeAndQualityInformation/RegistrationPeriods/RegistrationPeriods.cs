@@ -18,7 +18,7 @@ namespace GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.Registration
         /// Дата и время последней актуализации информации в НСИ
         /// </summary>
         [JsonProperty("lastUpdate")]
-        public int LastUpdate { get; set; }
+        public long LastUpdate { get; set; }
         /// <summary>
         /// Номер версии
         /// </summary>
@@ -33,7 +33,7 @@ namespace GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.Registration
         /// Дата и время создания версии
         /// </summary>
         [JsonProperty("createDateAndTime")]
-        public int CreateDateAndTime { get; set; }
+        public long CreateDateAndTime { get; set; }
     }
 
     /// <summary>
