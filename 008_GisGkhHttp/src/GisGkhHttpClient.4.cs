@@ -315,7 +315,7 @@ namespace GisGkhHttp
                             foreach (var item in dBRow)
                             {
                                 OnLog($"Вносим ACCOUNT_NUMBER={numberServReader} ACCOUNT_TYPE={typeAcc} ACCOUNT_SERVICESID={codeReader}", true, LogLevel.Debug);
-                                item["ACCOUNTDATA_SERVICESID"] = codeReader;
+                                item["ACCOUNT_SERVICESID"] = codeReader;
                                 Set.AddRows(item, true);
                                 rowsChanged++;
                             }
