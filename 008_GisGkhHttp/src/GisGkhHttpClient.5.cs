@@ -141,16 +141,14 @@ namespace GisGkhHttp {
                         if ((accountNumber?.Length > 1) & (value?.Length > 0)) {
                             Set.AutoCommit = true;
                             var text = accountType.GetText();
-                            var documentImportDTO =
-                                    documentImportDTOList.Where(p => p.AccountNumber == accountNumber && p.AccountType == accountType).FirstOrDefault();
-                            if (documentImportDTO != null) {
+                            foreach (var documentImportDTO in
+                                    documentImportDTOList.Where(p => p.AccountNumber == accountNumber && p.AccountType == accountType).ToList()) {
                                 OnLog("Вносим в строку где ACCOUNTDATA_NUMBER=" + accountNumber + " ACCOUNTDATA_TYPE=" + text + " ACCOUNTDATA_SERVICESID=" + value, true, LogLevel.Debug);
                                 documentImportDTO.AccountServiceId = value;
                                 DocumentImportDTOList.Add(documentImportDTO);
                             }
 
-                            var row = Set.GetRow("PAYMENTDOC", "ACCOUNTDATA_NUMBER", accountNumber, "ACCOUNTDATA_TYPE", text);
-                            if (row != null) {
+                            foreach (var row in Set.GetRows("PAYMENTDOC", "ACCOUNTDATA_NUMBER", accountNumber, "ACCOUNTDATA_TYPE", text)) {
                                 OnLog("Вносим в строку где ACCOUNTDATA_NUMBER=" + accountNumber + " ACCOUNTDATA_TYPE=" + text + " ACCOUNTDATA_SERVICESID=" + value, true, LogLevel.Debug);
                                 row["ACCOUNTDATA_SERVICESID"] = value;
                                 Set.AddRows(row, true);
