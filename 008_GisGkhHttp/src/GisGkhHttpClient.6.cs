@@ -112,9 +112,9 @@ namespace GisGkhHttp
                     }
 
                     // paymentId stays an empty string unless the branch below assigns it, and that
-                    // branch runs only when the document number is empty.
+                    // branch runs only when the document number is present.
                     var paymentId = "";
-                    if (string.IsNullOrEmpty(paymentDocNumber))
+                    if (!string.IsNullOrEmpty(paymentDocNumber))
                     {
                         var doc = Set.GetRow("PAYMENTDOC", "PAYMENTDOC_NUMBER", paymentDocNumber);
                         if (doc == null)
@@ -124,7 +124,7 @@ namespace GisGkhHttp
                             continue;
                         }
 
-                        paymentId = Convert.ToString(doc["PAYMENTDOC_NUMBER"]);
+                        paymentId = Convert.ToString(doc["PAYMENTDOC_DOCUMENTID"]);
                         if (string.IsNullOrEmpty(paymentId))
                         {
                             OnLog(
@@ -300,8 +300,14 @@ namespace GisGkhHttp
                     var doc = _paymentDocItems
                         .FirstOrDefault(payment => payment.PaymentDocumentNumber == paymentDocNumber);
 
-                    // doc is null when no site document has this number, and then doc.Guid throws;
-                    // the outer catch ends the whole run, not just this payment.
+                    // doc is null when no site document has this number, and then only this
+                    // payment is skipped.
+                    if (doc == null)
+                    {
+                        OnLog($"Ошибка: для платежки {paymentDocNumber} не найден платежный документ на сайте; квитирование не будет внесено", false);
+                        continue;
+                    }
+
                     Service.AcquiringAnnulment(notification.Guid, new[] { doc.Guid }, "Необходимо изменить квитирование");
                     InsertNotificationAcknowledge(paymentDocNumber, notification, noteId);
                 }
@@ -317,9 +323,15 @@ namespace GisGkhHttp
             NotificationOfOrderExecution notification,
             long noteId)
         {
-            // The caller must make sure a site document with this number exists; otherwise .Guid
-            // throws on the null result.
-            var paymentDocGuid = _paymentDocItems.FirstOrDefault(payment => payment.PaymentDocumentNumber == paymentDocNumber).Guid;
+            // When no site document with this number exists, the payment is logged and skipped.
+            var paymentDocItem = _paymentDocItems.FirstOrDefault(payment => payment.PaymentDocumentNumber == paymentDocNumber);
+            if (paymentDocItem == null)
+            {
+                OnLog($"Ошибка: для платежки {paymentDocNumber} не найден платежный документ на сайте; квитирование не будет внесено", false);
+                return;
+            }
+
+            var paymentDocGuid = paymentDocItem.Guid;
 
             // Получаем данные по нужным записям
             var prepareResult = Service.AcknowledgePrepare(new[] { paymentDocGuid }, notification.Guid);
