@@ -333,7 +333,7 @@ namespace GisGkhHttp
 
                 if (reportItems != null) allPaymentsData.AddRange(reportItems);
                 page++;
-            } while (allPaymentsData.Count() == itemsPerPage);
+            } while (reportItems != null && reportItems.Length == itemsPerPage);
             return new AgreementPaymentSearchResult { Items = allPaymentsData.ToArray() };
         }
         internal AgreementPaymentSearchResult GetAgreementPaymentList(string agreementRootGuid, int page, int itemsPerPage)
@@ -444,7 +444,7 @@ namespace GisGkhHttp
             {
                 reportItems = GetAgreementRateConsumptionList(agreementGuid, regionCode, page++, itemsPerPage).ElementList;
                 if (reportItems != null) allData.AddRange(reportItems);
-            } while (allData.Count() == itemsPerPage);
+            } while (reportItems != null && reportItems.Length == itemsPerPage);
 
             return new InformationSearchResult { ElementList = allData.ToArray() };
         }
@@ -486,7 +486,7 @@ namespace GisGkhHttp
             {
                 dataElemets = GetAgreementTariffList(agreementGuid, regionCode, page++, itemsPerPage).ElementList;
                 if (dataElemets != null) allData.AddRange(dataElemets);
-            } while (allData.Count() == itemsPerPage);
+            } while (dataElemets != null && dataElemets.Length == itemsPerPage);
 
             return new InformationSearchResult { ElementList = allData.ToArray() };
         }
