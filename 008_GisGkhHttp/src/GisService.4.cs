@@ -67,7 +67,7 @@ namespace GisGkhHttp
                 }
                 page++;
             }
-            while (subItems.Count() == itemsPerPage);
+            while (subItems != null && subItems.Count() == itemsPerPage);
 
             return result;
         }
