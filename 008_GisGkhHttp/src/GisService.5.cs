@@ -351,8 +351,8 @@ namespace GisGkhHttp
         /// <returns>Модель ГИС</returns>
         public Model.AgreementRent.AgreementRentAddress GetAddressChainAgreementRent(string fias)
         {
-            // The street level is dereferenced directly, so a house whose street was not resolved
-            // throws here. The area reference is filled from Code, while the other levels use
+            // A house whose street was not resolved gets a null street code. The area reference
+            // is filled from Code, while the other levels use
             // AoGuid.
             var address = this.GetFiasHouse(fias);
             return new Model.AgreementRent.AgreementRentAddress
@@ -376,7 +376,7 @@ namespace GisGkhHttp
                 },
                 StreetRef = new Ref
                 {
-                    Code = address.Street.AoGuid
+                    Code = address.Street?.AoGuid
                 },
                 Oktmo = new Ref
                 {
