@@ -20,8 +20,7 @@ namespace GisGkhHttp
             EstateObjectParamsRequestApplicability? applicability = null;
 
             // HOUSE and PREMISE need a type code: "1" and "2" select the kind. Any other code
-            // leaves applicability null, and line 59 then throws InvalidOperationException on
-            // Value.
+            // leaves applicability null, and the method then returns null.
             if (!string.IsNullOrEmpty(typeCode) && typeObject == ObjectType.HOUSE)
             {
                 if (typeCode == "1")
@@ -56,6 +55,11 @@ namespace GisGkhHttp
             {
                 // Unknown object kinds, or a null typeObject, give null rather than an empty list,
                 // so callers must check for null.
+                return null;
+            }
+
+            if (applicability == null)
+            {
                 return null;
             }
 
