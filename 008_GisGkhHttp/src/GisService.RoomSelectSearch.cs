@@ -23,9 +23,9 @@ namespace GisGkhHttp
             Room[] newItems;
             do
             {
-                // A null page result makes newItems null, and AddRange then throws
-                // ArgumentNullException.
-                newItems = GetRoomSelectList(apartmentGuid, page, itemsPerPage)?.Items;
+                // A null page result or a missing items array is treated as an empty page,
+                // which ends the loop.
+                newItems = GetRoomSelectList(apartmentGuid, page, itemsPerPage)?.Items ?? new Room[0];
                 rooms.AddRange(newItems);
                 page++;
             } while (newItems.Count() == itemsPerPage);
