@@ -86,10 +86,9 @@ namespace GisGkhHttp.Helpers
 		{
 			var htmlDocument = new HtmlDocument();
 			htmlDocument.LoadHtml(html);
-			// SelectNodes returns null when there are no tables, so ToList then throws rather than
-			// returning null.
-			var tables = htmlDocument.DocumentNode.SelectNodes("//table").ToList();
-			if (tables.Count < 2) return null;
+			// SelectNodes returns null when there are no tables, which also returns null.
+			var tables = htmlDocument.DocumentNode.SelectNodes("//table")?.ToList();
+			if (tables == null || tables.Count < 2) return null;
 			var info = new object();
 			ParseMainTable(tables[0], info);
 			ParseScoresTable(tables[1], info);
@@ -101,9 +100,8 @@ namespace GisGkhHttp.Helpers
 		{
 			var htmlDocument = new HtmlDocument();
 			htmlDocument.LoadHtml(html);
-			// SelectNodes returns null when the form table is missing, so FirstOrDefault throws
-			// before the null check runs.
-			var formNodes = htmlDocument.DocumentNode.SelectNodes("//table[@class='form-r']").FirstOrDefault();
+			// SelectNodes returns null when the form table is missing, which returns null.
+			var formNodes = htmlDocument.DocumentNode.SelectNodes("//table[@class='form-r']")?.FirstOrDefault();
 			if (formNodes == null) return null;
 			var rows = formNodes.SelectNodes(".//tr").Skip(1).ToList();
 			List<KeyValuePair<string, string>> result = new List<KeyValuePair<string, string>>(); ;
@@ -113,7 +111,7 @@ namespace GisGkhHttp.Helpers
 				if (fields.Count == 2)
 				{
 					var disciplineName = fields[0].InnerText.Trim();
-					var inputs = fields[1].SelectNodes(".//input").ToList();
+					var inputs = fields[1].SelectNodes(".//input")?.ToList() ?? new List<HtmlNode>();
 					// Only rows with exactly a hidden input followed by a text input are kept;
 					// each yields two name/value pairs in that order.
 					if (inputs.Count == 2)
