@@ -159,15 +159,15 @@ namespace GisGkhHttp.Model.Accounts
                     RsoInfo rsoInfo;
                     if (accountBase.IsNumunic == "Да")
                     {
-                        // Single throws when no agreement or more than one matches, so an
-                        // unmatched supply agreement stops the import rather than being skipped;
-                        // the null check below never fails.
+                        // SingleOrDefault gives null when no agreement matches, so an unmatched
+                        // supply agreement is skipped by the null check below; more than one
+                        // match still throws.
                         rsoInfo = rsoList.Where((p) =>
-                            p.Number == accountBase.NumberGround && p.SignDate == accountBase.StartDate.Value).Single();
+                            p.Number == accountBase.NumberGround && p.SignDate == accountBase.StartDate.Value).SingleOrDefault();
                     }else 
                     {
                         rsoInfo = rsoList.Where((p) =>
-                            p.Guid == accountBase.GuidGround ).Single();
+                            p.Guid == accountBase.GuidGround ).SingleOrDefault();
                     }
                     if (rsoInfo!=null)
                     {
@@ -290,15 +290,15 @@ namespace GisGkhHttp.Model.Accounts
                     sp.HouseType = 0;
                     if (d.Number!=null)
                     sp.FlatNumber = d.Number;
-                    // The premise's own share wins, then the account-level share; note that the
-                    // fallback of 100 is written to the source premise, not to the import record.
+                    // The premise's own share wins, then the account-level share; a missing share
+                    // or one below 0.01 is written to the import record as 100.
                     if (d.Share != null)
                         sp.Share = (decimal)d.Share;
                     else if (Share != null)
                         sp.Share = (decimal)Share;
-                    else d.Share = 100;
-                    if (d.Share == null || d.Share < 0.01)
-                        d.Share = 100;
+                    else sp.Share = 100;
+                    if (sp.Share == null || sp.Share < 0.01m)
+                        sp.Share = 100;
                     sp.Uid = d.UID;
                     sp.RoomNumber = d.RoomNum;
                     dto.SharePremises.Add(sp);
@@ -495,7 +495,7 @@ namespace GisGkhHttp.Model.Accounts
         }
         /// <summary>
         /// Compares the stored fields and the payer; Address, house guid, services id, type and
-        /// bases are ignored, and a null other or a null own payer throws.
+        /// bases are ignored, and a null other throws.
         /// </summary>
         public bool Equals(DataAccount other)
         {
@@ -538,7 +538,7 @@ namespace GisGkhHttp.Model.Accounts
                 return false;
             }
 
-            if (!Payer.Equals(other.Payer)) 
+            if (Payer == null ? other.Payer != null : !Payer.Equals(other.Payer)) 
                 return false;
             return true;
         }
