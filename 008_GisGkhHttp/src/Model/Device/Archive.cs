@@ -15,9 +15,9 @@ namespace GisGkhHttp.Model.Device
         public DeviceArchive() { }
         public DeviceArchive(Device currentDeviceInfo, string archivingReasonCode, GisGkhHtml.Model.MeteringDevices.MeteringDeviceArchive.DeviceArchivingReasonRef[] deviceArchivingReason)
         {
-            // Only a device whose current status is already ARCHIVE is accepted; any other status
-            // throws.
-            if (currentDeviceInfo.Status != GisGkhHttp.Model.Device.Enums.DeviceStatus.ARCHIVE)
+            // A device whose current status is already ARCHIVE is rejected; any other status
+            // is accepted.
+            if (currentDeviceInfo.Status == GisGkhHttp.Model.Device.Enums.DeviceStatus.ARCHIVE)
             {
                 throw new Exception($"Прибор учета №\"{currentDeviceInfo.DeviceNumber}\" - не соответствует требуемому статусу.");
             }
