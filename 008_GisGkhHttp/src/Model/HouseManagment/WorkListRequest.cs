@@ -215,10 +215,10 @@ namespace GisGkhHttp.Model.HouseManagment
         /// </summary>
         internal bool IsInRange(System.DateTime FromDate, System.DateTime ToDate)
         {
-            // Bounds are the first day of each month, so a plan ending in March gives pTo = 1
-            // March; a range starting 15 March does not match on that test.
+            // pFrom is the first day of its month and pTo the last instant of its month, so a plan
+            // ending in March matches a range starting 15 March.
             var pFrom = new System.DateTime(Period.From.Year.Value, Period.From.Month.Value, 1);
-            var pTo = new System.DateTime(Period.To.Year.Value, Period.To.Month.Value, 1);
+            var pTo = new System.DateTime(Period.To.Year.Value, Period.To.Month.Value, 1).AddMonths(1).AddTicks(-1);
 
             if (Status != WorkListStatus.TERMINATED)
             {
