@@ -23,8 +23,7 @@ namespace GisGkhHttp.Model.Houses.TechState
         /// <summary>
         /// Each element is written as its enum name, giving an array of strings.
         /// </summary>
-        [JsonProperty("status", NullValueHandling = NullValueHandling.Ignore)]
-        [JsonConverter(typeof(StringEnumConverter))]
+        [JsonProperty("status", NullValueHandling = NullValueHandling.Ignore, ItemConverterType = typeof(StringEnumConverter))]
         public MenuStatus[] Status { get; set; }
     }
 }
