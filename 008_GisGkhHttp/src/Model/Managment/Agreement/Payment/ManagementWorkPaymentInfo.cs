@@ -13,7 +13,7 @@ namespace GisGkhHttp.Model.Managment.Agreement.Payment
         public string Guid { get; set; }
 
         [JsonProperty("lastUpdate", NullValueHandling = NullValueHandling.Ignore)]
-        public int? LastUpdate { get; set; }
+        public long? LastUpdate { get; set; }
 
         [JsonProperty("work")]
         public Work Work { get; set; }
