@@ -635,7 +635,7 @@ namespace GisGkhHttp.Model.Payment.PaymentAcquiring
             var totalRemind = acknowledgePrepareResult.PaymentDocumentReceiptServices?.Sum(receiptServices => receiptServices.Remainder ?? 0) ?? 0;
             // Takes the notification's Sum as the amount to spread over the services. The
             // expression yields 0 only when both Sum and AckSum are null.
-            var totalPaySum = notification.Sum ?? - notification.AckSum ?? 0;
+            var totalPaySum = notification.Sum ?? notification.AckSum ?? 0;
 
             // When there are no receipt services, or the list is null, the result is an empty
             // array and never null.
