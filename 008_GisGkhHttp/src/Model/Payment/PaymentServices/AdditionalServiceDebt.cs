@@ -5,8 +5,8 @@ namespace GisGkhHttp.Model.Payment.PaymentServices
 
     /// <summary>
     /// Portal record for an additional service as it appears inside a debt row. Its fields mirror
-    /// AdditionalServiceType but HasChildren is a plain bool here, so a JSON null for it fails
-    /// deserialization instead of reading as null.
+    /// AdditionalServiceType but HasChildren is a plain bool here, so a JSON null for it is
+    /// skipped and leaves it false.
     /// </summary>
     public class AdditionalServiceDebt
     {
@@ -47,7 +47,7 @@ namespace GisGkhHttp.Model.Payment.PaymentServices
         [JsonProperty("additionalServiceTypeName")]
         public string AdditionalServiceTypeName { get; set; }
 
-        [JsonProperty("hasChildren")]
+        [JsonProperty("hasChildren", NullValueHandling = NullValueHandling.Ignore)]
         public bool HasChildren { get; set; }
 
         /// <summary>
