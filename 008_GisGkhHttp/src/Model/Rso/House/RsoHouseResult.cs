@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace GisGkhHttp.Model.Rso.House
 {
@@ -35,5 +38,23 @@ namespace GisGkhHttp.Model.Rso.House
 	{
 		[JsonProperty("ru.lanit.hcs.agreements.api.dto.HouseKey@331dcf89[fiasHouseGuid=b9b3a096-48ff-4e88-83d4-50b3c957af80,apartmentNumber=<null>,roomNumber=<null>]")]
 		public string FiasHouseGuid { get; set; }
+
+		[JsonExtensionData]
+		private IDictionary<string, JToken> _otherKeys = new Dictionary<string, JToken>();
+
+		[OnDeserialized]
+		private void OnDeserialized(StreamingContext context)
+		{
+			if (FiasHouseGuid != null || _otherKeys == null)
+				return;
+			foreach (var pair in _otherKeys)
+			{
+				if (pair.Value != null && pair.Value.Type == JTokenType.String)
+				{
+					FiasHouseGuid = (string)pair.Value;
+					return;
+				}
+			}
+		}
 	}
 }
