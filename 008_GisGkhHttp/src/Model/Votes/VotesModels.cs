@@ -148,13 +148,13 @@ namespace GisGkhHttp.Model.Votes
 
             VotingForm = voteDetail.VotingForm;
 
-            // EndDate is taken from BeginDate, not from the source EndDate, so the submitted
-            // period always starts and ends on the same date. For example, a source period of
-            // 01.03 to 15.03 is sent as 01.03 to 01.03.
+            // BeginDate and EndDate are both taken from the source period, so the submitted
+            // period matches it. For example, a source period of 01.03 to 15.03 is sent as
+            // 01.03 to 15.03.
             VotingDate = new VotingDate
             {
                 BeginDate = voteDetail.VotingDate.BeginDate,
-                EndDate = voteDetail.VotingDate.BeginDate
+                EndDate = voteDetail.VotingDate.EndDate
             };
 
             ProtocolDate = voteDetail.ProtocolDate;
