@@ -95,7 +95,7 @@ namespace GisGkhHttp
                             // The payment is re-read so the caller gets the state GIS holds after
                             // the edit.
                             rentAgreementPaymentDTO = Service.GetAgreementPayment(updateData.Guid);
-                            dataPayment.VersionGuid = rentAgreementPayment.VersionInfoDTO.Guid;
+                            dataPayment.VersionGuid = rentAgreementPaymentDTO.VersionInfoDTO.Guid;
                             dataAgreementRentPayment = dataPayment;
                         }
                     }
