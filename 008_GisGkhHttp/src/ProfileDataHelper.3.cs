@@ -132,6 +132,7 @@ namespace GisGkhHttp
                                 if (string.IsNullOrEmpty(agreementReport.CancellationReasonComment))
                                 {
                                     Client.OnLog("        Ошибка: Для перевода Отчёта в статус \"" + requireStatus.GetText() + "\" необходимо указать причину аннулирования");
+                                    return;
                                 }
                                 else
                                 {
@@ -153,6 +154,7 @@ namespace GisGkhHttp
                                 if (zeroGisData.Reports.Count() == 0)
                                 {
                                     Client.OnLog("        Ошибка: Для перевода в статус \"" + requireStatus.GetText() + "\" необходим как минимум один прикрепленные файлы.");
+                                    return;
                                 }
                                 else
                                 {
@@ -177,9 +179,9 @@ namespace GisGkhHttp
 
                         default:
                             Client.OnLog("        Обновление статуса не доступен.");
-                            // In a do-while, continue jumps straight to the loop condition, so
-                            // repeat is not incremented on this path.
-                            continue;
+                            // The target status cannot be reached from here, so the sync stops
+                            // on this path.
+                            return;
 
                     }
                     // Only the TERMINATED redirect reads the pass count, through the repeat == 2
@@ -294,6 +296,7 @@ namespace GisGkhHttp
                                 if (string.IsNullOrEmpty(agreementPayment.CancellationReasonComment))
                                 {
                                     Client.OnLog("        Ошибка: Для перевода Отчёта в статус \"" + requireStatus.GetText() + "\" необходимо указать причину аннулирования");
+                                    return;
                                 }
                                 else
                                 {
@@ -314,10 +317,12 @@ namespace GisGkhHttp
                                 if (zeroGisData.Type.ToString() == AgreementPaymentType.BY_PROTOCOL.ToString() && zeroGisData.ManagementProtocols.Count() == 0)
                                 {
                                     Client.OnLog("        Ошибка: Для перевода Информации в статус \"" + requireStatus.GetText() + "\" необходим как минимум один прикрепленные файлы.");
+                                    return;
                                 }
                                 else if (zeroGisData.ManagementWorkPaymentInfo.Count() == 0)
                                 {
                                     Client.OnLog("        Ошибка: Для перевода Информации в статус \"" + requireStatus.GetText() + "\" необходим как минимум одина работа(услуга).");
+                                    return;
                                 }
                                 else
                                 {
@@ -341,8 +346,8 @@ namespace GisGkhHttp
 
                         default:
                             Client.OnLog("        Обновление статуса не доступен.");
-                            // continue goes to the while condition without incrementing repeat.
-                            continue;
+                            // The target status cannot be reached from here, so the sync stops.
+                            return;
 
                     }
                     repeat++;
