@@ -213,7 +213,7 @@ namespace GisGkhHttp
                         // On the first pass the wanted status is switched to PUBLISHED. The second
                         // pass publishes the journal, and this line restores ANNULLED so that the
                         // third and last pass sends the annul request.
-                        if (i == 2)
+                        if (i == 2 && dataHouseInspections.Status == TechStateStatus.ANNULLED)
                         {
                             statusDb = TechStateStatus.ANNULLED;
                         }
@@ -386,7 +386,7 @@ namespace GisGkhHttp
                         
 
                         //Проверка на наличие ПУ
-                        if (exportedApartmentData?.Devices?.Where(p => p.Status == "ACTUAL").Count() != 0)
+                        if ((exportedApartmentData?.Devices?.Where(p => p.Status == "ACTUAL").Count() ?? 0) != 0)
                         {
                             Client.OnLog(
                                 "   Помещение №\"" + Convert.ToString(apartment.Number) +
@@ -396,7 +396,7 @@ namespace GisGkhHttp
                         }
 
                         //Проверка на наличие ЛС
-                        if ( exportedApartmentData?.AccountRefWithBills?.Where(p => p.AccountStatus == "ACTUAL").Count() != 0)
+                        if ((exportedApartmentData?.AccountRefWithBills?.Where(p => p.AccountStatus == "ACTUAL").Count() ?? 0) != 0)
                         {
                             Client.OnLog(
                                 "   Помещение №\"" + Convert.ToString(apartment.Number) +
