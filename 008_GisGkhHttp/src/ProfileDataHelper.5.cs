@@ -404,10 +404,10 @@ namespace GisGkhHttp
                         };
 
                         //Отправляем POST в ГИС ЖКХ
-                        Service.PostRsoHouseCreate(rsoData.Guid, modelRSO);
-                        // The result of this second create call supplies the house Guid, which is
+                        var houseCreateResult = Service.PostRsoHouseCreate(rsoData.Guid, modelRSO);
+                        // The result of this create call supplies the house Guid, which is
                         // then replaced from the house list lookup below.
-                        rsoHouse.Guid = Service.PostRsoHouseCreate(rsoData.Guid, modelRSO).Data.FiasHouseGuid;
+                        rsoHouse.Guid = houseCreateResult.Data.FiasHouseGuid;
 
                         //Обновляем запись о РСО
                         rsoData.Update(this);
