@@ -126,6 +126,7 @@ namespace GisGkhHttp
 				Client.OnLog("ОШИБКА Загрузки экспортированных данных: " + ex.Message);
 				Client.OnLog(ex.StackTrace, false, LogLevel.Debug);
 				Client.OnLog(ex.Source, false, LogLevel.Debug);
+				throw;
 			}
 			return result;
 		}
@@ -170,8 +171,8 @@ namespace GisGkhHttp
 
 				if (!exportedAccounts.ContainsKey(key))
 				{
-					// AccountsExport returns an empty list on any failure, so a failed export
-					// leaves every row of this key treated as new instead of stopping the run.
+					// AccountsExport rethrows on any failure, so a failed export stops the run
+					// instead of leaving every row of this key treated as new.
 					exportedAccounts[key] = AccountsExport(account.AccountType, excelTemplate != null);
 				}
 				var dtoAccount = account.GetImportDTO();
