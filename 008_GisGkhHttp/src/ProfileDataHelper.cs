@@ -210,9 +210,8 @@ namespace GisGkhHttp
         }
         else
         {
-          // Single throws when the code has no portal record or more than one, archived ones
-          // included.
-          GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject managedObject1 = currentGisAgreement.ManagedObjectList.Where<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject>((Func<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject, bool>) (p => p.FiasHouseAddress.HouseRef.Code == managedObject.Fias)).Single<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject>();
+          // Looks up the non-archived portal record for this code, the same one matched above.
+          GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject managedObject1 = currentGisAgreement.ManagedObjectList.Where<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject>((Func<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject, bool>) (p => p.FiasHouseAddress.HouseRef.Code == managedObject.Fias && p.ManagedObjectStatus != GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.Enums.ManagedObjectStatus.ARCHIVED)).Single<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject>();
           if (!managedObject.Equals(final) || managedObject1.IsArchived)
           {
             if (managedObject1.IsArchived)
@@ -224,7 +223,7 @@ namespace GisGkhHttp
                 LastUpdate = new long?(currentGisAgreement.LastUpdate)
               });
               currentGisAgreement.Update(this);
-              managedObject1 = currentGisAgreement.ManagedObjectList.Where<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject>((Func<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject, bool>) (p => p.FiasHouseAddress.HouseRef.Code == managedObject.Fias)).Single<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject>();
+              managedObject1 = currentGisAgreement.ManagedObjectList.Where<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject>((Func<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject, bool>) (p => p.FiasHouseAddress.HouseRef.Code == managedObject.Fias && p.ManagedObjectStatus != GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.Enums.ManagedObjectStatus.ARCHIVED)).Single<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject>();
               // Reruns the same match against the list built before the loop, which no call here
               // refreshes.
               final = list.Where<DataManagedObject>((Func<DataManagedObject, bool>) (p => p.Fias == managedObject.Fias)).SingleOrDefault<DataManagedObject>();
@@ -234,7 +233,7 @@ namespace GisGkhHttp
             if (!managedObject.Equals(final))
             {
               GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject createData = managedObject.GetCreateData(currentGisAgreement);
-              createData.Guid = currentGisAgreement.ManagedObjectList.Where<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject>((Func<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject, bool>) (p => p.FiasHouseAddress.HouseRef.Code == managedObject.Fias)).Single<GisGkhHttp.Model.Managment.Agreement.AdditionalClasses.ManagedObject>().Guid;
+              createData.Guid = managedObject1.Guid;
               this.Service.ManageObjectEdit(createData);
               currentGisAgreement.Update(this);
             }
