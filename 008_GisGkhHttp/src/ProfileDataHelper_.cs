@@ -187,20 +187,19 @@ namespace GisGkhHttp
                             this.Client.OnLog("  Ошибка: Для перевода договора управления в статус \"" + rsoAgreementStatus.GetText() + "\" необходим как минимум один прикрепленные файл.", true, FenveVik.Logging.LogLevel.Error);
                             break;
                         }
-                        // && binds tighter than ||. The feed-mode count must always match, but the
-                        // per-house comparison only counts when volumes are not set by agreement.
-                        // Example: with 3 feed entries of which 2 are complete, placement stops
-                        // even when every house is complete.
-                        if (feedModeDtoList.Count<GisGkhHttp.Model.Rso.PVAFM.FeedModeDTO>() != rsoFeed.Count<GisGkhHttp.Model.Rso.PVAFM.FeedModeDTO>() || rsoHouseDataList.Count<GisGkhHttp.Model.Rso.House.RsoHouseData>() != rsoHouseList.ElementList.Count<GisGkhHttp.Model.Rso.House.RsoHouseData>() && !rsoData.VolumeByAgreement)
+                        // && binds tighter than ||. The feed-mode count must match when volumes are
+                        // set by agreement, and the per-house comparison only counts when they are not.
+                        // Example: by agreement, with 3 feed entries of which 2 are complete,
+                        // placement stops.
+                        if (rsoData.VolumeByAgreement && feedModeDtoList.Count<GisGkhHttp.Model.Rso.PVAFM.FeedModeDTO>() != rsoFeed.Count<GisGkhHttp.Model.Rso.PVAFM.FeedModeDTO>() || rsoHouseDataList.Count<GisGkhHttp.Model.Rso.House.RsoHouseData>() != rsoHouseList.ElementList.Count<GisGkhHttp.Model.Rso.House.RsoHouseData>() && !rsoData.VolumeByAgreement)
                         {
                             this.Client.OnLog("  Ошибка: Для перевода договора управления в статус \"" + rsoAgreementStatus.GetText() + "\" необходимо заполнить данные плановых объемов и режимов подачи.", true, FenveVik.Logging.LogLevel.Error);
                             break;
                         }
                         // Same precedence as the volume check. Every general metric must be
-                        // complete, and the per-house comparison only applies when the condition
-                        // after && holds. As written, that condition tests VolumeByAgreement, not
-                        // MetricsByAgreement.
-                        if (rsoMetricDataList1.Count<GisGkhHttp.Model.Rso.Metric.RsoMetricData>() != rsoMetricList.ElementList.Count<GisGkhHttp.Model.Rso.Metric.RsoMetricData>() || rsoHouseDataList1.Count<GisGkhHttp.Model.Rso.House.RsoHouseData>() != rsoHouseList.ElementList.Count<GisGkhHttp.Model.Rso.House.RsoHouseData>() && !rsoData.VolumeByAgreement)
+                        // complete when metrics are set by agreement, and the per-house comparison
+                        // only applies when they are not.
+                        if (rsoData.MetricsByAgreement && rsoMetricDataList1.Count<GisGkhHttp.Model.Rso.Metric.RsoMetricData>() != rsoMetricList.ElementList.Count<GisGkhHttp.Model.Rso.Metric.RsoMetricData>() || rsoHouseDataList1.Count<GisGkhHttp.Model.Rso.House.RsoHouseData>() != rsoHouseList.ElementList.Count<GisGkhHttp.Model.Rso.House.RsoHouseData>() && !rsoData.MetricsByAgreement)
                         {
                             this.Client.OnLog("  Ошибка: Для перевода договора управления в статус \"" + rsoAgreementStatus.GetText() + "\" необходимо заполнить данные показателей качества коммунальных ресурсов.", true, FenveVik.Logging.LogLevel.Error);
                             break;
