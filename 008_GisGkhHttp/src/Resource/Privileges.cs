@@ -13,8 +13,9 @@ namespace GisGkhHttp.Resource
         /// <summary>
         /// Each entry sets code and name. Most also set rusCode. Some entries add role, the list of
         /// roles that may hold the right, and a few set chief as well. Array order carries no
-        /// meaning for the lookups below, but uniqueness does. Each lookup uses SingleOrDefault,
-        /// which throws InvalidOperationException when two entries share the searched value. Before
+        /// meaning for the code and rusCode lookups, but uniqueness does. They use SingleOrDefault,
+        /// which throws InvalidOperationException when two entries share the searched value. The
+        /// name lookup returns the first matching entry in array order. Before
         /// adding an entry, check that its code, its name and its rusCode do not repeat an existing
         /// one. Also note that entries without a rusCode all share the same unset value. The field
         /// is public and not readonly, so any caller can replace the array or its elements, and
@@ -1389,16 +1390,16 @@ namespace GisGkhHttp.Resource
         /// Returns the entry whose description equals the argument exactly, or null when none
         /// matches. Some descriptions are shared by more than one entry. P_PRG_1 and P_PRG_2 both
         /// read "Ведение реестра программ". P_KGS_SubFOM and P_KGS_MunFOM concatenate to the same
-        /// text. Looking up either of those descriptions throws InvalidOperationException rather
-        /// than returning null or one of the entries. Descriptions built with + are compared after
+        /// text. Looking up either of those descriptions returns the first of the matching entries
+        /// in array order. Descriptions built with + are compared after
         /// concatenation, so the query must contain the joined text. For example, "...по " +
         /// "обращению..." must be passed as "...по обращению...". Descriptions that end in a space,
         /// such as the one for P_ACCOUNT_PD, only match when the space is included.
         /// </summary>
         public static Privilege GetPrivilegeByName(string name)
         {
-            // Throws when more than one entry matches, as SingleOrDefault requires at most one.
-            return allPrivileges.Where(p => p.name == name).SingleOrDefault();
+            // Returns the first entry when more than one matches, since descriptions may repeat.
+            return allPrivileges.Where(p => p.name == name).FirstOrDefault();
         }
  
         /// <summary>
