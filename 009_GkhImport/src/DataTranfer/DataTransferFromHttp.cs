@@ -353,7 +353,7 @@ namespace GkhImport.DataTranfer
                         // recalculation list by service GUID. A GUID missing from that list gives
                         // null.
                         var recalcInfo = FindRecalcInfo(
-                            paymentServices.PaymentRecalculationInformation.MainMunicipalRecalculationPaymentServiceInformation,
+                            paymentServices.PaymentRecalculationInformation?.MainMunicipalRecalculationPaymentServiceInformation,
                             serviceGuid);
 
                         serviceRow["PAYMENTCAP_RECALCULATIONS"] = recalcInfo?.Sum;
@@ -380,7 +380,7 @@ namespace GkhImport.DataTranfer
                         serviceRow["PAYMENTDOC_NUMBER"] = paymentServices.PaymentDocumentNumber;
                         serviceRow["PAYMENTDOC_SERVICENAME"] = serviceInfo.Service.HousingServiceName;
                         var recalcInfo = FindRecalcInfo(
-                            paymentServices.PaymentRecalculationInformation.MainMunicipalRecalculationPaymentServiceInformation,
+                            paymentServices.PaymentRecalculationInformation?.MainMunicipalRecalculationPaymentServiceInformation,
                             serviceGuid);
                         serviceRow["PAYMENTDOC_RECALBASE"] = recalcInfo?.RecalculationReason;
                         serviceRow["PAYMENTDOC_RECALCULATION"] = recalcInfo?.Sum;
@@ -417,7 +417,7 @@ namespace GkhImport.DataTranfer
                     serviceRow["PAYMENTDOC_NUMBER"] = paymentServices.PaymentDocumentNumber;
                     serviceRow["PAYMENTDOC_SERVICENAME"] = serviceInfo.Service.MainMunicipalServiceName;
                     var recalcInfo = FindRecalcInfo(
-                        paymentServices.PaymentRecalculationInformation.MainMunicipalRecalculationPaymentServiceInformation,
+                        paymentServices.PaymentRecalculationInformation?.MainMunicipalRecalculationPaymentServiceInformation,
                         serviceGuid);
 
                     serviceRow["PAYMENTDOC_RECALBASE"] = recalcInfo?.RecalculationReason;
@@ -475,7 +475,7 @@ namespace GkhImport.DataTranfer
                     var serviceGuid = serviceInfo.Service.Guid;
                     var recalcInfo =
                         FindRecalcInfo(
-                            paymentServices.PaymentRecalculationInformation
+                            paymentServices.PaymentRecalculationInformation?
                                 .MainMunicipalRecalculationPaymentServiceInformation, serviceGuid);
                     serviceRow["PAYMENTDOC_RECALBASE"] = recalcInfo?.RecalculationReason;
                     serviceRow["PAYMENTDOC_RECALCULATION"] = recalcInfo?.Sum;
@@ -520,7 +520,7 @@ namespace GkhImport.DataTranfer
                     var serviceGuid = serviceInfo.Service.Guid;
                     var recalcInfo =
                         FindRecalcInfo(
-                            paymentServices.PaymentRecalculationInformation
+                            paymentServices.PaymentRecalculationInformation?
                                 .MainMunicipalRecalculationPaymentServiceInformation, serviceGuid);
                     serviceRow["PAYMENTDOC_RECALBASE"] = recalcInfo?.RecalculationReason;
                     serviceRow["PAYMENTDOC_RECALCULATION"] = recalcInfo?.Sum;
