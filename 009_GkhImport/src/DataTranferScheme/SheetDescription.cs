@@ -24,6 +24,7 @@ namespace GkhImport.DataTranferScheme
         /// </summary>
         public SheetDescription() { }
 
+        [JsonConstructor]
         public SheetDescription(string SheetName, string SectionName, bool Present)
         {
             this.SheetName = SheetName;
