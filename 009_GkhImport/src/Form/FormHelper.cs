@@ -103,13 +103,13 @@ namespace GkhImport.Form
             {
                 // ФИО перевернули местами, для другой базы ищем по ним
                 if (lastName != null)
-                    keys.AddRange(new List<object>() { "PAYER_LASTNAME", payer.LastName });
+                    keys.AddRange(new List<object>() { "PAYER_LASTNAME", lastName });
 
                 if (firstName != null)
-                    keys.AddRange(new List<object>() { "PAYER_FIRSTNAME", payer.FirstName });
+                    keys.AddRange(new List<object>() { "PAYER_FIRSTNAME", firstName });
 
                 if (secondName != null)
-                    keys.AddRange(new List<object>() { "PAYER_SECONDNAME", payer.Patronymic });
+                    keys.AddRange(new List<object>() { "PAYER_SECONDNAME", secondName });
             }
 
             // With no keys there is no lookup, so a payer with no identifiers always creates a new
@@ -174,9 +174,8 @@ namespace GkhImport.Form
             row["ACCOUNTDATA_ID"] = accountId;
             row["ACCOUNTBASE_TYPEGROUND"] = type;
             row["ACCOUNTBASE_GUID"] = BaseInfoGuid;
-            // StartDate.Value throws when baseInfo is set but StartDate is null. When baseInfo is
-            // null the date stays null.
-            row["ACCOUNTBASE_STARTDATE"] = baseInfo?.StartDate.Value.ToString("dd.MM.yyyy");
+            // When baseInfo or its StartDate is null the date stays null.
+            row["ACCOUNTBASE_STARTDATE"] = baseInfo?.StartDate?.ToString("dd.MM.yyyy");
             row["ACCOUNTBASE_NUMBERGROUND"] = baseInfo?.Number;
 
             return row;
