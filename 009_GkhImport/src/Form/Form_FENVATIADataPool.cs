@@ -271,12 +271,11 @@ namespace GkhImport.Form
                         if (string.Equals(premisesTypeName, "нежилое", StringComparison.CurrentCultureIgnoreCase))
                             premisesType = 2;
                         var premisesEntity = set.GetRowOrNew("PREMISES", "MKD_ID", mkdEntity["MKD_ID", DBSetExtension.DBRowFieldMode.Clean], "PREMISESTYPE_ID", premisesType, "PREMISES_PREMISESNUM", account.FLAT_NO);
-                        // PREMISES_TOTALAREA is written twice; the FDESC_SL value on the later
-                        // line is the one kept.
+                        // PREMISES_TOTALAREA is written twice, both times from FDESC_S0.
                         premisesEntity["PREMISES_TOTALAREA", DBSetExtension.DBRowFieldMode.Clean] = account.FDESC_S0;
                         premisesEntity["PREMISES_ENTRANCENUM", DBSetExtension.DBRowFieldMode.Clean] = account.FLAT_ENTRANCE;
                         premisesEntity["PREMISES_CHARACTERISTIC", DBSetExtension.DBRowFieldMode.Clean] = account.FCAT_ABBR;
-                        premisesEntity["PREMISES_TOTALAREA", DBSetExtension.DBRowFieldMode.Clean] = account.FDESC_SL;
+                        premisesEntity["PREMISES_TOTALAREA", DBSetExtension.DBRowFieldMode.Clean] = account.FDESC_S0;
                         premisesEntity["PREMISES_CONFIRMEDBYSUPPLIER", DBSetExtension.DBRowFieldMode.Clean] = "Да";
 
 
@@ -930,6 +929,13 @@ namespace GkhImport.Form
                 }
                 if (setting_FENVATIADataPool.ExportDevicesMetrics)
                 {
+                    if (!setting_FENVATIADataPool.ExportDevices)
+                    {
+                        GetDataAndSave(Model.Ipucplug);
+                        SaveAndClear();
+                        GetDataAndSave(Model.Gpuhousecplug);
+                        SaveAndClear();
+                    }
                     GetDataAndSave(Model.Ipucval);
                     SaveAndClear();
                     GetDataAndSave(Model.Kpucval);
