@@ -442,7 +442,7 @@ namespace GkhImport.Form
 					object heatingType = @set.GetValue("MKDHEATINGTYPE", "MKDHEATINGTYPE_ID", new object[] { "MKDHEATINGTYPE_NAME", g.rel["MKDHEATINGTYPE", table["Тип"].Value] });
 					if (!DBData.IsEmpty(heatingType))
 					{
-						GetCommonProperty(@set, mkd, "Система электроснабжения");
+						GetCommonProperty(@set, mkd, "Система отопления");
 						DBSetExtension.DBRow heating = @set.GetRowOrNew("MKDHEATING", SelectMode, new object[] { "MKD_ID", mkd["MKD_ID", FieldMode] });
 						heating["MKDHEATINGTYPE_ID", FieldMode] = heatingType;
 						CopyValues(heating, table, new string[,]
