@@ -34,12 +34,13 @@ namespace GkhImport.Form
                 {
                     string[] firmNames = new string[]
                     {
-                    (string) row["Управляющая компания"],
-                    (string) row["Подрядная организация"]
+                    Convert.ToString(row["Управляющая компания"]),
+                    Convert.ToString(row["Подрядная организация"])
                     };
 
                     foreach (string firmName in firmNames)
                     {
+                        if (string.IsNullOrEmpty(firmName)) continue;
                         // Skipping existing names keeps FIRM_NAME unique in the set, so a firm
                         // listed on many rows is created once.
                         if (!set.RowExists("FIRM"
@@ -106,9 +107,9 @@ namespace GkhImport.Form
                         dbRowMKDFirm["FIRM_ID", DBSetExtension.DBRowFieldMode.DBValue] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", row["Управляющая компания"]);
                     }
 
-                    // A new service-firm link is added on every run without an existence check, so
-                    // each re-import of the row adds another MKDSERVICEFIRM row.
-                    DBSetExtension.DBRow dbRowServiceFirm = set.NewRow("MKDSERVICEFIRM", true);
+                    // The service-firm link is keyed by MKD_ID and FIRM_ID, so a re-import of the row
+                    // finds the existing MKDSERVICEFIRM row; links of other firms stay.
+                    DBSetExtension.DBRow dbRowServiceFirm = set.GetRowOrNew("MKDSERVICEFIRM", "MKD_ID", dbRowMKD["MKD_ID", DBSetExtension.DBRowFieldMode.DBValue], "FIRM_ID", set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", row["Подрядная организация"]));
                     dbRowServiceFirm["MKD_ID", DBSetExtension.DBRowFieldMode.DBValue] = dbRowMKD["MKD_ID", DBSetExtension.DBRowFieldMode.DBValue];
                     dbRowServiceFirm["FIRM_ID", DBSetExtension.DBRowFieldMode.DBValue] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", row["Подрядная организация"]);
 
