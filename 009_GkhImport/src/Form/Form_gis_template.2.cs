@@ -131,9 +131,10 @@ namespace GkhImport.Form
             // insert below.
             if (column != null && column.FormatString.Contains("%"))
             {
-                if (info != null && (info is double || info is decimal || info is float))
+                double doubleVal;
+                if (info != null && (info is double || info is decimal || info is float || double.TryParse(Convert.ToString(info), out doubleVal)))
                 {
-                    double doubleVal = Convert.ToDouble(info);
+                    doubleVal = Convert.ToDouble(info);
 
                     ///Справочник «Состав сведений об объектах жилищного фонда, представленных в виде файла структурированных данных»
                     ///Характеристика общего имущества собственников помещений многоквартирного дома по виду «Доля площади МОП» для кода 138
@@ -253,7 +254,7 @@ namespace GkhImport.Form
                     "HOME_FIAS", fias); //Идентфикатор ФИАС
             if (String.IsNullOrEmpty(rHOME["HOME_ADDRESS", DBSetExtension.DBRowFieldMode.XML].ToString()) && String.IsNullOrEmpty(address))
                 rHOME["HOME_ADDRESS", DBSetExtension.DBRowFieldMode.XML] = "";
-            else
+            else if (!String.IsNullOrEmpty(address))
                 rHOME["HOME_ADDRESS", DBSetExtension.DBRowFieldMode.XML] = address;
         }
 
