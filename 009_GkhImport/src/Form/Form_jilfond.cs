@@ -54,9 +54,9 @@ namespace GkhImport.Form
                     // The stop check comes after reading value and name, but those reads have no
                     // effect when the loop breaks.
                     if ((((GkhImport.ImportCore.DBData.IsEquals((xls["B" + j]), "Всего:"))))) break;
-                    // The merged-cell marker is tested in column AT for every pair, not in the
-                    // pair's own name column, so a "-" in AT skips all five blocks of that row.
-                    if ((((GkhImport.ImportCore.DBData.IsEquals((xls["AT" + j]), "-")))))
+                    // The merged-cell marker is tested in the pair's own name column, so a "-"
+                    // skips only that block of the row.
+                    if ((((GkhImport.ImportCore.DBData.IsEquals(name, "-")))))
                     {
                         //объеденные ячейки
                     }
@@ -176,8 +176,8 @@ namespace GkhImport.Form
                     DBSetExtension.DBRow mkdpublicservice00 = set.GetRowOrNew("MKDPUBLICSERVICE", "MKD_ID", MMKD_ID, "SERVICE_ID", SERVICE_ID11);
                     mkdpublicservice00["MKD_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = MMKD_ID;
                     mkdpublicservice00["SERVICE_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = SERVICE_ID11;
-                    // Every service uses the firm named in column AT, both as service provider and
-                    // as resource provider.
+                    // Each service uses the firm named in its own block's name column, both as
+                    // service provider and as resource provider.
                     mkdpublicservice00["FIRM_ID_SERVICE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AT" + j]));
                     mkdpublicservice00["FIRM_ID_RESOURCE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AT" + j]));
                 }
@@ -200,8 +200,8 @@ namespace GkhImport.Form
                     DBSetExtension.DBRow mkdpublicservice01 = set.GetRowOrNew("MKDPUBLICSERVICE", "MKD_ID", MMKD_ID0, "SERVICE_ID", SERVICE_ID12);
                     mkdpublicservice01["MKD_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = MMKD_ID0;
                     mkdpublicservice01["SERVICE_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = SERVICE_ID12;
-                    mkdpublicservice01["FIRM_ID_SERVICE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AT" + j]));
-                    mkdpublicservice01["FIRM_ID_RESOURCE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AT" + j]));
+                    mkdpublicservice01["FIRM_ID_SERVICE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AW" + j]));
+                    mkdpublicservice01["FIRM_ID_RESOURCE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AW" + j]));
                     DBSetExtension.DBRow mkdelectricity00 = set.GetRowOrNew("MKDELECTRICITY", "MKD_ID", MMKD_ID0);
                     mkdelectricity00["MKD_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = MMKD_ID0;
                     mkdelectricity00["MKDELECTRICITYTYPE_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("MKDELECTRICITYTYPE", "MKDELECTRICITYTYPE_ID", "MKDELECTRICITYTYPE_NAME", "центральное");
@@ -218,8 +218,8 @@ namespace GkhImport.Form
                     DBSetExtension.DBRow mkdpublicservice02 = set.GetRowOrNew("MKDPUBLICSERVICE", "MKD_ID", MMKD_ID1, "SERVICE_ID", SERVICE_ID13);
                     mkdpublicservice02["MKD_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = MMKD_ID1;
                     mkdpublicservice02["SERVICE_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = SERVICE_ID13;
-                    mkdpublicservice02["FIRM_ID_SERVICE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AT" + j]));
-                    mkdpublicservice02["FIRM_ID_RESOURCE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AT" + j]));
+                    mkdpublicservice02["FIRM_ID_SERVICE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AZ" + j]));
+                    mkdpublicservice02["FIRM_ID_RESOURCE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AZ" + j]));
                     DBSetExtension.DBRow mkdhotws00 = set.GetRowOrNew("MKDHOTWS", "MKD_ID", MMKD_ID1);
                     mkdhotws00["MKD_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = MMKD_ID1;
                     mkdhotws00["MKDHOTWSTYPE_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("MKDHOTWSTYPE", "MKDHOTWSTYPE_ID", "MKDHOTWSTYPE_NAME", "центральное");
@@ -236,8 +236,8 @@ namespace GkhImport.Form
                     DBSetExtension.DBRow mkdpublicservice03 = set.GetRowOrNew("MKDPUBLICSERVICE", "MKD_ID", MMKD_ID2, "SERVICE_ID", SERVICE_ID14);
                     mkdpublicservice03["MKD_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = MMKD_ID2;
                     mkdpublicservice03["SERVICE_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = SERVICE_ID14;
-                    mkdpublicservice03["FIRM_ID_SERVICE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AT" + j]));
-                    mkdpublicservice03["FIRM_ID_RESOURCE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AT" + j]));
+                    mkdpublicservice03["FIRM_ID_SERVICE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["BC" + j]));
+                    mkdpublicservice03["FIRM_ID_RESOURCE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["BC" + j]));
                     DBSetExtension.DBRow mkdcoldws00 = set.GetRowOrNew("MKDCOLDWS", "MKD_ID", MMKD_ID2);
                     mkdcoldws00["MKD_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = MMKD_ID2;
                     mkdcoldws00["MKDCOLDWSTYPE_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("MKDCOLDWSTYPE", "MKDCOLDWSTYPE_ID", "MKDCOLDWSTYPE_NAME", "центральное");
@@ -254,8 +254,8 @@ namespace GkhImport.Form
                     DBSetExtension.DBRow mkdpublicservice04 = set.GetRowOrNew("MKDPUBLICSERVICE", "MKD_ID", MMKD_ID3, "SERVICE_ID", SERVICE_ID15);
                     mkdpublicservice04["MKD_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = MMKD_ID3;
                     mkdpublicservice04["SERVICE_ID", DBSetExtension.DBRowFieldMode.PriorityWriting] = SERVICE_ID15;
-                    mkdpublicservice04["FIRM_ID_SERVICE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AT" + j]));
-                    mkdpublicservice04["FIRM_ID_RESOURCE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["AT" + j]));
+                    mkdpublicservice04["FIRM_ID_SERVICE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["BF" + j]));
+                    mkdpublicservice04["FIRM_ID_RESOURCE", DBSetExtension.DBRowFieldMode.PriorityWriting] = set.GetValue("FIRM", "FIRM_ID", "FIRM_NAME", (xls["BF" + j]));
                     // The table name spells SEVERAGE; these names must match the database schema
                     // exactly.
                     DBSetExtension.DBRow mkdsewerage00 = set.GetRowOrNew("MKDSEVERAGE", "MKD_ID", MMKD_ID3);
