@@ -139,8 +139,8 @@ namespace GkhImport.Form
                     Table = import.OrganizationInfo["Основные финансовые показатели"];
                     if (Table != null)
                     {
-                        firmexten["FIRMEXTEN_FP_ENDDATE", DBRowFieldMode.Set] = Table["Дата начала отчетного периода"].Value;
-                        firmexten["FIRMEXTEN_FP_BEGINDATE", DBRowFieldMode.Set] = Table["Дата конца отчетного периода"].Value;
+                        firmexten["FIRMEXTEN_FP_BEGINDATE", DBRowFieldMode.Set] = Table["Дата начала отчетного периода"].Value;
+                        firmexten["FIRMEXTEN_FP_ENDDATE", DBRowFieldMode.Set] = Table["Дата конца отчетного периода"].Value;
                         firmexten["FIRMEXTEN_FP_1", DBRowFieldMode.Set] = Table["Сведения о доходах, полученных за оказание услуг по управлению многоквартирными домами (по данным раздельного учета доходов и расходов), руб."].Value;
                         firmexten["FIRMEXTEN_FP_4", DBRowFieldMode.Set] = Table["Сведения о расходах, понесенных в связи с оказанием услуг по управлению многоквартирными домами (по данным раздельного учета доходов и расходов), руб."].Value;
 
@@ -648,10 +648,10 @@ namespace GkhImport.Form
                         }
 
                         Table = house["Признание аварийным"];
-                        if (Table != null)
+                        if (Table != null && Table.Rows.Count > 0)
                         {
-                            // Only the first record of the emergency status section is used. The
-                            // presence of the section alone sets the flag.
+                            // Only the first record of the emergency status section is used. A
+                            // section with at least one record sets the flag.
                             InsideTable = Table.Rows[0].InsideTable;
 
                             var inside_row = InsideTable.Rows[0];
@@ -1005,8 +1005,10 @@ namespace GkhImport.Form
                             for (int i = 0; i < Table.Rows.Count; i++)
                             {
                                 InsideTable = Table.Rows[i].InsideTable;
-                                // This loop has no null check on InsideTable, unlike the sections
+                                // Blocks without a nested table are skipped, as in the sections
                                 // above.
+                                if (InsideTable == null)
+                                    continue;
                                 if (!DBData.IsEquals(InsideTable.OrganizationName, import.OrganizationName))
                                     continue;
 
@@ -1408,12 +1410,19 @@ namespace GkhImport.Form
                                     DBRow pub = set.GetRowOrNew("MKDPUBSERVICE", DBSelectMode.Select,
                                         "MKD_ID", mkd_id, "SERVICE_ID", service_id);
 
-                                    // The supply fact counts as true only for the exact text
-                                    // "Предоставляется".
+                                    // The supply fact is resolved to a SUBMITTINGTYPE id, as in
+                                    // the utilities section. A missing or empty value is treated
+                                    // as "Не предоставляется".
+                                    var sub_fact = InsideTable.GetValueFromRow(inside_row,
+                                                "Факт предоставления");
+                                    if (sub_fact == null || DBData.IsEquals(sub_fact, ""))
+                                    {
+                                        sub_fact = "Не предоставляется";
+                                    }
                                     pub["MKDPUBSERVICE_SUBMITTING", DBRowFieldMode.Set] =
-                                        InsideTable.GetValueFromRow(inside_row,
-                                                "Факт предоставления")
-                                            .ToString().Equals("Предоставляется");
+                                        set.GetValue(
+                                            "SUBMITTINGTYPE", "SUBMITTINGTYPE_ID", "SUBMITTINGTYPE_NAME",
+                                            sub_fact);
 
                                     pub["MKDPUBSERVICE_CREDITPOTR", DBRowFieldMode.Set] =
                                         InsideTable.GetValueFromRow(inside_row,
@@ -1502,7 +1511,7 @@ namespace GkhImport.Form
                     foreach (Reforma_v1.TableContainer house in import.Archive_Houses)
                     {
                         // Houses from the archive are filled with the archive organisation's name.
-                        reforma_v1.Fill(set, house, true, import.Archive_Organization.Name);
+                        reforma_v1.Fill(set, house, true, import.Archive_Organization?.Name ?? import.OrganizationName);
                     }
             }
 
