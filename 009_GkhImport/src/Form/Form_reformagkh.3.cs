@@ -414,6 +414,7 @@ namespace GkhImport.Form
                 // Each col_list table is parsed from its parent node, and all their rows are
                 // merged into one financial table.
                 HtmlNodeCollection finTables = finNode.SelectNodes(".//table[@class='col_list']");
+                if (finTables != null)
                 foreach (HtmlNode tableNode in finTables)
                 {
                     Table parsed = parseTable(tableNode.ParentNode, "Основные финансовые показатели", setting);
@@ -510,7 +511,7 @@ namespace GkhImport.Form
                         }
                         else
                         {
-                            if (Archive_Houses == null) Archive_Houses = new List<Form_reformagkh.Reforma_v1.TableContainer>();
+                            if (Archive_Houses == null) Interlocked.CompareExchange(ref Archive_Houses, new List<Form_reformagkh.Reforma_v1.TableContainer>(), null);
                             Form_reformagkh.Reforma_v1.TableContainer archiveHouse = importForm.reforma_v1.GetHouseInfo(house.ID, house.Name, url_view, url_management, url_finance);
                             lock (Archive_Houses)
                             {
