@@ -72,6 +72,7 @@ namespace GkhImport.Form
                         // rows. The other passport tables are added even when empty.
                         if (table1.Rows.Count > 0) tcont.Tables.Add(table1);
                     }
+                    bool generalRead = false;
                     {//Общая характерстика
                         // The class is matched by exact string equality, so an added or reordered
                         // CSS class makes the collection empty and the [0] on the next line
@@ -82,6 +83,7 @@ namespace GkhImport.Form
                         table1_1.Name = "Общая характеристика";
                         tcont.Tables.Add(table1_1);
 
+                        generalRead = true;
                         tbl1_1 = hr1._FindElements(d1, new HTMLReader.FilterPattern(x => x.Name == "div" && x.Attributes.Contains("class") && x.Attributes["class"].Value == "rating_block fr w475"));
                         tbl1_1 = hr1._FindElements(tbl1_1[0], new HTMLReader.FilterPattern(x => x.Name == "table"));
                         HtmlNode tb1_1l1 = hr1._Filter(tbl1_1[0], new HTMLReader.FilterPattern(x => x.Name == "tbody"))[0];
@@ -100,11 +102,12 @@ namespace GkhImport.Form
                             tcont.Tables.Add(table1_1);
                         }
                     }
+                    if (!generalRead)
                     {//Общая характерстика (копия)
-                        // This block repeats the previous one on the same subtab, so the container
-                        // ends up holding "Общая характеристика", "Степень износа" and possibly
-                        // "Аварийный дом" twice. Anything that looks tables up by name receives
-                        // duplicates.
+                        // This block repeats the previous one on the same subtab and runs only
+                        // when the previous one did not read it, so the container holds
+                        // "Общая характеристика", "Степень износа" and possibly
+                        // "Аварийный дом" once.
                         HtmlNode d11 = hr1.GetElementById("tab1-subtab1");
                         HtmlNodeCollection tbl1_1 = hr1._FindElements(d11, new HTMLReader.FilterPattern(x => x.Name == "table" && x.Attributes.Contains("class") && x.Attributes["class"].Value == "col_list w475"));
                         tbl1_1 = hr1._FindElements(tbl1_1[0], new HTMLReader.FilterPattern(x => x.Name == "tbody"));
