@@ -446,14 +446,13 @@ namespace GkhImport.Form
 					}
 
 					// A run of three spaces separates the short name from the full name, for
-					// example "X   Y" gives ["X","Y"]. The full name is read at offset, which is 2
-					// once additional information is present.
+					// example "X   Y" gives ["X","Y"]. The full name is read from the second part.
 					var split_name = collect[idx].Replace("   ", ";").Split(';');
 					for (int i = 0; i < split_name.Length; i++)
 						split_name[i] = split_name[i].Trim();
 					res.Name = res.FullName = split_name[0];
 					if (split_name.Length > 1)
-						res.FullName = split_name[offset];
+						res.FullName = split_name[1];
 
 					res.DopInfo = DopInfo;
 					res.INN = collect[offset].Replace("ИНН:", "").Trim();
