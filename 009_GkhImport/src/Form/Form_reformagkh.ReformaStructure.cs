@@ -85,7 +85,7 @@ namespace GkhImport.Form
                                     HtmlNodeCollection tableNodes =
                                         HTMLReader.Filter(firstLevelNode, x => x.Name == "table");
                                     // Only the first nested table of the div is read for rows.
-                                    if (tableNodes.Count > 0)
+                                    if (innerDivs.Count != 1 && tableNodes.Count > 0)
                                         result_table.Rows.AddRange(parseRows(tableNodes[0], setting));
                                     break;
                             }
@@ -214,12 +214,12 @@ namespace GkhImport.Form
                             HTMLReader.Filter(notFiltered_tr, x => x.Name == "td");
 
                         // Второй уровня Header
-                        if (first_tds[0].Attributes.Contains("class") &&
-                            first_tds[0].Attributes["class"].Value == "colspan")
+                        if (second_tds[0].Attributes.Contains("class") &&
+                            second_tds[0].Attributes["class"].Value == "colspan")
                         {
                             // дочерние таблицы
                             HtmlNode subTable_node =
-                                HTMLReader.Filter(first_tds[0], x => x.Name == "table")[0];
+                                HTMLReader.Filter(second_tds[0], x => x.Name == "table")[0];
 
 
                             // A colspan cell after a header row holds the children of the row
