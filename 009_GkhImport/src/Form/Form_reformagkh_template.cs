@@ -837,13 +837,14 @@ namespace GkhImport.Form
 								}
 
 								// Up to 5 agreement pairs of number and date. An empty number
-								// still uses its date cell, because the next iteration's Next()
-								// moves past it. Existing agreements are not cleared, so importing
+								// skips its date cell as well, so the next pair starts at its own
+								// column. Existing agreements are not cleared, so importing
 								// again adds duplicates.
 								for (int i = 0; i < 5; i++)
 								{
 									if (DBData.IsEmpty(staffStructure.Next()))
 									{
+										staffStructure.ColumnIndex++;
 									}
 									else
 									{
@@ -1152,10 +1153,9 @@ namespace GkhImport.Form
 									mkd["EXISTENCETYPE_ID_MEETING"] = set.GetValue("EXISTENCETYPE", "EXISTENCETYPE_ID",
 										"EXISTENCETYPE_NAME", g.rel["EXISTENCETYPE", staffStructure.Next()]);
 
-								// GetRows is given no MKD filter, so every MKDMEETING row for all
-								// houses is deleted on each data row. Only the meetings of the
-								// last house processed remain after the sheet.
-								DBSetExtension.DBRowCollection exsistingCollection = set.GetRows("MKDMEETING");
+								// Existing MKDMEETING rows of this house are deleted before its
+								// meetings are read.
+								DBSetExtension.DBRowCollection exsistingCollection = set.GetRows("MKDMEETING", "MKD_ID", mkdId);
 								exsistingCollection.DeleteRows();
 								set.AddRows(exsistingCollection);
 
