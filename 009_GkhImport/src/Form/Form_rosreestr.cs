@@ -24,8 +24,8 @@ namespace GkhImport.Form
 		private class ImportFormStructure : IImportStructure, IDisposable
 		{
 			/// <summary>
-			/// The number of sub-queries used when a district reply hits the server's transfer
-			/// limit. Each sub-query covers the block ids that start with one digit from 1 to 9.
+			/// The highest leading digit used when a district reply hits the server's transfer
+			/// limit. Each sub-query covers the block ids that start with one digit from 0 to 9.
 			/// </summary>
 			private const int KVARTAL_QUERY_PARTS = 9;
 
@@ -128,7 +128,7 @@ namespace GkhImport.Form
 					// blocks.
 					if (reader["features"] == null) { reader.Dispose(); return; }
 					// Without the exceededTransferLimit flag the single reply is complete. With
-					// the flag, the district is fetched again in nine parts, each with its own
+					// the flag, the district is fetched again in ten parts, each with its own
 					// cache file.
 					if (reader["exceededTransferLimit"] == null)
 					{
@@ -145,14 +145,14 @@ namespace GkhImport.Form
 					}
 					else
 					{
-						for (int i = 1; i <= KVARTAL_QUERY_PARTS; i++)
+						for (int i = 0; i <= KVARTAL_QUERY_PARTS; i++)
 						{
 							// Запрос необходимо разбить, так как сервер ограничивает количество получаемых данных.
 							request = "http://maps.rosreestr.ru/arcgis/rest/services/Cadastre/CadastreSelected/MapServer/2/query?f=json&where=KVARTAL_ID%20like%20%27" + parse_okrug + "%3A" + parse_rayon + "%3A" + i + "%25%27&returnGeometry=false&outFields=CAD_NUM";
 							cache_name = string.Format("rosreestr_2_{0}.{1}_{2}.json", parse_okrug, parse_rayon, i);
 							text = Request.Text(request, cache_name, null, setting.UpdateCache);
 							if (setting.oneThreadMode)
-								Logs.WriteLogInfo(string.Format(" ({0}/{1}) Загрузка района...", i, KVARTAL_QUERY_PARTS));
+								Logs.WriteLogInfo(string.Format(" ({0}/{1}) Загрузка района...", i + 1, KVARTAL_QUERY_PARTS + 1));
 							reader.Dispose();
 							reader = new JSONReader(text);
 							lock (kvartal_list)
@@ -352,8 +352,8 @@ namespace GkhImport.Form
 		}
 
 		/// <summary>
-		/// This turns a millisecond count into a date. The milliseconds are added from 1 Jan of
-		/// year 1, then 1969 years are added, so 0 gives 1 Jan 1970. An empty or blank value gives
+		/// This turns a millisecond count into a date. 1969 years are added to 1 Jan of year 1,
+		/// then the milliseconds are added, so 0 gives 1 Jan 1970. An empty or blank value gives
 		/// null.
 		/// </summary>
 		private object toDate(string json_value)
@@ -362,8 +362,8 @@ namespace GkhImport.Form
 			if (json_value == "") return null;
 			var unixTime = (Int64)DBData.Convert(json_value, typeof(Int64));
 			var start_date = new DateTime(1, 1, 1);
-			start_date = start_date.AddMilliseconds(Math.Abs(unixTime));
 			start_date = start_date.AddYears(1969);
+			start_date = start_date.AddMilliseconds(unixTime);
 			return start_date;
 		}
 
