@@ -33,7 +33,16 @@ namespace GkhImport.ImportCore.FormatHandler
             if (filePath != null)
             {
                 filePath = Path.GetFullPath(filePath);
-                xlWorkbook = xlApp.Workbooks.Open(filePath, Type.Missing, ReadOnly, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                try
+                {
+                    xlWorkbook = xlApp.Workbooks.Open(filePath, Type.Missing, ReadOnly, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                }
+                catch
+                {
+                    xlApp.Quit();
+                    Marshal.FinalReleaseComObject(xlApp);
+                    throw;
+                }
                 // Selecting a sheet also fills RowsCount and ColumnsCount.
                 SheetIndex = 0;
             }
@@ -148,6 +157,8 @@ namespace GkhImport.ImportCore.FormatHandler
                 // Sheets is 1-based, value is 0-based. The counts are read here only and go stale
                 // after later writes.
                 xlWorkSheet = xlWorkbook.Sheets[value + 1];
+                // An impossible cached count makes the next getRange build a range on this sheet.
+                rangeCoord[2] = -1;
                 Range usedRange = xlWorkSheet.UsedRange;
                 ColumnsCount = usedRange.Columns.Count;
                 RowsCount = usedRange.Rows.Count;
@@ -260,11 +271,16 @@ namespace GkhImport.ImportCore.FormatHandler
         {
             int rowsCount = range.Rows.Count;
             int columnsCount = range.Columns.Count;
-            object[,] values = (object[,])range.Value2;
+            object value2 = range.Value2;
+            object[,] values = value2 as object[,];
+            if (values == null)
+            {
+                return new object[,] { { value2 } };
+            }
             object[,] destinationArray = new object[rowsCount, columnsCount];
             // Value2 of a multi-cell range is a 1-based array; Array.Copy walks both arrays in
             // row-major order by element count, so the result is the same grid rebased to 0. A
-            // single cell yields a scalar, which fails the cast above.
+            // single cell yields a scalar, which is wrapped in a 1x1 array above.
             Array.Copy(values, destinationArray, rowsCount * columnsCount);
             return destinationArray;
         }
