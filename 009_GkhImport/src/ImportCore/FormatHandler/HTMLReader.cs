@@ -47,7 +47,9 @@ namespace GkhImport.ImportCore.FormatHandler
                 _node = (HtmlNodeCollection)node;
             }
             // A null name returns every descendant whatever its tag.
-            var collection = name != null ? _node.Descendants(name) : _node.Descendants();
+            var collection = node is HtmlNode
+                ? (name != null ? ((HtmlNode)node).Descendants(name) : ((HtmlNode)node).Descendants())
+                : (name != null ? _node.Descendants(name) : _node.Descendants());
             // Add(n, false): a plain Add would give each found node the list's parent (none).
             HtmlNodeCollection nlist = new HtmlNodeCollection(null);
             foreach (var n in collection) nlist.Add(n, false);
