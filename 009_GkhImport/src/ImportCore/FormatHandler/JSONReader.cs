@@ -27,7 +27,7 @@ namespace GkhImport.ImportCore.FormatHandler
 
 		/// <summary>
 		/// Property pairs from a JObject arrive as KeyValuePair entries and are named after their
-		/// key. Array items arrive as JObject or JValue entries and have no name.
+		/// key. Array items arrive as JObject, JArray or JValue entries and have no name.
 		/// </summary>
 		private JsonNode parseNode(object itemObject)
 		{
@@ -77,21 +77,28 @@ namespace GkhImport.ImportCore.FormatHandler
 			else if (itemObject is JProperty)
 			{
 				JProperty o = (JProperty)itemObject;
-				retNode.Type = JsonNodeType.Value;
-				retNode.Name = o.Name;
-				retNode.Value = parseText(o.Value.ToString());
+				return parseNode(new KeyValuePair<string, JToken>(o.Name, o.Value));
 			}
 			else if (itemObject is JValue)
 			{
 				JValue o = (JValue)itemObject;
 				retNode.Type = JsonNodeType.Value;
-				// A JSON null value makes o.Value null here, and the ToString call then throws.
-				retNode.Value = parseText(o.Value.ToString());
+				// A JSON null value makes o.Value null here, and it is then kept as an empty string.
+				retNode.Value = parseText(Convert.ToString(o.Value));
+			}
+			else if (itemObject is JArray)
+			{
+				// An array nested inside an array, for example the rings of a nested geometry.
+				retNode.Type = JsonNodeType.Array;
+				foreach (var item in (JArray)itemObject)
+				{
+					JsonNode _o = parseNode(item);
+					retNode.AddChild(_o);
+				}
 			}
 			else
 			{
-                // Any other token kind stops the whole parse, for example an array nested directly
-                // inside an array.
+                // Any other token kind stops the whole parse.
                 throw new Exception("JSON парсер не до конца доделан");
 			}
 			return retNode;
