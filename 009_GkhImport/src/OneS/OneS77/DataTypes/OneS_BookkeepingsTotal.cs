@@ -117,8 +117,8 @@ namespace GkhImport.OneS.OneS77.DataTypes
         /// current selection row.
         /// </summary>
         public decimal IDB => Convert.ToDecimal(COMObject.CallMethod("СНД"));
-        public decimal ICB => Convert.ToDecimal(COMObject.CallMethod("СКД"));
-        public decimal FDB => Convert.ToDecimal(COMObject.CallMethod("СНК"));
+        public decimal ICB => Convert.ToDecimal(COMObject.CallMethod("СНК"));
+        public decimal FDB => Convert.ToDecimal(COMObject.CallMethod("СКД"));
         public decimal FCB => Convert.ToDecimal(COMObject.CallMethod("СКК"));
         public decimal TD => Convert.ToDecimal(COMObject.CallMethod("ДО"));
         public decimal TC => Convert.ToDecimal(COMObject.CallMethod("КО"));
