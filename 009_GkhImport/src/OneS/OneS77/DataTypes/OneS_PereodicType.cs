@@ -42,7 +42,7 @@ namespace GkhImport.OneS.OneS77.DataTypes
         public void Selectltems(DateTime? dateStart = null, DateTime? dateEnd = null)
         {
             // Each combination of bounds maps to a distinct argument count; with only an end date
-            // it is sent as the single first argument, same position as a start date.
+            // the start position is left as an omitted argument.
             if (dateStart == null && dateEnd == null)
                 COMObject.CallMethod("ВыбратьЗначения");
             else if (dateStart != null && dateEnd != null)
@@ -50,7 +50,7 @@ namespace GkhImport.OneS.OneS77.DataTypes
             else if (dateStart != null)
                 COMObject.CallMethod("ВыбратьЗначения", dateStart);
             else if (dateEnd != null)
-                COMObject.CallMethod("ВыбратьЗначения", dateEnd);
+                COMObject.CallMethod("ВыбратьЗначения", Type.Missing, dateEnd);
         }
         public bool GetItem() =>  Convert.ToBoolean(COMObject.CallMethod("ПолучитьЗначение"));
 
