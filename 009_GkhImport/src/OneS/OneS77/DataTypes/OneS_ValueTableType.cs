@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 
 using GkhImport.OneS.DataTypes.Attributes;
 using GkhImport.OneSHelper;
@@ -119,13 +120,11 @@ namespace GkhImport.OneS.OneS77.DataTypes
         }
 
         /// <summary>
-        /// Assigning to the local only rebinds the variable; nothing is written back to the COM
-        /// object.
+        /// Writes the value to the named attribute of the COM object.
         /// </summary>
         internal void SetAttrib(string attributeName, object value)
         {
-            var attribute = this.COMObject.CallMember<object>(attributeName);
-            attribute = value;
+            this.COMObject.GetType().InvokeMember(attributeName, BindingFlags.SetProperty, null, this.COMObject, new object[] { value });
         }
     }
 }
