@@ -27,7 +27,7 @@ namespace GkhImport.OneS.OneS77.MetaData
         /// bool.
         /// </summary>
         public int Lenght => Convert.ToInt32(_COMMetaDataAttributeObject.CallMember<object>("Длина"));
-        public int Accuracy => Convert.ToInt32(_COMMetaDataAttributeObject.CallMember<object>("Длина"));
+        public int Accuracy => Convert.ToInt32(_COMMetaDataAttributeObject.CallMember<object>("Точность"));
 
 
         public bool NonNegative => Convert.ToBoolean(_COMMetaDataAttributeObject.CallMember<object>("Неотрицательный"));
