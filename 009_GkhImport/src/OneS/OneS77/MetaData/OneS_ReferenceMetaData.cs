@@ -51,9 +51,9 @@ namespace GkhImport.OneS.OneS77.MetaData
         public bool AutoNumber => Convert.ToBoolean(_COMMetaDataObject.CallMember<object>("АвтоНумерация"));
         public bool GroupsAhead => Convert.ToBoolean(_COMMetaDataObject.CallMember<object>("ГруппыВпереди"));
         /// <summary>
-        /// Reads the same member as GroupsAhead, so it returns the same value.
+        /// Reads the edit method member of the catalog metadata.
         /// </summary>
-        public object EditMethod => _COMMetaDataObject.CallMember<object>("ГруппыВпереди");
+        public object EditMethod => _COMMetaDataObject.CallMember<object>("СпособРедактирования");
         public bool UniformElementShape => Convert.ToBoolean(_COMMetaDataObject.CallMember<object>("ЕдинаяФормаЭлемента"));
         public object Owner => _COMMetaDataObject.CallMember<object>("Владелец");
         public bool AutoRegister => Convert.ToBoolean(_COMMetaDataObject.CallMember<object>("АвтоРегистрация"));
