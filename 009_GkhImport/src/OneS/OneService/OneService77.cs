@@ -201,8 +201,9 @@ namespace GkhImport.OneS.OneService
                 else
                     table = oneS_Application.COMServerObject.CallMethod(configuration.OneSMethodName);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logs.WriteLog(string.Format("\"{0}\" - Ошибка выгрузки: {1}", configuration.Name, ex));
                 // Any failure of the remote call turns into a null result, not an exception.
                 // Callers of the public Get methods must therefore expect null as well as an empty
                 // array.
