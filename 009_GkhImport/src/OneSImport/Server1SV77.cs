@@ -779,11 +779,11 @@ namespace OneSImport
                             if (СпособНачисленияКУЛС == null)
                                 throw new Exception("Ошибка при получении способа начисления через СпособНачисленияКУЛС и СпособНачислКУЛС");
 
-                            if (СпособНачисленияКУЛС == server1sV77.CallMethod("EvalExpr", "Перечисление.АлгоритмыНачислений.СчелПропСмквНеПроп"))
+                            if (Equals(СпособНачисленияКУЛС.CallMethod("Идентификатор"), server1sV77.CallMethod("EvalExpr", "Перечисление.АлгоритмыНачислений.СчелПропСмквНеПроп").CallMethod("Идентификатор")))
                             {
                                 ТарифИзлЦеЛс = КоличествоПропПоМетодикеС3 > 0 ? ТарифОснЦеЛс : ТарифИзлЦеЛс;
                             }
-                            else if (СпособНачисленияКУЛС == server1sV77.CallMethod("EvalExpr", "Перечисление.АлгоритмыНачислений.СчелПрожСмквНеПрож"))
+                            else if (Equals(СпособНачисленияКУЛС.CallMethod("Идентификатор"), server1sV77.CallMethod("EvalExpr", "Перечисление.АлгоритмыНачислений.СчелПрожСмквНеПрож").CallMethod("Идентификатор")))
                             {
                                 double ТекОсновнТарифКУЛС = (double)server1sV77.CallMethod("ОсновнойТарифКУЛС", cl_VidUslug, cl_СчСписка, НачПериода);
                                 if (КоличествоПроживающих > 0)
@@ -812,7 +812,7 @@ namespace OneSImport
                         // Recalculation is the additional charge minus the disconnection amount
                         // for this line.
                         var payDoc_recalc = ТабКЧасовОтКл - ТабИтогоОтключ;
-                        var payDoc_tariff = ТарифИзлЦеЛс != ТарифОснЦеЛс && ТарифИзлЦеЛс != 0 ? ТарифОснЦеЛс / ТарифИзлЦеЛс : ТарифОснЦеЛс;
+                        var payDoc_tariff = ТарифОснЦеЛс;
 
                         AddNewPAYMENTDOCSERVICES(dbSet, pay, ВидНачисленияСокрНаимЧислЗнач,
                                                      ТабНачисленоУсл, ТабИтогоЛьгот, payDoc_recalc, ТабНачисленоУслТЧ, payDoc_tariff);
