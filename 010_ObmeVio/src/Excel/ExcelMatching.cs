@@ -339,8 +339,8 @@ namespace ObmeVio.Excel
                 // Throws if no column's field matches the description's FieldName.
                 int excelColumnIndex = fields.FirstOrDefault(f => f.ValueField == addressNameField).ColumnIndex;
                 
-                // Writes start at array index li from 0, unlike the li + 1 used when reading.
-                obj[li, excelColumnIndex] = DBRepository.GetStringValue(table[li], addressCodeField);
+                // Writes start at the array's lower bound, so home li lands on sheet row 8 + li.
+                obj[li + obj.GetLowerBound(0), excelColumnIndex] = DBRepository.GetStringValue(table[li], addressCodeField);
             }
         }
 
