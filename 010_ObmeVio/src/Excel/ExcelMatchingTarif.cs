@@ -108,6 +108,7 @@ namespace ObmeVio.Excel
                 // A column whose name starts with "street" marks where the data ends: the first
                 // empty value in it stops the scan.
                 DataColumn baseColumn = sourceTable.Columns.Cast<DataColumn>().FirstOrDefault(c => c.ColumnName.StartsWith("street"));
+                if (baseColumn == null) continue;
                 for (var cc = 0; cc < sourceTable.Columns.Count; cc++)
                 {
                     Dictionary<string, string> valueDictionary = new Dictionary<string, string>();
@@ -143,9 +144,11 @@ namespace ObmeVio.Excel
                         }
                     }
 
-                    // The last open group is closed here with '=', so any ranges it gathered
-                    // earlier are replaced, not extended.
-                    valueDictionary[lastGropValue] = GetStringRange(lastRowIndex, rowCount - 1);
+                    // The last open group is closed here and appended to any ranges it gathered
+                    // earlier.
+                    string gatheredRanges;
+                    valueDictionary.TryGetValue(lastGropValue, out gatheredRanges);
+                    valueDictionary[lastGropValue] = gatheredRanges + GetStringRange(lastRowIndex, rowCount - 1);
                     var pairVals = valueDictionary.ToArray();
                     for (int i = 0; i < pairVals.Length; i++)
                     {
