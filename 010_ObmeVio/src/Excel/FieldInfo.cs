@@ -189,7 +189,7 @@ namespace ObmeVio.Excel
                 }
 
                 //V - вертикальное представление таблицы
-                if (tmp.StartsWith("V"))
+                if (info2[fii].StartsWith("V"))
                 {
                     fi.Vertical = true;
                 }
