@@ -192,9 +192,9 @@ namespace ObmeVio
             // Проверка подлинности подписи. 
             try
             {
-                // The argument true checks only the signature value and skips validation of the
-                // signer's certificate chain.
-                signedCms.CheckSignature(true);
+                // The argument false checks the signature value and also validates the signer's
+                // certificate chain.
+                signedCms.CheckSignature(false);
             }
             catch (CryptographicException e)
             {
@@ -471,6 +471,10 @@ namespace ObmeVio
             // Retrieve the value of the "Signature" element in the XML document.
             // Получение значения элемента "Signature" из XML документа.
             XmlNodeList nodeList = xmlDocument.GetElementsByTagName("Signature");
+            if (nodeList.Count == 0)
+            {
+                return false;
+            }
 
             // Load the Signature node.
             // Загрузка Signature узла.
