@@ -1557,9 +1557,8 @@ namespace ObmeVio
                         prepareItems.Add(new ItemStep() { ItemName = "provider[title]", ItemValue = FirmName, ItemParemetr = "value", AllowOneStapBreak = true, ItemNum = 0 });
                         // Дата
                         string DocDate = "";
-                        // This date has no format argument, unlike the other dates, which use
-                        // DateFormat.
-                        DocDate = DBRepository.GetStringValue(rowD, "MKDOVERHAUL_DOCDATE");
+                        // This date uses DateFormat, like the other dates.
+                        DocDate = DBRepository.GetStringValue(rowD, "MKDOVERHAUL_DOCDATE", DateFormat);
                         prepareItems.Add(new ItemStep() { ItemName = "commonMeetingProtocolDate", ItemValue = DocDate, ItemParemetr = "value", AllowOneStapBreak = true, ItemNum = 0 });
                         // Номер
                         string DocNum = "";
