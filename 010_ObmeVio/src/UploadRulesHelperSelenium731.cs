@@ -593,7 +593,10 @@ namespace ObmeVio
             // steps.
             var mkdList = repository.GetMKD(homeID);
             if (mkdList.Count == 0)
+            {
+                Thread.CurrentThread.CurrentCulture = currCult;
                 return new List<ItemStep>();
+            }
 
             var mkdRow = mkdList[0];
 
@@ -605,7 +608,10 @@ namespace ObmeVio
             // Without a disclosure address the house is skipped entirely and no steps are
             // returned.
             if (string.IsNullOrEmpty(address))
+            {
+                Thread.CurrentThread.CurrentCulture = currCult;
                 return new List<ItemStep>();
+            }
 
             var mkdProperties = repository.GetMKDCommonProperty(mkdID).Cast<object>();
             // Common-property rows are looked up by PROPERTY_ID 1, 3 and 4. Absent rows give null,
@@ -684,7 +690,7 @@ namespace ObmeVio
             };
 
             string firmINN = FenveVik.Helpers.DBRepositoryHelper.GetExtenFirmINN(repository);
-            if (!string.IsNullOrEmpty(settings.ImportFilesPath))
+            if (settings.ExportFiles && !string.IsNullOrEmpty(settings.ImportFilesPath))
             {
                 // Every subfolder of "{ImportFilesPath}\{INN}\Архив\{year}\МКД" is keyed by its
                 // own folder name. Those names must equal the section names in filesPlace to be
