@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace FenveVik.DBSetExtension
 {
@@ -43,9 +44,9 @@ namespace FenveVik.DBSetExtension
             if (value != null)
             {
                 // Guid does not implement IConvertible, so ChangeType would throw. It is returned
-                // as is.
+                // as is, or as text for a string target.
                 if (value is Guid) {
-                    return value;
+                    return type == typeof(string) ? value.ToString() : value;
                 }
 
                 try {
@@ -100,18 +101,16 @@ namespace FenveVik.DBSetExtension
                     conversionType == typeof(uint) || conversionType == typeof(ulong) || conversionType == typeof(float) || conversionType == typeof(byte) ||
                     conversionType == typeof(sbyte) || conversionType == typeof(short) || conversionType == typeof(ushort) || conversionType == typeof(bool))
                 {
-                    // The dot is swapped for a comma so parsing works under a culture with a comma
-                    // decimal separator. Under a dot-separator culture this swap changes the
-                    // meaning; for example "1.5" becomes "1,5".
-                    strVal = strVal.Replace( '.' , ',');
+                    // The dot is swapped for the current culture's decimal separator so parsing
+                    // works under a culture with a comma decimal separator.
+                    strVal = strVal.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 
                     Double dblValue;
                     if (Double.TryParse(strVal, out dblValue))
                     {
-                        // bool cannot be parsed from digits by ChangeType, so the text is first
-                        // turned into an int, and a non-zero int then converts to true. Fractional
-                        // text such as "1,5" throws here.
-                        return (conversionType== typeof(bool) ? System.Convert.ChangeType(strVal, typeof(int)) : strVal);
+                        // bool cannot be parsed from digits by ChangeType, so a non-zero parsed
+                        // number becomes true and zero becomes false.
+                        return (conversionType== typeof(bool) ? (object)(dblValue != 0) : strVal);
                     }
                     else
                     {
@@ -338,13 +337,13 @@ namespace FenveVik.DBSetExtension
 
         public static String getStreetName(String value)
         {
-            // Each dotted form is removed before its bare form. The bare form is removed anywhere
-            // in the text, even inside words.
+            // Each dotted form is removed before its bare form. Both forms are removed only at the
+            // start of a word, and the bare form only as a whole word.
             value = value.ToUpper();
-            value = value.Replace("ПЕР.", "");
-            value = value.Replace("ПЕР", "");
-            value = value.Replace("УЛ.", "");
-            value = value.Replace("УЛ", "");
+            value = Regex.Replace(value, @"\bПЕР\.", "");
+            value = Regex.Replace(value, @"\bПЕР\b", "");
+            value = Regex.Replace(value, @"\bУЛ\.", "");
+            value = Regex.Replace(value, @"\bУЛ\b", "");
 
             value = value.Trim();
             return value;
