@@ -259,7 +259,7 @@ namespace DBSetExtension {
             return table;
         }
         private bool moveNext_withFilter() {
-            if (reader.Read()) {
+            while (reader.Read()) {
                 DBRow row = new DBRow(table, false);
                 // GetValues copies by position, so the columns of a supplied table must follow the
                 // field order of the query.
