@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
 
@@ -58,10 +59,14 @@ namespace DBSetExtension.Provider
                     column.AllowDBNull = (bool)tableColumn["IS_NULLABLE"];
                     string temp_DefaultValue = tableColumn["COLUMN_DEFAULT"].ToString();
                     if (temp_DefaultValue.Length > 0) {
-                        // The first eight characters of the stored default text are dropped. The
-                        // rest must convert to the column type, or ChangeType throws.
-                        temp_DefaultValue = temp_DefaultValue.Remove(0, 8);
-                        column.DefaultValue = Convert.ChangeType(temp_DefaultValue, column.DataType);
+                        // The first eight characters of the stored default text are dropped. A quoted
+                        // literal loses its quotes; a CURRENT_ context default sets no value. The rest
+                        // must convert to the column type, or ChangeType throws.
+                        temp_DefaultValue = temp_DefaultValue.Remove(0, 8).Trim();
+                        if (temp_DefaultValue.Length > 1 && temp_DefaultValue.StartsWith("'") && temp_DefaultValue.EndsWith("'"))
+                            temp_DefaultValue = temp_DefaultValue.Substring(1, temp_DefaultValue.Length - 2).Replace("''", "'");
+                        if (!temp_DefaultValue.StartsWith("CURRENT_", StringComparison.OrdinalIgnoreCase))
+                            column.DefaultValue = Convert.ChangeType(temp_DefaultValue, column.DataType, CultureInfo.InvariantCulture);
                     }
                     // Only one column is kept as the key; with several key columns, the last one
                     // seen wins.
