@@ -63,8 +63,12 @@ namespace DBSetExtension.Provider
                         object value = temp_DefaultValue;
                         // Boolean defaults are stored as 0 or 1. ChangeType("1", bool) would
                         // throw, but the byte 1 converts to true.
-                        if(column.DataType == typeof(bool)) value = Convert.ToByte(temp_DefaultValue);
-                        column.DefaultValue = Convert.ChangeType(value, column.DataType);
+                        try
+                        {
+                            if(column.DataType == typeof(bool)) value = Convert.ToByte(temp_DefaultValue);
+                            column.DefaultValue = Convert.ChangeType(value, column.DataType);
+                        }
+                        catch (FormatException) { }
                     }
                     // With several key columns, the last one seen wins.
                     if ((bool)tableColumn["PRIMARY_KEY"]) primaryKey = column;
