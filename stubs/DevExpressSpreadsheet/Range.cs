@@ -92,6 +92,12 @@ namespace DevExpress.Spreadsheet
 
         public CellValue Value => new CellValue(Find());
 
+        /// <summary>A leading '=' is optional, as in the sheet's formula bar.</summary>
+        public string Formula
+        {
+            set => FindOrCreate().SetCellFormula(value.TrimStart('='));
+        }
+
         /// <summary>
         /// Null empties the cell (its format stays). Numbers are stored as numbers, a DateTime as a
         /// date (shown dd.MM.yyyy when the cell has no date format yet), anything else as its text.

@@ -94,16 +94,15 @@ namespace FenveVik.Excel
         }
 
         /// <summary>
-        /// Bounds are widened to the largest index seen. An index equal to the current count is not
-        /// counted.
+        /// Bounds are widened so that the largest index seen is counted.
         /// </summary>
         private void SetBounds(int rowIndex, int columnIndex)
         {
-            if (rowIndex > RowsCount)
-                RowsCount = rowIndex;
+            if (rowIndex >= RowsCount)
+                RowsCount = rowIndex + 1;
 
-            if (columnIndex > ColumnsCount)
-                ColumnsCount = columnIndex;
+            if (columnIndex >= ColumnsCount)
+                ColumnsCount = columnIndex + 1;
         }
 
         public void InsertRow(int row)
@@ -201,8 +200,15 @@ namespace FenveVik.Excel
                 {
 
                     // Writing through the indexer widens the bounds and maps DBNull to an empty
-                    // cell. Formulas are written as plain values too.
-                    this[i - array.GetLowerBound(0) + rowIndex, j - array.GetLowerBound(1) + columnIndex] = array[i, j];
+                    // cell. With asFormula, strings starting with "=" are set as cell formulas.
+                    int r = i - array.GetLowerBound(0) + rowIndex, c = j - array.GetLowerBound(1) + columnIndex;
+                    if (asFormula && array[i, j] is string formula && formula.StartsWith("="))
+                    {
+                        SetBounds(r, c);
+                        _xlWorksheet.Cells[r, c].Formula = formula;
+                    }
+                    else
+                        this[r, c] = array[i, j];
                 }
             }
 
