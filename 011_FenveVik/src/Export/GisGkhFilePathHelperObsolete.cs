@@ -64,7 +64,7 @@ namespace FenveVik.Export
         }
 
         /// <summary>
-        /// Shortens a path longer than 260 characters by cutting the end of its last segment and
+        /// Shortens a path longer than 260 characters by cutting the end of its last segment long enough for the cut and
         /// adding "~N" before the extension. N counts up from 1 until no file exists at the result.
         /// Paths of 260 characters or fewer come back unchanged, so calling this again on its own
         /// result changes nothing.
@@ -75,17 +75,24 @@ namespace FenveVik.Export
             {
                 // Example: a 270-character path gives lenR 10. A 30-character last name with "~1"
                 // keeps its first 17 characters, so the new name is 19 characters and the path
-                // becomes 259. The last segment must be long enough for this cut, or Remove gets a
-                // negative count and throws.
+                // becomes 259. When the last segment is too short for this cut, the nearest earlier
+                // segment that is long enough is cut instead and the segments after it are kept.
                 int lenR = path.Length - 260;
                 string[] directories = path.Split('\\');
 
-                string[] directories2 = new string[directories.Length - 1];
-                Array.Copy(directories, directories2, directories.Length - 1);
+                int iCut = directories.Length - 1;
+                while (iCut > 0 && Path.GetFileNameWithoutExtension(directories[iCut]).Length < lenR + 3)
+                {
+                    iCut--;
+                }
+
+                string[] directories2 = new string[iCut];
+                Array.Copy(directories, directories2, iCut);
 
                 string path2 = string.Join("\\", directories2);
-                string sNmae = Path.GetFileNameWithoutExtension(directories[directories.Length - 1]);
-                string sEx = Path.GetExtension(directories[directories.Length - 1]);
+                string sNmae = Path.GetFileNameWithoutExtension(directories[iCut]);
+                string sEx = Path.GetExtension(directories[iCut]);
+                string sTail = string.Concat(directories.Skip(iCut + 1).Select(d => "\\" + d));
 
                 int i = 1;
                 string path3;
@@ -94,7 +101,7 @@ namespace FenveVik.Export
                     string sM = "~" + i;
                     // Only files are checked, not directories. A folder path that is shortened
                     // this way gets "~1" whenever no file of that name exists.
-                    path3 = path2 + '\\' + sNmae.Remove(sNmae.Length - lenR - sM.Length - 1) + sM + sEx;
+                    path3 = path2 + '\\' + sNmae.Remove(sNmae.Length - lenR - sM.Length - 1) + sM + sEx + sTail;
                     if (File.Exists(path3) == false)
                     {
                         path = path3;
@@ -270,7 +277,7 @@ namespace FenveVik.Export
 
         private void CreateMethodsFolders(IEnumerable<object> homes)
         {
-            IEnumerable<MethodInfo> methodInfos = typeof(GisGkhFilePathHelper).GetMethods().Cast<MethodInfo>().Where(pi => Attribute.IsDefined(pi, typeof(PathAttribute)));
+            IEnumerable<MethodInfo> methodInfos = typeof(GisGkhFilePathHelperObsolete).GetMethods().Cast<MethodInfo>().Where(pi => Attribute.IsDefined(pi, typeof(PathAttribute)));
 
             foreach (var mi in methodInfos)
             {
