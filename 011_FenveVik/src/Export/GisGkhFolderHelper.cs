@@ -56,7 +56,7 @@ namespace FenveVik.Export
                 // The flag is trimmed and lower-cased before the lookup, so " Да " matches "да".
                 // Any matching value keys the folders by the number registered in the system;
                 // anything else falls back to the GUID.
-                if (new string[] { "да", "истина", "ложь" }.Contains(isNumUnic.ToLower()))
+                if (new string[] { "да", "истина" }.Contains(isNumUnic.ToLower()))
                 {
                     docNumber = Convert.ToString(manageFirm["MKDMANAGEFIRM_NUMDOCGIS"]);
                 }
@@ -176,7 +176,7 @@ namespace FenveVik.Export
                 var isNumUnic = src["SRC_ISNUMUNIC"]?.ToString()?.Trim() ?? string.Empty;
                 // Comparison is against the lower-cased flag. A matching flag keys the folder by
                 // the GUID, and otherwise by the number.
-                if(new string[] { "Да", "Нет", "истина", "ложь" }.Contains(isNumUnic.ToLower()))
+                if(new string[] { "нет", "истина", "ложь" }.Contains(isNumUnic.ToLower()))
                 {
                     numbertype = Convert.ToString(src["SRC_GUID"]);
                 }
