@@ -649,8 +649,7 @@ namespace FenveVik.Export
         /// <summary>
         /// The company folder is always under a root, then INN, then the "ГИС ЖКХ" folder. With an
         /// initPath, the application's _dirFiles folder is placed between initPath and INN. Without
-        /// one, the configured files path is used. The "??" only applies when _initPath is null; an
-        /// empty string is passed on as it is.
+        /// one, the configured files path is used. A null or empty initPath both count as none.
         /// </summary>
         public string RootPath
         {
@@ -664,7 +663,7 @@ namespace FenveVik.Export
                 }
                 else
                 {
-                    args.Add(_initPath ?? AppSetting.PathSetting.FilesPath);
+                    args.Add(AppSetting.PathSetting.FilesPath);
                 }
                 args.Add(INN);
                 args.Add(GisFolderName);
