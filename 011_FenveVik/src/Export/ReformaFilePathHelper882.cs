@@ -109,9 +109,14 @@ namespace FenveVik.Export
             // An empty address is returned at once, because GetDirectoryName would fail on it.
             if (address.Length == 0) return address;
 
-            // The path is shortened before characters are replaced. The split in TrimLength260
-            // therefore sees the raw backslashes, and the suffix numbering checks the files under
-            // their final names.
+            // Characters invalid in any path are replaced first, so the path calls below accept it.
+            // The path is then shortened before file name characters are replaced. The split in
+            // TrimLength260 therefore sees the raw backslashes, and the suffix numbering checks the
+            // files under their final names.
+            foreach (var ch in Path.GetInvalidPathChars())
+            {
+                address = address.Replace(ch, '-');
+            }
             address = TrimLength260(address);
 
             var directoryName = Path.GetDirectoryName(address);
