@@ -69,8 +69,9 @@ namespace FenveVik
         {
             if (DBConnection == null)
             {
-                DBConnection = CreateDataBaseConnection(dbPath, dbClientLibraryPath);
-                DBConnection.Open();
+                DbConnection connection = CreateDataBaseConnection(dbPath, dbClientLibraryPath);
+                connection.Open();
+                DBConnection = connection;
                 DBProvider = new FireBirdProvider(DBConnection);
                 DBDataHandler = new DBSetDataHandler();
             }
