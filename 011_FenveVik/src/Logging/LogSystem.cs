@@ -21,7 +21,8 @@ namespace FenveVik.Logging
         public LogBase AddLogDest(LogBase logger)
         {
             // Init runs after the logger joins the list; a throwing Init leaves it registered.
-            LoggerList.Add(logger);
+            lock (LoggerList)
+                LoggerList.Add(logger);
             logger.Init();
             return logger;
         }
@@ -38,11 +39,14 @@ namespace FenveVik.Logging
                 return false;
             }
             // Contains and Remove compare by reference, as LogBase does not override Equals.
-            if (!LoggerList.Contains(logger))
+            lock (LoggerList)
             {
-                return false;
+                if (!LoggerList.Contains(logger))
+                {
+                    return false;
+                }
+                LoggerList.Remove(logger);
             }
-            LoggerList.Remove(logger);
             return true;
         }
 
@@ -56,8 +60,11 @@ namespace FenveVik.Logging
         {
             // A message goes to a logger only when its level is at or above the logger's Level and
             // the destination matches.
+            LogBase[] loggers;
+            lock (LoggerList)
+                loggers = LoggerList.ToArray();
             if (LoggerList != null)
-                foreach (LogBase logger in LoggerList)
+                foreach (LogBase logger in loggers)
                     if (level >= logger.Level && logger.IsDestination(destination))
                         logger.Log(message, includeTimeSpamp);
         }
@@ -84,7 +91,8 @@ namespace FenveVik.Logging
                 return false;
             }
 
-            LoggerList.Remove(logger);
+            lock (LoggerList)
+                LoggerList.Remove(logger);
             return true;
         }
 
