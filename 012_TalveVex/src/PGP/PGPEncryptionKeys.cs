@@ -60,13 +60,21 @@ namespace TalveVex.PGP
 			using (Stream keyInputStream = PgpUtilities.GetDecoderStream(File.OpenRead(publicKeyPath)))
 			{
 				PgpPublicKeyRingBundle publicKeyRingBundle = new PgpPublicKeyRingBundle(keyInputStream);
+				PgpPublicKey masterEncryptionKey = null;
 				foreach (PgpPublicKeyRing publicKeyRing in publicKeyRingBundle.GetKeyRings())
 				{
 					foreach (PgpPublicKey publicKey in publicKeyRing.GetPublicKeys())
 					{
-						return publicKey;
+						if (!publicKey.IsEncryptionKey)
+							continue;
+						if (!publicKey.IsMasterKey)
+							return publicKey;
+						if (masterEncryptionKey == null)
+							masterEncryptionKey = publicKey;
 					}
 				}
+				if (masterEncryptionKey != null)
+					return masterEncryptionKey;
 			}
 
 			throw new ArgumentException("Can't find encryption key in key ring.");
