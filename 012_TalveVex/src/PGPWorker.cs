@@ -36,7 +36,7 @@ namespace TalveVex
 				using (Stream inputStream = GenerateStreamFromString(request))
 				{
 					pgp.EncryptStreamAndSign(inputStream, outputStream, encryptionKeys, true, true);
-					var r = outputStream.GetBuffer();
+					var r = outputStream.ToArray();
 					return Encoding.UTF8.GetString(r, 0, r.Length);
 				}
 			}
@@ -49,7 +49,7 @@ namespace TalveVex
 				using (Stream inputStream = GenerateStreamFromString(encryptedResponce ))
 				{
 					pgp.Decrypt(inputStream, outputStream, secretKeyPath, passPhrase);
-					var r = outputStream.GetBuffer();
+					var r = outputStream.ToArray();
 					return Encoding.UTF8.GetString(r, 0, r.Length);
 				}
 			}
