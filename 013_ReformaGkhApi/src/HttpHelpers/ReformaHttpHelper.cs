@@ -1241,7 +1241,7 @@ namespace ReformaGkhApi.HttpHelpers
 				{ "communalService[consumptionNormOnCommonNeedsAddInfo]", ConvertValue<string>(service.consumption_norm_on_common_needs_additional_info) },
 				{ "communalService[consumptionNormOnCommonNeedsUnitOfMeasurement]", ConvertValue<string>(GetSiteCode(UnitRef, service.consumption_norm_on_common_needs_unit_of_measurement)) },
 				{ "communalService[consumptionNormUnitOfMeasurement]", ConvertValue<string>(GetSiteCode(UnitRef, service.consumption_norm_unit_of_measurement)) },
-				{ "communalService[fillingFact]", ConvertValue<string>(service.filling_fact) },
+				{ "communalService[fillingFact]", ConvertValue<string>(GetSiteCode(FillingFactRef, service.filling_fact)) },
 				{ "communalServiceId", ConvertValue<string>(service.id) },
 				{
 					"communalService[legalActOfTariffDate]",
