@@ -54,7 +54,7 @@ namespace ReformaGkhApi {
                     // The profile carries exactly one cadastral number. Any other count, including
                     // an empty array, is replaced with a single fresh entry so that index 0 below
                     // always exists.
-                    if(house.cadastral_numbers.Length != 1) {
+                    if(house.cadastral_numbers == null || house.cadastral_numbers.Length != 1) {
                         house.cadastral_numbers = new[] { new HouseCadastralNumber() };
                     }
                     HouseCadastralNumber cadastral_number = house.cadastral_numbers[0];
