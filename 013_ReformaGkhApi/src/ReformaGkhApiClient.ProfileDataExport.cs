@@ -20,9 +20,9 @@ namespace ReformaGkhApi
                 // area_total is the only area read as non-nullable Decimal. Every other area in
                 // this method is read as Decimal?.
                 house.area_total = Get<Decimal>("MKD.MKD_SLIFETOTAL");
-                // area_residential and area_non_residential both read the same path,
-                // MKD.MKD_SUNLIFETOTAL, so they always receive the same value.
-                house.area_residential = Get<Decimal?>("MKD.MKD_SUNLIFETOTAL");
+                // area_residential reads MKD.MKD_SLIFETOTAL and area_non_residential reads
+                // MKD.MKD_SUNLIFETOTAL.
+                house.area_residential = Get<Decimal?>("MKD.MKD_SLIFETOTAL");
                 house.area_non_residential = Get<Decimal?>("MKD.MKD_SUNLIFETOTAL");
                 house.cadastral_number = Get<String>("MKD.MKD_AREANUMKAD");
                 house.exploitation_start_year = Get<String>("MKD.MKD_YEARCOMMIS");
