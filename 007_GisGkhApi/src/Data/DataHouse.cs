@@ -1326,7 +1326,7 @@ namespace GisGkhApi.Data
 					{
 						currentPremise.ItemElementName == GisGkhApi.HouseManagementService.ItemsChoiceType6.CadastralNumber
 							? GisGkhApi.HouseManagementService.ItemsChoiceType6.CadastralNumber
-							: GisGkhApi.HouseManagementService.ItemsChoiceType6.RSO_GKN_EGRP_Registered
+							: currentPremise.ItemElementName
 					};
 					item.PremisesCharacteristic = currentPremise.PremisesCharacteristic;
 					item.PremisesGUID = currentPremise.PremisesGUID;
