@@ -168,6 +168,38 @@ namespace Tests
         }
 
         [Fact]
+        public void WorkingListCreatedOnFirstSyncGetsItsPlan()
+        {
+            // The house has no lists of works on the service yet: the list placed by the export gets its monthly plan in the same run.
+            const string fias = "3f2e1d0c-9b8a-4c7d-8e6f-5a4b3c2d1e0f", address = "г. Город, ул. Полевая, 3";
+            long home = Convert.ToInt64(export.app.Scalar("INSERT INTO HOME (HOME_FIAS, HOME_ADDRESS) VALUES ('" + fias + "', '" + address + "') RETURNING HOME_ID"));
+            long mkd = Convert.ToInt64(export.app.Scalar("INSERT INTO MKD (HOME_ID, MKD_YEARCOMMIS, MKD_SHOME, MKD_NUMFLOORMX, MKD_IMPORTTYPE) VALUES (" + home + ", 2001, 2500, 9, 1) RETURNING MKD_ID"));
+            foreach (var item in new[] { "24 Исправный", "32 Москва", "59 Уборка придомовой территории" })
+            {
+                long nsi = Convert.ToInt64(export.app.Scalar("INSERT INTO NSI (NSI_REGISTRYNUMBER) VALUES ('" + item.Split(' ')[0] + "') RETURNING NSI_ID"));
+                export.app.Scalar("INSERT INTO NSIITEM (NSI_ID, NSIITEM_CODE, NSIITEM_GUID, NSIITEM_VALUE, NSIITEM_ISACTUAL) VALUES (" + nsi + ", '1', '" + Guid.NewGuid() + "', '" + item.Substring(3) + "', 1) RETURNING NSIITEM_ID");
+            }
+            export.app.Scalar("INSERT INTO MKDCOMPLETEWORK (MKD_ID, MKDCOMPLETEWORK_WORKNAME, MKDCOMPLETEWORK_FROM, MKDCOMPLETEWORK_TO, MKDCOMPLETEWORK_PLANWORKCOST) VALUES (" + mkd + ", 'Уборка придомовой территории', '2025-01-01', '2025-12-01', 12000) RETURNING MKDCOMPLETEWORK_ID");
+            string folder = new GisGkhFilePathHelperObsolete("5001000001").GetMKDWorkingListBasePath(address);
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Основание.txt"), "Решение собрания о перечне работ");
+
+            var log = Export(GisApiImportTests.Ogrn, s =>
+            {
+                s.UpdateNSI = false;
+                s.Charter = GisGkhExportSetting.CharterActionKind.None;
+                s.HouseData = GisGkhExportSetting.OGFActionKind.None;
+                s.ExportLS = s.ExportPrUch = s.ExportProt = s.ExportKomUsl = s.ExportNach = s.ExportOpl = false;
+                s.ExportVRPlan = true;
+            });
+
+            Assert.False(log.Contains("ОШИБКА"), log);
+            var said = new List<string>();
+            while (said.LastOrDefault()?.StartsWith("importWorkingPlan") != true) said.Add(GisApiImportTests.Said(server));
+            Assert.Matches("^importWorkingPlan WorkListGUID=[0-9a-f-]{36} Year=2025 WorkPlanItem=1\\.2025:", said.Last());
+        }
+
+        [Fact]
         public void UnknownOgrnIsReportedInLog()
         {
             var log = Export("1027700000005");
