@@ -119,9 +119,7 @@ namespace GisGkhHttp.Data.AgreementWork
             workCreate.ExecutorRootGuid = orgResult.RootEntityGuid;
             workCreate.UserAcceptNonUnique = false;
 
-            // Postfix ++ sends the current version number and then raises it only on currentItem,
-            // so the request carries the old number.
-            workCreate.VersionInfoDTO = new VersionInfoDTO() { VersionDateTime = DateTime.Now, VersionNumber = currentItem.VersionInfoDTO.VersionNumber++, LastUpdate = currentItem.VersionInfoDTO.LastUpdate };
+            workCreate.VersionInfoDTO = new VersionInfoDTO() { VersionDateTime = DateTime.Now, VersionNumber = currentItem.VersionInfoDTO.VersionNumber + 1, LastUpdate = currentItem.VersionInfoDTO.LastUpdate };
             var paths = this.ProfileDataHelper.FileHelper.GetAgreementWorkAdditionalInformation(Number);
             var files = UploadFilesShortInfo(paths, true);
             workCreate.AttachmentList = AgreementWorkHelper.CreateAttachmentList(files.ToList());

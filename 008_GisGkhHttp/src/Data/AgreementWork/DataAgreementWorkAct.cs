@@ -98,7 +98,7 @@ namespace GisGkhHttp.Data.AgreementWork
                 WorkAgreementNumber = gisData.Number,
                 VersionInfoDTO = new VersionInfoDTO
                 {
-                    VersionNumber = currentAct.VersionInfoDTO.VersionNumber++,
+                    VersionNumber = currentAct.VersionInfoDTO.VersionNumber + 1,
                     VersionDateTime = DateTime.Now,
                     Guid = currentAct.VersionInfoDTO.Guid,
                     LastUpdate = currentAct.VersionInfoDTO.LastUpdate
