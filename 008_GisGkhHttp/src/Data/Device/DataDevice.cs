@@ -1343,9 +1343,9 @@ namespace GisGkhHttp.Data.Device
                             var gisDevicesApartmentHome = gisDevicesHome.Where(p => p.Apartments.First().FlatNumber == dataDevice.FlatNumber).ToList(); // выборка всех ипу по помещениям с prefix
                             if (gisDevicesApartmentHome.Any(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).Intersect(dataDevice.ResourceBlocks.Select(u => u.Resource)).Count() > 0))
                             {//Найдена запись с такой же комбинацией ресурсов, становим
-                                // The comparison is order-sensitive here; a differing order still
-                                // returns true with deviceInfo null.
-                                deviceInfo = gisDevicesApartmentHome.Where(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).SequenceEqual(dataDevice.ResourceBlocks.Select(u => u.Resource))).SingleOrDefault();
+                                // The comparison ignores the order of resources, as in the
+                                // individual-device branch.
+                                deviceInfo = gisDevicesApartmentHome.Where(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).OrderBy(o => o).SequenceEqual(dataDevice.ResourceBlocks.Select(u => u.Resource).OrderBy(o => o))).SingleOrDefault();
                                 return true;
                             }
                             else
@@ -1371,9 +1371,9 @@ namespace GisGkhHttp.Data.Device
                                 var gisDevicesApartmentHomeRooms = gisDevicesApartmentHome.Where(p => p.Rooms.Select(u => u.RoomNumber).OrderBy(o => o).SequenceEqual(dataDevice.RoomNumbers.OrderBy(o => o))).ToList(); // выборка всех ипу по помещениям с prefix
                                 if (gisDevicesApartmentHomeRooms.Any(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).Intersect(dataDevice.ResourceBlocks.Select(u => u.Resource)).Count() > 0))
                                 {
-                                    // The resource comparison is order-sensitive, as in the
+                                    // The resource comparison ignores the order, as in the
                                     // shared-flat branch.
-                                    deviceInfo = gisDevicesApartmentHomeRooms.Where(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).SequenceEqual(dataDevice.ResourceBlocks.Select(u => u.Resource))).SingleOrDefault();
+                                    deviceInfo = gisDevicesApartmentHomeRooms.Where(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).OrderBy(o => o).SequenceEqual(dataDevice.ResourceBlocks.Select(u => u.Resource).OrderBy(o => o))).SingleOrDefault();
                                     return true;
                                 }
                                 else
