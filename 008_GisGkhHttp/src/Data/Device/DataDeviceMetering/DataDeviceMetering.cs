@@ -137,10 +137,10 @@ namespace GisGkhHttp.Data.Device.DataDeviceMetering
                     {
                         if (sameFiasDevices.Any(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).Intersect(dataDeviceMetering.ResourceBlocks).Count() > 0))
                         {
-                            // The match here requires the same resource names in the same order as
-                            // ResourceBlocks, not just the same set. As above, true can come back
-                            // with deviceInfo null when resources only partly overlap.
-                            deviceInfo = sameFiasDevices.Where(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).SequenceEqual(dataDeviceMetering.ResourceBlocks)).SingleOrDefault();
+                            // The match here requires the same set of resource names, in any order.
+                            // As above, true can come back with deviceInfo null when resources only
+                            // partly overlap.
+                            deviceInfo = sameFiasDevices.Where(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).OrderBy(o => o).SequenceEqual(dataDeviceMetering.ResourceBlocks.OrderBy(o => o))).SingleOrDefault();
                             return true;
                         }
 
@@ -154,9 +154,9 @@ namespace GisGkhHttp.Data.Device.DataDeviceMetering
 
                             if(sameFlatFiasDevices.Any(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).Intersect(dataDeviceMetering.ResourceBlocks).Count() > 0))
                             {
-                                // The exact match needs the same names in the same order. A
+                                // The exact match needs the same names in any order. A
                                 // partial overlap returns true with deviceInfo null.
-                                deviceInfo = sameFlatFiasDevices.Where(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).SequenceEqual(dataDeviceMetering.ResourceBlocks)).SingleOrDefault();
+                                deviceInfo = sameFlatFiasDevices.Where(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).OrderBy(o => o).SequenceEqual(dataDeviceMetering.ResourceBlocks.OrderBy(o => o))).SingleOrDefault();
                                 return true;
                             }
 
@@ -180,9 +180,9 @@ namespace GisGkhHttp.Data.Device.DataDeviceMetering
 
                                 if(sameRoomsInFlatFiasDevices.Any(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).Intersect(dataDeviceMetering.ResourceBlocks).Count() > 0))
                                 {
-                                    // The exact match needs the same names in the same order. A
+                                    // The exact match needs the same names in any order. A
                                     // partial overlap returns true with deviceInfo null.
-                                    deviceInfo = sameRoomsInFlatFiasDevices.Where(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).SequenceEqual(dataDeviceMetering.ResourceBlocks)).SingleOrDefault();
+                                    deviceInfo = sameRoomsInFlatFiasDevices.Where(p => p.MunicipalResources.Select(o => o.MunicipalResourceName).OrderBy(o => o).SequenceEqual(dataDeviceMetering.ResourceBlocks.OrderBy(o => o))).SingleOrDefault();
                                     return true;
                                 }
 
