@@ -144,7 +144,7 @@ namespace GisGkhHttp.Data.House
             foreach (var thisAIL in AdditionalInfoList)
             {
                 if (other.AdditionalInfoList
-                        .Where(p => p.Code == thisAIL.Code && p.Type == thisAIL.Type && p.Value == thisAIL.Value)
+                        .Where(p => p.Code == thisAIL.Code && p.Type == thisAIL.Type && object.Equals(p.Value, thisAIL.Value))
                         .Count() == 0)
                     return false;
             }
