@@ -27,7 +27,6 @@ namespace GisGkhHttp.Data.Rso
 
         public override void FillFromRow(DBRow row)
         {
-            // Guid is read first because the contract-link lookup in GetServiceMunicipal uses it.
             Guid = GetDBValue<string>("SRCCS_GUID");
             var serviceType = GetDBValue<string>("SRCCS_SERVICETYPE");
             var municipal = GetDBValue<string>("SRCCS_MUNICIPALRESOURCE");
@@ -77,8 +76,8 @@ namespace GisGkhHttp.Data.Rso
 
         internal void GetServiceMunicipal(string service, string municipal)
         {
-            // The links are fetched per call for this contract's Guid.
-            var contractPauseList = Service.GetNsiContractServiceMunicipalLink(Guid);
+            // The links are fetched per call for the contract's Guid (SRC_GUID).
+            var contractPauseList = Service.GetNsiContractServiceMunicipalLink(ProfileDataHelper.Client.Set.GetRow("SRC", "SRC_ID", GetDBValue<int>("SRC_ID"))["SRC_GUID"]?.ToString());
             // SingleOrDefault throws if two links share the service name; an unknown name gives
             // null.
             var municipalServiceLink = contractPauseList.ResultList.Where(p => p.MunicipalService.Name == service).SingleOrDefault();
