@@ -6,8 +6,10 @@ using DBSetExtension.Provider;
 using FenveVik.Export;
 using FirebirdSql.Data.FirebirdClient;
 using GisGkhHttp;
+using GisGkhHttp.Data;
 using GisGkhHttp.Data.AgreementRent;
 using GisGkhHttp.Model.AgreementRent;
+using GisGkhHttp.Model.Managment.Agreement.Payment;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -85,6 +87,20 @@ namespace Tests.GisGkhHttp008
             Assert.Equal(0.0, second.GetDBValue<double>("AGREEMENTRENTPAY_BILL"));
             Assert.Equal(new DateTime(2024, 2, 29), second.GetDBValue<DateTime?>("AGREEMENTRENTPAY_PERIODTO"));
             Assert.Equal("Проект", second["AGREEMENTRENTPAY_STATUS", DBRowFieldMode.Original]);
+        }
+
+        private static DataAgreementPayment ManagementPayment(params string[] workCodes) => new DataAgreementPayment(new ProfileDataHelper(new GisGkhFilePathHelper("7700000000"), null),
+            JsonConvert.DeserializeObject<AgreementPaymentData>("{\"period\":{\"from\":\"01.01.2024\",\"to\":\"31.01.2024\"},\"managementPayment\":\"100.5\"" +
+                (workCodes.Length == 0 ? "" : ",\"managementWorkPaymentInfo\":[" + string.Join(",", workCodes.Select(c => "{\"work\":{\"code\":\"" + c + "\"},\"paymentAmount\":\"50\"}")) + "]") + "}"));
+
+        [Fact]
+        public void ManagementPaymentsWithOtherWorksDifferAndWithoutWorksAreEqual()
+        {
+            // The upload compares the stored payment with the portal's and sends it only when they differ.
+            Assert.True(ManagementPayment("1", "2").Equals(ManagementPayment("2", "1")));
+            Assert.False(ManagementPayment("1", "2").Equals(ManagementPayment("1", "3")));
+            Assert.True(ManagementPayment().Equals(ManagementPayment()));
+            Assert.False(ManagementPayment().Equals(ManagementPayment("1")));
         }
 
         public void Dispose()
