@@ -197,8 +197,8 @@ namespace GisGkhHttp.ExcelTemplate
                                 //Вывод в сводный документ
                                 PaymentsDebt.TrySetValueByName("_PAYMENTDOC_MONTH.PAYMENTDOC_YEAR", MonthAndYear(munService.PeriodMonth, munService.PeriodYear, paymentDoc));
                                 PaymentsDebt.TrySetValueByName("PAYMENTDOC_NUMBER", paymentDoc.DocumentNumber);
-                                PaymentsDebt.TrySetValueByName("PAYMENTDOC_SERVICENAME", munService.ServiceName);
-                                PaymentsDebt.TrySetValueByName("PAYMENTDOC_TOTALPAY", munService.Total);
+                                PaymentsDebt.TrySetValueByName("PAYMENTDOCDEBT_SERVICE", munService.ServiceName);
+                                PaymentsDebt.TrySetValueByName("PAYMENTDOCDEBT_TOTALPAY", munService.Total);
 
                                 PaymentsDebt.RowIndex++;
                             }
@@ -322,8 +322,9 @@ namespace GisGkhHttp.ExcelTemplate
                                 }
                                 PaymentsDebt.TrySetValueByName("_PAYMENTDOC_MONTH.PAYMENTDOC_YEAR", MonthAndYear(debt.PeriodMonth, debt.PeriodYear, paymentDoc));
                                 PaymentsDebt.TrySetValueByName("PAYMENTDOC_NUMBER", paymentDoc.DocumentNumber);
-                                PaymentsDebt.TrySetValueByName("PAYMENTDOC_SERVICENAME", debt.ServiceName);
-                                PaymentsDebt.TrySetValueByName("PAYMENTDOC_TOTALPAY", debt.Total);
+                                if (!String.IsNullOrEmpty(debserv))
+                                    PaymentsDebt.TrySetValueByName("PAYMENTDOCDEBT_SERVICE", debserv);
+                                PaymentsDebt.TrySetValueByName("PAYMENTDOCDEBT_TOTALPAY", debt.Total);
                                 PaymentsDebt.RowIndex++;
                             }
                         }
