@@ -507,7 +507,7 @@ namespace GisGkhHttp
                 }
                 page++;
             }
-            while (subItems.Count() == itemsPerPage);
+            while (subItems != null && subItems.Count() == itemsPerPage);
 
             return result;
         }
@@ -558,7 +558,7 @@ namespace GisGkhHttp
                 }
                 page++;
             }
-            while (subItems.Length == itemsPerPage);
+            while (subItems != null && subItems.Length == itemsPerPage);
 
             return result.ToArray();
         }
@@ -615,7 +615,7 @@ namespace GisGkhHttp
                 }
                 page++;
             }
-            while (subItems.Count() == itemsPerPage);
+            while (subItems != null && subItems.Count() == itemsPerPage);
 
             return result;
         }
@@ -655,7 +655,7 @@ namespace GisGkhHttp
                 }
                 page++;
             }
-            while (subItems.Count() == itemsPerPage);
+            while (subItems != null && subItems.Count() == itemsPerPage);
 
             return result;
         }
@@ -695,7 +695,7 @@ namespace GisGkhHttp
                 }
                 page++;
             }
-            while (subItems.Count() == itemsPerPage);
+            while (subItems != null && subItems.Count() == itemsPerPage);
 
             return result;
         }
@@ -737,7 +737,7 @@ namespace GisGkhHttp
                 }
                 page++;
             }
-            while (subItems.Count() == itemsPerPage);
+            while (subItems != null && subItems.Count() == itemsPerPage);
 
             return result.ToArray();
         }
