@@ -646,8 +646,8 @@ namespace GisGkhHttp
             var result = httpHelper.DoPost(url, resource, request.ToJsonData());
 
             
-            // Deserialization errors go to NewtonsoftErrorHandler. A null result is possible, and
-            // the paging loop does not tolerate it.
+            // Deserialization errors go to NewtonsoftErrorHandler. A null result is possible; the
+            // paging loop treats it as an empty page.
             return JsonConvert.DeserializeObject<PublicHouseSearchResult>(result, new JsonSerializerSettings { Error = NewtonsoftErrorHandler }); ;
         }
         public PublicHouseSearchResult GetPublicHouses(PublicHouseSearchRequest request, int itemsPerPage = 100)
@@ -657,10 +657,9 @@ namespace GisGkhHttp
             PublicHouseElement[] items;
             do
             {
-                // Stops only when a page holds fewer than itemsPerPage entries. If the response is
-                // null, items becomes null and AddRange throws ArgumentNullException, so a failed
-                // page cannot be read as an empty end of list.
-                items = GetPublicHouses(request, page, itemsPerPage)?.HouseList;
+                // Stops only when a page holds fewer than itemsPerPage entries. A null page result
+                // or a missing house list is treated as an empty page, which ends the loop.
+                items = GetPublicHouses(request, page, itemsPerPage)?.HouseList ?? new PublicHouseElement[0];
                 result.AddRange(items);
                 page += 1;
             }
