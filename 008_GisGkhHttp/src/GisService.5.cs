@@ -393,8 +393,9 @@ namespace GisGkhHttp
         /// <returns></returns>
         public Model.Houses.HouseCustomSearchRequest GetAddressChainHouseCustom(string fias)
         {
-            // City, region and street are dereferenced without null checks, so this request can
-            // only be built for houses that resolve all three levels.
+            // City and region are dereferenced without null checks, so this request can only be
+            // built for houses that resolve both levels; a house without a street gets null street
+            // fields.
             var address = this.GetFiasHouse(fias);
 
             var searchModel = new Model.Houses.HouseCustomSearchRequest();
@@ -413,8 +414,8 @@ namespace GisGkhHttp
             searchModel.RegionGuid = address.Region.Guid;
             // Only houses in APPROVED status are searched.
             searchModel.Status = "APPROVED";
-            searchModel.StreetCode = address.Street.AoGuid;
-            searchModel.StreetGuid = address.Street.Guid;
+            searchModel.StreetCode = address.Street?.AoGuid;
+            searchModel.StreetGuid = address.Street?.Guid;
 
             return searchModel;
         }
@@ -564,7 +565,7 @@ namespace GisGkhHttp
                 },
                 StreetRef = new Ref
                 {
-                    Guid = address.Street.Guid,
+                    Guid = address.Street?.Guid,
                 },
                 BuildingNumber = address2.BuildingNumber,
                 EstStatus = address2.EstStatus,
