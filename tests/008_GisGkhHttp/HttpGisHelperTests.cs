@@ -162,6 +162,23 @@ namespace Tests.GisGkhHttp008
             Assert.Equal(5, calls);
         }
 
+        [Fact]
+        public void TariffSearchReadsEveryFullPageUntilAShortOne()
+        {
+            answer = (q, r) =>
+            {
+                int page = int.Parse(System.Text.RegularExpressions.Regex.Match(q.Url.AbsolutePath, ";page=(\\d+)").Groups[1].Value);
+                int count = page <= 3 ? global::GisGkhHttp.Resource.GisResourceDefines.GET_LIMIT : 5;
+                return "{\"elementList\":[" + string.Join(",", System.Linq.Enumerable.Repeat("{}", count)) + "],\"total\":0}";
+            };
+            var service = new global::GisGkhHttp.GisService(null, false, false) { Host = Host };
+
+            var result = service.GetAgreementTariffList("a", "77");
+
+            Assert.Equal(3 * global::GisGkhHttp.Resource.GisResourceDefines.GET_LIMIT + 5, result.ElementList.Length);
+            Assert.Equal(4, Requests.Length);
+        }
+
         private FbConnection OpenCache()
         {
             var csb = new FbConnectionStringBuilder { DataSource = "localhost", Database = cachePath, UserID = "SYSDBA", Password = "masterkey", Charset = "WIN1251", Dialect = 3 };
