@@ -3,8 +3,8 @@ using Newtonsoft.Json;
 namespace GisGkhHttp.Model.Managment.Agreement.Payment
 {
     /// <summary>
-    /// Organization as embedded in payment data. LastUpdate is a non-nullable int: a missing value
-    /// reads as 0, and a number beyond int range throws.
+    /// Organization as embedded in payment data. LastUpdate is a non-nullable long: a missing value
+    /// reads as 0.
     /// </summary>
     public class Organization
     {
@@ -12,7 +12,7 @@ namespace GisGkhHttp.Model.Managment.Agreement.Payment
         public string Guid { get; set; }
 
         [JsonProperty("lastUpdate")]
-        public int LastUpdate { get; set; }
+        public long LastUpdate { get; set; }
 
         [JsonProperty("shortName")]
         public string ShortName { get; set; }
