@@ -410,7 +410,7 @@ namespace GisGkhHttp
                         // The room request asks for a page of 100 items, so only rooms in that
                         // result are checked.
                         var roomsCollection = Service.GetRoomList(roomsSearch, 100);
-                        if (roomsCollection?.Items?.Where(p => p.Status == "APPROVED").Count() != 0)
+                        if ((roomsCollection?.Items?.Where(p => p.Status == "APPROVED").Count() ?? 0) != 0)
                         {
                             Client.OnLog(
                                     "   Помещение №\"" + Convert.ToString(apartment.Number) +
