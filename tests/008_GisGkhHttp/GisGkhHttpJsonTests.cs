@@ -118,5 +118,24 @@ namespace Tests.GisGkhHttp008
             Assert.Equal(new DateTime(2007, 6, 5), param.Values[1].Data);
             Assert.True(param.Values[2].IsEmpty());
         }
+
+        [Fact]
+        public void AcknowledgementSplitsTheCreditedSumWhenTheChargeSumIsMissing()
+        {
+            var notification = new global::GisGkhHttp.Model.Payment.PaymentAcquiring.NotificationOfOrderExecution { Guid = "n-1", AckSum = 100 };
+            var prepared = new global::GisGkhHttp.Model.Payment.PaymentAcquiring.AcknowledgePrepareResult
+            {
+                PaymentDocumentReceiptServices = new[]
+                {
+                    new global::GisGkhHttp.Model.Payment.PaymentAcquiring.PaymentDocumentReceiptService { Sum = 90, Remainder = 90 },
+                    new global::GisGkhHttp.Model.Payment.PaymentAcquiring.PaymentDocumentReceiptService { Sum = 30, Remainder = 30 },
+                }
+            };
+
+            var ack = new global::GisGkhHttp.Model.Payment.PaymentAcquiring.ReceiptsAcknowledgeData(notification, prepared);
+
+            Assert.Equal("n-1", ack.Number);
+            Assert.Equal(new double?[] { 75, 25 }, ack.PaymentDocumentReceiptServiceShortInfos.Select(s => s.Sum).ToArray());
+        }
     }
 }
