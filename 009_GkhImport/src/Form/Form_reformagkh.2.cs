@@ -1088,6 +1088,8 @@ namespace GkhImport.Form
                             for (int i = 0; i < Table.Rows.Count; i++)
                             {
                                 InsideTable = Table.Rows[i].InsideTable;
+                                if (InsideTable == null)
+                                    continue;
                                 if (!DBData.IsEquals(InsideTable.OrganizationName, import.OrganizationName))
                                     continue;
 
@@ -1139,6 +1141,8 @@ namespace GkhImport.Form
                             for (int i = 0; i < Table.Rows.Count; i++)
                             {
                                 InsideTable = Table.Rows[i].InsideTable;
+                                if (InsideTable == null)
+                                    continue;
                                 if (!DBData.IsEquals(InsideTable.OrganizationName, import.OrganizationName))
                                     continue;
 
@@ -1343,6 +1347,8 @@ namespace GkhImport.Form
                             for (int i = 0; i < Table.Rows.Count; i++)
                             {
                                 InsideTable = Table.Rows[i].InsideTable;
+                                if (InsideTable == null)
+                                    continue;
                                 if (!DBData.IsEquals(InsideTable.OrganizationName, import.OrganizationName))
                                     continue;
 
@@ -1396,6 +1402,8 @@ namespace GkhImport.Form
                             for (int i = 0; i < Table.Rows.Count; i++)
                             {
                                 InsideTable = Table.Rows[i].InsideTable;
+                                if (InsideTable == null)
+                                    continue;
                                 if (!DBData.IsEquals(InsideTable.OrganizationName, import.OrganizationName))
                                     continue;
 
@@ -1470,6 +1478,8 @@ namespace GkhImport.Form
                             for (int i = 0; i < Table.Rows.Count; i++)
                             {
                                 InsideTable = Table.Rows[i].InsideTable;
+                                if (InsideTable == null)
+                                    continue;
                                 if (!DBData.IsEquals(InsideTable.OrganizationName, import.OrganizationName))
                                     continue;
 
