@@ -134,6 +134,26 @@ namespace Tests.GkhImport009
         }
 
         [Fact]
+        public void Jilfond_EachServiceGetsItsOwnBlocksContractor()
+        {
+            using (var app = NewApp())
+            {
+                var book = NewWorkbook();
+                Sheet(book, "Титул");
+                var sheet = Sheet(book, "Дома");
+                var row = sheet.CreateRow(5);
+                Set(row, "A", 1); Set(row, "B", "г. Хабаровск"); Set(row, "C", "ул. Ленина, д. 2"); Set(row, "K", "МКД");
+                Set(row, "AL", "да"); Set(row, "AR", "2700000000"); Set(row, "AT", "ООО Тепло");
+                Set(row, "AM", "да"); Set(row, "AU", "2700000001"); Set(row, "AW", "ООО Свет");
+                Set(sheet.CreateRow(6), "B", "Всего:");
+
+                Import(ImportType.jilfond, Save(book, app, "jilfond.xlsx"));
+
+                Assert.Equal("ООО Свет", app.Scalar("SELECT F.FIRM_NAME FROM MKDPUBLICSERVICE S JOIN SERVICE V ON V.SERVICE_ID = S.SERVICE_ID JOIN FIRM F ON F.FIRM_ID = S.FIRM_ID_SERVICE WHERE V.SERVICE_NAME = 'Электроснабжение'"));
+            }
+        }
+
+        [Fact]
         public void Template731_ReadsCheckedSheetsOnly()
         {
             using (var app = NewApp())
