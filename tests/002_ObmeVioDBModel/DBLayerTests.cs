@@ -35,6 +35,18 @@ namespace Tests
         }
 
         [Fact]
+        public void DBSetFilterFindsRowsAfterANonMatchingOne()
+        {
+            var set = Global.CreateDBSet();
+            set.NewRow("LICENSE")["LICENSE_CERTINN"] = "5011111111";
+            set.NewRow("LICENSE")["LICENSE_CERTINN"] = "5022222222";
+            set.Save();
+
+            var read = Global.CreateDBSet().GetRows("LICENSE", r => (string)r["LICENSE_CERTINN"] == "5022222222");
+            Assert.Single(read);
+        }
+
+        [Fact]
         public void RepositorySavesAndQueriesLicenses()
         {
             var repository = RepositoryFactory.CreateRepository();

@@ -60,6 +60,17 @@ namespace Tests.TalveVex
 		}
 
 		[Fact]
+		public void EncryptedTextEndsWithItsArmorTrailer()
+		{
+			var worker = new PGPWorker(Path.Combine(Data, "server_public.asc"), Path.Combine(Data, "client_secret.asc"), "client-pass", Path.Combine(Data, "client_public.asc"));
+
+			string armored = worker.EncryptAndSign("<methodCall>Лицевые</methodCall>");
+
+			Assert.DoesNotContain("\0", armored);
+			Assert.EndsWith("-----END PGP MESSAGE-----", armored.TrimEnd());
+		}
+
+		[Fact]
 		public void OtherPeriodGivesEmptyCursor()
 		{
 			var controller = NewController();
