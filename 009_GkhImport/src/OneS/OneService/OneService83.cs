@@ -147,8 +147,9 @@ namespace GkhImport.OneS.OneService
                 else
                     result = COMExtentions.CallMethod(oneS_Application.v83ComConnection.ObmeVio, map.OneSMethodName);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logs.WriteLog(string.Format("\"{0}\" - Ошибка выгрузки: {1}", map.Name, ex));
                 return null;
             }
 
