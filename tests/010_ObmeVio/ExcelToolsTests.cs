@@ -116,6 +116,32 @@ namespace Tests
         }
 
         [Fact]
+        public void TariffFormulaSeenAgainKeepsItsEarlierRows()
+        {
+            string tariffs = Workbook("Тарифы.xlsx", w =>
+            {
+                ISheet sheet = w.CreateSheet("Содерж");
+                Set(sheet, "A3", "street");
+                Set(sheet, "B2", "Тариф на содержание");
+                Set(sheet, "B3", "tarif");
+                Set(sheet, "A5", "ул. Лесная"); Set(sheet, "B5", "=C5*2"); Set(sheet, "C5", 10.0);
+                Set(sheet, "A6", "ул. Садовая"); Set(sheet, "B6", 5.0);
+                Set(sheet, "A7", "ул. Полевая"); Set(sheet, "B7", "=C7*3"); Set(sheet, "C7", 12.0);
+            });
+            DateTime start = DateTime.Now.AddSeconds(-1);
+
+            Assert.Equal(tariffs, new ExcelMatchingTarif().GenerateScript(tariffs));
+
+            string result = new DirectoryInfo(Path.GetTempPath()).GetFiles("*.xlsx").Where(f => f.LastWriteTime >= start)
+                .OrderByDescending(f => f.LastWriteTime).First().FullName;
+            IWorkbook book;
+            using (var stream = File.OpenRead(result)) book = new XSSFWorkbook(stream);
+            File.Delete(result);
+            // The formula of rows 5 and 7 keeps both rows, not only the last one.
+            Assert.Equal(new object[] { "\"=C1*1\": 5;7;", "Константа: 6;" }, new[] { "B3", "B4" }.Select(c => Get(book, "Содерж", c)));
+        }
+
+        [Fact]
         public void WorkbooksAreComparedByAddress()
         {
             Action<IWorkbook, object[][]> sheet = (w, rows) =>

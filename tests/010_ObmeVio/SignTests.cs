@@ -44,6 +44,12 @@ namespace Tests
             Assert.False(Sign.VerifyXmlFile(signed, cert));
         }
 
+        [Fact]
+        public void UnsignedXmlFailsVerification()
+        {
+            Assert.False(Sign.VerifyXmlFile(xml, cert));
+        }
+
         public void Dispose()
         {
             Directory.Delete(dir, true);
