@@ -1,42 +1,51 @@
-using FenveVik.Helpers;
-using Newtonsoft.Json;
+using System.ComponentModel;
 
 namespace GisGkhHttp.Model.Enums
 {
-    /// <summary>
-    /// Serialized by alias, so renaming a member is safe but changing an alias alters the wire
-    /// format.
-    /// </summary>
-    [JsonConverter(typeof(AliasEnumConverter))]
+    //5.1.2.32. Таблица Статус договора управления (справочник «ManagementAgreementStatus»):
     public enum ManagementAgreementStatus
     {
-        [Alias("APPLICATION")]
-        Application = 0,
+        [Description("Проект")]
+        DRAFT,
+        [Description("Не вступивший в силу")]
+        NOT_RUNNING,
+        [Description("Действующий")]
+        RUNNING,
 
-        /// <summary>
-        /// The member name differs from the alias; the value sent is "DECLINED".
-        /// </summary>
-        [Alias("DECLINED")]
-        OrdToTerm = 1,
+        [Description("Истек срок действия")]
+        EXPIRED,
 
-        [Alias("DRAFT")]
-        Draft = 2,
+        [Description("Расторгнут")]
+        TERMINATED,
+        [Description("На утверждении")]
+        APPLICATION,
+        [Description("Отклонен")]
+        DECLINED,
+        [Description("Рассмотрен")]
+        REVIEWED,
 
-        [Alias("APPROVED")]
-        Approved = 3,
+        [Description("Информация аннулирована")]
+        ARCHIVED,
 
-        [Alias("REVOKED")]
-        Revoked = 4,
+        [Description("Отозвать заявку")]
+        RESTORATION,
 
-        [Alias("REVOKE_APPLICATION")]
-        RemovalApplication = 5,
-
-        [Alias("APPROVED_REVOKE_APPLICATION")]
-        ApprovedRemovalApplication = 6,
-
-        [Alias("DECLINED_REVOKE_APPLICATION")]
-        DeclinRemovalApplication = 7
+        // A status the portal sent that is not in this list.
+        [Description("Неизвестный")]
+        Unknown,
     }
 
-
+    public static class ManagementAgreementStatusExtensions
+    {
+        /// <summary>
+        /// Final statuses: an agreement that expired, was terminated or annulled can no longer be
+        /// edited.
+        /// </summary>
+        public static bool IsLocked(this ManagementAgreementStatus status)
+        {
+            return status == ManagementAgreementStatus.EXPIRED
+                || status == ManagementAgreementStatus.TERMINATED
+                || status == ManagementAgreementStatus.ARCHIVED;
+        }
+    }
 }

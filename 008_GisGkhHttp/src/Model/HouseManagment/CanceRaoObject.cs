@@ -1,34 +1,42 @@
-using FenveVik.Helpers;
+using Newtonsoft.Json;
+using System;
+using System.Reflection;
 
 namespace GisGkhHttp.Model.HouseManagment
 {
+    //Запрос на удаление (аннулирование) РАО в системе ЖКХ
+    [Obfuscation(Feature = "trigger", Exclude = false)]
     public class CanceRaoObject
     {
-        public string ApartmentGuid { get; set; }
-        public AdditionalStatus ObjectStatus { get; set; }
+        /// <summary>
+        /// Reference to the address record being cancelled.
+        /// </summary>
+        [JsonProperty("raoObjectRef")]
+        public RaoObjectRef RaoObjectRef { get; set; }
 
+        /// <summary>
+        /// Sent as a string code; an unset code goes out as null, since NullValueHandling is not
+        /// set.
+        /// </summary>
+        [JsonProperty("cancellationReasonCode")]
+        public string CancellationReasonCode { get; set; }
     }
 
     /// <summary>
-    /// A separate enum with the same name as the one in the ContractObjectService namespace. Which
-    /// one applies depends on the using directives.
+    /// Identifies an address record by guid and type; RootGuid is object, so any token type is
+    /// accepted.
     /// </summary>
-    public enum AdditionalStatus
+    [Obfuscation(Feature = "trigger", Exclude = false)]
+    public class RaoObjectRef
     {
-        /// <summary>
-        /// Новый объект
-        /// </summary>
-        [Alias("APPROVAL")]
-        [Description("Новый объект")]
-        Concluded = 1,
+        [JsonProperty("guid")]
+        public string Guid { get; set; }
 
-        /// <summary>
-        /// Исходный действующий объект
-        /// </summary>
-        [Alias("APPROVED")]
-        [Description("Исходный действующий объект")]
-        Approved = 2,
+        [JsonProperty("rootGuid")]
+        public object RootGuid { get; set; }
 
+        [JsonProperty("type")]
+        public string Type { get; set; }
     }
 
 }
