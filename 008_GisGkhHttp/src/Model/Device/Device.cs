@@ -1,591 +1,277 @@
-using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using GisGkhHttp.CustomJson;
+using GisGkhHttp.Model.Device.Enums;
 
-namespace GisGkhHttp.Model.Device {
-    /// <summary>
-    /// The street level of an address. AoGuid, ParentGuid and AoLevel are kept as they arrive and
-    /// are not checked against each other here.
-    /// </summary>
-    public class Street
-    {
-        [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)]
-        public string Guid { get; set; }
 
-        [JsonProperty("code", NullValueHandling = NullValueHandling.Ignore)]
-        public object Code { get; set; }
+using System;
 
-        [JsonProperty("rootEntityGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public object RootEntityGuid { get; set; }
+namespace GisGkhHttp.Model.Device
+{
+            /// <summary>
+            /// Main device record. Every member uses NullValueHandling.Ignore, so serializing a
+            /// partly filled instance writes only the set members.
+            /// </summary>
+            public class Device
+            {
+                        /// <summary>
+                        /// The single-valued guids sit beside their plural arrays. Both may be
+                        /// present, and nothing here keeps them consistent.
+                        /// </summary>
+                        [JsonProperty("roomGuids", NullValueHandling = NullValueHandling.Ignore)]
+                        public string[] RoomGuids { get; set; }
 
-        [JsonProperty("actual", NullValueHandling = NullValueHandling.Ignore)]
-        public bool? Actual { get; set; }
+                        [JsonProperty("houseGuid", NullValueHandling = NullValueHandling.Ignore)]
+                        public string HouseGuid { get; set; }
 
-        [JsonProperty("lastUpdateDate", NullValueHandling = NullValueHandling.Ignore)]
-        public object LastUpdateDate { get; set; }
+                        [JsonProperty("apartmentGuid", NullValueHandling = NullValueHandling.Ignore)]
+                        public string ApartmentGuid { get; set; }
 
-        [JsonProperty("createDate", NullValueHandling = NullValueHandling.Ignore)]
-        public object CreateDate { get; set; }
+                        [JsonProperty("houseGuids", NullValueHandling = NullValueHandling.Ignore)]
+                        public string[] HouseGuids { get; set; }
 
-        [JsonProperty("aoGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public string AoGuid { get; set; }
+                        [JsonProperty("apartmentGuids", NullValueHandling = NullValueHandling.Ignore)]
+                        public string[] ApartmentGuids { get; set; }
 
-        /// <summary>
-        /// Nullable, so a missing level reads as null, not 0.
-        /// </summary>
-        [JsonProperty("aoLevel", NullValueHandling = NullValueHandling.Ignore)]
-        public int? AoLevel { get; set; }
+                        [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)]
+                        public string Guid { get; set; }
 
-        [JsonProperty("postalCode", NullValueHandling = NullValueHandling.Ignore)]
-        public object PostalCode { get; set; }
+                        [JsonProperty("rootGuid", NullValueHandling = NullValueHandling.Ignore)]
+                        public string RootGuid { get; set; }
 
-        [JsonProperty("formalName", NullValueHandling = NullValueHandling.Ignore)]
-        public string FormalName { get; set; }
+                        [JsonProperty("versionNumber", NullValueHandling = NullValueHandling.Ignore)]
+                        public string VersionNumber { get; set; }
 
-        [JsonProperty("offName", NullValueHandling = NullValueHandling.Ignore)]
-        public string OffName { get; set; }
+                        /// <summary>
+                        /// Non-nullable: a missing key leaves 0, which reads as 1970-01-01 UTC if
+                        /// treated as Unix time. A JSON null throws, because Ignore does not affect
+                        /// reading.
+                        /// </summary>
+                        [JsonProperty("lastUpdateUnixTime", NullValueHandling = NullValueHandling.Ignore)]
+                        public long LastUpdateUnixTime { get; set; }
 
-        [JsonProperty("shortName", NullValueHandling = NullValueHandling.Ignore)]
-        public string ShortName { get; set; }
+                        [JsonProperty("lastUpdateDate", NullValueHandling = NullValueHandling.Ignore)]
+                        public string LastUpdateDate { get; set; }
 
-        [JsonProperty("parentGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public string ParentGuid { get; set; }
+                        [JsonProperty("createDate", NullValueHandling = NullValueHandling.Ignore)]
+                        public object CreateDate { get; set; }
 
-        [JsonProperty("oktmo", NullValueHandling = NullValueHandling.Ignore)]
-        public object Oktmo { get; set; }
+                        [JsonProperty("readOnly", NullValueHandling = NullValueHandling.Ignore)]
+                        public object ReadOnly { get; set; }
 
-        [JsonProperty("regionCode", NullValueHandling = NullValueHandling.Ignore)]
-        public string RegionCode { get; set; }
+                        /// <summary>
+                        /// Nullable, unlike RoomRef.Active, so a device with no flag reads as null
+                        /// rather than false.
+                        /// </summary>
+                        [JsonProperty("active", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? Active { get; set; }
 
-        [JsonProperty("autoCode", NullValueHandling = NullValueHandling.Ignore)]
-        public object AutoCode { get; set; }
+                        [JsonProperty("organizationGuid", NullValueHandling = NullValueHandling.Ignore)]
+                        public string OrganizationGuid { get; set; }
 
-        [JsonProperty("areaCode", NullValueHandling = NullValueHandling.Ignore)]
-        public object AreaCode { get; set; }
+                        [JsonProperty("organizationRegistryRootGuid", NullValueHandling = NullValueHandling.Ignore)]
+                        public string OrganizationRegistryRootGuid { get; set; }
 
-        [JsonProperty("cityCode", NullValueHandling = NullValueHandling.Ignore)]
-        public object CityCode { get; set; }
+                        [JsonProperty("organizationName", NullValueHandling = NullValueHandling.Ignore)]
+                        public string OrganizationName { get; set; }
 
-        [JsonProperty("ctarCode", NullValueHandling = NullValueHandling.Ignore)]
-        public object CtarCode { get; set; }
+                        /// <summary>
+                        /// No StringEnumConverter here, unlike Status, so if DeviceType is an enum
+                        /// it is read from a number or name and written as a number. Changing the
+                        /// enum member order would change the written values.
+                        /// </summary>
+                        [JsonProperty("deviceType", NullValueHandling = NullValueHandling.Ignore)]
+                        public DeviceType DeviceType { get; set; }
 
-        [JsonProperty("placeCode", NullValueHandling = NullValueHandling.Ignore)]
-        public object PlaceCode { get; set; }
+                        [JsonProperty("roomRefList", NullValueHandling = NullValueHandling.Ignore)]
+                        public RoomRef[] RoomRefList { get; set; }
 
-        [JsonProperty("planCode", NullValueHandling = NullValueHandling.Ignore)]
-        public object PlanCode { get; set; }
+                        [JsonProperty("houseType", NullValueHandling = NullValueHandling.Ignore)]
+                        public object HouseType { get; set; }
 
-        [JsonProperty("streetCode", NullValueHandling = NullValueHandling.Ignore)]
-        public object StreetCode { get; set; }
+                        [JsonProperty("collectiveDevice", NullValueHandling = NullValueHandling.Ignore)]
+                        public object CollectiveDevice { get; set; }
 
-        [JsonProperty("extrCode", NullValueHandling = NullValueHandling.Ignore)]
-        public object ExtrCode { get; set; }
+                        [JsonProperty("deviceNumber", NullValueHandling = NullValueHandling.Ignore)]
+                        public string DeviceNumber { get; set; }
 
-        [JsonProperty("sextCode", NullValueHandling = NullValueHandling.Ignore)]
-        public object SextCode { get; set; }
+                        [JsonProperty("deviceNumberGisHcs", NullValueHandling = NullValueHandling.Ignore)]
+                        public string DeviceNumberGisHcs { get; set; }
 
-        [JsonProperty("updateDate", NullValueHandling = NullValueHandling.Ignore)]
-        public object UpdateDate { get; set; }
+                        [JsonProperty("deviceBrand", NullValueHandling = NullValueHandling.Ignore)]
+                        public string DeviceBrand { get; set; }
 
-        [JsonProperty("isAddedManually", NullValueHandling = NullValueHandling.Ignore)]
-        public object IsAddedManually { get; set; }
+                        [JsonProperty("deviceModelNumber", NullValueHandling = NullValueHandling.Ignore)]
+                        public string DeviceModelNumber { get; set; }
 
-        [JsonProperty("onApproval", NullValueHandling = NullValueHandling.Ignore)]
-        public object OnApproval { get; set; }
+                        [JsonProperty("installationDateTime", NullValueHandling = NullValueHandling.Ignore)]
+                        public InfoDateTime InstallationDateTime { get; set; }
 
-        [JsonProperty("fiasAddrobjGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public object FiasAddrobjGuid { get; set; }
+                        [JsonProperty("operationDateTime", NullValueHandling = NullValueHandling.Ignore)]
+                        public InfoDateTime OperationDateTime { get; set; }
 
-        [JsonProperty("subjectCity", NullValueHandling = NullValueHandling.Ignore)]
-        public object SubjectCity { get; set; }
-    }
+                        [JsonProperty("sealingDateTime", NullValueHandling = NullValueHandling.Ignore)]
+                        public InfoDateTime SealingDateTime { get; set; }
 
-    /// <summary>
-    /// Only the identifier and the code are mapped here; any other keys in the reply are dropped
-    /// during reading.
-    /// </summary>
-    public class Area
-    {
-        [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)]
-        public string Guid { get; set; }
+                        [JsonProperty("isDeviceCorrect", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? IsDeviceCorrect { get; set; }
 
-        [JsonProperty("code", NullValueHandling = NullValueHandling.Ignore)]
-        public object Code { get; set; }
-    }
+                        [JsonProperty("isRemoteMeteringPossible", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? IsRemoteMeteringPossible { get; set; }
 
-    /// <summary>
-    /// Maps the same two keys as Area; nothing else from the settlement entry is kept.
-    /// </summary>
-    public class Settlement
-    {
-        [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)]
-        public string Guid { get; set; }
+                        [JsonProperty("remoteMeteringInfo", NullValueHandling = NullValueHandling.Ignore)]
+                        public string RemoteMeteringInfo { get; set; }
 
-        [JsonProperty("code", NullValueHandling = NullValueHandling.Ignore)]
-        public object Code { get; set; }
-    }
+                        [JsonProperty("mandatoryCalibration", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? MandatoryCalibration { get; set; }
 
-    /// <summary>
-    /// The building entry inside an address, with its registry identifiers, numbers and text
-    /// address. HouseGuid and AoGuid are separate keys from Guid and may hold different values.
-    /// </summary>
-    public class House2
-    {
-        [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)]
-        public string Guid { get; set; }
+                        [JsonProperty("lastCalibrationDateTime", NullValueHandling = NullValueHandling.Ignore)]
+                        public InfoDateTime LastCalibrationDateTime { get; set; }
 
-        [JsonProperty("code", NullValueHandling = NullValueHandling.Ignore)]
-        public object Code { get; set; }
+                        [JsonProperty("deviceCalibrationInterval", NullValueHandling = NullValueHandling.Ignore)]
+                        public DeviceCalibrationInterval DeviceCalibrationInterval { get; set; }
 
-        [JsonProperty("rootEntityGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public object RootEntityGuid { get; set; }
+                        [JsonProperty("calibrationPlanDateTime", NullValueHandling = NullValueHandling.Ignore)]
+                        public InfoDateTime CalibrationPlanDateTime { get; set; }
 
-        [JsonProperty("actual", NullValueHandling = NullValueHandling.Ignore)]
-        public bool? Actual { get; set; }
+                        [JsonProperty("accounts", NullValueHandling = NullValueHandling.Ignore)]
+                        public Account[] Accounts { get; set; }
 
-        [JsonProperty("lastUpdateDate", NullValueHandling = NullValueHandling.Ignore)]
-        public object LastUpdateDate { get; set; }
+                        [JsonProperty("municipalResources", NullValueHandling = NullValueHandling.Ignore)]
+                        public MunicipalResource[] MunicipalResources { get; set; }
 
-        [JsonProperty("createDate", NullValueHandling = NullValueHandling.Ignore)]
-        public object CreateDate { get; set; }
+                        /// <summary>
+                        /// Same converter concern as DeviceType: serialized form depends on whether
+                        /// DeviceTariffType is an enum or a class.
+                        /// </summary>
+                        [JsonProperty("deviceTariffType", NullValueHandling = NullValueHandling.Ignore)]
+                        public DeviceTariffType DeviceTariffType { get; set; }
 
-        [JsonProperty("houseGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public string HouseGuid { get; set; }
+                        /// <summary>
+                        /// Nullable double, so a missing ratio is null rather than 0. Multiplying
+                        /// by a defaulted 0 would zero any reading.
+                        /// </summary>
+                        [JsonProperty("transformationRatio", NullValueHandling = NullValueHandling.Ignore)]
+                        public double? TransformationRatio { get; set; }
 
-        [JsonProperty("aoGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public string AoGuid { get; set; }
+                        [JsonProperty("baseMeteringList", NullValueHandling = NullValueHandling.Ignore)]
+                        public BaseMetering[] BaseMeteringList { get; set; }
 
-        [JsonProperty("postalCode", NullValueHandling = NullValueHandling.Ignore)]
-        public string PostalCode { get; set; }
+                        [JsonProperty("hasTemperatureSensingElement", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? HasTemperatureSensingElement { get; set; }
 
-        [JsonProperty("houseNumber", NullValueHandling = NullValueHandling.Ignore)]
-        public string HouseNumber { get; set; }
+                        [JsonProperty("temperatureSensingElementInfo", NullValueHandling = NullValueHandling.Ignore)]
+                        public string TemperatureSensingElementInfo { get; set; }
 
-        [JsonProperty("buildingNumber", NullValueHandling = NullValueHandling.Ignore)]
-        public object BuildingNumber { get; set; }
+                        [JsonProperty("hasPressureSensingElement", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? HasPressureSensingElement { get; set; }
 
-        [JsonProperty("structNumber", NullValueHandling = NullValueHandling.Ignore)]
-        public object StructNumber { get; set; }
+                        [JsonProperty("pressureSensingElementInfo", NullValueHandling = NullValueHandling.Ignore)]
+                        public string PressureSensingElementInfo { get; set; }
 
-        [JsonProperty("additionalName", NullValueHandling = NullValueHandling.Ignore)]
-        public object AdditionalName { get; set; }
+                        /// <summary>
+                        /// Elements stay untyped tokens; callers must inspect each JToken.
+                        /// </summary>
+                        [JsonProperty("electronicImageOfMeteringUnitProject", NullValueHandling = NullValueHandling.Ignore)]
+                        public object[] ElectronicImageOfMeteringUnitProject { get; set; }
 
-        [JsonProperty("houseCondition", NullValueHandling = NullValueHandling.Ignore)]
-        public object HouseCondition { get; set; }
+                        [JsonProperty("electronicImageOfMeteringUnitInstallation", NullValueHandling = NullValueHandling.Ignore)]
+                        public object[] ElectronicImageOfMeteringUnitInstallation { get; set; }
 
-        [JsonProperty("propertyStateGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public object PropertyStateGuid { get; set; }
+                        /// <summary>
+                        /// StringEnumConverter reads and writes enum names. A name missing from
+                        /// DeviceStatus throws on read, and renaming a member changes the JSON. An
+                        /// absent key leaves the default value.
+                        /// </summary>
+                        [JsonProperty("status", NullValueHandling = NullValueHandling.Ignore)]
+                        [JsonConverter(typeof(StringEnumConverter))]
+                        public DeviceStatus Status { get; set; }
 
-        [JsonProperty("oktmo", NullValueHandling = NullValueHandling.Ignore)]
-        public object Oktmo { get; set; }
+                        [JsonProperty("archivingDateTime", NullValueHandling = NullValueHandling.Ignore)]
+                        public InfoDateTime ArchivingDateTime { get; set; }
 
-        [JsonProperty("formattedAddress", NullValueHandling = NullValueHandling.Ignore)]
-        public object FormattedAddress { get; set; }
+                        /// <summary>
+                        /// Object form of the archiving reason, with code and text. It is null when
+                        /// the device has not been archived or the key is absent.
+                        /// </summary>
+                        [JsonProperty("archivingReason", NullValueHandling = NullValueHandling.Ignore)]
+                        public ArchivingReason ArchivingReason { get; set; }
 
-        [JsonProperty("isAddedManually", NullValueHandling = NullValueHandling.Ignore)]
-        public bool? IsAddedManually { get; set; }
+                        [JsonProperty("calibrationHistory", NullValueHandling = NullValueHandling.Ignore)]
+                        public CalibrationHistory CalibrationHistory { get; set; }
 
-        [JsonProperty("onApproval", NullValueHandling = NullValueHandling.Ignore)]
-        public object OnApproval { get; set; }
+                        [JsonProperty("calibrationPlanDateHasCome", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? CalibrationPlanDateHasCome { get; set; }
 
-        [JsonProperty("estStatus", NullValueHandling = NullValueHandling.Ignore)]
-        public string EstStatus { get; set; }
+                        [JsonProperty("isDeviceMeteringExists", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? IsDeviceMeteringExists { get; set; }
 
-        [JsonProperty("strStatus", NullValueHandling = NullValueHandling.Ignore)]
-        public string StrStatus { get; set; }
+                        [JsonProperty("isDeviceControlMeteringExists", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? IsDeviceControlMeteringExists { get; set; }
 
-        [JsonProperty("fiasHouseGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public object FiasHouseGuid { get; set; }
+                        [JsonProperty("isChangePeriodRelevant", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? IsChangePeriodRelevant { get; set; }
 
-        [JsonProperty("aggregated", NullValueHandling = NullValueHandling.Ignore)]
-        public bool? Aggregated { get; set; }
+                        [JsonProperty("hasOnlyBaseMetering", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? HasOnlyBaseMetering { get; set; }
 
-        [JsonProperty("childAddresses", NullValueHandling = NullValueHandling.Ignore)]
-        public object ChildAddresses { get; set; }
+                        [JsonProperty("lastEvent", NullValueHandling = NullValueHandling.Ignore)]
+                        public LastEvent LastEvent { get; set; }
 
-        [JsonProperty("parentAggregatedGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public object ParentAggregatedGuid { get; set; }
+                        [JsonProperty("deviceOwner", NullValueHandling = NullValueHandling.Ignore)]
+                        public string DeviceOwner { get; set; }
 
-        [JsonProperty("houseTextAddress", NullValueHandling = NullValueHandling.Ignore)]
-        public string HouseTextAddress { get; set; }
+                        /// <summary>
+                        /// Converted by name like Status, so an unknown place string fails the
+                        /// whole device record.
+                        /// </summary>
+                        [JsonProperty("installationPlace", NullValueHandling = NullValueHandling.Ignore)]
+                        [JsonConverter(typeof(StringEnumConverter))]
+                        public InstallationPlaces InstallationPlace { get; set; }
 
-        [JsonProperty("doubles", NullValueHandling = NullValueHandling.Ignore)]
-        public object Doubles { get; set; }
+                        [JsonProperty("resourcesAmountIsDefinedByDevices", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? ResourcesAmountIsDefinedByDevices { get; set; }
 
-        [JsonProperty("actualHouseGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public object ActualHouseGuid { get; set; }
-    }
+                        [JsonProperty("deviceAlreadyLinkedForAllResources", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? DeviceAlreadyLinkedForAllResources { get; set; }
 
-    /// <summary>
-    /// An address split into levels: region, area, city, settlement, street and house. Any level
-    /// may be null when the reply leaves it out, so code walking the chain must check each step.
-    /// </summary>
-    public class Address
-    {
-        [JsonProperty("region", NullValueHandling = NullValueHandling.Ignore)]
-        public Region Region { get; set; }
+                        [JsonProperty("isLinkWithAnotherDeviceExists", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? IsLinkWithAnotherDeviceExists { get; set; }
 
-        [JsonProperty("area", NullValueHandling = NullValueHandling.Ignore)]
-        public Area Area { get; set; }
+                        [JsonProperty("unarchiveReason", NullValueHandling = NullValueHandling.Ignore)]
+                        public object UnarchiveReason { get; set; }
 
-        [JsonProperty("city", NullValueHandling = NullValueHandling.Ignore)]
-        public City City { get; set; }
+                        [JsonProperty("unarchiveDate", NullValueHandling = NullValueHandling.Ignore)]
+                        public object UnarchiveDate { get; set; }
 
-        [JsonProperty("ctar", NullValueHandling = NullValueHandling.Ignore)]
-        public object Ctar { get; set; }
+                        [JsonProperty("otherUnarchiveReason", NullValueHandling = NullValueHandling.Ignore)]
+                        public object OtherUnarchiveReason { get; set; }
 
-        [JsonProperty("additionalTerritory", NullValueHandling = NullValueHandling.Ignore)]
-        public object AdditionalTerritory { get; set; }
+                        [JsonProperty("groupOperationType", NullValueHandling = NullValueHandling.Ignore)]
+                        public object GroupOperationType { get; set; }
 
-        [JsonProperty("additionalTerStreet", NullValueHandling = NullValueHandling.Ignore)]
-        public object AdditionalTerStreet { get; set; }
+                        [JsonProperty("volumeAutoCalc", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? VolumeAutoCalc { get; set; }
 
-        [JsonProperty("settlement", NullValueHandling = NullValueHandling.Ignore)]
-        public Settlement Settlement { get; set; }
+                        [JsonProperty("associatedWithMultipleHousingObjects", NullValueHandling = NullValueHandling.Ignore)]
+                        public bool? AssociatedWithMultipleHousingObjects { get; set; }
 
-        [JsonProperty("planningStructureElement", NullValueHandling = NullValueHandling.Ignore)]
-        public object PlanningStructureElement { get; set; }
+                        [JsonProperty("houses", NullValueHandling = NullValueHandling.Ignore)]
+                        public House[] Houses { get; set; }
 
-        [JsonProperty("street", NullValueHandling = NullValueHandling.Ignore)]
-        public Street Street { get; set; }
+                        [JsonProperty("apartments", NullValueHandling = NullValueHandling.Ignore)]
+                        public Apartment[] Apartments { get; set; }
 
-        /// <summary>
-        /// The building level uses House2, not House. The two classes map different JSON shapes
-        /// that both sit under a "house" key.
-        /// </summary>
-        [JsonProperty("house", NullValueHandling = NullValueHandling.Ignore)]
-        public House2 House { get; set; }
+                        /// <summary>
+                        /// Two period shapes: month and year, or explicit dates. Either may be
+                        /// null, and nothing enforces that only one is set.
+                        /// </summary>
+                        [JsonProperty("monthYearPeriod", NullValueHandling = NullValueHandling.Ignore)]
+                        public MonthYearPeriod MonthYearPeriod { get; set; }
 
-        [JsonProperty("formattedAddress", NullValueHandling = NullValueHandling.Ignore)]
-        public string FormattedAddress { get; set; }
+                        [JsonProperty("datePeriod", NullValueHandling = NullValueHandling.Ignore)]
+                        public DatePeriod DatePeriod { get; set; }
 
-        [JsonProperty("deprecated", NullValueHandling = NullValueHandling.Ignore)]
-        public bool? Deprecated { get; set; }
-    }
-
-    public class HouseType
-    {
-        [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)]
-        public string Guid { get; set; }
-
-        [JsonProperty("code", NullValueHandling = NullValueHandling.Ignore)]
-        public string Code { get; set; }
-
-        [JsonProperty("rootEntityGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public object RootEntityGuid { get; set; }
-
-        /// <summary>
-        /// Typed object here while the other reference classes use bool?, so a comparison with true
-        /// needs a cast or conversion first.
-        /// </summary>
-        [JsonProperty("actual", NullValueHandling = NullValueHandling.Ignore)]
-        public object Actual { get; set; }
-
-        [JsonProperty("lastUpdateDate", NullValueHandling = NullValueHandling.Ignore)]
-        public object LastUpdateDate { get; set; }
-
-        [JsonProperty("createDate", NullValueHandling = NullValueHandling.Ignore)]
-        public object CreateDate { get; set; }
-
-        [JsonProperty("houseTypeName", NullValueHandling = NullValueHandling.Ignore)]
-        public object HouseTypeName { get; set; }
-    }
-
-    /// <summary>
-    /// Time zone reference for a house. OlsonCode holds the zone identifier and UtcCode the offset
-    /// text, both as plain strings with no parsing or checking.
-    /// </summary>
-    public class OlsonTZ
-    {
-        [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)]
-        public string Guid { get; set; }
-
-        [JsonProperty("code", NullValueHandling = NullValueHandling.Ignore)]
-        public string Code { get; set; }
-
-        [JsonProperty("rootEntityGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public string RootEntityGuid { get; set; }
-
-        [JsonProperty("actual", NullValueHandling = NullValueHandling.Ignore)]
-        public bool? Actual { get; set; }
-
-        /// <summary>
-        /// Kept as raw text; no date parsing takes place on this field.
-        /// </summary>
-        [JsonProperty("lastUpdateDate", NullValueHandling = NullValueHandling.Ignore)]
-        public string LastUpdateDate { get; set; }
-
-        [JsonProperty("createDate", NullValueHandling = NullValueHandling.Ignore)]
-        public string CreateDate { get; set; }
-
-        [JsonProperty("olsonCode", NullValueHandling = NullValueHandling.Ignore)]
-        public string OlsonCode { get; set; }
-
-        [JsonProperty("russianName", NullValueHandling = NullValueHandling.Ignore)]
-        public string RussianName { get; set; }
-
-        [JsonProperty("utcCode", NullValueHandling = NullValueHandling.Ignore)]
-        public string UtcCode { get; set; }
-    }
-
-    /// <summary>
-    /// A house record as the registry returns it. The address sits in Address, the registry
-    /// identifiers in Guid and HouseUid, and the building type and time zone in nested objects.
-    /// Every member except the last two uses NullValueHandling.Ignore, so a null in the JSON leaves
-    /// the property at its default and a null property is left out when writing.
-    /// </summary>
-    public class House
-    {
-        [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)]
-        public string Guid { get; set; }
-
-        [JsonProperty("rootGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public object RootGuid { get; set; }
-
-        [JsonProperty("versionNumber", NullValueHandling = NullValueHandling.Ignore)]
-        public object VersionNumber { get; set; }
-
-        /// <summary>
-        /// Non-nullable long under NullValueHandling.Ignore: a null or missing value leaves it at
-        /// 0, so 0 cannot be told apart from "not sent". The paired text date below is the only
-        /// other record of the update time.
-        /// </summary>
-        [JsonProperty("lastUpdateUnixTime", NullValueHandling = NullValueHandling.Ignore)]
-        public long LastUpdateUnixTime { get; set; }
-
-        [JsonProperty("lastUpdateDate", NullValueHandling = NullValueHandling.Ignore)]
-        public string LastUpdateDate { get; set; }
-
-        [JsonProperty("createDate", NullValueHandling = NullValueHandling.Ignore)]
-        public string CreateDate { get; set; }
-
-        [JsonProperty("readOnly", NullValueHandling = NullValueHandling.Ignore)]
-        public object ReadOnly { get; set; }
-
-        [JsonProperty("active", NullValueHandling = NullValueHandling.Ignore)]
-        public object Active { get; set; }
-
-        [JsonProperty("houseCancelled", NullValueHandling = NullValueHandling.Ignore)]
-        public object HouseCancelled { get; set; }
-
-        [JsonProperty("asyncProcessing", NullValueHandling = NullValueHandling.Ignore)]
-        public bool? AsyncProcessing { get; set; }
-
-        [JsonProperty("status", NullValueHandling = NullValueHandling.Ignore)]
-        public string Status { get; set; }
-
-        [JsonProperty("cancellationReasonCode", NullValueHandling = NullValueHandling.Ignore)]
-        public object CancellationReasonCode { get; set; }
-
-        [JsonProperty("cancellationComment", NullValueHandling = NullValueHandling.Ignore)]
-        public object CancellationComment { get; set; }
-
-        [JsonProperty("address", NullValueHandling = NullValueHandling.Ignore)]
-        public Address Address { get; set; }
-
-        [JsonProperty("houseUid", NullValueHandling = NullValueHandling.Ignore)]
-        public string HouseUid { get; set; }
-
-        [JsonProperty("managementOrganizationGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public string ManagementOrganizationGuid { get; set; }
-
-        [JsonProperty("houseType", NullValueHandling = NullValueHandling.Ignore)]
-        public HouseType HouseType { get; set; }
-
-        [JsonProperty("buildingYear", NullValueHandling = NullValueHandling.Ignore)]
-        public object BuildingYear { get; set; }
-
-        [JsonProperty("houseManagementType", NullValueHandling = NullValueHandling.Ignore)]
-        public object HouseManagementType { get; set; }
-
-        [JsonProperty("lastEventDate", NullValueHandling = NullValueHandling.Ignore)]
-        public object LastEventDate { get; set;}
-
-        [JsonProperty("livingCount", NullValueHandling = NullValueHandling.Ignore)]
-        public object LivingCount { get; set; }
-
-        /// <summary>
-        /// Areas arrive as text, not numbers. Parsing them into numbers needs a culture chosen on
-        /// purpose, since the decimal separator depends on it.
-        /// </summary>
-        [JsonProperty("totalSquare", NullValueHandling = NullValueHandling.Ignore)]
-        public string TotalSquare { get; set; }
-
-        [JsonProperty("olsonTZ", NullValueHandling = NullValueHandling.Ignore)]
-        public OlsonTZ OlsonTZ { get; set; }
-
-        [JsonProperty("blockedHouse", NullValueHandling = NullValueHandling.Ignore)]
-        public bool? BlockedHouse { get; set; }
-
-        [JsonProperty("residentialSquare", NullValueHandling = NullValueHandling.Ignore)]
-        public string ResidentialSquare { get; set; }
-
-        [JsonProperty("houseMappingInfo", NullValueHandling = NullValueHandling.Ignore)]
-        public object HouseMappingInfo { get; set; }
-
-        [JsonProperty("canceledOrAsyncProcessed", NullValueHandling = NullValueHandling.Ignore)]
-        public bool? CanceledOrAsyncProcessed { get; set; }
-
-        /// <summary>
-        /// Unlike the other members, null handling is left at the serializer default here. When the
-        /// object is written back out, this key is emitted as null instead of being dropped.
-        /// </summary>
-        [JsonProperty("asyncProcessType")]
-        public object AsyncProcessType { get; set; }
-
-        /// <summary>
-        /// This attribute has no NullValueHandling.Ignore and the property is a non-nullable bool.
-        /// If the reply holds "approved": null, Json.NET throws while setting it, and a missing key
-        /// leaves it false. Making it bool? or adding Ignore changes that behaviour.
-        /// </summary>
-        [JsonProperty("approved")]
-        public bool Approved { get; set; }
-    }
-
-    public class ApartmentCategory
-    {
-        [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)]
-        public string Guid { get; set; }
-
-        [JsonProperty("code", NullValueHandling = NullValueHandling.Ignore)]
-        public string Code { get; set; }
-
-        [JsonProperty("rootEntityGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public string RootEntityGuid { get; set; }
-
-        [JsonProperty("actual", NullValueHandling = NullValueHandling.Ignore)]
-        public bool? Actual { get; set; }
-
-        [JsonProperty("lastUpdateDate", NullValueHandling = NullValueHandling.Ignore)]
-        public string LastUpdateDate { get; set; }
-
-        [JsonProperty("createDate", NullValueHandling = NullValueHandling.Ignore)]
-        public string CreateDate { get; set; }
-
-        [JsonProperty("apartmentCategoryName", NullValueHandling = NullValueHandling.Ignore)]
-        public string ApartmentCategoryName { get; set; }
-    }
-
-    /// <summary>
-    /// An apartment record. It mirrors House in most keys but types many of them as object, so it
-    /// cannot share mapping code with House without conversion.
-    /// </summary>
-    public class Apartment
-    {
-        [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)]
-        public string Guid { get; set; }
-
-        [JsonProperty("rootGuid", NullValueHandling = NullValueHandling.Ignore)]
-        public object RootGuid { get; set; }
-
-        [JsonProperty("versionNumber", NullValueHandling = NullValueHandling.Ignore)]
-        public object VersionNumber { get; set; }
-
-        /// <summary>
-        /// Here the same key as on House is typed object, so the value keeps whatever shape the
-        /// reply gives it, such as a number, text or a JToken. Code that reads both houses and
-        /// apartments cannot treat the two fields the same way.
-        /// </summary>
-        [JsonProperty("lastUpdateUnixTime", NullValueHandling = NullValueHandling.Ignore)]
-        public object LastUpdateUnixTime { get; set; }
-
-        [JsonProperty("lastUpdateDate", NullValueHandling = NullValueHandling.Ignore)]
-        public object LastUpdateDate { get; set; }
-
-        [JsonProperty("createDate", NullValueHandling = NullValueHandling.Ignore)]
-        public object CreateDate { get; set; }
-
-        [JsonProperty("readOnly", NullValueHandling = NullValueHandling.Ignore)]
-        public object ReadOnly { get; set; }
-
-        [JsonProperty("active", NullValueHandling = NullValueHandling.Ignore)]
-        public object Active { get; set; }
-
-        [JsonProperty("houseCancelled", NullValueHandling = NullValueHandling.Ignore)]
-        public object HouseCancelled { get; set; }
-
-        [JsonProperty("asyncProcessing", NullValueHandling = NullValueHandling.Ignore)]
-        public object AsyncProcessing { get; set; }
-
-        [JsonProperty("status", NullValueHandling = NullValueHandling.Ignore)]
-        public object Status { get; set; }
-
-        [JsonProperty("cancellationReasonCode", NullValueHandling = NullValueHandling.Ignore)]
-        public object CancellationReasonCode { get; set; }
-
-        [JsonProperty("cancellationComment", NullValueHandling = NullValueHandling.Ignore)]
-        public object CancellationComment { get; set; }
-
-        [JsonProperty("apartmentUid", NullValueHandling = NullValueHandling.Ignore)]
-        public string ApartmentUid { get; set; }
-
-        [JsonProperty("apartmentCategory", NullValueHandling = NullValueHandling.Ignore)]
-        public ApartmentCategory ApartmentCategory { get; set; }
-
-        [JsonProperty("fiasHouseCode", NullValueHandling = NullValueHandling.Ignore)]
-        public object FiasHouseCode { get; set; }
-
-        /// <summary>
-        /// Typed object rather than the Address class House uses, so nested fields are not mapped
-        /// and need a manual cast or conversion before use.
-        /// </summary>
-        [JsonProperty("address", NullValueHandling = NullValueHandling.Ignore)]
-        public object Address { get; set; }
-
-        [JsonProperty("flatNumber", NullValueHandling = NullValueHandling.Ignore)]
-        public string FlatNumber { get; set; }
-
-        [JsonProperty("lastEventDate", NullValueHandling = NullValueHandling.Ignore)]
-        public object LastEventDate { get; set; }
-
-        [JsonProperty("canceledOrAsyncProcessed", NullValueHandling = NullValueHandling.Ignore)]
-        public bool? CanceledOrAsyncProcessed { get; set; }
-
-        [JsonProperty("asyncProcessType")]
-        public object AsyncProcessType { get; set; }
-
-        [JsonProperty("approved")]
-        public bool Approved { get; set; }
-    }
-
-    /// <summary>
-    /// Holds one date-and-time value as the registry sends it: a zone code, a date and the time of
-    /// day as separate text fields. Only the date is turned into a typed value; time and zone stay
-    /// as text, so any arithmetic across zones has to combine them itself.
-    /// </summary>
-    public class RawDateTime
-    {
-        [JsonProperty("tzCode", NullValueHandling = NullValueHandling.Ignore)]
-        public string TzCode { get; set; }
-
-        /// <summary>
-        /// The date goes through the project's own DateConverter instead of the default DateTime
-        /// handling. Removing the attribute hands the raw token to Newtonsoft's default parsing,
-        /// which may read it differently or fail on it.
-        /// </summary>
-        [JsonProperty("date", NullValueHandling = NullValueHandling.Ignore)]
-        [JsonConverter(typeof(GisGkhHttp.CustomJson.DateConverter))]
-        public DateTime? Date { get; set; }
-
-        [JsonProperty("time", NullValueHandling = NullValueHandling.Ignore)]
-        public string Time { get; set; }
-
-        [JsonProperty("timeWithSeconds", NullValueHandling = NullValueHandling.Ignore)]
-        public string TimeWithSeconds { get; set; }
-    }
-
-    /// <summary>
-    /// Holds the calendar type and id strings exactly as they arrive, with no mapping to .NET
-    /// calendar types.
-    /// </summary>
-    public class Chronology
-    {
-        [JsonProperty("calendarType", NullValueHandling = NullValueHandling.Ignore)]
-        public string CalendarType { get; set; }
-
-        [JsonProperty("id", NullValueHandling = NullValueHandling.Ignore)]
-        public string Id { get; set; }
-    }
-
+                        [JsonProperty("addedDuringResponsibilityTransfer", NullValueHandling = NullValueHandling.Ignore)]
+                        public object AddedDuringResponsibilityTransfer { get; set; }
+            }
 }
