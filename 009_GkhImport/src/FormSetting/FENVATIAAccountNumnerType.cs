@@ -3,13 +3,13 @@ using System.ComponentModel;
 namespace GkhImport.FormSetting
 {
     /// <summary>
-    /// Picks which account field identifies an account in the upload tables.
+    /// Which account number to take from the billing data pool.
     /// </summary>
     public enum FENVATIAAccountNumnerType
     {
-        [Description("По субабоненту")]
+        [Description("ЛС УО (старый №)")]
+        OldUO,
+        [Description("ЛС Биллинг-Онлайн")]
         Billing,
-        [Description("По старому")]
-        Old
     }
 }

@@ -1,160 +1,218 @@
+using Newtonsoft.Json;
+using FenveVik.Controls;
 using System.ComponentModel;
-using System.Xml.Serialization;
-
+using System;
 namespace GkhImport.FormSetting
 {
     /// <summary>
-    /// Settings for pulling one month of billing data from the REST service and rebuilding the
-    /// upload tables; Form_FENVATIADataPool.ThrowIfNotValid checks every nullable field here before any
-    /// request is sent.
+    /// Settings for pulling billing data from the FENVATIADataPool service: the connection, the key
+    /// paths for encryption, the export period and which record kinds to load.
     /// </summary>
-    public class Setting_FENVATIADataPool : ImportSettingsBase
+    public class Setting_FENVATIADataPool : ImportSettingBase
     {
-        /// <summary>
-        /// Hidden from the property grid and left out of the XML file, so this importer keeps
-        /// whatever value the base class holds.
-        /// </summary>
-        [XmlIgnore]
-        [Browsable(false)]
-        public override bool GED
+		/// <summary>
+		/// Holds the same text as the "Настройки выгрузки" category literal used on the properties
+		/// below, so a rename must change both.
+		/// </summary>
+		private const string ExportSettingsGroupName = "Настройки выгрузки";
+        public override ImportType ImportType
         {
-            get
-            {
-                return base.GED;
-            }
-
-            set
-            {
-                base.GED = value;
-            }
+            get { return ImportType.FENVATIADataPool; }
         }
 
         /// <summary>
-        /// Null is rejected at run time; the value is passed with every cursor request, including
-        /// the agent and service lists.
+        /// Адрес сервера
         /// </summary>
-        [DefaultValue(null)]
-        [DisplayName("Номер агента")]
-        [Description("Уникальный номер агента, который использовался ранее для работы с REST-сервисом.")]
-        public int? AgentNumber { get; set; }
-
-        /// <summary>
-        /// Checked against 1..12 before use; together with Year it picks the billing period asked
-        /// of the service.
-        /// </summary>
-        [DefaultValue(null)]
-        [DisplayName("Месяц")]
-        [Description("Возможные значения 1..12.")]
-        public int? Month { get; set; }
-
-        /// <summary>
-        /// Checked against 1990..2050 before use.
-        /// </summary>
-        [DefaultValue(null)]
-        [DisplayName("Год")]
-        [Description("Возможные значения 1990..2050.")]
-        public int? Year { get; set; }
-
-        /// <summary>
-        /// Page size for each fetch. Paging stops on the first page shorter than this value, so it
-        /// must be positive.
-        /// </summary>
-        [DefaultValue(null)]
-        [DisplayName("Количество записей в одном запросе")]
-        [Description("Размер выборки, который задается в одном запросе.")]
-        public int? RecordLimit { get; set; }
-
-        /// <summary>
-        /// Seconds to wait between cursor status polls. The check accepts 0..60, so 0 passes even
-        /// though the description says from 1.
-        /// </summary>
-        [DefaultValue(null)]
-        [DisplayName("Задержка перед повторным запросом статуса")]
-        [Description("При формировании курсора возможны случаи когда сервис еще не сформировал запрошенные записи. При этом в ответе будет признак повторить попытку позже. Возможные значения задержки от 1 до 60 сек.")]
-        public int? CursorStatusSleep { get; set; }
-
-        /// <summary>
-        /// The file must exist; it is checked before the crypto worker is built.
-        /// </summary>
-        [DefaultValue(null)]
-        [DisplayName("Путь к открытому ключу сервера")]
-        [Description("Необходим для шифрования запроса.")]
-        public string PublicKeyPath { get; set; }
-
-        [DefaultValue(null)]
-        [DisplayName("Путь к закрытому ключу клиента")]
-        [Description("Необходим для шифрования запроса и расшифровки ответа сервера.")]
-        public string PrivateKeyPath { get; set; }
-
-        /// <summary>
-        /// Must be non-empty. It unlocks the client private key for both signing requests and
-        /// decrypting replies.
-        /// </summary>
-        [DefaultValue(null)]
-        [DisplayName("Пароль к закрытому ключу клиента")]
-        [Description("Необходим для шифрования запроса и расшифровки ответа сервера.")]
-        public string PrivetKeyPassPhrase { get; set; }
-
-        [DefaultValue(null)]
-        [DisplayName("Путь к открытому ключу клиента")]
-        [Description("Необходим для верификации запроса.")]
-        public string ClientPublicKeyPath { get; set; }
-
-        /// <summary>
-        /// Must be an absolute http or https URL, or validation fails.
-        /// </summary>
-        [DefaultValue(null)]
-        [DisplayName("URL сервера")]
-        [Description("Адрес REST-сервиса.")]
+        [Category("Соединение")]
+        [DisplayName(@"URL сервера")]
+        [TypeConverter(typeof(string))]
         public string Url { get; set; }
 
         /// <summary>
-        /// Decides which account number goes into the upload tables: ACCOUNT_NO for Billing,
-        /// ACCOUNT_OLDNO for Old.
+        /// Задержка перед повторным запросом статуса активной задачи.
+        /// Нужно для того, чтобы чаще отправлялись запросы статуса.
+        /// Не обязательное поле, в случае если его не установить,
+        /// то запрос будет отправлятся реже.
         /// </summary>
+        [Category("Соединение")]
+        [DisplayName(@"Задержка перед повторным запросом статуса")]
+        [Description("Задержка перед повторной отправкой запроса на статус задачи, в секундах. Чем меньше значение - тем чаще отправляется запрос.")]
+        [TypeConverter(typeof(Nullable<Int32>))]
+        public Int32? CursorStatusSleep { get; set; }
+
+        /// <summary>
+        /// Путь к открытому ключу пользователя
+        /// </summary>
+        [Category("Шифрование")]
+        [DisplayName(@"Путь к открытому ключу клиента")]
+        [TypeConverter(typeof(string))]
+        public string ClientPublicKeyPath { get; set; }
+
+        /// <summary>
+        /// Путь к открытому ключу сервера
+        /// </summary>
+        [Category("Шифрование")]
+        [DisplayName(@"Путь к открытому ключу сервера")]
+        [TypeConverter(typeof(string))]
+        public string PublicKeyPath { get; set; }
+
+        /// <summary>
+        /// Путь к закрытому ключу пользователя
+        /// </summary>
+        [Category("Шифрование")]
+        [DisplayName(@"Путь к закрытому ключу клиента")]
+        [TypeConverter(typeof(string))]
+        public string PrivateKeyPath { get; set; }
+
+        /// <summary>
+        /// Пароль к закрытому ключу к пользователя
+        /// </summary>
+        [Category("Шифрование")]
+        [DisplayName(@"Пароль к закрытому ключу клиента")]
+        [TypeConverter(typeof(string))]
+        [PasswordPropertyText(true)]
+        [JsonIgnore]
+        [JsonProperty(Required = Required.Default)]
+        public string PrivetKeyPassPhrase { get; set; }
+
+        /// <summary>
+        /// Номер агента
+        /// 
+        /// </summary>
+        [Category("Настройки выгрузки")]
+        [DisplayName(@"Номер агента")]
+        [TypeConverter(typeof(Nullable<Int32>))]
+        public Int32? AgentNumber { get; set; }
+
+        /// <summary>
+        /// Месяц из периода загрузки
+        /// </summary>
+        [Category("Настройки выгрузки")]
+        [DisplayName(@"Месяц")]
+        [TypeConverter(typeof(Nullable<Int32>))]
+        public Int32? Month { get; set; }
+
+        /// <summary>
+        /// Год из периода загрузки
+        /// </summary>
+        [Category("Настройки выгрузки")]
+        [DisplayName(@"Год")]
+        [TypeConverter(typeof(Nullable<Int32>))]
+        public Int32? Year { get; set; }
+
+        /// <summary>
+        /// Ограничение количества записей возвращаемых за один запрос.
+        /// Опциональное поле, если его не задать, она будет 1000.
+        /// </summary>
+        [Category("Настройки выгрузки")]
+        [DisplayName(@"Количество записей в одном запросе")]
+        [Description("Ограничение на количество запрашиваемых строк. Не является обязательным. По умолчанию равен 1000.")]
+        [TypeConverter(typeof(Nullable<Int32>))]
+        public Int32? RecordLimit { get; set; }
+
+        /// <summary>
+        /// Задает, какой номер лицевого счета использовать:
+        /// Старый счет №
+        /// Биллинг-Онлайн
+        /// </summary>
+        [Category("Настройки выгрузки")]
+        [DisplayName("Номер ЛС")]
+		[Description("Задается, какой номер лицевого счета использовать: номер лицевого счета УО (старый счет №») или номер лицевого счета Биллинг-Онлайн")]
+        [TypeConverter(typeof(EnumTypeConverter))]
         [DefaultValue(FENVATIAAccountNumnerType.Billing)]
-        [DisplayName("Номер лицевого счета")]
-        [Description("Номер лицевого счета, который используется при загрузке в модели.")]
         public FENVATIAAccountNumnerType AccountNumnerType { get; set; }
 
-        /// <summary>
-        /// When true, every export table listed in Form_FENVATIADataPool.entities is emptied before the
-        /// download, so a failed run leaves partial data.
-        /// </summary>
-        [DefaultValue(true)]
-        [Description("Если указано \"Да\", то в процессе будут выгружены данные с REST-сервиса. Перед выгрузкой ранее полученные данные будут очищены.")]
-        public bool ExportAPI { get; set; }
+
+		/// <summary>
+		/// This step and ExportGIS are both on by default; the GIS step reads models that this step
+		/// fills.
+		/// </summary>
+		[Category("Операции")]
+		[DisplayName(@"Загрузка в модели FENVATIADatapool")]
+		[TypeConverter(typeof(BooleanTypeConverter))]
+		[Description(@"Загружать из FENVATIADatapool в соотвествующие модели в базе данных")]
+		public System.Boolean ExportAPI { get; set; }
+
+		[Category("Операции")]
+		[DisplayName(@"Загрузка в модели ГИС")]
+		[Description(@"Загружать из моделей FENVATIADatapool в модели ГИС")]
+		[TypeConverter(typeof(BooleanTypeConverter))]
+		public System.Boolean ExportGIS { get; set; }
+
+		/// <summary>
+		/// Лицевые счета
+		/// </summary>
+		[Category("Загрузка")]
+        [DisplayName(@"Лицевые счета")]
+        [TypeConverter(typeof(BooleanTypeConverter))]
+        [ReadOnly(true)]
+        [JsonIgnore]
+        [JsonProperty(Required = Required.Default)]
+        public Boolean ExportAccounts { get; set; }
+
 
         /// <summary>
-        /// When true, the upload tables are emptied and rebuilt from whatever export data is
-        /// already in the local database.
+        /// Показания начислений
         /// </summary>
-        [DefaultValue(true)]
-        [Description("После выполнения импорта, экспортированные данные будут обработаны и перемещены в модели. Перед обработкой все существующие данные в моделях будут очищены.")]
-        public bool ExportGIS { get; set; }
+        [Category("Загрузка")]
+        [DisplayName(@"Начисления")]
+        [TypeConverter(typeof(BooleanTypeConverter))]
+        public Boolean ExportCalculations { get; set; }
 
         /// <summary>
-        /// This flag and the ones below control both the download and the rebuild. Turning one off
-        /// keeps the related tables from the last run.
+        /// Показания платежей
         /// </summary>
-        [DefaultValue(true)]
-        [Description("Если указано \"Да\", то в процессе будет загружена информация о лицевых счетах с площадями и жильцами для адресов МКД, по которым ведется расчёт.")]
-        public bool ExportAccounts { get; set; }
+        [Category("Загрузка")]
+        [DisplayName(@"Платежи")]
+        [TypeConverter(typeof(BooleanTypeConverter))]
+        public Boolean ExportPayments { get; set; }
 
-        [DefaultValue(true)]
-        [Description("Если указано \"Да\", то в процессе будет загружена информация о начислениях на лицевые счета для адресов МКД, по которым ведется расчёт.")]
-        public bool ExportCalculations { get; set; }
+        /// <summary>
+        /// Приборы учета
+        /// </summary>
+        [Category("Загрузка")]
+        [DisplayName(@"Приборы учета")]
+        [TypeConverter(typeof(BooleanTypeConverter))]
+        public Boolean ExportDevices { get; set; }
 
-        [DefaultValue(true)]
-        [Description("Если указано \"Да\", то в процессе будет загружена информация об оплатах, начисленных на лицевые счета для адресов МКД, по которым ведется расчёт.")]
-        public bool ExportPayments { get; set; }
+        /// <summary>
+        /// Показания приборов учета
+        /// </summary>
+        [Category("Загрузка")]
+        [DisplayName(@"Показания приборов учета")]
+        [TypeConverter(typeof(BooleanTypeConverter))]
+        public Boolean ExportDevicesMetrics { get; set; }
 
-        [DefaultValue(true)]
-        [Description("Если указано \"Да\", то в процессе будет создана информация о приборах учета на основе данных полученных с сервиса.")]
-        public bool ExportDevices { get; set; }
+        
 
-        [DefaultValue(true)]
-        [Description("Если указано \"Да\", то в процессе будет создана информация о показания приборов учета на основе данных полученных с сервиса.")]
-        public bool ExportDevicesMetrics { get; set; }
+
+        /// <summary>
+        /// Empty strings rather than nulls for the URL, key paths and passphrase mean code that
+        /// reads these settings gets a string even before the user fills them in.
+        /// </summary>
+        public Setting_FENVATIADataPool()
+        {
+            ExportAccounts = true;
+			ExportAPI = true;
+            ExportGIS = true;
+			PublicKeyPath = "";
+			PrivateKeyPath = "";
+			// The passphrase has JsonIgnore, so it is not saved with the settings and must be
+			// entered again after every load; this default is all a reloaded object has.
+			PrivetKeyPassPhrase = "";
+            Url = "";
+            // The period defaults to January 2015, and the user is expected to change it for each
+            // run.
+            Month = 1;
+            Year = 2015;
+            // Null leaves the agent number unset until the user provides it.
+            AgentNumber = null;
+			// The constructor sets 2000, so the 1000 mentioned in the property's comment applies
+			// only when the value is null.
+			RecordLimit = 2000;
+			// In seconds; a smaller value polls the task status more often.
+			CursorStatusSleep = 5;
+            AccountNumnerType = FENVATIAAccountNumnerType.Billing;
+        }
     }
 }
