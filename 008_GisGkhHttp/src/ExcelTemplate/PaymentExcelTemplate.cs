@@ -10,11 +10,11 @@ using GisGkhHttp.Model.Enums;
 using GisGkhHttp;
 using GisGkhHttpTests.ExcelTemplate;
 
-using IppDbSet = DBSetExtension.DBSet;
+using DBSet = DBSetExtension.DBSet;
 
 namespace GisGkhHttp.ExcelTemplate
 {
-    public class PaymentExcelTemplate : ExcelTemplate<IppDbSet>
+    public class PaymentExcelTemplate : ExcelTemplate<DBSet>
     {
         public List<ColumnDescription> ColumnsServiceDescriptionList { get; private set; } = ColumnsServiceDescriptions();
 
@@ -84,7 +84,7 @@ namespace GisGkhHttp.ExcelTemplate
 
         public IDictionary<string, int> ServiceName2Category { get; }
 
-        private static DBSetExtension.DBRow GetAccountDataRow(IppDbSet set, DBSetExtension.DBRow paymentDocRow)
+        private static DBSetExtension.DBRow GetAccountDataRow(DBSet set, DBSetExtension.DBRow paymentDocRow)
         {
             var accountNumber = paymentDocRow.Get<String>("ACCOUNTDATA_NUMBER");
             var accountNumberType = paymentDocRow.Get<String>("ACCOUNTDATA_TYPE");
