@@ -102,8 +102,8 @@ namespace ObmeVio
             DBRepository repository = RepositoryFactory.CreateRepository(dbInfo);
             // Boolean keys 0 and 1 map to rows with ID 2 "нет" and ID 1 "да". Note that the ID
             // order is reversed relative to the key.
-            dictBoolValues.Add((long)0, new {ID = 2, VALUE = "нет"});
-            dictBoolValues.Add((long)1, new {ID = 1, VALUE = "да"});
+            dictBoolValues.Add(0, new {ID = 2, VALUE = "нет"});
+            dictBoolValues.Add(1, new {ID = 1, VALUE = "да"});
             FillDict(dictCoatingType,   repository.GetAllCoatingType(),             "COATINGTYPE");
             FillDict(dictHomeType,      repository.GetAllHomeType(),                "HOMETYPE");
             FillDict(dictWallType,      repository.GetAllTypeWalls(),               "TYPEWALLS");
