@@ -51,7 +51,7 @@ namespace GisGkhHttp
             List<GisSearch.PlanningStructureElement> result = new List<GisSearch.PlanningStructureElement>();
 
             int page = 1;
-            int itemsPerPage = 100;
+            int itemsPerPage = GisResourceDefines.GET_LIMIT;
 
             GisSearch.PlanningStructureElement[] data;
 

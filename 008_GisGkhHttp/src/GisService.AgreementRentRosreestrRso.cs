@@ -23,7 +23,7 @@ namespace GisGkhHttp
         /// itemsPerPage records. For example, 250 records at 100 per page take three requests
         /// returning 100, 100 and 50.
         /// </summary>
-        public PersonResult SearchPersons(RegistryPerson person, int itemsPerPage = 100)
+        public PersonResult SearchPersons(RegistryPerson person, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             int page = 1;
             var res = new List<RegistryPerson>();
@@ -410,7 +410,7 @@ namespace GisGkhHttp
             };
         }
 
-        internal AgreementRentSearchResult GetAgreementRentList(AgreementRentSearchRequest request, int page, int itemsPerPage = 100)
+        internal AgreementRentSearchResult GetAgreementRentList(AgreementRentSearchRequest request, int page, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             string uri = httpHelper.GetFullUri(Resource.RentAgreementService.searchResource, page, itemsPerPage);
             string relativeUri = $"/agreements/dogpoi";
@@ -432,7 +432,7 @@ namespace GisGkhHttp
         public List<RealtyData> GetRosreestrRealtySearchList(RealtySearch realtySearch)
         {
             int page = 1;
-            int itemsPerPage = 100;
+            int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT;
             var res = new List<RealtyData>();
             List<RealtyData> res1;
             do

@@ -32,7 +32,7 @@ namespace GisGkhHttp
         /// </summary>
         /// <param name="versionInfoGuid">Версия по договору услуг</param>
         /// <returns>Платежи с договором услуг</returns>
-        public AWPayment[] GetAwPayments(string agreementWorkGuid, string versionInfoGuid, int itemsPerPage = 100)
+        public AWPayment[] GetAwPayments(string agreementWorkGuid, string versionInfoGuid, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             List<AWPayment> awPaymentList = new List<AWPayment>();
             int page = 1;
@@ -68,7 +68,7 @@ namespace GisGkhHttp
         /// </summary>
         /// <param name="versionInfoGuid">Версия по договору услуг</param>
         /// <returns>Платежи с договором услуг</returns>
-        public AWPayment[] GetAwPayments(string agreementWorkGuid, string versionInfoGuid, int page, int itemsPerPage = 100)
+        public AWPayment[] GetAwPayments(string agreementWorkGuid, string versionInfoGuid, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             Dictionary<string, Object> rdata = new Dictionary<string, object>() { { "agreementGuid", agreementWorkGuid } };
             string url = httpHelper.GetFullUri(WorkAgreementPaymentService.searchResource, page, itemsPerPage);
@@ -216,7 +216,7 @@ namespace GisGkhHttp
             return res.ToArray();
         }
 
-        public AgreementWorkItem[] GetAgreementWorkList(string fias = null, int itemsPerPage = 100)
+        public AgreementWorkItem[] GetAgreementWorkList(string fias = null, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             int page = 1;
             List<AgreementWorkItem> awList = new List<AgreementWorkItem>();
@@ -443,7 +443,7 @@ namespace GisGkhHttp
         /// <summary>
         /// Дома по версии договора услуг
         /// </summary>
-        public AgreementWorkHouse GetAgreementWorkHouses(string agreementVersionGuid, int itemsPerPage = 100)
+        public AgreementWorkHouse GetAgreementWorkHouses(string agreementVersionGuid, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             int page = 1;
             List<AwHousesElement> houseList = new List<AwHousesElement>();
@@ -460,7 +460,7 @@ namespace GisGkhHttp
         /// <summary>
         /// Дома по версии договора услуг порционо
         /// </summary>
-        public AgreementWorkHouse GetAgreementWorkHouses(string agreementVersionGuid, int page, int itemsPerPage = 100)
+        public AgreementWorkHouse GetAgreementWorkHouses(string agreementVersionGuid, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             // This check runs before any request. A null version guid would otherwise produce a
             // broken page path and request body.
@@ -487,14 +487,14 @@ namespace GisGkhHttp
             return JsonConvert.DeserializeObject<AgreementWorkHouse>(httpHelper.DoPost(url, headerValue, data));
         }
 
-        public OktmoResult GetNsiOktmo(OktmoRequest requst, int page, int itemsPerPage = 100)
+        public OktmoResult GetNsiOktmo(OktmoRequest requst, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             string url = httpHelper.GetFullUri(ClassifierService.OktmoSearchResource, page, itemsPerPage);
             string headerValue = "/house/request";
             return JsonConvert.DeserializeObject<OktmoResult>(httpHelper.DoPost(url, headerValue, requst.ToJsonData()));
         }
 
-        public OktmoResult GetNsiOktmo(OktmoRequest requst, int itemsPerPage = 100)
+        public OktmoResult GetNsiOktmo(OktmoRequest requst, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             int page = 1;
             List<OktmoItem> oktmoList = new List<OktmoItem>();

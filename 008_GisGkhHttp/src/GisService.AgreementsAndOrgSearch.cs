@@ -33,7 +33,7 @@ namespace GisGkhHttp
         /// <param name="fias">Код дома ФИАС</param>
         /// <param name="page">Номер страницы</param>
         /// <param name="itemsPerPage">Количество записей на странице</param>
-        private Model.AgreementInfo.AgreementInfo[] GetAgreementList(string fias,int page, int itemsPerPage = 100)
+        private Model.AgreementInfo.AgreementInfo[] GetAgreementList(string fias,int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             var houseCriteria = new AgreementsDocumentsSearch
             {
@@ -689,7 +689,7 @@ namespace GisGkhHttp
         /// Поиск физ лица в реестре ГИС ЖКХ
         /// </summary>
         /// <param name="person">RegistryPerson</param>
-        public PersonResult SearchPersons(RegistryPerson person, int page, int itemsPerPage = 100)
+        public PersonResult SearchPersons(RegistryPerson person, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             var url = httpHelper.GetFullUri(PersonRegistryService.PersonsSearchResource, page, itemsPerPage);
             string endpoint = $"/account/create/management";

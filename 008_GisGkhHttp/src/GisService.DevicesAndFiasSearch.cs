@@ -51,7 +51,7 @@ namespace GisGkhHttp
             // 100, 100 and 30, so three requests are made. With exactly 100, a second request
             // returns 0 and ends the loop.
             int page = 1;
-            int itemsPerPage = 100;
+            int itemsPerPage = GisResourceDefines.GET_LIMIT;
             var result = new List<object>();
             List<object> subItems;
 
@@ -107,7 +107,7 @@ namespace GisGkhHttp
         /// later pages. Nothing runs until the first MoveNext, so exceptions other than the 403
         /// case surface during enumeration, not at the call.
         /// </summary>
-        public IEnumerable<GisGkhHtml.Model.MeteringDevices.MeteringDeviceInfo> GetDeviceListLazy(HouseCustomSearchRequest houseCustomSearchRequest = null, int itemsPerPage = 100)
+        public IEnumerable<GisGkhHtml.Model.MeteringDevices.MeteringDeviceInfo> GetDeviceListLazy(HouseCustomSearchRequest houseCustomSearchRequest = null, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             int page = 1;
             GisGkhHtml.Model.MeteringDevices.MeteringDeviceInfo[] items = null;
@@ -163,7 +163,7 @@ namespace GisGkhHttp
         /// Collects every page into one array. A null or empty response counts as an empty page and
         /// ends the paging.
         /// </summary>
-        public MeteringDeviceSearchResult GetDeviceList(HouseCustomSearchRequest houseCustomSearchRequest = null, int itemsPerPage = 100)
+        public MeteringDeviceSearchResult GetDeviceList(HouseCustomSearchRequest houseCustomSearchRequest = null, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             int page = 1;
             var items = new List<GisGkhHtml.Model.MeteringDevices.MeteringDeviceInfo>();
@@ -491,7 +491,7 @@ namespace GisGkhHttp
         public List<House> GetHousesV4(string aoGuid, string uriParam = null)
         {
             int page = 1;
-            int itemsPerPage = 100;
+            int itemsPerPage = GisResourceDefines.GET_LIMIT;
             var result = new List<House>();
             List<House> subItems;
 
@@ -544,7 +544,7 @@ namespace GisGkhHttp
         public House[] GetHousesPublicV4(string uriParam)
         {
             int page = 1;
-            int itemsPerPage = 100;
+            int itemsPerPage = GisResourceDefines.GET_LIMIT;
             var result = new List<House>();
             House[] subItems;
 
@@ -601,7 +601,7 @@ namespace GisGkhHttp
         public List<City> GetCitiesV4(string aoGuid)
         {
             int page = 1;
-            int itemsPerPage = 100;
+            int itemsPerPage = GisResourceDefines.GET_LIMIT;
             var result = new List<City>();
             List<City> subItems;
 
@@ -641,7 +641,7 @@ namespace GisGkhHttp
         public List<Street> GetStreetsV4(string aoGuid)
         {
             int page = 1;
-            int itemsPerPage = 100;
+            int itemsPerPage = GisResourceDefines.GET_LIMIT;
             var result = new List<Street>();
             List<Street> subItems;
 
@@ -681,7 +681,7 @@ namespace GisGkhHttp
         public List<Area> GetAreasV4(string aoGuid)
         {
             int page = 1;
-            int itemsPerPage = 100;
+            int itemsPerPage = GisResourceDefines.GET_LIMIT;
             var result = new List<Area>();
             List<Area> subItems;
 
@@ -721,7 +721,7 @@ namespace GisGkhHttp
         public Settlement[] GetSettlementsV4(string aoGuid, string searchString = null)
         {
             int page = 1;
-            int itemsPerPage = 100;
+            int itemsPerPage = GisResourceDefines.GET_LIMIT;
             var result = new List<Settlement>();
             Settlement[] subItems;
 

@@ -132,7 +132,7 @@ namespace GisGkhHttp
 
         #endregion
 
-        public ApartmentSearchResult GetApartmentList(string houseGuid, int itemsPerPage = 100)
+        public ApartmentSearchResult GetApartmentList(string houseGuid, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             int page = 1;
 
@@ -174,7 +174,7 @@ namespace GisGkhHttp
         /// </summary>
         /// <param name="searchRequest"></param>
         /// <returns></returns>
-        private ApartmentSearchResult GetApartmentList(ApartmentSearchRequest searchRequest, int page, int itemsPerPage = 100)
+        private ApartmentSearchResult GetApartmentList(ApartmentSearchRequest searchRequest, int page, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
 
             var resource = "/house/card";
@@ -303,7 +303,7 @@ namespace GisGkhHttp
         }
 
 
-        private RoomList GetRoomList(RoomSearchRequest roomSearchRequest, int page, int itemsPerPage = 100)
+        private RoomList GetRoomList(RoomSearchRequest roomSearchRequest, int page, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             string url;
             url = httpHelper.GetFullUri(Resource.ServiceResources.HouseService.RoomsSearchResource, page, itemsPerPage);
@@ -314,7 +314,7 @@ namespace GisGkhHttp
             return JsonConvert.DeserializeObject<RoomList>(d);
         }
 
-        public RoomList GetRoomList(RoomSearchRequest roomSearchRequest, int itemsPerPage = 100)
+        public RoomList GetRoomList(RoomSearchRequest roomSearchRequest, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             int page = 1;
 
@@ -433,7 +433,7 @@ namespace GisGkhHttp
             }
         }
 
-        public HouseInfo[] GetHouseListCustom(HouseCustomSearchRequest request, int itemsPerPage = 100)
+        public HouseInfo[] GetHouseListCustom(HouseCustomSearchRequest request, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             List<HouseInfo> result = new List<HouseInfo>();
             int page = 1;
@@ -470,7 +470,7 @@ namespace GisGkhHttp
         /// </summary>
         /// <param name="fiasList"></param>
         /// <param name="itemsPerPage"></param>
-        public IEnumerable<HouseInfo> GetHouseListLazy(List<string> fiasList = null, int itemsPerPage = 100)
+        public IEnumerable<HouseInfo> GetHouseListLazy(List<string> fiasList = null, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             int page = 1;
 
@@ -495,7 +495,7 @@ namespace GisGkhHttp
             while (items.Count() == itemsPerPage);
         }
 
-        public HouseInfo[] GetHouseList(List<string> fiasList = null, int itemsPerPage = 100)
+        public HouseInfo[] GetHouseList(List<string> fiasList = null, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             List<HouseInfo> result = new List<HouseInfo>();
             int page = 1;
@@ -638,7 +638,7 @@ namespace GisGkhHttp
                 return null;
             }
         }
-        public PublicHouseSearchResult GetPublicHouses(PublicHouseSearchRequest request, int page, int itemsPerPage = 100)
+        public PublicHouseSearchResult GetPublicHouses(PublicHouseSearchRequest request, int page, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             var url = httpHelper.GetFullUri(Resource.ServiceResources.HouseService.PublicHouseRefsSearchByAddressResource, page, itemsPerPage);
 
@@ -650,7 +650,7 @@ namespace GisGkhHttp
             // paging loop treats it as an empty page.
             return JsonConvert.DeserializeObject<PublicHouseSearchResult>(result, new JsonSerializerSettings { Error = NewtonsoftErrorHandler }); ;
         }
-        public PublicHouseSearchResult GetPublicHouses(PublicHouseSearchRequest request, int itemsPerPage = 100)
+        public PublicHouseSearchResult GetPublicHouses(PublicHouseSearchRequest request, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             List<PublicHouseElement> result = new List<PublicHouseElement>();
             int page = 1;

@@ -26,7 +26,7 @@ namespace GisGkhHttp
         /// Fetches a single page, numbered from 1. Any deserialization failure yields an empty
         /// array, which also ends the paging loop.
         /// </summary>
-        public LiftInfo[] GetLiftList(string houseGuid, int page, int itemsPerPage = 100)
+        public LiftInfo[] GetLiftList(string houseGuid, int page, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             var url = httpHelper.GetFullUri(HouseService.LiftsSearchResource, page, itemsPerPage);
 
@@ -53,7 +53,7 @@ namespace GisGkhHttp
         /// Keeps requesting pages until one comes back short. For example, 250 lifts at 100 per
         /// page take pages 1–3; exactly 200 take an extra empty third request.
         /// </summary>
-        public LiftInfo[] GetLiftList(string houseGuid, int itemsPerPage = 100)
+        public LiftInfo[] GetLiftList(string houseGuid, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             var lifts = new List<LiftInfo>();
             int page = 1;

@@ -40,7 +40,7 @@ namespace GisGkhHttp
         /// Stops at the first short page. For example, 100 items per page with 230 objects means
         /// three requests.
         /// </summary>
-        public ManagedObject[] GetManageObjectList(string agreementVersionGuid, int itemsPerPage = 100)
+        public ManagedObject[] GetManageObjectList(string agreementVersionGuid, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             int page = 1;
             var result = new List<ManagedObject>();
@@ -77,7 +77,7 @@ namespace GisGkhHttp
     /// Same paging rule as GetManageObjectList: if the total is an exact multiple of the page size,
     /// one extra empty request is made.
     /// </summary>
-    public ManagedObject[] GetByAddressAndOrganizationList(string orgRootGuid, int itemsPerPage = 100)
+    public ManagedObject[] GetByAddressAndOrganizationList(string orgRootGuid, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             int page = 1;
             var result = new List<ManagedObject>();

@@ -365,7 +365,7 @@ namespace GisGkhHttp
         /// <summary>
         /// Список данных сведений об объеме и качестве коммунальной услуги
         /// </summary>
-        public PublicServiceVolumeAndQualityInformationInfo[] GetPublicServiceVolumeAndQualityInformationList(InformationPeriod period = null, string fias = null, int itemsPerPage = 100)
+        public PublicServiceVolumeAndQualityInformationInfo[] GetPublicServiceVolumeAndQualityInformationList(InformationPeriod period = null, string fias = null, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             var result = new List<PublicServiceVolumeAndQualityInformationInfo>();
             var currentPage = 1;
@@ -399,7 +399,7 @@ namespace GisGkhHttp
         /// <summary>
         /// Список данных сведений об объеме и качестве коммунальной услуги
         /// </summary>
-        public PublicServiceVolumeAndQualityInformationInfo[] GetPublicServiceVolumeAndQualityInformationList(InformationPeriod period, string fias, int page , int itemsPerPage = 100)
+        public PublicServiceVolumeAndQualityInformationInfo[] GetPublicServiceVolumeAndQualityInformationList(InformationPeriod period, string fias, int page , int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             // The page and size are placed in the URI, while the filter goes in the POST body. The
             // page number starts at 1 in the calling loop.
@@ -478,7 +478,7 @@ namespace GisGkhHttp
         /// </summary>
         /// <param name="publicServiceVolumeAndQualityInformationGuid" 
         ///       description="GUID записи раздела 1"></param>
-        public RegistrationPeriodInfo[] GetRegistrationPeriods(string publicServiceVolumeAndQualityInformationGuid, int itemsPerPage = 100)
+        public RegistrationPeriodInfo[] GetRegistrationPeriods(string publicServiceVolumeAndQualityInformationGuid, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             var result = new List<RegistrationPeriodInfo>();
             var currentPage = 1;
@@ -498,7 +498,7 @@ namespace GisGkhHttp
         /// </summary>
         /// <param name="publicServiceVolumeAndQualityInformationGuid" 
         ///       description="GUID записи раздела 1"></param>
-        public RegistrationPeriodInfo[] GetRegistrationPeriods(string publicServiceVolumeAndQualityInformationGuid, int page, int itemsPerPage = 100)
+        public RegistrationPeriodInfo[] GetRegistrationPeriods(string publicServiceVolumeAndQualityInformationGuid, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
 
             string uri = httpHelper.GetFullUri(VolumeQualityInfoService.searchRegistrationPeriodsResource, page, itemsPerPage);
@@ -639,7 +639,7 @@ namespace GisGkhHttp
         //      description="GUID записи отчетного периода"></param>
         /// /// <param name="itemsPerPage"
         //      description="Количество элементов на странице"></param>
-        public HouseInfo[] GetVolumeQualityHouses(string publicServiceVolumeAndQualityInformationGuid, string registrationPeriodGuid, int itemsPerPage = 100)
+        public HouseInfo[] GetVolumeQualityHouses(string publicServiceVolumeAndQualityInformationGuid, string registrationPeriodGuid, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             var result = new List<HouseInfo>();
             var currentPage = 1;

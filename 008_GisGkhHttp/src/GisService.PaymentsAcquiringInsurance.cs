@@ -119,7 +119,7 @@ namespace GisGkhHttp
         /// 3.3.20 Поиск информации для выставления начислений потребителям
         /// </summary>
         /// <returns></returns>
-        public PaymentBillsResult GetPaymentBills(PaymentBillsRequest request, int page = 1, int itemsPerPage = 100)
+        public PaymentBillsResult GetPaymentBills(PaymentBillsRequest request, int page = 1, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             string url = httpHelper.GetFullUri(BillsService.findPaymentInformation, page, itemsPerPage);
             string caller = "/organization/billing-information-list";
@@ -138,7 +138,7 @@ namespace GisGkhHttp
         /// в Новосибирске платежки за прошедший месяц имеют период = октябрю.. В жуткий лес мы внедрились.
         /// </summary>
         /// <returns></returns>
-        public PaymentDocumentResult GetPaymentDocumentList(int month, int year, int itemsPerPage = 100)
+        public PaymentDocumentResult GetPaymentDocumentList(int month, int year, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             List<PaymentItem> paymentItems = new List<PaymentItem>();
 
@@ -177,7 +177,7 @@ namespace GisGkhHttp
         /// в Новосибирске платежки за прошедший месяц имеют период = октябрю.. В жуткий лес мы внедрились.
         /// </summary>
         /// <returns></returns>
-        public PaymentDocumentResult GetPaymentDocumentList(int month, int year, int page, string accountType, int itemsPerPage = 100)
+        public PaymentDocumentResult GetPaymentDocumentList(int month, int year, int page, string accountType, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
 
             var filterRequest = new PaymentDocumentRequest
@@ -214,7 +214,7 @@ namespace GisGkhHttp
         /// </summary>
         /// <param name="itemsPerPage"></param>
         /// <returns></returns>
-        public IEnumerable<PaymentDocumentResult> GetPaymentDocumentListLazy(int month, int year, int itemsPerPage = 100)
+        public IEnumerable<PaymentDocumentResult> GetPaymentDocumentListLazy(int month, int year, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             foreach (string accountType in Enum.GetNames(typeof(AccountType)))
             {
@@ -256,7 +256,7 @@ namespace GisGkhHttp
         /// </summary>
         /// <param name="itemsPerPage"></param>
         /// <returns></returns>
-        public PaymentDocumentResult GetPaymentDocumentListB(AccountType accountType, int month, int year, int itemsPerPage = 100)
+        public PaymentDocumentResult GetPaymentDocumentListB(AccountType accountType, int month, int year, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             List<PaymentItem> paymentItems = new List<PaymentItem>();
 
@@ -284,7 +284,7 @@ namespace GisGkhHttp
         /// новая версия с применением сового url /bills/api/rest/services/bills/account/payment/documents/search;
         /// </summary>
         /// <param name="itemsPerPage"></param>
-        public PaymentDocumentResult GetPaymentDocumentListB(int month, int year, int page, string accountType, int itemsPerPage = 100)
+        public PaymentDocumentResult GetPaymentDocumentListB(int month, int year, int page, string accountType, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             // A page size of zero or less would make the paging loops' termination test
             // meaningless, so it is rejected before any request.
@@ -356,7 +356,7 @@ namespace GisGkhHttp
         /// Получение извещений о совершении операции
         /// </summary>
         /// <returns>Результатом метода является список извещений и платежных документов, на соответствующие операции.</returns>
-        public AcquiringData GetAcquiringNotification(SearchAquiringNotification searchAquiring, int itemsPerPage = 100)
+        public AcquiringData GetAcquiringNotification(SearchAquiringNotification searchAquiring, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             int currentPage = 1;
             List<NotificationOfOrderExecution> notificationsList = new List<NotificationOfOrderExecution>();
@@ -431,7 +431,7 @@ namespace GisGkhHttp
         /// Получение извещений о совершении операции
         /// </summary>
         /// <returns>Результатом метода является список извещений о совершении операции.</returns>
-        public IEnumerable<NotificationOfOrderExecution> GetAcquiringNotificationLazy(SearchAquiringNotification searchAquiring, int itemsPerPage = 100)
+        public IEnumerable<NotificationOfOrderExecution> GetAcquiringNotificationLazy(SearchAquiringNotification searchAquiring, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             // Because this is an iterator, the reset happens on the first MoveNext, not when the
             // method is called. NotificationToPaymentDic is therefore null until enumeration
@@ -472,7 +472,7 @@ namespace GisGkhHttp
             } while (itemsPerPage == loadedItems);
         }
 
-        private AcquiringData GetAcquiringNotificationPage(SearchAquiringNotification searchAquiring, int page, int itemsPerPage = 100)
+        private AcquiringData GetAcquiringNotificationPage(SearchAquiringNotification searchAquiring, int page, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             string url = httpHelper.GetFullUri($"/bills/api/rest/services/acquiring/notification/full;page={page};itemsPerPage={itemsPerPage}");
 
@@ -642,7 +642,7 @@ namespace GisGkhHttp
         /// <para>INSURANCE_PRODUCT.INSPECTION.VIEW</para>
         /// </summary>
         /// <returns></returns>
-        public InsuranceList GetInsuranceProducts(int itemsPerPage = 100)
+        public InsuranceList GetInsuranceProducts(int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             // Zero or negative page sizes throw here, so the loop below always has a positive size
             // to compare against.

@@ -16,7 +16,7 @@ namespace GisGkhHttp
         /// <param name="apartmentGuid"></param>
         /// <param name="itemsPerPage"></param>
         /// <returns></returns>
-        public RoomSelectResult GetRoomSelectList(string apartmentGuid, int itemsPerPage = 100)
+        public RoomSelectResult GetRoomSelectList(string apartmentGuid, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             List<Room> rooms = new List<Room>();
             int page = 1;

@@ -303,7 +303,7 @@ namespace GisGkhHttp
         /// The Newtonsoft error handler is attached so that deserialization errors are handed to
         /// it.
         /// </summary>
-        public Votes GetVotesAgreementRent(string houseGuid, int page, int itemsPerPage = 100)
+        public Votes GetVotesAgreementRent(string houseGuid, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             string url = httpHelper.GetFullUri(VotingService.findVotingProtocolResource, page, itemsPerPage);
             string api = $"/voting/search";
@@ -319,7 +319,7 @@ namespace GisGkhHttp
         /// Collects all agreement-rent protocols for a house into one Votes object; only Items is
         /// filled in the result.
         /// </summary>
-        public Votes GetVotesAgreementRent(string houseGuid, int itemsPerPage = 100)
+        public Votes GetVotesAgreementRent(string houseGuid, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             int page = 1;
             List<VotingItem> votes = new List<VotingItem>();
@@ -342,7 +342,7 @@ namespace GisGkhHttp
             };
         }
 
-        public Votes GetVotes(int page, int itemsPerPage = 100)
+        public Votes GetVotes(int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             string url = httpHelper.GetFullUri(VotingService.findVotingProtocolResource, page, itemsPerPage);
             string api = $"/voting/search";
@@ -357,7 +357,7 @@ namespace GisGkhHttp
         /// Collects every protocol matching the default search parameters, page by page, with the
         /// same stop rule as GetVotesAgreementRent.
         /// </summary>
-        public Votes GetVotes(int itemsPerPage = 100)
+        public Votes GetVotes(int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             int page = 1;
             List<VotingItem> votes = new List<VotingItem>();
@@ -518,7 +518,7 @@ namespace GisGkhHttp
         /// <summary>
         /// The page index and page size are sent both in the URI and in the body.
         /// </summary>
-        public ActItems GetAgreementWorkActs(string agreementWorkGuid, string versionInfoGuid, int page, int itemsPerPage = 100)
+        public ActItems GetAgreementWorkActs(string agreementWorkGuid, string versionInfoGuid, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             string url = httpHelper.GetFullUri(WorkActService.searchResource, page, itemsPerPage);
             Dictionary<string, object> searchParams = new Dictionary<string, object>()
@@ -537,7 +537,7 @@ namespace GisGkhHttp
         /// Collects every act of the work agreement. The loop has no null check, so a page whose
         /// Items is null makes AddRange throw.
         /// </summary>
-        public ActItems GetAgreementWorkActs(string agreementWorkGuid, string versionInfoGuid, int itemsPerPage = 100)
+        public ActItems GetAgreementWorkActs(string agreementWorkGuid, string versionInfoGuid, int itemsPerPage = GisResourceDefines.GET_LIMIT)
         {
             List<ActItem> actItems = new List<ActItem>();
             int page = 1;

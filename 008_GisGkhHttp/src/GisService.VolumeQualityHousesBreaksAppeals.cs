@@ -18,7 +18,7 @@ namespace GisGkhHttp
 		/// <param name="registrationPeriodGuid">GUID периода</param>
 		/// <param name="page">Номер страницы</param>
 		/// <param name="itemsPerPage">Количество элементов на странице</param>
-		public GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriods.Houses.HouseInfo[] GetVolumeQualityHouses(string publicServiceVolumeAndQualityInformationGuid, string registrationPeriodGuid, int page, int itemsPerPage = 100)
+		public GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.RegistrationPeriods.Houses.HouseInfo[] GetVolumeQualityHouses(string publicServiceVolumeAndQualityInformationGuid, string registrationPeriodGuid, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
 		{
 			// Page and page size go into the URL, while the filter GUIDs travel in the JSON body.
 			string url = httpHelper.GetFullUri(VolumeQualityInfoService.findVolumeQualityHousesResource, page, itemsPerPage);
@@ -88,7 +88,7 @@ namespace GisGkhHttp
 		/// </summary>
 		/// <param name="publicServiceVolumeAndQualityInformationGuid">GUID информации об объемах и качестве ком. услуг</param>
 		/// <param name="itemsPerPage">Количество элементов на странице</param>
-		public RegistrationPeriodBreakInfo[] GetRegistrationPeriodBreaks(string publicServiceVolumeAndQualityInformationGuid, int itemsPerPage = 100)
+		public RegistrationPeriodBreakInfo[] GetRegistrationPeriodBreaks(string publicServiceVolumeAndQualityInformationGuid, int itemsPerPage = GisResourceDefines.GET_LIMIT)
 		{
 			// Gathers every interval page; termination follows the same rule as the work list
 			// loops, so a total that is a multiple of itemsPerPage costs one extra empty request.
@@ -113,7 +113,7 @@ namespace GisGkhHttp
 		/// <param name="publicServiceVolumeAndQualityInformationGuid">GUID информации об объемах и качестве ком. услуг</param>
 		/// <param name="page">Номер страницы</param>
 		/// <param name="itemsPerPage">Количество элементов на странице</param>
-		public RegistrationPeriodBreakInfo[] GetRegistrationPeriodBreaks(string publicServiceVolumeAndQualityInformationGuid, int page, int itemsPerPage = 100)
+		public RegistrationPeriodBreakInfo[] GetRegistrationPeriodBreaks(string publicServiceVolumeAndQualityInformationGuid, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
 		{
 			string url = httpHelper.GetFullUri(VolumeQualityInfoService.searchIntervalsResource, page, itemsPerPage);
 			var req = new Dictionary<string, object>
@@ -227,7 +227,7 @@ namespace GisGkhHttp
 		/// </summary>
 		/// <param name="guid">GUID договора УО</param>
 		/// <param name="itemsPerPage">Количество записей на странице</param>
-		public AgreementHousesResult GetAgreementHouses(string guid, int itemsPerPage = 100)
+		public AgreementHousesResult GetAgreementHouses(string guid, int itemsPerPage = GisResourceDefines.GET_LIMIT)
 		{
 			// Collects all houses of a management agreement across pages.
 			List<Item> houses = new List<Item>();
@@ -251,7 +251,7 @@ namespace GisGkhHttp
 		/// <param name="guid">GUID договора УО</param>
 		/// <param name="page">Номер страницы</param>
 		/// <param name="itemsPerPage">Количество записей на странице</param>
-		public AgreementHousesResult GetAgreementHouses(string guid, int page, int itemsPerPage = 100)
+		public AgreementHousesResult GetAgreementHouses(string guid, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
 		{
 			string url = httpHelper.GetFullUri(VolumeQualityAgreementService.housesResource, page, itemsPerPage);
 
@@ -272,7 +272,7 @@ namespace GisGkhHttp
 		/// </summary>
 		/// <param name="publicServiceVolumeAndQualityInformationGuid">GUID информации об объемах и качестве ком. услуг</param>
 		/// <param name="itemsPerPage">Количество записей на странице</param>
-		public GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.ConsumerAppeals.ConsumerAppealInfo[] GetConsumerAppeals(string publicServiceVolumeAndQualityInformationGuid, int itemsPerPage = 100)
+		public GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.ConsumerAppeals.ConsumerAppealInfo[] GetConsumerAppeals(string publicServiceVolumeAndQualityInformationGuid, int itemsPerPage = GisResourceDefines.GET_LIMIT)
 		{
 			List<GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.ConsumerAppeals.ConsumerAppealInfo> consumerAppeals = new List<GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.ConsumerAppeals.ConsumerAppealInfo>();
 			int page = 1;
@@ -294,7 +294,7 @@ namespace GisGkhHttp
 		/// <param name="publicServiceVolumeAndQualityInformationGuid">GUID информации об объемах и качестве ком. услуг</param>
 		/// <param name="page">Номер страницы</param>
 		/// <param name="itemsPerPage">Количество записей на странице</param>
-		public GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.ConsumerAppeals.ConsumerAppealInfo[] GetConsumerAppeals(string publicServiceVolumeAndQualityInformationGuid, int page, int itemsPerPage = 100)
+		public GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.ConsumerAppeals.ConsumerAppealInfo[] GetConsumerAppeals(string publicServiceVolumeAndQualityInformationGuid, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
 		{
 			string url = httpHelper.GetFullUri(VolumeQualityInfoService.searchAppealsResource, page, itemsPerPage);
 			var req = new Dictionary<string, object>

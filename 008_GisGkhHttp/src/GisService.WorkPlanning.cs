@@ -30,7 +30,7 @@ namespace GisGkhHttp
 		/// Fetches one page of work lists for a house. Page numbers start at 1, matching the paging
 		/// loops below.
 		/// </summary>
-		public WorkListSearchResult GetWorkLists(string houseGuid, int page, int itemsPerPage = 100)
+		public WorkListSearchResult GetWorkLists(string houseGuid, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
 		{
 			string url = httpHelper.GetFullUri(WorkPlanningService.findWorkListsResource, page, itemsPerPage);
 			string referer = "/workplanning";
@@ -52,7 +52,7 @@ namespace GisGkhHttp
 		/// Collects all pages of work lists for a house by calling the single-page overload until a
 		/// page comes back short.
 		/// </summary>
-		public WorkListSearchResult GetWorkLists(string houseGuid, int itemsPerPage = 100)
+		public WorkListSearchResult GetWorkLists(string houseGuid, int itemsPerPage = GisResourceDefines.GET_LIMIT)
 		{
 			int page = 1;
 			List<WorkList> workLists = new List<WorkList>();
@@ -75,7 +75,7 @@ namespace GisGkhHttp
 		/// Same as the house overload, but the caller supplies the whole search request, including
 		/// any period filter.
 		/// </summary>
-		public WorkListSearchResult GetWorkLists(WorkListSearchRequest workSearchRequest, int page, int itemsPerPage = 100)
+		public WorkListSearchResult GetWorkLists(WorkListSearchRequest workSearchRequest, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
 		{
 			string url = httpHelper.GetFullUri(WorkPlanningService.findWorkListsResource, page, itemsPerPage);
 			string referer = "/workplanning";
@@ -87,7 +87,7 @@ namespace GisGkhHttp
 		/// Reads all pages for a caller-built request; the same request object is reused unchanged
 		/// for every page, and only the page number advances.
 		/// </summary>
-		public WorkListSearchResult GetWorkLists(WorkListSearchRequest workSearchRequest, int itemsPerPage = 100)
+		public WorkListSearchResult GetWorkLists(WorkListSearchRequest workSearchRequest, int itemsPerPage = GisResourceDefines.GET_LIMIT)
 		{
 			int page = 1;
 			List<WorkList> workLists = new List<WorkList>();

@@ -702,7 +702,7 @@ namespace GisGkhHttp
 			foreach (var account_list_search_request in account_list_search_request_list)
 			{
 				int page = 1;
-				int itemsPerPage = 100;
+				int itemsPerPage = GisResourceDefines.GET_LIMIT;
 				AccountInfo[] accountInfoItems;
 				// A page is requested again only when it came back full, so a short or empty page
 				// ends that search. For example, 250 accounts at 100 per page take three requests:
@@ -725,7 +725,7 @@ namespace GisGkhHttp
 		/// <summary>
 		/// Обертка вокруг спискового метода для вытягивания всех значений на бекенд за раз. Загружает все ЛС сразу и возвращает полный список
 		/// </summary>
-		public AccountSearchResult GetAccountList(AccountSearchRequest accountSeacrch, int itemsPerPage = 100)
+		public AccountSearchResult GetAccountList(AccountSearchRequest accountSeacrch, int itemsPerPage = GisResourceDefines.GET_LIMIT)
 		{
 			int page = 1;
 			List<AccountInfo> accustionInfoItems = new List<AccountInfo>();
@@ -749,7 +749,7 @@ namespace GisGkhHttp
 		/// Списковый метод для вытягивания ЛС на бекенд
 		/// </summary>
 		/// <param name="itemsPerPage">Управляет количеством загружаемых объектов.</param>
-		public AccountSearchResult GetAccountList(AccountSearchRequest accountSeacrch, int page, int itemsPerPage = 100)
+		public AccountSearchResult GetAccountList(AccountSearchRequest accountSeacrch, int page, int itemsPerPage = GisResourceDefines.GET_LIMIT)
 		{
 			var targetState = "/account/list";
 			var targetUri = "";
