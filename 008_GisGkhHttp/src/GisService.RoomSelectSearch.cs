@@ -16,16 +16,16 @@ namespace GisGkhHttp
         /// <param name="apartmentGuid"></param>
         /// <param name="itemsPerPage"></param>
         /// <returns></returns>
-        public RoomSelectResult GetRoomSelectList(string apartmentGuid, int itemsPerPage = 100)
+        public RoomSelectResult GetRoomSelectList(string apartmentGuid, int itemsPerPage = Resource.GisResourceDefines.GET_LIMIT)
         {
             List<Room> rooms = new List<Room>();
             int page = 1;
             Room[] newItems;
             do
             {
-                // A null page result makes newItems null, and AddRange then throws
-                // ArgumentNullException.
-                newItems = GetRoomSelectList(apartmentGuid, page, itemsPerPage)?.Items;
+                // A null page result or a missing items array is treated as an empty page,
+                // which ends the loop.
+                newItems = GetRoomSelectList(apartmentGuid, page, itemsPerPage)?.Items ?? new Room[0];
                 rooms.AddRange(newItems);
                 page++;
             } while (newItems.Count() == itemsPerPage);

@@ -10,11 +10,11 @@ using GisGkhHttp.Model.Enums;
 using GisGkhHttp;
 using GisGkhHttpTests.ExcelTemplate;
 
-using IppDbSet = DBSetExtension.DBSet;
+using DBSet = DBSetExtension.DBSet;
 
 namespace GisGkhHttp.ExcelTemplate
 {
-    public class PaymentExcelTemplate : ExcelTemplate<IppDbSet>
+    public class PaymentExcelTemplate : ExcelTemplate<DBSet>
     {
         public List<ColumnDescription> ColumnsServiceDescriptionList { get; private set; } = ColumnsServiceDescriptions();
 
@@ -84,7 +84,7 @@ namespace GisGkhHttp.ExcelTemplate
 
         public IDictionary<string, int> ServiceName2Category { get; }
 
-        private static DBSetExtension.DBRow GetAccountDataRow(IppDbSet set, DBSetExtension.DBRow paymentDocRow)
+        private static DBSetExtension.DBRow GetAccountDataRow(DBSet set, DBSetExtension.DBRow paymentDocRow)
         {
             var accountNumber = paymentDocRow.Get<String>("ACCOUNTDATA_NUMBER");
             var accountNumberType = paymentDocRow.Get<String>("ACCOUNTDATA_TYPE");
@@ -197,8 +197,8 @@ namespace GisGkhHttp.ExcelTemplate
                                 //Вывод в сводный документ
                                 PaymentsDebt.TrySetValueByName("_PAYMENTDOC_MONTH.PAYMENTDOC_YEAR", MonthAndYear(munService.PeriodMonth, munService.PeriodYear, paymentDoc));
                                 PaymentsDebt.TrySetValueByName("PAYMENTDOC_NUMBER", paymentDoc.DocumentNumber);
-                                PaymentsDebt.TrySetValueByName("PAYMENTDOC_SERVICENAME", munService.ServiceName);
-                                PaymentsDebt.TrySetValueByName("PAYMENTDOC_TOTALPAY", munService.Total);
+                                PaymentsDebt.TrySetValueByName("PAYMENTDOCDEBT_SERVICE", munService.ServiceName);
+                                PaymentsDebt.TrySetValueByName("PAYMENTDOCDEBT_TOTALPAY", munService.Total);
 
                                 PaymentsDebt.RowIndex++;
                             }
@@ -226,8 +226,9 @@ namespace GisGkhHttp.ExcelTemplate
 
                                 PaymentsDebt.TrySetValueByName("_PAYMENTDOC_MONTH.PAYMENTDOC_YEAR", MonthAndYear(debt.PeriodMonth, debt.PeriodYear, paymentDoc));
                                 PaymentsDebt.TrySetValueByName("PAYMENTDOC_NUMBER", paymentDoc.DocumentNumber);
-                                PaymentsDebt.TrySetValueByName("PAYMENTDOC_SERVICENAME", debt.ServiceName);
-                                PaymentsDebt.TrySetValueByName("PAYMENTDOC_TOTALPAY", debt.Total);
+                                if (!String.IsNullOrEmpty(debserv))
+                                    PaymentsDebt.TrySetValueByName("PAYMENTDOCDEBT_SERVICE", debserv);
+                                PaymentsDebt.TrySetValueByName("PAYMENTDOCDEBT_TOTALPAY", debt.Total);
 
                                 PaymentsDebt.RowIndex++;
                             }
@@ -321,8 +322,9 @@ namespace GisGkhHttp.ExcelTemplate
                                 }
                                 PaymentsDebt.TrySetValueByName("_PAYMENTDOC_MONTH.PAYMENTDOC_YEAR", MonthAndYear(debt.PeriodMonth, debt.PeriodYear, paymentDoc));
                                 PaymentsDebt.TrySetValueByName("PAYMENTDOC_NUMBER", paymentDoc.DocumentNumber);
-                                PaymentsDebt.TrySetValueByName("PAYMENTDOC_SERVICENAME", debt.ServiceName);
-                                PaymentsDebt.TrySetValueByName("PAYMENTDOC_TOTALPAY", debt.Total);
+                                if (!String.IsNullOrEmpty(debserv))
+                                    PaymentsDebt.TrySetValueByName("PAYMENTDOCDEBT_SERVICE", debserv);
+                                PaymentsDebt.TrySetValueByName("PAYMENTDOCDEBT_TOTALPAY", debt.Total);
                                 PaymentsDebt.RowIndex++;
                             }
                         }
