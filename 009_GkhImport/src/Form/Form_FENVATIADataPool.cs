@@ -271,11 +271,9 @@ namespace GkhImport.Form
                         if (string.Equals(premisesTypeName, "нежилое", StringComparison.CurrentCultureIgnoreCase))
                             premisesType = 2;
                         var premisesEntity = set.GetRowOrNew("PREMISES", "MKD_ID", mkdEntity["MKD_ID", DBSetExtension.DBRowFieldMode.Clean], "PREMISESTYPE_ID", premisesType, "PREMISES_PREMISESNUM", account.FLAT_NO);
-                        // PREMISES_TOTALAREA is written twice, both times from FDESC_S0.
                         premisesEntity["PREMISES_TOTALAREA", DBSetExtension.DBRowFieldMode.Clean] = account.FDESC_S0;
                         premisesEntity["PREMISES_ENTRANCENUM", DBSetExtension.DBRowFieldMode.Clean] = account.FLAT_ENTRANCE;
                         premisesEntity["PREMISES_CHARACTERISTIC", DBSetExtension.DBRowFieldMode.Clean] = account.FCAT_ABBR;
-                        premisesEntity["PREMISES_TOTALAREA", DBSetExtension.DBRowFieldMode.Clean] = account.FDESC_S0;
                         premisesEntity["PREMISES_CONFIRMEDBYSUPPLIER", DBSetExtension.DBRowFieldMode.Clean] = "Да";
 
 

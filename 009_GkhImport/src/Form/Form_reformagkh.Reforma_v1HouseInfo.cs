@@ -72,7 +72,6 @@ namespace GkhImport.Form
                         // rows. The other passport tables are added even when empty.
                         if (table1.Rows.Count > 0) tcont.Tables.Add(table1);
                     }
-                    bool generalRead = false;
                     {//Общая характерстика
                         // The class is matched by exact string equality, so an added or reordered
                         // CSS class makes the collection empty and the [0] on the next line
@@ -83,7 +82,6 @@ namespace GkhImport.Form
                         table1_1.Name = "Общая характеристика";
                         tcont.Tables.Add(table1_1);
 
-                        generalRead = true;
                         tbl1_1 = hr1._FindElements(d1, new HTMLReader.FilterPattern(x => x.Name == "div" && x.Attributes.Contains("class") && x.Attributes["class"].Value == "rating_block fr w475"));
                         tbl1_1 = hr1._FindElements(tbl1_1[0], new HTMLReader.FilterPattern(x => x.Name == "table"));
                         HtmlNode tb1_1l1 = hr1._Filter(tbl1_1[0], new HTMLReader.FilterPattern(x => x.Name == "tbody"))[0];
@@ -94,34 +92,6 @@ namespace GkhImport.Form
                         // The emergency-building table is taken from the third table of the rating
                         // block, index 2. With two or fewer tables it is skipped, so the container
                         // may lack "Аварийный дом".
-                        if (tbl1_1.Count > 2)
-                        {
-                            tb1_1l1 = hr1._Filter(tbl1_1[2], new HTMLReader.FilterPattern(x => x.Name == "tbody"))[0];
-                            table1_1 = getTable(tb1_1l1.InnerHtml);
-                            table1_1.Name = "Аварийный дом";
-                            tcont.Tables.Add(table1_1);
-                        }
-                    }
-                    if (!generalRead)
-                    {//Общая характерстика (копия)
-                        // This block repeats the previous one on the same subtab and runs only
-                        // when the previous one did not read it, so the container holds
-                        // "Общая характеристика", "Степень износа" and possibly
-                        // "Аварийный дом" once.
-                        HtmlNode d11 = hr1.GetElementById("tab1-subtab1");
-                        HtmlNodeCollection tbl1_1 = hr1._FindElements(d11, new HTMLReader.FilterPattern(x => x.Name == "table" && x.Attributes.Contains("class") && x.Attributes["class"].Value == "col_list w475"));
-                        tbl1_1 = hr1._FindElements(tbl1_1[0], new HTMLReader.FilterPattern(x => x.Name == "tbody"));
-                        Table table1_1 = getTable(tbl1_1[0].InnerHtml);
-                        table1_1.Name = "Общая характеристика";
-                        tcont.Tables.Add(table1_1);
-
-                        tbl1_1 = hr1._FindElements(d11, new HTMLReader.FilterPattern(x => x.Name == "div" && x.Attributes.Contains("class") && x.Attributes["class"].Value == "rating_block fr w475"));
-                        tbl1_1 = hr1._FindElements(tbl1_1[0], new HTMLReader.FilterPattern(x => x.Name == "table"));
-                        HtmlNode tb1_1l1 = hr1._Filter(tbl1_1[0], new HTMLReader.FilterPattern(x => x.Name == "tbody"))[0];
-                        table1_1 = getTable(tb1_1l1.InnerHtml);
-                        table1_1.Name = "Степень износа";
-                        tcont.Tables.Add(table1_1);
-
                         if (tbl1_1.Count > 2)
                         {
                             tb1_1l1 = hr1._Filter(tbl1_1[2], new HTMLReader.FilterPattern(x => x.Name == "tbody"))[0];
