@@ -36,7 +36,7 @@ namespace SoltaBex
             // Depth 1 is sent on every request, including uploads and folder creation, because all
             // of them share this builder.
             request.Headers["Depth"] = "1";
-            request.Headers["Authorization"] = "OAuth YOUR_OAUTH_TOKEN";
+            request.Headers["Authorization"] = "OAuth " + SettingApp.FeedBackSetting.WebDavToken;
             request.Method = method;
             return request;
         }
