@@ -658,11 +658,10 @@ namespace TalveVex
 			XmlRpcRequest xmlRpcRequest = new XmlRpcRequest();
 			xmlRpcRequest.MethodName = methodName;
 
+			// Незаданные параметры в конце не передаются; незаданный перед заданным уходит как nil, чтобы следующие не сдвинулись
+			Array.Resize(ref list, Array.FindLastIndex(list, item => item != null) + 1);
 			foreach (var item in list)
 			{
-				if (item == null)
-					continue;
-				
 				xmlRpcRequest.AddParams(item);
 			}
 

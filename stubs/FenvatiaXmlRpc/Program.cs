@@ -176,8 +176,8 @@ namespace FenvatiaXmlRpc
 				case "cursor.rowcount":
 					return cursor.Count;
 				case "cursor.fetch":
-					var offset = parameters.Count > 1 ? (int)parameters[1] : 0;
-					var limit = parameters.Count > 2 ? (int)parameters[2] : cursor.Count;
+					var offset = parameters.Count > 1 ? (int?)parameters[1] ?? 0 : 0;
+					var limit = parameters.Count > 2 ? (int?)parameters[2] ?? cursor.Count : cursor.Count;
 					return cursor.Skip(offset).Take(limit).ToList();
 				case "cursor.close":
 					cursors.Remove(Convert.ToString(parameters[0]));
@@ -199,6 +199,8 @@ namespace FenvatiaXmlRpc
 					return int.Parse(typed.InnerText);
 				case "string":
 					return typed.InnerText;
+				case "nil":
+					return null;
 				case "array":
 					return typed.SelectNodes("data/value").Cast<XmlElement>().Select(ParseValue).ToArray();
 				default:

@@ -45,6 +45,8 @@ namespace Tests.TalveVex
 			Assert.Equal(2, controller.CursorRowcount(cursor));
 			var first = controller.CursorFetch<Account>(cursor, 0, 1);
 			var second = controller.CursorFetch<Account>(cursor, 1, 1);
+			// A limit without an offset: the offset keeps its place (nil), so the page starts at the first row.
+			Assert.Equal(new int?[] { 1001 }, controller.CursorFetch<Account>(cursor, limit: 1).Select(a => a.ACCOUNT_NO));
 			controller.CursorClose(cursor);
 
 			var accounts = first.Concat(second).ToList();

@@ -28,6 +28,9 @@ namespace XmlRpc
 			XmlElement typed;
 			switch (item)
 			{
+				case null:
+					typed = doc.CreateElement("nil");
+					break;
 				case int i:
 					typed = doc.CreateElement("int");
 					typed.InnerText = i.ToString(CultureInfo.InvariantCulture);

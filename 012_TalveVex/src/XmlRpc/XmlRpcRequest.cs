@@ -12,7 +12,7 @@ namespace XmlRpc
 		public string MethodName { get; set; }
 
 		/// <summary>
-		/// Adds the next parameter: int, string or an array of them.
+		/// Adds the next parameter: int, string, an array of them or null (sent as nil).
 		/// </summary>
 		public void AddParams(object value)
 		{
