@@ -132,7 +132,7 @@ namespace GisGkhHttp
         /// <returns></returns>
         public InspectionDto InspectionsAnnul(InspectionDto inspection, string reason)
         {
-            var url = httpHelper.GetFullUri(InspectionsService.PublishResource);
+            var url = httpHelper.GetFullUri(InspectionsService.AnnulResource);
             var otherURL = "/tech-state/inspections";
 
             var Data = new Dictionary<string, object>()
