@@ -624,7 +624,8 @@ namespace GisGkhHttp
 			var resource = "/device/list";
 			var content = new JsonData(JsonConvert.SerializeObject(new DeviceImportParams
 			{
-				FileGuid = fd.FileInfo.ContentGuid
+				FileGuid = fd.FileInfo.ContentGuid,
+				OperationType = type
 			}));
 			_writer?.WriteLine("StartImportDeviceDataTemlate:");
 			_writer?.WriteLine(content.ToString());

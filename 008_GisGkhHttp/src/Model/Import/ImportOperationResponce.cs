@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using GisGkhHttp.Model.MeteringDevices;
 
 namespace GisGkhHttp.Model.Import
 {
@@ -13,5 +15,6 @@ namespace GisGkhHttp.Model.Import
     public class DeviceImportParams
     {
         [JsonProperty("fileGuid")] public string FileGuid { get; set; }
+        [JsonProperty("operationType")] [JsonConverter(typeof(StringEnumConverter))] public DeviceImportOperationType OperationType { get; set; }
     }
 }
