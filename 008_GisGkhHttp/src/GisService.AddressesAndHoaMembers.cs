@@ -592,7 +592,7 @@ namespace GisGkhHttp
                 // Paging continues until a page comes back empty or null, so every call makes one
                 // more request than there are pages of data. The page counter is advanced inside
                 // the call.
-                var resourceUrl = this.httpHelper.GetFullUri(FiasResource.Streets, page++, regionAoGuid);
+                var resourceUrl = this.httpHelper.GetFullUri(FiasResource.Areas, page++, regionAoGuid);
 
                 const string descriptionUrl = "/house/list";
 
