@@ -179,6 +179,29 @@ namespace Tests.GisGkhHttp008
             Assert.Equal(4, Requests.Length);
         }
 
+        [Fact]
+        public void AreasAnnulAndDeviceImportAskTheirOwnAddressAndOperation()
+        {
+            answer = (q, r) => q.Url.AbsolutePath.Contains("/fias/") ? "[]"
+                : q.Url.AbsolutePath.Contains("uploadServlet") ? "{\"fileInfo\":{\"contentGuid\":\"c-1\"}}" : "{\"guid\":\"g-1\"}";
+            var service = new global::GisGkhHttp.GisService(null, false, false) { Host = Host };
+            string file = Path.GetTempFileName();
+            try
+            {
+                service.GetFiasAreas("r-1");
+                service.InspectionsAnnul(new global::GisGkhHttp.Model.Houses.TechState.InspectionDto { Guid = "i-1", Code = global::GisGkhHttp.Model.Houses.Enums.TypicalView.ONE }, "ошибка");
+                service.StartImportDeviceDataTemlate(file, global::GisGkhHttp.Model.MeteringDevices.DeviceImportOperationType.UpdatingDeviceReadings);
+                service.StartImportDeviceDataTemlate(file, global::GisGkhHttp.Model.MeteringDevices.DeviceImportOperationType.CreatingODPUReadings);
+            }
+            finally { File.Delete(file); }
+
+            Assert.Contains("/fias/areas?", Requests[0].Path);
+            Assert.EndsWith("regionCode=r-1&searchString=", Requests[0].Path);
+            Assert.EndsWith("/inspections/annul", Requests[1].Path);
+            Assert.Equal("{\"fileGuid\":\"c-1\",\"operationType\":\"IMPORT_PRIVATE_DEVICE_METERINGS\"}", Requests[3].Body);
+            Assert.Equal("{\"fileGuid\":\"c-1\",\"operationType\":\"IMPORT_COMMON_DEVICE_METERINGS\"}", Requests[5].Body);
+        }
+
         private FbConnection OpenCache()
         {
             var csb = new FbConnectionStringBuilder { DataSource = "localhost", Database = cachePath, UserID = "SYSDBA", Password = "masterkey", Charset = "WIN1251", Dialect = 3 };
