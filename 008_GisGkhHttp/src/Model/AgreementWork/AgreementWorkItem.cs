@@ -15,10 +15,10 @@ namespace GisGkhHttp.Model.AgreementWork
 		public string Guid { get; set; }
 
 		/// <summary>
-		/// int, so a timestamp larger than int.MaxValue fails to deserialize.
+		/// A millisecond timestamp, long as in AgreementWorkData.
 		/// </summary>
 		[JsonProperty("lastUpdate")]
-		public int LastUpdate { get; set; }
+		public long LastUpdate { get; set; }
 
 		/// <summary>
 		/// Always sent as WORK; never read from the input.

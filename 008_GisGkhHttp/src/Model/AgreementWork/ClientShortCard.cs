@@ -11,10 +11,10 @@ namespace GisGkhHttp.Model.AgreementWork
 		public string Guid { get; set; }
 
 		/// <summary>
-		/// int; a value beyond int's range throws during deserialization.
+		/// A millisecond timestamp, so long.
 		/// </summary>
 		[JsonProperty("lastUpdate")]
-		public int LastUpdate { get; set; }
+		public long LastUpdate { get; set; }
 
         [JsonProperty("shortName")]
         public string ShortName { get; set; }

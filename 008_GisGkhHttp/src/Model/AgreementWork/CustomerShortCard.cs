@@ -13,7 +13,7 @@ namespace GisGkhHttp.Model.AgreementWork
 		public string Guid { get; set; }
 
 		[JsonProperty("lastUpdate")]
-		public int LastUpdate { get; set; }
+		public long LastUpdate { get; set; }
 
         [JsonProperty("shortName")]
         public string ShortName { get; set; }

@@ -10,10 +10,10 @@ namespace GisGkhHttp.Model.AgreementWork
 		public string Guid { get; set; }
 
 		/// <summary>
-		/// int; an out-of-range value throws during deserialization.
+		/// A millisecond timestamp, so long.
 		/// </summary>
 		[JsonProperty("lastUpdate")]
-		public int LastUpdate { get; set; }
+		public long LastUpdate { get; set; }
 
         [JsonProperty("shortName")]
         public string ShortName { get; set; }

@@ -172,7 +172,7 @@ namespace GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation
         /// Дата и время последней актуализации информации в НСИ
         /// </summary>
         [JsonProperty("lastUpdate")]
-        public int LastUpdate { get; set; }
+        public long LastUpdate { get; set; }
 
         /// <summary>
         /// Организация-источник

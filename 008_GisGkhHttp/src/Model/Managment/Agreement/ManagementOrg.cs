@@ -12,10 +12,10 @@ namespace GisGkhHttp.Model.Managment.Agreement
         [JsonProperty("guid")]
         public string Guid { get; set; }
         /// <summary>
-        /// A plain int, so a value above int range in the JSON makes deserialization fail.
+        /// A millisecond timestamp, long as in AgreementData.
         /// </summary>
         [JsonProperty("lastUpdate")]
-        public int LastUpdate { get; set; }
+        public long LastUpdate { get; set; }
         [JsonProperty("shortName")]
         public string ShortName { get; set; }
         [JsonProperty("fullName")]

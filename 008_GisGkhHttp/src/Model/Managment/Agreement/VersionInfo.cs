@@ -12,7 +12,7 @@ namespace GisGkhHttp.Model.Managment.Agreement
         [JsonProperty("guid", NullValueHandling = NullValueHandling.Ignore)]
         public string Guid { get; set; }
         [JsonProperty("lastUpdate", NullValueHandling = NullValueHandling.Ignore)]
-        public int? LastUpdate { get; set; }
+        public long? LastUpdate { get; set; }
         /// <summary>
         /// The version number and timestamp are kept as raw strings with no date parsing.
         /// </summary>

@@ -12,7 +12,7 @@ namespace GisGkhHttp.Model.Managment.Agreement.AgreementData
         public string Guid { get; set; }
 
         [JsonProperty("lastUpdate")]
-        public int LastUpdate { get; set; }
+        public long LastUpdate { get; set; }
 
         [JsonProperty("shortName")]
         public string ShortName { get; set; }
