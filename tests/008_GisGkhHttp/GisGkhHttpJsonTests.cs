@@ -120,6 +120,26 @@ namespace Tests.GisGkhHttp008
         }
 
         [Fact]
+        public void PortalMillisecondTimestampsGuidsAndSumsWithKopecksAreRead()
+        {
+            const string org = "{\"lastUpdate\":1704067200000}";
+            var html = JsonConvert.DeserializeObject<global::GisGkhHtml.Model.PublicServiceVolumeAndQualityInformation.Organization>(org);
+            var work = JsonConvert.DeserializeObject<global::GisGkhHttp.Model.AgreementWork.AgreementWorkItems>(
+                "{\"items\":[{\"lastUpdate\":1704067200000,\"customerShortCard\":" + org + ",\"executorShortCard\":" + org + "}]}").Items.Single();
+            var agreement = JsonConvert.DeserializeObject<global::GisGkhHttp.Model.Managment.Agreement.AgreementData.AgreementData>(
+                "{\"managementOrg\":" + org + ",\"secondPartyOrg\":" + org + "}");
+            var report = JsonConvert.DeserializeObject<global::GisGkhHttp.Model.Managment.Agreement.Report.AgreementReportData>("{\"versionInfo\":" + org + "}");
+            var doc = JsonConvert.DeserializeObject<global::GisGkhHttp.Model.Payment.PaymentServices.PaymentDoc>(
+                "{\"paymentReferenceInformation\":{\"periodPaymentsRegistration\":1500.5},\"paymentServiceCharges\":{\"municipalResourceCharges\":" +
+                "[{\"calculationProcedure\":\"По нормативу\",\"organizationGuid\":\"5b1f3c1e-0000-4000-8000-000000000001\"}]}}");
+
+            Assert.Equal(Enumerable.Repeat(1704067200000, 7), new long[] { html.LastUpdate, work.LastUpdate, work.CustomerShortCard.LastUpdate,
+                work.ExecutorShortCard.LastUpdate, agreement.ManagementOrg.LastUpdate, agreement.SecondPartyOrg.LastUpdate, report.VersionInfo.LastUpdate.Value });
+            Assert.Equal((double?)1500.5, doc.PaymentReferenceInformation.PeriodPaymentsRegistration);
+            Assert.Equal<object>("5b1f3c1e-0000-4000-8000-000000000001", doc.PaymentServiceCharges.MunicipalResourceCharges.Single().OrganizationGuid);
+        }
+
+        [Fact]
         public void AcknowledgementSplitsTheCreditedSumWhenTheChargeSumIsMissing()
         {
             var notification = new global::GisGkhHttp.Model.Payment.PaymentAcquiring.NotificationOfOrderExecution { Guid = "n-1", AckSum = 100 };

@@ -36,13 +36,9 @@ namespace GisGkhHttp.Model.Payment.PaymentServices {
         [JsonProperty("grant")] public double? Grant { get; set; }
         [JsonProperty("total")] public double? Total { get; set; }
         [JsonProperty("houseOverallNeedsTotal")] public double? HouseOverallNeedsTotal { get; set; }
-        /// <summary>
-        /// These three keys are read as double?. A JSON string value in any of them fails
-        /// deserialisation.
-        /// </summary>
-        [JsonProperty("calculationProcedure")] public double? CalculationProcedure { get; set; }
-        [JsonProperty("organizationGuid")] public double? OrganizationGuid { get; set; }
-        [JsonProperty("organizationRootGuid")] public double? OrganizationRootGuid { get; set; }
+        [JsonProperty("calculationProcedure")] public string CalculationProcedure { get; set; }
+        [JsonProperty("organizationGuid")] public string OrganizationGuid { get; set; }
+        [JsonProperty("organizationRootGuid")] public string OrganizationRootGuid { get; set; }
         [JsonProperty("municipalResourceName")] public string MunicipalResourceName { get; set; }
         [JsonProperty("rowIndex")] public object RowIndex { get; set; }
         [JsonProperty("sheetIndex")] public object SheetIndex { get; set; }

@@ -14,11 +14,8 @@ namespace GisGkhHttp.Model.Payment.PaymentServices
         [JsonProperty("beginningPeriodAdvance")]
         public double? BeginningPeriodAdvance { get; set; }
 
-        /// <summary>
-        /// Declared int?, so a fractional JSON number here fails deserialization.
-        /// </summary>
         [JsonProperty("periodPaymentsRegistration")]
-        public int? PeriodPaymentsRegistration { get; set; }
+        public double? PeriodPaymentsRegistration { get; set; }
 
         [JsonProperty("municipalResourcePaymentReferenceInformation")]
         public PaymentReferenceInformaionItem[] MunicipalResourcePaymentReferenceInformation { get; set; }
