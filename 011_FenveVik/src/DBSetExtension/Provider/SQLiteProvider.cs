@@ -115,11 +115,11 @@ namespace DBSetExtension.Provider
 
         public override long ReturnLastID(string tableName)
         {
-            // sqlite_sequence holds rows only for AUTOINCREMENT tables. A table missing there
-            // gives a null scalar, and the Int64 cast then fails.
+            // sqlite_sequence holds rows only for AUTOINCREMENT tables that have had an insert. A
+            // table missing there gives a null scalar, read as 0, as a generator never advanced.
             var command = CreateCommand("SELECT [seq] FROM sqlite_sequence WHERE [name]=@name");
             AddParameter(command, "@name", tableName);
-            long lastID = (Int64)command.ExecuteScalar();
+            long lastID = Convert.ToInt64(command.ExecuteScalar());
             command.Dispose();
             return lastID;
         }
