@@ -550,13 +550,17 @@ namespace DBSetExtension
 
         /// <summary>
         /// Saves in three passes inside one transaction: deletes, then inserts ordered by how many
-        /// temporary Guid keys each row still holds, then updates. Any exception rolls back and is
+        /// temporary Guid keys each row still holds, then updates. Any exception rolls back, puts the
+        /// set back as it was before Save (so a later Save repeats the rolled-back changes) and is
         /// rethrown with the table and row index of the row being handled.
         /// </summary>
         public void Save()
         {
             provider.OpenTransaction();
             DBRow row = null;
+            // The passes drop deleted rows, write the real keys and mark rows unchanged; kept for a rollback.
+            List<DBRow[]> rowsBefore = tables.Select(x => x.Rows.ToArray()).ToList();
+            var changedBefore = rowsBefore.SelectMany(x => x).Where(x => x.RowState != DataRowState.Unchanged).Select(x => (row: x, state: x.RowState, values: (object[])x.values.Clone())).ToList();
 
             try
             {
@@ -718,6 +722,8 @@ namespace DBSetExtension
             catch (Exception ex)
             {
                 provider.RollbackTransaction();
+                for (int t = 0; t < tables.Count; t++) { tables[t].Rows.Clear(); tables[t].Rows.AddRange(rowsBefore[t]); }
+                changedBefore.ForEach(x => { x.row.RowState = x.state; x.row.values = x.values; });
 
                 // row is the last row touched, so the message points to the row that failed, or to
                 // the last row checked if the failure happened after the loops.
