@@ -843,14 +843,14 @@ namespace FenveVik.Export
         {
             string df = "dd-MM-yyyy";
 
-            // With no date this returns the month folder and does not include Service. The
-            // planned-work version, by contrast, adds Service.
+            // As for planned works: without a date the path ends at the service folder.
             if (dt == null)
             {
                 return GetFolderPath(_WorkFixingFolder,
                                      AddressOrFias,
                                      UnplannedWorksFolder,
-                                     Month + "-" + Year);
+                                     Month + "-" + Year,
+                                     Service);
             }
 
             return GetFolderPath(_WorkFixingFolder,
