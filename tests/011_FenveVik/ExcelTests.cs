@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.IO;
+using System.Linq;
+using DBSetExtension;
+using DBSetExtension.Provider;
 using FenveVik.Excel;
+using FenveVik.Export;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
@@ -198,6 +203,65 @@ namespace Tests.FenveVikExcel
                 for (sheet.RowIndex = 1; sheet.RowIndex < sheet.RowsCount; sheet.RowIndex++)
                     read.Add(sheet.TryGetValueByName<string>("Номер ЛС") + "=" + sheet.TryGetValueByName<string>("Идентификатор ЖКУ"));
                 Assert.Equal(new[] { "11=A1", "13=A3" }, read);
+            }
+        }
+
+        [Fact]
+        public void UnplannedWorkPhotoFoldersKeepTheServiceAsPlannedOnesDo()
+        {
+            var helper = new GisGkhFilePathHelper("2723009876", folder);
+            string undated = helper.GetUnplannedWorkFixDatePhoto("ул. Лесная, 1", "3", "2021", "Уборка");
+            Assert.Equal(helper.GetPlannedWorkFixDatePhoto("ул. Лесная, 1", "3", "2021", "Уборка").Replace("Плановые", "Внеплановые"), undated);
+            Assert.Equal(Path.Combine(undated, "05-03-2021"), helper.GetUnplannedWorkFixDatePhoto("ул. Лесная, 1", "3", "2021", "Уборка", new DateTime(2021, 3, 5)));
+        }
+
+        /// <summary>
+        /// An in-memory SQLite database with one AUTOINCREMENT table (names unique).
+        /// </summary>
+        private static SQLiteProvider OpenSQLite()
+        {
+            // The runner loads the assemblies from shadow copies: System.Data.SQLite's native part goes beside its copy.
+            string copy = Path.GetDirectoryName(typeof(SQLiteConnection).Assembly.Location);
+            if (!File.Exists(Path.Combine(copy, "SQLite.Interop.dll")))
+                File.Copy(Path.Combine(AppDir.BuildDir, "SQLite.Interop.dll"), Path.Combine(copy, "SQLite.Interop.dll"));
+            var connection = new SQLiteConnection("Data Source=:memory:");
+            connection.Open();
+            new SQLiteCommand("CREATE TABLE item (item_ID INTEGER PRIMARY KEY AUTOINCREMENT, item_name TEXT UNIQUE)", connection).ExecuteNonQuery();
+            return new SQLiteProvider(connection);
+        }
+
+        [Fact]
+        public void SQLiteLastIdIsZeroBeforeTheFirstInsert()
+        {
+            using (SQLiteProvider provider = OpenSQLite())
+            {
+                Assert.Equal(0L, provider.ReturnLastID("item"));
+                var set = new DBSet(provider);
+                set.NewRow("item", "item_name", "a");
+                set.Save();
+                Assert.Equal(1L, provider.ReturnLastID("item"));
+            }
+        }
+
+        [Fact]
+        public void SaveRolledBackLeavesTheSetToBeSavedAgain()
+        {
+            using (SQLiteProvider provider = OpenSQLite())
+            {
+                var set = new DBSet(provider);
+                set.NewRow("item", "item_name", "a");
+                set.NewRow("item", "item_name", "z");
+                set.Save();
+
+                set.GetRow("item", "item_name", "a").Delete();
+                set.NewRow("item", "item_name", "b");
+                DBRow taken = set.NewRow("item", "item_name", "z");
+                Assert.ThrowsAny<Exception>(() => set.Save());
+                taken["item_name"] = "c";
+                set.Save();
+
+                var names = set.Select("item", null, "ORDER BY item_name").Select(x => (string)x["item_name"]);
+                Assert.Equal(new[] { "b", "c", "z" }, names);
             }
         }
     }
