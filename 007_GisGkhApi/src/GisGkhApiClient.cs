@@ -1784,7 +1784,7 @@ namespace GisGkhApi
 		public void ExportMunicipalServices()
 		{
 			var organizationWorks = new Data.NsiCustom.DataMunicipalServices(new ProfileDataHelper(this));
-			organizationWorks.Synchronize();
+			organizationWorks.ExportFromApi();
 		}
 
 		#endregion

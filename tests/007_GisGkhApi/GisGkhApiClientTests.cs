@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
@@ -158,6 +159,32 @@ namespace Tests
                 process.WaitForExit();
                 Assert.Equal(0, process.ExitCode);
             }
+        }
+    }
+
+    /// <summary>
+    /// The organisation's own registries (1, 51, 59) as the import "АПИ ГИС ЖКХ" loads them, against the GIS API stand-in
+    /// (its own process on GisGkhApiUrl) and a copy of the program's empty database.
+    /// </summary>
+    public class GisGkhApiClientCustomNsiTests
+    {
+        [Fact]
+        public void CustomNsiExportsReadEachOwnRegistryOnce()
+        {
+            var server = Tests.GkhImport009.GisApiImportTests.StartServer();
+            var app = Tests.GkhImport009.ImportRun.NewApp();
+            try
+            {
+                var client = new GisGkhApiClient(new GisGkhExportSetting { Timeout = TimeSpan.FromSeconds(20) });
+                client.ExportAdditionalServices();
+                client.ExportMunicipalServices();
+                client.ExportOrganizationWorks();
+
+                // Each registry is read once, and nothing is sent to the service.
+                var said = Enumerable.Range(0, 3).Select(i => Tests.GkhImport009.GisApiImportTests.Said(server)).ToArray();
+                Assert.Equal(new[] { "1", "51", "59" }.Select(n => "exportDataProviderNsiItem RegistryNumber=" + n), said);
+            }
+            finally { Tests.GkhImport009.ImportRun.CloseDatabase(); server.Kill(); server.Dispose(); app.Dispose(); }
         }
     }
 
