@@ -113,11 +113,7 @@ namespace Tests
         [Fact]
         public void ParcelsOfRosreestrLandInParcelDatabase()
         {
-            // The runner loads the assemblies from shadow copies: System.Data.SQLite's native part goes beside its copy,
-            // where Mono looks for it (as it lies beside the program's own).
-            string copy = Path.GetDirectoryName(typeof(SQLiteConnection).Assembly.Location);
-            if (!File.Exists(Path.Combine(copy, "SQLite.Interop.dll")))
-                File.Copy(Path.Combine(AppDir.BuildDir, "SQLite.Interop.dll"), Path.Combine(copy, "SQLite.Interop.dll"));
+            AppDir.PutSQLiteInteropBesideCopy();
             RunImport(ImportType.rosreestr, "", "CadastrRayon", 0, "CadastrKvartal", 0);
             // A second run in the same window starts again from the blank template.
             RunImport(ImportType.rosreestr, "", "CadastrRayon", 0, "CadastrKvartal", 0);

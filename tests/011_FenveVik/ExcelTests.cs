@@ -220,10 +220,7 @@ namespace Tests.FenveVikExcel
         /// </summary>
         private static SQLiteProvider OpenSQLite()
         {
-            // The runner loads the assemblies from shadow copies: System.Data.SQLite's native part goes beside its copy.
-            string copy = Path.GetDirectoryName(typeof(SQLiteConnection).Assembly.Location);
-            if (!File.Exists(Path.Combine(copy, "SQLite.Interop.dll")))
-                File.Copy(Path.Combine(AppDir.BuildDir, "SQLite.Interop.dll"), Path.Combine(copy, "SQLite.Interop.dll"));
+            AppDir.PutSQLiteInteropBesideCopy();
             var connection = new SQLiteConnection("Data Source=:memory:");
             connection.Open();
             new SQLiteCommand("CREATE TABLE item (item_ID INTEGER PRIMARY KEY AUTOINCREMENT, item_name TEXT UNIQUE)", connection).ExecuteNonQuery();

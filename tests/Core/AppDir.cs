@@ -33,6 +33,17 @@ namespace Tests
             File.WriteAllText(System.IO.Path.Combine(Path, "server.ini"), "localhost\n" + DbDir + "\n");
         }
 
+        /// <summary>
+        /// The runner loads the assemblies from shadow copies: System.Data.SQLite's native part goes beside its copy,
+        /// where Mono looks for it (as it lies beside the program's own).
+        /// </summary>
+        public static void PutSQLiteInteropBesideCopy()
+        {
+            string copy = System.IO.Path.GetDirectoryName(typeof(System.Data.SQLite.SQLiteConnection).Assembly.Location);
+            if (!File.Exists(System.IO.Path.Combine(copy, "SQLite.Interop.dll")))
+                File.Copy(System.IO.Path.Combine(BuildDir, "SQLite.Interop.dll"), System.IO.Path.Combine(copy, "SQLite.Interop.dll"));
+        }
+
         /// <summary>Puts the empty template in place as the working database.</summary>
         public AppDir WithDatabase()
         {

@@ -560,7 +560,8 @@ namespace DBSetExtension
             DBRow row = null;
             // The passes drop deleted rows, write the real keys and mark rows unchanged; kept for a rollback.
             List<DBRow[]> rowsBefore = tables.Select(x => x.Rows.ToArray()).ToList();
-            var changedBefore = rowsBefore.SelectMany(x => x).Where(x => x.RowState != DataRowState.Unchanged).Select(x => (row: x, state: x.RowState, values: (object[])x.values.Clone())).ToList();
+            var changedBefore = rowsBefore.SelectMany(x => x).Where(x => x.RowState != DataRowState.Unchanged)
+                .Select(x => (row: x, state: x.RowState, values: (object[])x.values.Clone())).ToList();
 
             try
             {
