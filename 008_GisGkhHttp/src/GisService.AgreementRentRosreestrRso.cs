@@ -290,8 +290,7 @@ namespace GisGkhHttp
 
                     do
                     {
-                        // A page that throws is not yielded. The loop still advances to the next
-                        // page, and the exit test then uses whatever array was last assigned.
+                        // A page that throws ends the enumeration with its error.
                         try
                         {
                             res = this.GetAgreementRentList(new AgreementRentSearchRequest(ownerRootGuid, ownerType), page, AgreementItemPerPage).AgreementRents;
@@ -309,6 +308,7 @@ namespace GisGkhHttp
                         catch
                         {
                             isContentReceived = false;
+                            throw;
                         }
                         page++;
                         if (isContentReceived)
@@ -364,8 +364,7 @@ namespace GisGkhHttp
                 AgreementRent[] res1 = new AgreementRent[] { };
                 do
                 {
-                    // Each page's failure is caught here and only that page's items are dropped.
-                    // The loop condition then reads res1 from the last successful page.
+                    // A page's failure is passed on to the outer handler below.
                     try
                     {
                         res1 = this.GetAgreementRentList(request, page, AgreementItemPerPage).AgreementRents;
@@ -382,6 +381,7 @@ namespace GisGkhHttp
                     catch
                     {
                         isContentReceived = false;
+                        throw;
                     }
                     page++;
 

@@ -180,6 +180,23 @@ namespace Tests.GisGkhHttp008
         }
 
         [Fact]
+        public void AgreementRentPagingStopsAtAFailingPageWithItsError()
+        {
+            answer = (q, r) =>
+            {
+                int page = int.Parse(System.Text.RegularExpressions.Regex.Match(q.Url.AbsolutePath, ";page=(\\d+)").Groups[1].Value);
+                if (page == 2 || page == 3) r.StatusCode = 403;
+                return page == 1 ? "{\"elementList\":[{},{}]}" : "{\"elementList\":[]}";
+            };
+            var service = new global::GisGkhHttp.GisService(null, false, false) { Host = Host, AgreementItemPerPage = 2 };
+
+            var error = Assert.Throws<Exception>(() => service.GetAgreementRentList("o-1", "ORGANIZATION", new System.Collections.Generic.List<string> { "f-1" }));
+            Assert.Contains("Нет прав доступа", error.Message);
+            Assert.Throws<WebException>(() => System.Linq.Enumerable.ToList(service.GetAgreementRentListLazy(null, null, "o-1", "ORGANIZATION")));
+            Assert.Equal(4, Requests.Length);
+        }
+
+        [Fact]
         public void AreasAnnulAndDeviceImportAskTheirOwnAddressAndOperation()
         {
             answer = (q, r) => q.Url.AbsolutePath.Contains("/fias/") ? "[]"
