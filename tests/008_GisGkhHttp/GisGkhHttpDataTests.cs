@@ -103,6 +103,22 @@ namespace Tests.GisGkhHttp008
             Assert.False(ManagementPayment().Equals(ManagementPayment("1")));
         }
 
+        [Fact]
+        public void RsoHouseWhoseTypeMatchesNoPortalTypeDiffersAndIsSentWithoutType()
+        {
+            var helper = new ProfileDataHelper(new GisGkhFilePathHelper("7700000000"), null);
+            var portal = JsonConvert.DeserializeObject<global::GisGkhHttp.Model.Rso.House.RsoHouseData>("{\"guid\":\"h-1\",\"apartmentNumber\":\"5\",\"houseType\":{\"code\":\"1\"}," +
+                "\"fiasHouseAddress\":{\"regionRef\":{},\"cityRef\":{},\"streetRef\":{},\"houseRef\":{}},\"rsoHouseServiceList\":[]}");
+            // FillFromRow leaves HouseType null when the stored type name is not in the portal's list.
+            var local = new global::GisGkhHttp.Data.Rso.DataRsoHouse(helper, portal) { HouseType = null };
+
+            var edit = local.GetEditData();
+
+            Assert.False(local.Equals(new global::GisGkhHttp.Data.Rso.DataRsoHouse(helper, portal)));
+            Assert.Null(edit.HouseType);
+            Assert.Null(edit.TerracedHouse);
+        }
+
         public void Dispose()
         {
             connection.Dispose();

@@ -129,12 +129,15 @@ namespace Tests.GisGkhHttp008
             var agreement = JsonConvert.DeserializeObject<global::GisGkhHttp.Model.Managment.Agreement.AgreementData.AgreementData>(
                 "{\"managementOrg\":" + org + ",\"secondPartyOrg\":" + org + "}");
             var report = JsonConvert.DeserializeObject<global::GisGkhHttp.Model.Managment.Agreement.Report.AgreementReportData>("{\"versionInfo\":" + org + "}");
+            var cancellation = JsonConvert.DeserializeObject<global::GisGkhHttp.Model.Managment.Agreement.AgreementCancellationResult>("{\"housesOfAnotherPeriod\":[" + org + "]}");
+            var cancelledHouse = JsonConvert.DeserializeObject<global::GisGkhHttp.Model.Managment.Agreement.AgreementCancellationResultJsonTypes.House>(org);
             var doc = JsonConvert.DeserializeObject<global::GisGkhHttp.Model.Payment.PaymentServices.PaymentDoc>(
                 "{\"paymentReferenceInformation\":{\"periodPaymentsRegistration\":1500.5},\"paymentServiceCharges\":{\"municipalResourceCharges\":" +
                 "[{\"calculationProcedure\":\"По нормативу\",\"organizationGuid\":\"5b1f3c1e-0000-4000-8000-000000000001\"}]}}");
 
-            Assert.Equal(Enumerable.Repeat(1704067200000, 7), new long[] { html.LastUpdate, work.LastUpdate, work.CustomerShortCard.LastUpdate,
-                work.ExecutorShortCard.LastUpdate, agreement.ManagementOrg.LastUpdate, agreement.SecondPartyOrg.LastUpdate, report.VersionInfo.LastUpdate.Value });
+            Assert.Equal(Enumerable.Repeat(1704067200000, 9), new long[] { html.LastUpdate, work.LastUpdate, work.CustomerShortCard.LastUpdate,
+                work.ExecutorShortCard.LastUpdate, agreement.ManagementOrg.LastUpdate, agreement.SecondPartyOrg.LastUpdate, report.VersionInfo.LastUpdate.Value,
+                cancellation.HousesOfAnotherPeriod.Single().LastUpdate, cancelledHouse.LastUpdate });
             Assert.Equal((double?)1500.5, doc.PaymentReferenceInformation.PeriodPaymentsRegistration);
             Assert.Equal<object>("5b1f3c1e-0000-4000-8000-000000000001", doc.PaymentServiceCharges.MunicipalResourceCharges.Single().OrganizationGuid);
         }

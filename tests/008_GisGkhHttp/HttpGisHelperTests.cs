@@ -202,6 +202,27 @@ namespace Tests.GisGkhHttp008
             Assert.Equal("{\"fileGuid\":\"c-1\",\"operationType\":\"IMPORT_COMMON_DEVICE_METERINGS\"}", Requests[5].Body);
         }
 
+        [Fact]
+        public void RsoOwnerPersonMissingFromTheRegistryStopsTheContractWithAMessage()
+        {
+            answer = (q, r) => q.Url.AbsolutePath.Contains("/search") ? "{\"items\":[]}" : "{}";
+            var helper = new global::GisGkhHttp.ProfileDataHelper(new FenveVik.Export.GisGkhFilePathHelper("7700000000"), null)
+            {
+                Service = new global::GisGkhHttp.GisService(null, false, false) { Host = Host }
+            };
+            var rso = new global::GisGkhHttp.Data.Rso.DataRso(helper, new global::GisGkhHttp.Model.Rso.RsoData())
+            {
+                RsoAgreementType = global::GisGkhHttp.Model.Rso.Enums.RsoAgreementType.DIRECT,
+                SpecifyOwner = true,
+                OwnerType = global::GisGkhHttp.Model.Rso.Enums.OwnerType.PERSON,
+                PersonSnils = "112-233-445 95"
+            };
+
+            var error = Assert.Throws<Exception>(() => rso.GetCreateData());
+
+            Assert.Contains("не найдено физическое лицо", error.Message);
+        }
+
         private FbConnection OpenCache()
         {
             var csb = new FbConnectionStringBuilder { DataSource = "localhost", Database = cachePath, UserID = "SYSDBA", Password = "masterkey", Charset = "WIN1251", Dialect = 3 };

@@ -313,7 +313,8 @@ namespace GisGkhHttp.Data.Rso
                         {
 
                             // Without a stored person Guid the person is found by SNILS and
-                            // identity document, and the first registry match is taken.
+                            // identity document, and the first registry match is taken; no match
+                            // stops the export of this contract with a message.
                             if (this.PersonGuid == null)
                             {
                                 person = new RegistryPerson()
@@ -324,6 +325,8 @@ namespace GisGkhHttp.Data.Rso
                                     IdentificationDocumentSeries = this.PersonIdentiryDocSer
                                 };
                                 person = Service.SearchPersons(person).RegistryPersons.FirstOrDefault();
+                                if (person == null)
+                                    throw new Exception("По указанным СНИЛС и документу, удостоверяющему личность, не найдено физическое лицо");
                                 rsoNew.PersonGuid = person.Guid;
                                 rsoNew.PersonRootGuid = person.Guid;
                             }

@@ -46,8 +46,7 @@ namespace GisGkhHttp.Data.Rso
             var houseType = Service.GetNsiHouseType(dbrowRso["SRC_GUID", DBSetExtension.DBRowFieldMode.WithName]!.ToString())
                  .Where(p => p.HouseTypeName == GetDBValue<string>("SRCOJF_HOUSETYPE")).FirstOrDefault();
             // Fields are read before the house type is applied; if no portal house type matches
-            // SRCOJF_HOUSETYPE, HouseType stays null and GetEditData and Equals will then fail on
-            // HouseType.Code.
+            // SRCOJF_HOUSETYPE, HouseType stays null and the edit request carries no house type.
             Guid = GetDBValue<string>("SRCOJF_GUID");
             FiasHouse = GetDBValue<string>("HOME_FIAS");
             AddressHouse = GetDBValue<string>("HOME_ADDRESS");
@@ -129,14 +128,14 @@ namespace GisGkhHttp.Data.Rso
                 RootEntityGuid = Guid,
                 RoomNumberManual = true,
                 ApartmentNumberManual = true,
-                HouseType = new HouseType()
+                HouseType = HouseType is null ? null : new HouseType()
                 {
                     Code = HouseType.Code,
                 },
                 AggregatesOrAggregated = FiasHouseAddress.Aggregated,
                 RoomNumber = RoomNumber,
                 ApartmentNumber = ApartmentNumber,
-                TerracedHouse = ApartmentNumber is not null && HouseType.Code == "2" ? true : null,
+                TerracedHouse = ApartmentNumber is not null && HouseType?.Code == "2" ? true : null,
             };
         }
         // Формирование адреса
@@ -251,7 +250,7 @@ namespace GisGkhHttp.Data.Rso
             {
                 return false;
             }
-            if (HouseType.Code != other.HouseType.Code)
+            if (HouseType?.Code != other.HouseType?.Code)
             {
                 return false;
             }

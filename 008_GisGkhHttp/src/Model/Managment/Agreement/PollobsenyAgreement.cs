@@ -77,11 +77,8 @@ namespace GisGkhHttp.Model.Managment.Agreement
     /// </summary>
     public class House
     {
-        /// <summary>
-        /// A plain int, so a value above int range in the JSON makes deserialization fail.
-        /// </summary>
         [JsonProperty("lastUpdate")]
-        public int LastUpdate { get; set; }
+        public long LastUpdate { get; set; }
         [JsonProperty("regionRef")]
         public RegionRef RegionRef { get; set; }
         [JsonProperty("cityRef")]

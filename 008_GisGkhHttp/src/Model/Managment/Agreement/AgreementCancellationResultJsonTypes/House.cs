@@ -4,13 +4,13 @@ using Newtonsoft.Json;
 namespace GisGkhHttp.Model.Managment.Agreement.AgreementCancellationResultJsonTypes
 {
     /// <summary>
-    /// House address as returned with a cancellation result. LastUpdate is an int, so a missing
-    /// value reads as 0.
+    /// House address as returned with a cancellation result. LastUpdate is a millisecond timestamp;
+    /// a missing value reads as 0.
     /// </summary>
     public class House
     {
         [JsonProperty("lastUpdate")]
-        public int LastUpdate { get; set; }
+        public long LastUpdate { get; set; }
     
         [JsonProperty("regionRef")]
         public RegionRef RegionRef { get; set; }
