@@ -256,9 +256,15 @@ namespace ExampleAppWebPars
                             {
                                 throw new NotFoundException("not found");
                             }
-                            else
+                            else if (ExecuteStep(searchResult.Element, currentStep) == null)
                             {
-                                ExecuteStep(searchResult.Element, currentStep);
+                                // ExecuteStep has counted and logged the failed action (and after
+                                // TryCount errors with AllowOneStapBreak moved to the next step).
+                                if (errorCount >= 100 || stepNum >= Rules.Count)
+                                {
+                                    break;
+                                }
+                                continue;
                             }
                         }
                         WriteSuccessLog(currentStep);
@@ -561,13 +567,13 @@ namespace ExampleAppWebPars
             }
             catch (Exception ulla)
             {
-                // Errors here are caught and logged, so Start still logs the step as a success and
-                // moves on unless NextStep has already run.
+                // Errors here are counted and logged, and null tells Start that the action failed.
                 if (stepNum >= Rules.Count)
                 {
                     return stepExecRes;
                 }
 
+                stepExecRes = null;
                 errorCount++;
                 Thread.Sleep(20);
                 try
@@ -597,8 +603,7 @@ namespace ExampleAppWebPars
                 {
                     if (errorCount >= currentStep.TryCount)
                     {
-                        // Calling NextStep here and then again in Start after the step is treated
-                        // as a success moves stepNum forward two steps.
+                        // NextStep here moves on one step; Start, told of the failure, moves no further.
                         NextStep();
                         return stepExecRes;
                     }

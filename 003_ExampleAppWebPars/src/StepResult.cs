@@ -8,7 +8,7 @@ namespace ExampleAppWebPars
     class StepResult
     {
         /// <summary>
-        /// Carries no data; ExecuteStep returns it on every path.
+        /// Carries no data; ExecuteStep returns it when the action did not fail, and null when it did.
         /// </summary>
         public StepResult()
         {

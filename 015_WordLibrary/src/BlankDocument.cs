@@ -58,7 +58,7 @@ namespace WordLibrary
 
 		/// <summary>
 		/// Resolves a relative name against the program's startup folder; if the template is
-		/// missing, the user is told and word and document stay unset.
+		/// missing or Word cannot open it, the user is told and word and document stay unset.
 		/// </summary>
 		public void Fill(string FileName)
 		{
@@ -75,6 +75,16 @@ namespace WordLibrary
             // Each call starts a separate hidden Word process, which Release quits.
             word = WordLib.GetNewWordApplication();
             document = WordLib.OpenDocument(word, FileName);
+
+            if (document == null)
+            {
+                // The template is locked or damaged: the Word just started is quit.
+                Release();
+                word = null;
+                MessageBox.Show("Невозможно сформировать документ.\n" +
+                                "Файл-шаблон \"" + System.IO.Path.GetFileName(FileName) + "\" не удалось открыть",
+                                "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
 		}
 

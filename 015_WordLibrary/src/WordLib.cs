@@ -37,9 +37,9 @@ namespace WordLibrary
             try
             {
                 object file_name = FileName;
-                // The third argument asks Word to confirm format conversion when the template is
-                // not in Word's own format.
-                object confirm = true;
+                // The third argument (confirm format conversion) is off: Word is hidden, so its
+                // dialog for a template not in Word's own format would block the program.
+                object confirm = false;
 
                 doc = word.Documents.Open(ref file_name, ref missing, ref confirm, ref missing, ref missing,
                                         ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,

@@ -33,6 +33,54 @@ namespace Tests.ExampleAppWebPars
         }
 
         [Fact]
+        public void FailedActionIsNotGoodAndAllowOneStapBreakGoesOnToTheNextStep()
+        {
+            // Typing into the login button fails: the step is tried TryCount times, logged as no success, and the run goes
+            // on with the next step. Run in this process, its browser and site from the tests' App.config (SiteUrl 18097).
+            string dir = Path.Combine(Path.GetTempPath(), "webins-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string oldDirectory = Environment.CurrentDirectory;
+            var oldCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            using (var server = Process.Start(new ProcessStartInfo("python3", $"-m http.server 18097 --bind 127.0.0.1 --directory \"{SiteDir()}\"") { UseShellExecute = false }))
+            {
+                try
+                {
+                    System.Threading.Thread.Sleep(1000);
+                    Environment.CurrentDirectory = dir;
+                    // The log is named after the date: the program's culture.
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+                    var web = new WebIns(Browser.Chrome, "http://127.0.0.1/");
+                    try
+                    {
+                        web.ExecRules(new System.Collections.Generic.List<WebIns.ItemStep>
+                        {
+                            new WebIns.ItemStep { ItemClass = "x-btn-button", ItemParemetr = "value", ItemValue = "x", AllowOneStapBreak = true, TryCount = 2 },
+                            new WebIns.ItemStep { ItemName = "identity", ItemParemetr = "value", ItemValue = "user@mail.example" },
+                            new WebIns.ItemStep { ItemName = "credential", ItemParemetr = "value", ItemValue = "secret" },
+                        });
+                    }
+                    finally
+                    {
+                        web.Dispose();
+                    }
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = oldDirectory;
+                    System.Threading.Thread.CurrentThread.CurrentCulture = oldCulture;
+                    server.Kill();
+                }
+            }
+            var log = File.ReadAllLines(Directory.GetFiles(Path.Combine(dir, "WebLogs")).Single());
+            Assert.Equal(2, log.Count(l => l.StartsWith("1: ")));
+            // The steps logged good, each by the line before its "good".
+            var good = log.Where((l, i) => i + 1 < log.Length && log[i + 1] == "good").ToList();
+            Assert.Equal(2, good.Count);
+            Assert.Contains("ItemName:identity;", good[0]);
+            Assert.Contains("ItemName:credential;", good[1]);
+        }
+
+        [Fact]
         public void UnknownBrowserIsRefused()
         {
             var ex = Assert.Throws<InvalidOperationException>(() => new WebIns((Browser)99, "http://127.0.0.1/"));

@@ -446,7 +446,7 @@ namespace ObmeVio.Controls
                 }
                 catch (Exception ex)
                 {
-                    if (wordApp != null && doc != null)
+                    if (wordApp != null)
                     {
                         WordLibrary.WordLib.ReleaseWord(wordApp, doc);
                     }
