@@ -1,7 +1,7 @@
 // Stand-in for the FENVATIA DataPool XML-RPC server (the real one can't be had). Listens on 127.0.0.1; the
 // client's URL setting (Setting_FENVATIADataPool.Url) points at it, e.g. http://127.0.0.1:8085/fenvatia/.
-// As the client (012 TalveVex.Controller) expects: the request is POSTed as a PGP message (compressed packet
-// holding the encrypted methodCall and the client's signature), the URL ends with the fingerprint of the
+// As the client (012 TalveVex.Controller) expects: the request is POSTed as a PGP message (encrypted data holding
+// a compressed packet with the methodCall signed by the client, one-pass), the URL ends with the fingerprint of the
 // server key, the answer is a PGP message encrypted to the client key. The client key pair is the one issued
 // to the demo client (data/client_*.asc, passphrase "client-pass"); rows come from data/datapool.xml.
 using Org.BouncyCastle.Bcpg;
@@ -217,25 +217,27 @@ namespace FenvatiaXmlRpc
 		}
 
 		/// <summary>
-		/// The client's message: a compressed packet with the encrypted data and, after it, the signature of the text.
+		/// The client's message: encrypted data holding a compressed packet with the one-pass signature, the text and
+		/// the signature of the text.
 		/// </summary>
 		string DecryptAndVerify(string message)
 		{
 			var factory = new PgpObjectFactory(PgpUtilities.GetDecoderStream(new MemoryStream(Encoding.UTF8.GetBytes(message))));
-			var inner = new PgpObjectFactory(((PgpCompressedData)factory.NextPgpObject()).GetDataStream());
-			var encrypted = ((PgpEncryptedDataList)inner.NextPgpObject()).GetEncryptedDataObjects().Cast<PgpPublicKeyEncryptedData>()
+			var encrypted = ((PgpEncryptedDataList)factory.NextPgpObject()).GetEncryptedDataObjects().Cast<PgpPublicKeyEncryptedData>()
 				.First(d => d.KeyId == clientPrivateKey.KeyId);
-			var literal = (PgpLiteralData)new PgpObjectFactory(encrypted.GetDataStream(clientPrivateKey)).NextPgpObject();
+			var inner = new PgpObjectFactory(((PgpCompressedData)new PgpObjectFactory(encrypted.GetDataStream(clientPrivateKey)).NextPgpObject()).GetDataStream());
+			var onePass = ((PgpOnePassSignatureList)inner.NextPgpObject())[0];
+			var literal = (PgpLiteralData)inner.NextPgpObject();
 			var text = new MemoryStream();
 			literal.GetInputStream().CopyTo(text);
-			if (!encrypted.Verify())
-				throw new PgpException("integrity check failed");
 
 			var signature = ((PgpSignatureList)inner.NextPgpObject())[0];
-			signature.InitVerify(clientPublicKey);
-			signature.Update(text.ToArray());
-			if (signature.KeyId != clientPublicKey.KeyId || !signature.Verify())
+			onePass.InitVerify(clientPublicKey);
+			onePass.Update(text.ToArray());
+			if (onePass.KeyId != clientPublicKey.KeyId || !onePass.Verify(signature))
 				throw new PgpException("signature check failed");
+			if (!encrypted.Verify())
+				throw new PgpException("integrity check failed");
 			return Encoding.UTF8.GetString(text.ToArray());
 		}
 

@@ -216,14 +216,14 @@ namespace Tests.FenveVikExcel
         }
 
         /// <summary>
-        /// An in-memory SQLite database with one AUTOINCREMENT table (names unique).
+        /// An in-memory SQLite database with one AUTOINCREMENT table (names unique, a parent item).
         /// </summary>
         private static SQLiteProvider OpenSQLite()
         {
             AppDir.PutSQLiteInteropBesideCopy();
             var connection = new SQLiteConnection("Data Source=:memory:");
             connection.Open();
-            new SQLiteCommand("CREATE TABLE item (item_ID INTEGER PRIMARY KEY AUTOINCREMENT, item_name TEXT UNIQUE)", connection).ExecuteNonQuery();
+            new SQLiteCommand("CREATE TABLE item (item_ID INTEGER PRIMARY KEY AUTOINCREMENT, item_name TEXT UNIQUE, item_parent INTEGER)", connection).ExecuteNonQuery();
             return new SQLiteProvider(connection);
         }
 
@@ -259,6 +259,38 @@ namespace Tests.FenveVikExcel
 
                 var names = set.Select("item", null, "ORDER BY item_name").Select(x => (string)x["item_name"]);
                 Assert.Equal(new[] { "b", "c", "z" }, names);
+            }
+        }
+
+        [Fact]
+        public void SaveFailsWhenANewRowPointsToADeletedNewRow()
+        {
+            using (SQLiteProvider provider = OpenSQLite())
+            {
+                var set = new DBSet(provider);
+                DBRow parent = set.NewRow("item", "item_name", "a");
+                set.NewRow("item", "item_name", "b")["item_parent"] = parent["item_ID"];
+                parent.Delete();
+
+                var save = System.Threading.Tasks.Task.Run(() => Record.Exception(() => set.Save()));
+                Assert.True(save.Wait(10000), "Save hangs");
+                Assert.NotNull(save.Result);
+            }
+        }
+
+        [Fact]
+        public void ClearOfUnchangedRowsClearsThemAllWhenNoneIsChanged()
+        {
+            using (SQLiteProvider provider = OpenSQLite())
+            {
+                var set = new DBSet(provider);
+                set.NewRow("item", "item_name", "a");
+                set.NewRow("item", "item_name", "b");
+                set.Save();
+
+                set.Clear(true);
+
+                Assert.Empty(set.Tables["item"].Rows);
             }
         }
     }

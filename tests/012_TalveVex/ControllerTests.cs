@@ -73,6 +73,14 @@ namespace Tests.TalveVex
 		}
 
 		[Fact]
+		public void EncryptedAndSignedTextIsReadByDecrypt()
+		{
+			var worker = new PGPWorker(Path.Combine(Data, "server_public.asc"), Path.Combine(Data, "client_secret.asc"), "client-pass", Path.Combine(Data, "client_public.asc"));
+
+			Assert.Equal("<methodCall>Лицевые</methodCall>", worker.Decrypt(worker.EncryptAndSign("<methodCall>Лицевые</methodCall>")));
+		}
+
+		[Fact]
 		public void OtherPeriodGivesEmptyCursor()
 		{
 			var controller = NewController();

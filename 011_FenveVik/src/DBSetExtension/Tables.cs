@@ -472,8 +472,7 @@ namespace DBSetExtension
         }
 
         /// <summary>
-        /// If every row is unchanged, or none is, the collection is left as it is; so this clears
-        /// nothing when all rows are unchanged.
+        /// Keeps only the changed rows. If no row is unchanged, the collection is left as it is.
         /// </summary>
         public void ClearUnchangedRows()
         {
@@ -482,7 +481,7 @@ namespace DBSetExtension
                 return (x.RowState != DataRowState.Unchanged);
             });
 
-            if (rows.Count > 0 && rows.Count < this.Count)
+            if (rows.Count < this.Count)
             {
                 Clear();
                 AddRange(rows);
@@ -685,13 +684,15 @@ namespace DBSetExtension
                     else
                     {
                         // Drops rows already inserted, re-sorts by the lowered counts and restarts
-                        // the loop at index 0. If no row ever reaches 1, for example because of a
-                        // Guid cycle or a Guid with no row of its own, this loop never ends.
+                        // the loop at index 0. If no row is left at 1, for example because of a
+                        // Guid cycle or a Guid with no row of its own (a new row deleted before
+                        // Save), no row can be inserted any more and Save fails.
                         queue = queue.FindAll(x => x.row.RowState == DataRowState.Added);
                         queue.Sort(delegate (DBRowContainer x, DBRowContainer y)
                         {
                             return x.number.CompareTo(y.number);
                         });
+                        if (queue[0].number != 1) throw new Exception("Строка ссылается на новую строку, которой нет в наборе");
                         r = -1;
                     }
                 }

@@ -20,7 +20,6 @@ namespace TalveVex.PGP
 				using (Stream armoredStream = armor ? new ArmoredOutputStream(outputStream) : outputStream)
 				{
 					PgpCompressedDataGenerator dataCompressor = new PgpCompressedDataGenerator(CompressionAlgorithmTag.Zip);
-					var dataCompressorStream = dataCompressor.Open(armoredStream);
 
 					PgpSignatureGenerator signatureGenerator = new PgpSignatureGenerator(encryptionKeys.SecretKey.PublicKey.Algorithm, HashAlgorithmTag.Sha1);
 
@@ -60,10 +59,12 @@ namespace TalveVex.PGP
 
 					dataGenerator.AddMethod(encryptionKeys.PublicKey);
 
-					encrypterOut = dataGenerator.Open(dataCompressorStream, new byte[1 << 14]);
+					encrypterOut = dataGenerator.Open(armoredStream, new byte[1 << 14]);
+					var dataCompressorStream = dataCompressor.Open(encrypterOut);
+					signatureGenerator.GenerateOnePassVersion(false).Encode(dataCompressorStream);
 
 					PgpLiteralDataGenerator pgpLiteralDataGenerator = new PgpLiteralDataGenerator();
-					Stream pOut = pgpLiteralDataGenerator.Open(encrypterOut, PgpLiteralData.Binary, "CONSOLE", DateTime.UtcNow, new byte[16384]);
+					Stream pOut = pgpLiteralDataGenerator.Open(dataCompressorStream, PgpLiteralData.Binary, "CONSOLE", DateTime.UtcNow, new byte[16384]);
 
 
 					int read;
@@ -75,7 +76,6 @@ namespace TalveVex.PGP
 						pOut.Write(buffer, 0, read);
 					}
 					pOut.Close();
-					encrypterOut.Close();
 
 					Stream os = signatureGenerator.Generate().Encode();
 					while ((read = os.Read(buffer, 0, buffer.Length)) > 0)
@@ -83,6 +83,7 @@ namespace TalveVex.PGP
 						dataCompressorStream.Write(buffer, 0, read);
 					}
 					dataCompressorStream.Close();
+					encrypterOut.Close();
 				}
 			}
 		}
