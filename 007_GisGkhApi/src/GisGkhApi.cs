@@ -314,21 +314,28 @@ namespace GisGkhApi.Data.NsiCustom
         /// </summary>
         private void TryFillFromAPIPaging()
         {
-            var operationResult = dataHelper.Client.SendRequest(() => dataHelper.Client.service.exportDataProviderNsiPagingItem(new GisGkhApi.NsiService.exportDataProviderNsiPagingItemRequest { RegistryNumber = _RegistryNumber.ToString(), Page = 1 }));
-
-            var ErrorMessage = GisGkhApiClient.GetErrorMessage(operationResult);
-
-            if (ErrorMessage != null)
+            var elements = new List<CustomBase>();
+            int totalPages = 1;
+            for (int page = 1; page <= totalPages; page++)
             {
-                if (ErrorMessage.ErrorCode == "INT002012")
-                    return;
-                else
-                    GisGkhApiClient.ThrowErrorIfExists(operationResult);
+                var operationResult = dataHelper.Client.SendRequest(() => dataHelper.Client.service.exportDataProviderNsiPagingItem(new GisGkhApi.NsiService.exportDataProviderNsiPagingItemRequest { RegistryNumber = _RegistryNumber.ToString(), Page = page }));
+
+                var ErrorMessage = GisGkhApiClient.GetErrorMessage(operationResult);
+
+                if (ErrorMessage != null)
+                {
+                    if (ErrorMessage.ErrorCode == "INT002012")
+                        return;
+                    else
+                        GisGkhApiClient.ThrowErrorIfExists(operationResult);
+                }
+
+                var nsiItem = GisGkhApiClient.GetItem<exportNsiPagingItemResultNsiItem>(operationResult);
+
+                totalPages = nsiItem.TotalPages;
+                elements.AddRange(nsiItem.NsiElement.Select(apiNsiElement => (CustomBase)Activator.CreateInstance(_RequestedType, apiNsiElement, dataHelper)));
             }
-
-            var nsiItem = GisGkhApiClient.GetItem<NsiItemType>(operationResult);
-
-            DataFromApi = nsiItem.NsiElement.Select(apiNsiElement => (CustomBase)Activator.CreateInstance(_RequestedType, apiNsiElement, dataHelper)).ToList();
+            DataFromApi = elements;
         }
         /// <summary>
         /// Сохранение модели данных <see cref="CustomBase"/> в таблицы локальной БД для дальнейшей синхронизации

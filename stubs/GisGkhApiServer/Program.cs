@@ -79,6 +79,8 @@ namespace GisGkhApiServer
 		};
 		// The organisation's own registry 51 (municipal services), as importMunicipalServices sends it.
 		static readonly List<GisGkhApi.NsiService.NsiElementType> municipalServices = new List<GisGkhApi.NsiService.NsiElementType>();
+		// Elements on one page of the paged export of the organisation's registries (the service's pages are larger).
+		const int NsiPageSize = 2;
 
 		static readonly string charterGuid = Guid.NewGuid().ToString();
 		// Charters placed by importCharterData: house GUID -> charter GUID.
@@ -237,11 +239,20 @@ namespace GisGkhApiServer
 				case "exportDataProviderNsiPagingItemRequest":
 				{
 					var number = element["RegistryNumber", element.NamespaceURI].InnerText;
-					Log(element.LocalName.Replace("Request", ""), "RegistryNumber=" + number);
+					var page = element["Page", element.NamespaceURI];
+					Log(element.LocalName.Replace("Request", ""), "RegistryNumber=" + number + (page == null ? "" : " Page=" + page.InnerText));
 					if (number == "51" && municipalServices.Count > 0)
 					{
-						var item = new GisGkhApi.NsiService.NsiItemType { NsiElement = municipalServices.ToArray() };
-						if (element.LocalName == "exportDataProviderNsiItemRequest") return new GisGkhApi.NsiService.exportNsiItemResult { Item = item };
+						// A registry longer than one page (NsiPageSize elements here) is given only by the paged export.
+						if (page == null)
+							return new GisGkhApi.NsiService.exportNsiItemResult { Item = municipalServices.Count <= NsiPageSize ? (object)new GisGkhApi.NsiService.NsiItemType { NsiElement = municipalServices.ToArray() }
+								: new GisGkhApi.NsiService.ErrorMessageType { ErrorCode = "INT002000", Description = "Справочник поставщика " + number + " больше одной страницы: используйте постраничный экспорт" } };
+						int n = int.Parse(page.InnerText);
+						return new GisGkhApi.NsiService.exportNsiPagingItemResult { Item = new GisGkhApi.NsiService.exportNsiPagingItemResultNsiItem
+						{
+							NsiElement = municipalServices.Skip((n - 1) * NsiPageSize).Take(NsiPageSize).ToArray(),
+							TotalItemsCount = municipalServices.Count, TotalPages = (municipalServices.Count + NsiPageSize - 1) / NsiPageSize, CurrentPage = n
+						} };
 					}
 					// The organisation has no other registries of its own.
 					var error = new GisGkhApi.NsiService.ErrorMessageType { ErrorCode = "INT002012", Description = "Нет объектов для экспорта: справочник поставщика " + number };

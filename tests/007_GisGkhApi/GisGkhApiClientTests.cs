@@ -186,6 +186,29 @@ namespace Tests
             }
             finally { Tests.GkhImport009.ImportRun.CloseDatabase(); server.Kill(); server.Dispose(); app.Dispose(); }
         }
+
+        [Fact]
+        public void RegistryOfSeveralPagesIsSavedWhole()
+        {
+            var server = Tests.GkhImport009.GisApiImportTests.StartServer();
+            var app = Tests.GkhImport009.ImportRun.NewApp();
+            try
+            {
+                app.Scalar("INSERT INTO OKEI (OKEI_CODE, OKEI_NAME) VALUES ('113', 'Кубический метр') RETURNING OKEI_ID");
+                long nsi3 = Convert.ToInt64(app.Scalar("INSERT INTO NSI (NSI_REGISTRYNUMBER, NSI_NAME) VALUES ('3', 'Вид коммунальной услуги') RETURNING NSI_ID"));
+                app.Scalar("INSERT INTO NSIITEM (NSI_ID, NSIITEM_CODE, NSIITEM_GUID, NSIITEM_ISACTUAL, NSIITEM_VALUE) VALUES (" + nsi3 + ", '1', '00030000-0000-0000-0000-000000000000', 1, 'Холодное водоснабжение') RETURNING NSIITEM_ID");
+                foreach (var name in new[] { "Холодная вода", "Полив", "Вода для бани" })
+                    app.Scalar("INSERT INTO MKDSERVICESTYPE (MKDSERVICESTYPE_NAME, MKDSERVICESTYPE_ISACTUAL, MKDSERVICESTYPE_SERVICES, MKDSERVICESTYPE_OKEI, MKDSERVICESTYPE_ORDER) VALUES ('" + name + "', 'Да', 'Холодное водоснабжение', 'Кубический метр', '1') RETURNING MKDSERVICESTYPE_ID");
+
+                new GisGkhApiClient(new GisGkhExportSetting { Timeout = TimeSpan.FromSeconds(20) }).ImportMunicipalServices();
+
+                // The three services sent are given back on two pages (the stand-in's page holds two), and all three
+                // are written over the database's.
+                Assert.Equal(3, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM MKDSERVICESTYPE")));
+                Assert.Equal(1, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM MKDSERVICESTYPE WHERE MKDSERVICESTYPE_NAME = 'Вода для бани'")));
+            }
+            finally { Tests.GkhImport009.ImportRun.CloseDatabase(); server.Kill(); server.Dispose(); app.Dispose(); }
+        }
     }
 
     /// <summary>NsiHelper lookups on a copy of the program's empty database (its NSI tables).</summary>
