@@ -64,6 +64,7 @@ namespace Tests.GkhImport009
             {
                 var setting = (Setting_1C)ImportBase.CreateSetting(ImportType.OneS77);
                 setting.Year = 2021; setting.Month = 3; setting.Accounts = true;
+                app.Scalar("INSERT INTO HOME (HOME_ID, HOME_ADDRESS) VALUES (4001, 'ул. Ленина, 5')");
                 Environment.SetEnvironmentVariable("ONEC77_BASE", MakeInfobase(app));
                 try
                 {
@@ -75,6 +76,38 @@ namespace Tests.GkhImport009
                 }
 
                 AssertAccountWritten(app);
+                Assert.Equal(0L, app.Scalar("SELECT COUNT(*) FROM HOME WHERE HOME_ADDRESS = 'ул. Ленина, 5'"));
+            }
+        }
+
+        /// <summary>
+        /// An import that fails before anything is imported (an 8.3 setting without the base path,
+        /// 7.7 not open, a text in a number column of 1C) leaves the data already in the database.
+        /// </summary>
+        [Theory]
+        [InlineData("83 without path")]
+        [InlineData("77 not open")]
+        [InlineData("77 text for a number")]
+        public void FailedImport_KeepsTheData(string failure)
+        {
+            using (var app = NewApp())
+            {
+                app.Scalar("INSERT INTO HOME (HOME_ID, HOME_ADDRESS) VALUES (4001, 'ул. Ленина, 5')");
+                var setting = (Setting_1C)ImportBase.CreateSetting(failure == "83 without path" ? ImportType.OneS83 : ImportType.OneS77);
+                setting.Year = 2021; setting.Month = 3; setting.Accounts = true;
+                string folder = MakeInfobase(app);
+                File.WriteAllText(Path.Combine(folder, "Accounts.json"), Accounts.Replace("\"ACCOUNTDATA_TOTALSQUARE\": 54.3", "\"ACCOUNTDATA_TOTALSQUARE\": \"нет\""));
+                Environment.SetEnvironmentVariable("ONEC77_BASE", failure == "77 text for a number" ? folder : null);
+                try
+                {
+                    Assert.ThrowsAny<Exception>(() => Import(setting.ImportType, null, setting));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("ONEC77_BASE", null);
+                }
+
+                Assert.Equal("ул. Ленина, 5", app.Scalar("SELECT HOME_ADDRESS FROM HOME"));
             }
         }
 

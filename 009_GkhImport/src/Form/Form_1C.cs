@@ -155,11 +155,13 @@ namespace GkhImport.Form
 
 
         /// <summary>
-        /// Wipes every table the import refills, plus related tables, and saves right away. The
-        /// wipe is therefore committed even if the later 1C fetch fails.
+        /// Wipes every table the import refills, plus related tables. The wipe stays in the open
+        /// transaction and is committed with the import's Save, so a failure before that keeps
+        /// the data.
         /// </summary>
         protected void ClearUserData()
         {
+            set.AutoCommit = false;
             //Очищяем таблицу приборов учёта
             @set.ClearTables(new[] { "DEVICE" });
 
@@ -203,7 +205,7 @@ namespace GkhImport.Form
             @set.ClearTables(new[] { "PAYMENTCAP" });
 
             @set.ClearTables(new[] { "SRCCS", "SRC", "SRCOJF", "SRCQUAL", "SRCOTHERQUAL", "SRCOJFPAIR", "SRCTEMP" });
-            set.Save();
+            set.AutoCommit = true;
         }
         #endregion
     }
@@ -249,8 +251,8 @@ namespace GkhImport.Form
         }
 
         /// <summary>
-        /// Clearing and the worker come before the connection settings are checked, so missing
-        /// settings still leave the tables already wiped.
+        /// Clearing and the worker come before the connection settings are checked; missing
+        /// settings end the import before Save, so the wipe is not committed.
         /// </summary>
         public override void FillDataBase(string dbPath, string dbClientLibPath = null, string dbCachePath = null)
         {

@@ -400,11 +400,12 @@ namespace OneSImport
 
                     #region Адаптация загрузки счетчиков к ГИС
 
-                    // DEVICE is matched on mark and model, both set to the meter name, so meters
-                    // with the same Наименование share one DEVICE row.
+                    // DEVICE is matched on mark and model, both set to the meter name, and on the
+                    // apartment's address, so each apartment's meter keeps its own DEVICE row.
                     DBRow rowDevice = db.GetRowOrNew("DEVICE",
                         "DEVICE_MARK", СчетчикНаименование,
-                        "DEVICE_MODEL", СчетчикНаименование);
+                        "DEVICE_MODEL", СчетчикНаименование,
+                        "DEVICE_FIAS", "NE_FIAS_" + CALCADDRESS_NAME_KVNAME);
 
                     rowDevice["DEVICE_TYPE"] = "Общий (квартирный)"; //Общий (квартирный)	
                     // Дата установки ПУ/Дата опломбирования/Дата последней поверки/Дата ввода в эксплуатацию = 01.07.2016, если ранее 01.07.2016

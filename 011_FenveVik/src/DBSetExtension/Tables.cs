@@ -525,6 +525,9 @@ namespace DBSetExtension
 
         public void Dispose()
         {
+            // A transaction left open and not committed (AutoCommit off, a failure before Save)
+            // is undone.
+            provider.RollbackTransaction();
             Clear();
             tables.Clear();
             parameters.Clear();
@@ -830,7 +833,7 @@ namespace DBSetExtension
 
         /// <summary>
         /// The table names go straight into the SQL text, and every table is cleared in one
-        /// committed transaction.
+        /// transaction, committed here unless AutoCommit is off (as in Save).
         /// </summary>
         public void ClearTables(params string[] tables)
         {
@@ -842,7 +845,8 @@ namespace DBSetExtension
                 provider.ExecuteCommand(cmd, SqlCommandType.Other);
             }
 
-            provider.CommitTransaction();
+            if (AutoCommit)
+                provider.CommitTransaction();
         }
 
         public DBRow NewRow(string tableName, bool AddToSet = true)
