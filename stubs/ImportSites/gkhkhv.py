@@ -1,7 +1,9 @@
 # Stand-in for a *.gkh-khv.ru management-firm site as 009's Form_gkhkhv reads it: the house list (POST view=lhomes),
 # and per house the tabs "Общая информация по дому" (report picker, then the report by homerefhead), "Содержание общего
-# имущества МКД" and "Начисления и оплаты" for the period posted (month1/year1 .. month2/year2). Sums follow from
-# the monthly amounts below and the months of the period.
+# имущества МКД" (its body opens with a one-cell heading row) and "Начисления и оплаты" for the period posted
+# (month1/year1 .. month2/year2), and "Финансовый результат" (report picker, then the report in the dv-soyz layout:
+# income and works sections, the works with named and numbered rows). Sums follow from the monthly amounts below and the
+# months of the period.
 import html
 
 HOUSES = {
@@ -24,7 +26,12 @@ HOUSES = {
               works=[("Уборка лестничных клеток", 700), ("Обслуживание лифтов", 1500)],
               payments=[("Содержание и ремонт жилья", 48000, 47000)]),
 }
-TABS = [("homeinfo", "Общая информация по дому"), ("homework", "Содержание общего имущества МКД"), ("homepay", "Начисления и оплаты")]
+TABS = [("homeinfo", "Общая информация по дому"), ("homework", "Содержание общего имущества МКД"), ("homepay", "Начисления и оплаты"),
+        ("homefr", "Финансовый результат")]
+# The finance report of every house: (number, name, population, subsidies, total) and (number, name, unit, volume).
+INCOMES = [("1.", "Начислено", "720000", "0", "720000"), ("2.", "Оплачено", "684000", "0", "684000")]
+WORKS = [("I.", "Содержание общего имущества", "", ""), ("1.", "Уборка лестничных клеток", "м2", "3120"),
+         ("2.", "Вывоз мусора", "м3", "410"), ("II.", "Текущий ремонт", "", "")]
 
 
 def e(text):
@@ -64,8 +71,8 @@ def works(house, form):
     total = sum(s for _, s in items)
     rows = "".join("<tr><td>%s</td><td>%d</td></tr>" % (e(n), s) for n, s in items)
     return ('<html><body><table class="adminlist"><thead><tr><th colspan="2">Работы по содержанию общего имущества за период %s на сумму %d, руб.</th></tr>'
-            '<tr><th>Наименование работ</th><th>Сумма, руб.</th></tr></thead>%s<tr><td>Итого по статье содержание</td><td>%d</td></tr></table></body></html>'
-            % (period, total, rows, total))
+            '<tr><th>Наименование работ</th><th>Сумма, руб.</th></tr></thead><tr><td colspan="2">Содержание</td></tr>%s'
+            '<tr><td>Итого по статье содержание</td><td>%d</td></tr></table></body></html>' % (period, total, rows, total))
 
 
 def payments(house, form):
@@ -81,6 +88,18 @@ def payments(house, form):
             % (period, cells("th", total), cells("th", columns), rows))
 
 
+def finance(house, form):
+    if "homerefhead" not in form:
+        return ('<html><body><form><select name="homerefhead" id="homerefhead"><option>выберите другой отчет</option>\r\n\t'
+                '<option value="homerefdvhead%d.html">15.03.2024</option>\r\n\t</select></form></body></html>' % house)
+
+    def rows(items):
+        return "".join("<tr>%s</tr>" % "".join("<td>%s</td>" % e(v) for v in item) for item in items)
+    return ('<html><body><table style="table-layout: fixed;"><tr><td>ДОХОДЫ:</td></tr>%s%s<tr><td>ВЫПОЛНЕНИЕ РАБОТ:</td></tr>%s%s'
+            '</table></body></html>' % (rows([("№", "Статья", "Население", "Субсидии", "Всего")]), rows(INCOMES),
+                                        rows([("№", "Наименование работ", "Ед. изм.", "Объём")]), rows(WORKS)))
+
+
 def answer(path, query, form):
     view = query.get("view", [""])[0]
     house = int(query["id"][0]) if query.get("id", [""])[0].isdigit() else None
@@ -88,6 +107,8 @@ def answer(path, query, form):
         return 200, "text/html", house_list()
     if house in HOUSES and view == "homeinfo":
         return 200, "text/html", info(house, form)
+    if house in HOUSES and view == "homefr":
+        return 200, "text/html", finance(house, form)
     if house in HOUSES and view in ("homework", "homepay") and "year1" in form:
         return 200, "text/html", (works if view == "homework" else payments)(house, form)
     return 404, "text/html", "<html><body>Страница не найдена</body></html>"

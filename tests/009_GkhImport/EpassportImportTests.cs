@@ -41,7 +41,7 @@ namespace Tests.GkhImport009
         static IEnumerable<string> Section7()
         {
             yield return "1";
-            var last = new[] { 23, 12, 7, 16, 16, 5, 1, 1, 7, 3 };
+            var last = new[] { 23, 12, 7, 16, 16, 5, 1, 1, 8, 3 };
             for (int n = 1; n <= last.Length; n++)
             {
                 yield return "2." + n;
@@ -62,9 +62,9 @@ namespace Tests.GkhImport009
                 var values = new Dictionary<string, object>
                 {
                     { "1/2", "г. Хабаровск, ул. Мира, 7" }, { "1/3.1", "123,5" }, { "1/5.1", "Кирпичные" },
-                    { "2/2.2.1", "10,5" }, { "6/3.1.1", "нет" }, { "7/2.1.6", "да" }
+                    { "2/2.2.1", "10,5" }, { "6/3.1.1", "нет" }, { "7/2.1.6", "да" }, { "7/2.9.4", "да" }, { "7/2.9.5", "2" }
                 };
-                var names = new Dictionary<string, string> { { "6/3.1", "Отопление:" } };
+                var names = new Dictionary<string, string> { { "6/3.1", "Отопление:" }, { "7/2.9.3", "Квартирные" }, { "7/2.9.4", "На лестничной клетке" } };
                 var sections = new List<IEnumerable<string>>
                 {
                     Numbers(Section1), new[] { "1", "2.1", "2.2" }.Concat(Enumerable.Range(1, 28).Select(k => "2.2." + k)),
@@ -99,6 +99,9 @@ namespace Tests.GkhImport009
                 Assert.Equal(10.5, app.Scalar("SELECT MAX(MKDTARIF_VOLUME) FROM MKDTARIF"));
                 Assert.Equal("нет", app.Scalar("SELECT MKDPUBSERVMONTHINFO_BREAK FROM MKDPUBSERVMONTHINFO WHERE SERVICE_ID = 1 AND MKDPUBSERVMONTHINFO_MONTHCALC = '2019-01-01'"));
                 Assert.Equal("да", app.Scalar("SELECT MKDHEATING_AVSBPO FROM MKDHEATING"));
+                // The chute's loading valves (2.9.3-2.9.4, yes/no rows) and its number of chutes (2.9.5).
+                Assert.Equal("На лестничной клетке", app.Scalar("SELECT T.MKDCHUTEPZKTYPE_NAME FROM MKDCHUTE C JOIN MKDCHUTEPZKTYPE T ON T.MKDCHUTEPZKTYPE_ID = C.MKDCHUTEPZKTYPE_ID"));
+                Assert.Equal("2", app.Scalar("SELECT MKDCHUTE_ST FROM MKDCHUTE"));
             }
         }
     }

@@ -101,13 +101,28 @@ namespace Tests
         [Fact]
         public void HousesAndFiguresOfGkhKhvSiteLandInDatabase()
         {
+            app.Scalar("INSERT INTO CUROGTYPE (CUROGTYPE_ID, CUROGTYPE_NAME) VALUES (1, 'по содержанию общего имущества МКД')");
+            app.Scalar("INSERT INTO CUROGTYPE (CUROGTYPE_ID, CUROGTYPE_NAME) VALUES (2, 'по текущему и капитальному ремонту')");
             RunImport(ImportType.gkhkhv, "http://uk-les.gkh-khv.ru/index.php", "DateBegin", new DateTime(2024, 1, 1), "DateEnd", new DateTime(2024, 12, 1));
 
             Assert.True(screen.tbLog.Text.Contains("Загрузка завершена."), screen.tbLog.Text);
             const string house = " JOIN MKD M ON M.MKD_ID = X.MKD_ID JOIN HOME H ON H.HOME_ID = M.HOME_ID WHERE H.HOME_ADDRESS = 'ул. Лесная, 1'";
             Assert.Equal("1975", Convert.ToString(app.Scalar("SELECT M.MKD_YEARCOMMIS FROM MKD X" + house)));
+            // The yearly table of the maintenance tab (its one-cell heading row passed over) gives maintenance works.
             Assert.Equal(12000m, Convert.ToDecimal(app.Scalar("SELECT X.MKDCUROGWORK_TOTALSUM FROM MKDCUROGWORK X JOIN CUROGWORK W ON W.CUROGWORK_ID = X.CUROGWORK_ID" + house + " AND W.CUROGWORK_NAME = 'Уборка лестничных клеток'")));
+            Assert.Equal("по содержанию общего имущества МКД", app.Scalar("SELECT DISTINCT T.CUROGTYPE_NAME FROM MKDCUROGWORK X JOIN CUROGTYPE T ON T.CUROGTYPE_ID = X.CUROGTYPE_ID" + house));
             Assert.Equal(720000m, Convert.ToDecimal(app.Scalar("SELECT X.CUROGOBVEDOMOST_SUMALLACCR FROM CUROGOBVEDOMOST X JOIN CUROGOBVEDOMOSTWORK W ON W.CUROGOBVEDOMOSTWORK_ID = X.CUROGOBVEDOMOSTWORK_ID" + house + " AND W.CUROGOBVEDOMOSTWORK_NAME = 'Содержание и ремонт жилья'")));
+        }
+
+        [Fact]
+        public void FinanceReportOfGkhKhvSiteKeepsItsSections()
+        {
+            RunImport(ImportType.gkhkhv, "http://dv-soyz.gkh-khv.ru/index.php", "DateBegin", new DateTime(2024, 1, 1), "DateEnd", new DateTime(2024, 12, 1));
+
+            Assert.True(screen.tbLog.Text.Contains("Загрузка завершена."), screen.tbLog.Text);
+            // A named section after numbered rows starts without their number.
+            Assert.Equal("I2", app.Scalar("SELECT CUROGFINREPNAME_PARTITION FROM CUROGFINREPNAME WHERE CUROGFINREPNAME_NAME = 'Вывоз мусора'"));
+            Assert.Equal("II", app.Scalar("SELECT CUROGFINREPNAME_PARTITION FROM CUROGFINREPNAME WHERE CUROGFINREPNAME_NAME = 'Текущий ремонт'"));
         }
 
         [Fact]

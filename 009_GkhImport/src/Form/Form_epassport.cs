@@ -935,10 +935,10 @@ namespace GkhImport.Form
                         chute["MKDCHUTEPZKTYPE_ID", DBSetExtension.DBRowFieldMode.Value] = @set.GetValue("MKDCHUTEPZKTYPE", "MKDCHUTEPZKTYPE_ID", "MKDCHUTEPZKTYPE_NAME", row13.Name);
                     }
                 }
-                chute["MKDCHUTE_ST", DBSetExtension.DBRowFieldMode.Value] = section7["2.9.4"];
-                chute["MKDCHUTE_NPZK", DBSetExtension.DBRowFieldMode.Value] = section7["2.9.5"];
-                chute["MKDCHUTE_SKAM", DBSetExtension.DBRowFieldMode.Value] = section7["2.9.6"];
-                chute["MKDCHUTE_VKAM", DBSetExtension.DBRowFieldMode.Value] = section7["2.9.7"];
+                chute["MKDCHUTE_ST", DBSetExtension.DBRowFieldMode.Value] = section7["2.9.5"];
+                chute["MKDCHUTE_NPZK", DBSetExtension.DBRowFieldMode.Value] = section7["2.9.6"];
+                chute["MKDCHUTE_SKAM", DBSetExtension.DBRowFieldMode.Value] = section7["2.9.7"];
+                chute["MKDCHUTE_VKAM", DBSetExtension.DBRowFieldMode.Value] = section7["2.9.8"];
 
                 // 2.10 Лифт
                 mkd["MKD_LIFTCOUNT", DBSetExtension.DBRowFieldMode.Value] = section7["2.10"];

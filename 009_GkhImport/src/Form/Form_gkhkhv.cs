@@ -273,7 +273,10 @@ namespace GkhImport.Form
                         value_section = value_section.Trim('.');
                         bool isnumber = Int32.TryParse(value_section, out int value_subSection);
                         if (!isnumber)
+                        {
                             section = value_section;
+                            subSection = "";
+                        }
                         else
                             subSection = value_section;
                     }
@@ -691,10 +694,8 @@ namespace GkhImport.Form
                     if (page != null)
                     {
                         // The type id is looked up by name in CUROGTYPE and must already exist.
-                        // The page "Содержание" takes the repair-type name and the repair page
-                        // takes the maintenance-type name.
                         object curotypeId = set.GetValue("CUROGTYPE", "CUROGTYPE_ID",
-                            "CUROGTYPE_NAME", "по текущему и капитальному ремонту");
+                            "CUROGTYPE_NAME", "по содержанию общего имущества МКД");
                         for (int tablenum = 0; tablenum < page.Tables.Count; ++tablenum)
                         {
                             table = page.Tables[tablenum];
@@ -706,6 +707,8 @@ namespace GkhImport.Form
                                 for (int i = 0; i < table.Rows.Count; ++i)
                                 {
                                     row = table.Rows[i];
+                                    if (row.Length < 2)
+                                        continue;
                                     string name = row[0];
                                     string sum = row[1];
 
@@ -769,7 +772,7 @@ namespace GkhImport.Form
                     if (page != null)
                     {
                         object curotypeId = set.GetValue("CUROGTYPE", "CUROGTYPE_ID",
-                            "CUROGTYPE_NAME", "по содержанию общего имущества МКД");
+                            "CUROGTYPE_NAME", "по текущему и капитальному ремонту");
                         DBRow curocategory_row = null;
                         for (int tablenum = 0; tablenum < page.Tables.Count; ++tablenum)
                         {
@@ -1355,7 +1358,7 @@ namespace GkhImport.Form
                 for (int i = 2; i < options.Count; i += 2)
                 {
                     var node_option = options[i]; //node
-                    var node_year = options[i + 1]; //node-text
+                    var node_year = options[i]; //node, its text is the date
                     string optValue = node_option.Attributes["value"].Value;
                     string optText = node_year.InnerText;
                     // The year is the third dot part of the date, for example "05.02.2015" gives
@@ -2317,7 +2320,7 @@ namespace GkhImport.Form
                 for (int i = 2; i < options.Count; i += 2)
                 {
                     var node_option = options[i];
-                    var node_year = options[i+1];
+                    var node_year = options[i];
                     string optValue = node_option.Attributes["value"].Value;
                     string optText = node_year.InnerText;
                     // Unlike the database path there is no fallback for a "space plus four digits"
