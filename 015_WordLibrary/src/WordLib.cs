@@ -76,19 +76,24 @@ namespace WordLibrary
             try
             {
                 doc.Activate();
-                foreach (Microsoft.Office.Interop.Word.Range rng in doc.StoryRanges)
+                foreach (Microsoft.Office.Interop.Word.Range story in doc.StoryRanges)
                 {
-                    rng.Find.Text = PlaceName;
-                    rng.Find.Replacement.Text = Value;
-                    rng.Find.Wrap = Microsoft.Office.Interop.Word.WdFindWrap.wdFindContinue;
+                    // The collection holds only the first story of each type; later text boxes and
+                    // later sections' headers and footers follow it through NextStoryRange.
+                    for (Microsoft.Office.Interop.Word.Range rng = story; rng != null; rng = rng.NextStoryRange)
+                    {
+                        rng.Find.Text = PlaceName;
+                        rng.Find.Replacement.Text = Value;
+                        rng.Find.Wrap = Microsoft.Office.Interop.Word.WdFindWrap.wdFindContinue;
 
-                    // The Replace argument is boxed because Execute takes every argument by
-                    // reference.
-                    object replaceALL = Microsoft.Office.Interop.Word.WdReplace.wdReplaceAll;
+                        // The Replace argument is boxed because Execute takes every argument by
+                        // reference.
+                        object replaceALL = Microsoft.Office.Interop.Word.WdReplace.wdReplaceAll;
 
-                    rng.Find.Execute(ref missing, ref missing, ref missing, ref missing, ref missing,
-                        ref missing, ref missing, ref missing, ref missing, ref missing, ref replaceALL,
-                        ref missing, ref missing, ref missing, ref missing);
+                        rng.Find.Execute(ref missing, ref missing, ref missing, ref missing, ref missing,
+                            ref missing, ref missing, ref missing, ref missing, ref missing, ref replaceALL,
+                            ref missing, ref missing, ref missing, ref missing);
+                    }
                 }
                 return true;
             }

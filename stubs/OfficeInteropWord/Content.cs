@@ -129,14 +129,22 @@ namespace Microsoft.Office.Interop.Word
 
         private readonly Action<string> set;
 
+        private readonly Func<Range> next;
+
         private Find find;
 
-        internal Range(XElement scope, Func<string> get = null, Action<string> set = null)
+        internal Range(XElement scope, Func<string> get = null, Action<string> set = null, Func<Range> next = null)
         {
             this.scope = scope;
             this.get = get;
             this.set = set;
+            this.next = next;
         }
+
+        /// <summary>
+        /// The next story of the same kind; null after the last one and for a range that is no story.
+        /// </summary>
+        public Range NextStoryRange => next?.Invoke();
 
         /// <summary>
         /// Paragraphs are joined with "\r".

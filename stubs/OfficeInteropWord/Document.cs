@@ -95,9 +95,13 @@ namespace Microsoft.Office.Interop.Word
             .Select(t => new Table(t)).ToList());
 
         /// <summary>
-        /// The main text, then each header and footer.
+        /// As in Word, the first story of each kind: the main text, the first header and the first
+        /// footer; each further header or footer follows the one before through NextStoryRange.
         /// </summary>
-        public IEnumerable StoryRanges => parts.Values.Select(p => new Range(p.Root)).ToList();
+        public IEnumerable StoryRanges => parts.Values.GroupBy(p => p.Root.Name).Select(g => Story(g.ToList(), 0)).ToList();
+
+        private static Range Story(List<XDocument> stories, int index) =>
+            index < stories.Count ? new Range(stories[index].Root, next: () => Story(stories, index + 1)) : null;
 
         public void Activate()
         {

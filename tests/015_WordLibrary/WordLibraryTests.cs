@@ -75,6 +75,8 @@ namespace Tests.WordLibrary
             Assert.Contains("Дата: 01.02.2024 г.", MainText(file));
             Assert.DoesNotContain("{DATE}", PartText(file, "word/header1.xml"));
             Assert.Contains("01.02.2024", PartText(file, "word/header1.xml"));
+            // The second section's header is reached from the first through NextStoryRange.
+            Assert.DoesNotContain("{DATE}", PartText(file, "word/header2.xml"));
         }
 
         [Fact]
@@ -100,11 +102,11 @@ namespace Tests.WordLibrary
 
         /// <summary>
         /// A small package: fields (complex and simple, one in a text box), a placeholder split
-        /// over runs, and a header.
+        /// over runs, and two sections with a header each.
         /// </summary>
         private string MakeDocx(string name)
         {
-            const string ns = "xmlns:w=\"" + W + "\" xmlns:v=\"urn:schemas-microsoft-com:vml\"";
+            const string ns = "xmlns:w=\"" + W + "\" xmlns:v=\"urn:schemas-microsoft-com:vml\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"";
             string Run(string text) => "<w:r><w:t xml:space=\"preserve\">" + text + "</w:t></w:r>";
             string Complex(string code, string result) =>
                 "<w:r><w:fldChar w:fldCharType=\"begin\"/></w:r><w:r><w:instrText xml:space=\"preserve\">" + code + "</w:instrText></w:r>" +
@@ -115,19 +117,22 @@ namespace Tests.WordLibrary
                     "<Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/>" +
                     "<Default Extension=\"xml\" ContentType=\"application/xml\"/>" +
                     "<Override PartName=\"/word/document.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.wordprocessingml.document.main+xml\"/>" +
-                    "<Override PartName=\"/word/header1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.wordprocessingml.header+xml\"/></Types>",
+                    "<Override PartName=\"/word/header1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.wordprocessingml.header+xml\"/>" +
+                    "<Override PartName=\"/word/header2.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.wordprocessingml.header+xml\"/></Types>",
                 ["_rels/.rels"] = "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">" +
                     "<Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"word/document.xml\"/></Relationships>",
                 ["word/_rels/document.xml.rels"] = "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">" +
-                    "<Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/header\" Target=\"header1.xml\"/></Relationships>",
+                    "<Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/header\" Target=\"header1.xml\"/>" +
+                    "<Relationship Id=\"rId2\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/header\" Target=\"header2.xml\"/></Relationships>",
                 ["word/header1.xml"] = "<w:hdr " + ns + "><w:p>" + Run("Акт от {DATE}") + "</w:p></w:hdr>",
+                ["word/header2.xml"] = "<w:hdr " + ns + "><w:p>" + Run("Приложение к акту от {DATE}") + "</w:p></w:hdr>",
                 ["word/document.xml"] = "<w:document " + ns + "><w:body>" +
                     "<w:p>" + Run("Фамилия: ") + Complex(" DOCPROPERTY Surname \\* MERGEFORMAT ", "ФАМИЛИЯ") + Run(".") + "</w:p>" +
                     "<w:p>" + Run("Город: ") + "<w:fldSimple w:instr=\" DOCPROPERTY City \">" + Run("ГОРОД") + "</w:fldSimple>" + Run(".") + "</w:p>" +
                     "<w:p><w:r><w:pict><v:shape><v:textbox><w:txbxContent><w:p>" + Run("Директор: ") +
                     Complex(" DOCPROPERTY Director ", "") + "</w:p></w:txbxContent></v:textbox></v:shape></w:pict></w:r></w:p>" +
-                    "<w:p>" + Run("Дата: {DA") + Run("TE} г.") + "</w:p>" +
-                    "<w:sectPr><w:headerReference w:type=\"default\" r:id=\"rId1\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"/></w:sectPr>" +
+                    "<w:p><w:pPr><w:sectPr><w:headerReference w:type=\"default\" r:id=\"rId1\"/></w:sectPr></w:pPr>" + Run("Дата: {DA") + Run("TE} г.") + "</w:p>" +
+                    "<w:sectPr><w:headerReference w:type=\"default\" r:id=\"rId2\"/></w:sectPr>" +
                     "</w:body></w:document>",
             };
             string file = Path.Combine(folder, name);
