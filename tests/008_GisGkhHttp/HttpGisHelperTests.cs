@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
 using System.Net;
@@ -124,6 +125,18 @@ namespace Tests.GisGkhHttp008
             Assert.Equal(Host + "/hoamembers/api/rest/services/member?guid=a%20b&actualize=false&agreementGuid=",
                 http.GetFullUri(HoaMembersService.MemberResource, "a b"));
             Assert.Equal("https://other.host/x", http.GetFullUri("https://other.host/x"));
+        }
+
+        [Fact]
+        public void ScoresFormGivesEachDisciplineItsOwnScore()
+        {
+            const string row = "<tr><td>{0}</td><td><input type='hidden' name='id{1}' value='{1}'/><input type='text' name='score{1}'/></td></tr>";
+            string html = "<table class='form-r'><tr><td>Дисциплина</td><td>Оценка</td></tr>" + string.Format(row, "Физика", 1) + string.Format(row, "Химия", 2) + "</table>";
+
+            var values = HtmlHelper.GetByScoresInputValues(html, new List<object> { "5", "4" });
+
+            Assert.Equal(new[] { new KeyValuePair<string, string>("id1", "1"), new KeyValuePair<string, string>("score1", "5"),
+                new KeyValuePair<string, string>("id2", "2"), new KeyValuePair<string, string>("score2", "4") }, values);
         }
 
         [Fact]

@@ -121,9 +121,9 @@ namespace GisGkhHttp.Helpers
 						var hiddenName = inputs[0].GetAttributeValue("name", string.Empty);
 						var hiddenValue = inputs[0].GetAttributeValue("value", string.Empty);
 						var textName = inputs[1].GetAttributeValue("name", string.Empty);
-						// Every text input gets the first score in the list, not a per-discipline
-						// score; an empty list gives an empty string.
-						var textValue = disciplineScores.FirstOrDefault() ?? string.Empty;
+						// Each discipline's text input gets the score at the discipline's place in the
+						// list (two pairs per discipline so far); a missing score gives an empty string.
+						var textValue = disciplineScores.ElementAtOrDefault(result.Count / 2) ?? string.Empty;
 						result.Add(new KeyValuePair<string, string>(hiddenName, hiddenValue));
 						result.Add(new KeyValuePair<string, string>(textName, textValue.ToString()));
 					}
