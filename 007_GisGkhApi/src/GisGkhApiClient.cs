@@ -1299,10 +1299,9 @@ namespace GisGkhApi
 			_set.ClearTables("HOME", "MKD");
 
 			var num = 0;
-			// The list is not de-duplicated across its three sources. A GUID found in both a
-			// contract and a charter gets one HOME row (GetRowOrNew) but a new MKD row each time,
-			// and each occurrence counts toward mkdCount.
-			foreach (var id in HomeFiaslist)
+			// A GUID found in several of the three sources (contracts and the charter) is taken once:
+			// one HOME row and one MKD row, counted once toward mkdCount.
+			foreach (var id in HomeFiaslist.Distinct())
 			{
 				if (mkdCount != 0) if (num >= mkdCount) break;
 

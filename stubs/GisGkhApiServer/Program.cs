@@ -261,8 +261,12 @@ namespace GisGkhApiServer
 				}
 				case "exportSupplyResourceContractRequest":
 					Log("exportSupplyResourceContractData");
-					// The organisation has no supply contracts: an empty answer.
-					return new HMS.exportSupplyResourceContractResult();
+					// The organisation's one supply contract, for the first house (which its charter manages too).
+					return new HMS.exportSupplyResourceContractResult { Items = new object[] { new HMS.exportSupplyResourceContractResultType
+					{
+						ContractGUID = "c4d5e6f7-0000-4000-8000-000000004001",
+						ObjectAddress = new[] { new HMS.exportSupplyResourceContractResultTypeObjectAddress { FIASHouseGuid = "0c5b2444-70a0-4932-980c-b4dc0d3f02b5" } }
+					} } };
 				case "exportCAChAsyncRequest":
 				{
 					Log("exportCAChData(async)");
