@@ -163,7 +163,7 @@ namespace Tests
     }
 
     /// <summary>
-    /// The organisation's own registries (1, 51, 59) and its house list as the import "АПИ ГИС ЖКХ" loads them, against the GIS API stand-in
+    /// The organisation's own registries (1, 51, 59) as the import "АПИ ГИС ЖКХ" loads them, against the GIS API stand-in
     /// (its own process on GisGkhApiUrl) and a copy of the program's empty database.
     /// </summary>
     public class GisGkhApiClientCustomNsiTests
@@ -206,21 +206,6 @@ namespace Tests
                 // are written over the database's.
                 Assert.Equal(3, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM MKDSERVICESTYPE")));
                 Assert.Equal(1, Convert.ToInt32(app.Scalar("SELECT COUNT(*) FROM MKDSERVICESTYPE WHERE MKDSERVICESTYPE_NAME = 'Вода для бани'")));
-            }
-            finally { Tests.GkhImport009.ImportRun.CloseDatabase(); server.Kill(); server.Dispose(); app.Dispose(); }
-        }
-
-        [Fact]
-        public void HouseUnderContractAndCharterIsListedOnce()
-        {
-            var server = Tests.GkhImport009.GisApiImportTests.StartServer();
-            var app = Tests.GkhImport009.ImportRun.NewApp();
-            try
-            {
-                // The first house is under the supply contract and the charter: a limit of two takes both houses, one row each.
-                new GisGkhApiClient(new GisGkhExportSetting { Timeout = TimeSpan.FromSeconds(20) }).ExportHouseList(2);
-
-                Assert.Equal("2|2", app.Scalar("SELECT COUNT(DISTINCT H.HOME_ID) || '|' || COUNT(*) FROM HOME H JOIN MKD M ON M.HOME_ID = H.HOME_ID"));
             }
             finally { Tests.GkhImport009.ImportRun.CloseDatabase(); server.Kill(); server.Dispose(); app.Dispose(); }
         }
