@@ -36,9 +36,10 @@ namespace GisGkhHttp
                     AgreementReportData data = new AgreementReportData();
                     DataAgreementReport agreementReport = new DataAgreementReport(this, rowReport);
                     Client.OnLog("    Отчёты о выполнении договора периода " + agreementReport.Period.GetPeriod() + " - начало выгрузки...");
-                    // A local period matches at most one portal report whose period overlaps it.
-                    // SingleOrDefault throws if two portal reports overlap the same local period.
-                    AgreementReportData gisAgreementreport = gisListagreementReport.Items.Where(p => p.Period.IsInRange(agreementReport.Period.From, agreementReport.Period.To)).SingleOrDefault();
+                    // A local period is matched with a portal report whose period overlaps it. When
+                    // several overlap, e.g. a cancelled one and its replacement, one not cancelled is
+                    // taken first.
+                    AgreementReportData gisAgreementreport = gisListagreementReport.Items.Where(p => p.Period.IsInRange(agreementReport.Period.From, agreementReport.Period.To)).OrderBy(p => p.Status == ManagementStatus.TERMINATED).FirstOrDefault();
                     if (gisAgreementreport != null)
                     {
                         agreementReport.Guid = gisAgreementreport.Guid;
@@ -213,9 +214,9 @@ namespace GisGkhHttp
                     AgreementPaymentData data = new AgreementPaymentData();
                     DataAgreementPayment agreementPayment = new DataAgreementPayment(this, rowPayment);
                     Client.OnLog("    Информация о размере платы за жилое помещение периода " + agreementPayment.Period.GetPeriod() + " - начало выгрузки...");
-                    // Matching is by overlapping period, the same as for reports. SingleOrDefault
-                    // throws if more than one portal record overlaps.
-                    AgreementPaymentData gisAgreementpayment = gisListAgreementpayment.Items.Where(p => p.Period.IsInRange(agreementPayment.Period.From, agreementPayment.Period.To)).SingleOrDefault();
+                    // Matching is by overlapping period, the same as for reports, a record not
+                    // cancelled first when more than one portal record overlaps.
+                    AgreementPaymentData gisAgreementpayment = gisListAgreementpayment.Items.Where(p => p.Period.IsInRange(agreementPayment.Period.From, agreementPayment.Period.To)).OrderBy(p => p.Status == ManagementStatus.TERMINATED).FirstOrDefault();
                     if (gisAgreementpayment != null)
                     {
                         agreementPayment.Guid = gisAgreementpayment.Guid;

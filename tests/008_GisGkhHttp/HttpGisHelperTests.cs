@@ -240,6 +240,40 @@ namespace Tests.GisGkhHttp008
             Assert.Contains("не найдено физическое лицо", error.Message);
         }
 
+        [Fact]
+        public void ReportPeriodHeldTwiceOnThePortalIsMatchedWithItsLiveReport()
+        {
+            // The portal holds a cancelled report and the newer one that replaced it for the stored period.
+            const string period = "\"period\":{\"from\":\"01.01.2023\",\"to\":\"31.12.2023\"}";
+            answer = (q, r) => q.Url.AbsolutePath.EndsWith("/report/search")
+                ? "{\"items\":[{\"guid\":\"r-old\",\"status\":\"TERMINATED\"," + period + "},{\"guid\":\"r-new\",\"status\":\"APPROVED\"," + period + "}]}"
+                : q.Url.AbsolutePath.Contains("/report/") ? "{\"guid\":\"r-new\",\"status\":\"APPROVED\",\"income\":10,\"expense\":5," + period + "}"
+                : q.Url.AbsolutePath.Contains("uploadServlet") ? "{\"fileInfo\":{\"contentGuid\":\"c-1\"}}" : "{}";
+            using (var app = new AppDir().WithDatabase())
+            using (var connection = new FbConnection(app.ConnectionString))
+            {
+                app.Scalar("INSERT INTO MKDMANAGEFIRM (MKDMANAGEFIRM_ID, MKDMANAGEFIRM_GUID) VALUES (1, 'a-1') RETURNING MKDMANAGEFIRM_ID");
+                app.Scalar("INSERT INTO AGREEMENTREPORT (AGREEMENTREPORT_ID, MKDMANAGEFIRM_ID, AGREEMENTREPORT_INCOME, AGREEMENTREPORT_EXPENSE, AGREEMENTREPORT_PERIODFROM, " +
+                    "AGREEMENTREPORT_PERIODTO, AGREEMENTREPORT_STATUS) VALUES (1, 1, 10, 5, '2023-01-01', '2023-12-31', 'Информация размещена') RETURNING AGREEMENTREPORT_ID");
+                connection.Open();
+                var set = new DBSetExtension.DBSet(new FireBirdProvider(connection), new DBSetExtension.DBSetDataHandler());
+                var helper = new global::GisGkhHttp.ProfileDataHelper(new FenveVik.Export.GisGkhFilePathHelper("7700000000", app.Path), set)
+                {
+                    Service = new global::GisGkhHttp.GisService(null, false, false) { Host = Host },
+                    Client = (global::GisGkhHttp.GisGkhHttpClient)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(global::GisGkhHttp.GisGkhHttpClient))
+                };
+                var reportPeriod = new global::GisGkhHttp.Model.Managment.Agreement.Period { From = new DateTime(2023, 1, 1), To = new DateTime(2023, 12, 31) }.GetPeriod();
+                File.WriteAllText(Path.Combine(helper.FileHelper.GetAgreementReport("a-1", reportPeriod), "отчёт.pdf"), "%PDF");
+                var row = set.GetRow("MKDMANAGEFIRM", "MKDMANAGEFIRM_ID", 1);
+                var agreement = new global::GisGkhHttp.Model.Managment.Agreement.AgreementData.AgreementData { Guid = "a-1" };
+
+                helper.ImportAgreementReports(row, new global::GisGkhHttp.Data.DataAgreement(helper, row), ref agreement);
+            }
+
+            Assert.Contains(Requests, x => x.Path.EndsWith("/report/r-new"));
+            Assert.DoesNotContain(Requests, x => x.Path.Contains("r-old"));
+        }
+
         private FbConnection OpenCache()
         {
             var csb = new FbConnectionStringBuilder { DataSource = "localhost", Database = cachePath, UserID = "SYSDBA", Password = "masterkey", Charset = "WIN1251", Dialect = 3 };
