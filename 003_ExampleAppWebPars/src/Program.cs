@@ -468,9 +468,8 @@ namespace ExampleAppWebPars
             if (!string.IsNullOrEmpty(currentStep.ItemText) && string.IsNullOrEmpty(currentStep.ItemClass))
             {
                 countItem = 0;
-                // The XPath starts with //, so it searches the whole document even when context is
-                // a parent element.
-                foreach (IWebElement l_current in context.FindElements(By.XPath("//*[contains(., " + ToXPathLiteral(currentStep.ItemText) + ")]")))
+                // The XPath starts with .//, so with a parent element only its descendants are searched.
+                foreach (IWebElement l_current in context.FindElements(By.XPath(".//*[contains(., " + ToXPathLiteral(currentStep.ItemText) + ")]")))
                 {
                     if (l_current.Text == currentStep.ItemText && l_current.FindElements(By.XPath("*")).Count == 0)
                     {

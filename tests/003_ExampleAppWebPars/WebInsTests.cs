@@ -36,12 +36,52 @@ namespace Tests.ExampleAppWebPars
         public void FailedActionIsNotGoodAndAllowOneStapBreakGoesOnToTheNextStep()
         {
             // Typing into the login button fails: the step is tried TryCount times, logged as no success, and the run goes
-            // on with the next step. Run in this process, its browser and site from the tests' App.config (SiteUrl 18097).
+            // on with the next step.
+            var log = RunStepsAgainst(SiteDir(), new WebIns.ItemStep { ItemClass = "x-btn-button", ItemParemetr = "value", ItemValue = "x", AllowOneStapBreak = true, TryCount = 2 },
+                new WebIns.ItemStep { ItemName = "identity", ItemParemetr = "value", ItemValue = "user@mail.example" },
+                new WebIns.ItemStep { ItemName = "credential", ItemParemetr = "value", ItemValue = "secret" });
+            Assert.Equal(2, log.Count(l => l.StartsWith("1: ")));
+            // The steps logged good, each by the line before its "good".
+            var good = log.Where((l, i) => i + 1 < log.Length && log[i + 1] == "good").ToList();
+            Assert.Equal(2, good.Count);
+            Assert.Contains("ItemName:identity;", good[0]);
+            Assert.Contains("ItemName:credential;", good[1]);
+        }
+
+        [Fact]
+        public void TextSearchWithAParentFindsTheTextInsideTheParent()
+        {
+            // An "Открыть" outside the row comes first on the page; only the row's own one names the field "opened".
+            string site = Path.Combine(Path.GetTempPath(), "webparssite-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(site);
+            File.WriteAllText(Path.Combine(site, "index.html"), "<html><head><meta charset=\"utf-8\"></head><body><a href=\"#\">Открыть</a><table><tr class=\"x-grid-data-row\">" +
+                "<td>5003000003</td><td><a href=\"#\" onclick=\"document.getElementById('f').name='opened'\">Открыть</a></td></tr></table><input id=\"f\"></body></html>");
+            var log = RunStepsAgainst(site, new WebIns.ItemStep { ParentItem = new WebIns.ItemStep { ItemClass = "x-grid-data-row", ItemText = "5003000003" }, ItemText = "Открыть", ItemAction = "Click" },
+                new WebIns.ItemStep { ItemName = "opened", ItemParemetr = "value", ItemValue = "x", AllowOneStapBreak = true, TryCount = 2 });
+            Assert.Contains(log.Where((l, i) => i + 1 < log.Length && log[i + 1] == "good"), l => l.Contains("ItemName:opened;"));
+        }
+
+        [Fact]
+        public void UnknownBrowserIsRefused()
+        {
+            var ex = Assert.Throws<InvalidOperationException>(() => new WebIns((Browser)99, "http://127.0.0.1/"));
+            Assert.Equal("Данный браузер не поддерживается", ex.Message);
+        }
+
+        private static string SiteDir([CallerFilePath] string path = "")
+        {
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(path), "..", "..", "stubs", "WebParsSite"));
+        }
+
+        // Runs steps in this process, its browser and site (siteDir served on 18097) from the tests' App.config;
+        // returns its WebLogs file's lines.
+        private static string[] RunStepsAgainst(string siteDir, params WebIns.ItemStep[] steps)
+        {
             string dir = Path.Combine(Path.GetTempPath(), "webins-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string oldDirectory = Environment.CurrentDirectory;
             var oldCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            using (var server = Process.Start(new ProcessStartInfo("python3", $"-m http.server 18097 --bind 127.0.0.1 --directory \"{SiteDir()}\"") { UseShellExecute = false }))
+            using (var server = Process.Start(new ProcessStartInfo("python3", $"-m http.server 18097 --bind 127.0.0.1 --directory \"{siteDir}\"") { UseShellExecute = false }))
             {
                 try
                 {
@@ -52,12 +92,7 @@ namespace Tests.ExampleAppWebPars
                     var web = new WebIns(Browser.Chrome, "http://127.0.0.1/");
                     try
                     {
-                        web.ExecRules(new System.Collections.Generic.List<WebIns.ItemStep>
-                        {
-                            new WebIns.ItemStep { ItemClass = "x-btn-button", ItemParemetr = "value", ItemValue = "x", AllowOneStapBreak = true, TryCount = 2 },
-                            new WebIns.ItemStep { ItemName = "identity", ItemParemetr = "value", ItemValue = "user@mail.example" },
-                            new WebIns.ItemStep { ItemName = "credential", ItemParemetr = "value", ItemValue = "secret" },
-                        });
+                        web.ExecRules(steps.ToList());
                     }
                     finally
                     {
@@ -71,25 +106,7 @@ namespace Tests.ExampleAppWebPars
                     server.Kill();
                 }
             }
-            var log = File.ReadAllLines(Directory.GetFiles(Path.Combine(dir, "WebLogs")).Single());
-            Assert.Equal(2, log.Count(l => l.StartsWith("1: ")));
-            // The steps logged good, each by the line before its "good".
-            var good = log.Where((l, i) => i + 1 < log.Length && log[i + 1] == "good").ToList();
-            Assert.Equal(2, good.Count);
-            Assert.Contains("ItemName:identity;", good[0]);
-            Assert.Contains("ItemName:credential;", good[1]);
-        }
-
-        [Fact]
-        public void UnknownBrowserIsRefused()
-        {
-            var ex = Assert.Throws<InvalidOperationException>(() => new WebIns((Browser)99, "http://127.0.0.1/"));
-            Assert.Equal("Данный браузер не поддерживается", ex.Message);
-        }
-
-        private static string SiteDir([CallerFilePath] string path = "")
-        {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(path), "..", "..", "stubs", "WebParsSite"));
+            return File.ReadAllLines(Directory.GetFiles(Path.Combine(dir, "WebLogs")).Single());
         }
 
         // Serves siteDir on 127.0.0.1 (python3 http.server) while a copy of the program, its config pointed there,
