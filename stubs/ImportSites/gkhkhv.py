@@ -1,6 +1,6 @@
 # Stand-in for a *.gkh-khv.ru management-firm site as 009's Form_gkhkhv reads it: the house list (POST view=lhomes),
 # and per house the tabs "Общая информация по дому" (report picker, then the report by homerefhead), "Содержание общего
-# имущества МКД" (its body opens with a one-cell heading row) and "Начисления и оплаты" for the period posted
+# имущества МКД" and "Начисления и оплаты" (each body opens with a one-cell heading row) for the period posted
 # (month1/year1 .. month2/year2), and "Финансовый результат" (report picker, then the report in the dv-soyz layout:
 # income and works sections, the works with named and numbered rows). Sums follow from the monthly amounts below and the
 # months of the period.
@@ -14,7 +14,8 @@ HOUSES = {
                                         ("Площадь нежилых помещений", "110"),
                                         ("Площадь помещений, входящих в состав общего имущества", "220"),
                                         ("Площадь земельного участка", "4100"), ("Уровень благоустройства", "Благоустроенный")],
-              works=[("Уборка лестничных клеток", 1000), ("Содержание придомовой территории", 800), ("Ремонт дворовой территории", 300)],
+              works=[("Уборка лестничных клеток", 1000), ("Содержание придомовой территории", 800), ("Ремонт дворовой территории", 300),
+                     ("Благоустройство придомовой территории и жилых зданий", 200)],
               payments=[("Содержание и ремонт жилья", 60000, 57000), ("Вывоз мусора", 9000, 8500)]),
     502: dict(street="ул. Садовая", number="2", wear="20", areas=("2480", "2480", "0"), flats=("60", "60", "0"), contract="15",
               start="01.06.2021", info=[("Кадастровый номер", "27:23:0010214:16"), ("Серия и тип постройки", "Индивидуальный"),
@@ -84,7 +85,8 @@ def payments(house, form):
         return "".join("<%s>%s</%s>" % (tag, e(v), tag) for v in values)
     total = ["Итого", "", "", "", "", "", sum(c for _, c, _ in items), sum(p for _, _, p in items)]
     rows = "".join("<tr>%s</tr>" % cells("td", [n, "", "0", c, "0", "0", c, p]) for n, c, p in items)
-    return ('<html><body><table class="adminlist"><thead><tr><th colspan="8">Начисления и оплаты за период %s</th></tr><tr>%s</tr><tr>%s</tr></thead>%s</table></body></html>'
+    return ('<html><body><table class="adminlist"><thead><tr><th colspan="8">Начисления и оплаты за период %s</th></tr><tr>%s</tr><tr>%s</tr></thead>'
+            '<tr><td colspan="8">Жилищные услуги</td></tr>%s</table></body></html>'
             % (period, cells("th", total), cells("th", columns), rows))
 
 

@@ -111,7 +111,10 @@ namespace Tests
             // The yearly table of the maintenance tab (its one-cell heading row passed over) gives maintenance works.
             Assert.Equal(12000m, Convert.ToDecimal(app.Scalar("SELECT X.MKDCUROGWORK_TOTALSUM FROM MKDCUROGWORK X JOIN CUROGWORK W ON W.CUROGWORK_ID = X.CUROGWORK_ID" + house + " AND W.CUROGWORK_NAME = 'Уборка лестничных клеток'")));
             Assert.Equal("по содержанию общего имущества МКД", app.Scalar("SELECT DISTINCT T.CUROGTYPE_NAME FROM MKDCUROGWORK X JOIN CUROGTYPE T ON T.CUROGTYPE_ID = X.CUROGTYPE_ID" + house));
+            // The accruals table's one-cell heading row is passed over.
             Assert.Equal(720000m, Convert.ToDecimal(app.Scalar("SELECT X.CUROGOBVEDOMOST_SUMALLACCR FROM CUROGOBVEDOMOST X JOIN CUROGOBVEDOMOSTWORK W ON W.CUROGOBVEDOMOSTWORK_ID = X.CUROGOBVEDOMOSTWORK_ID" + house + " AND W.CUROGOBVEDOMOSTWORK_NAME = 'Содержание и ремонт жилья'")));
+            // Both landscaping works of the maintenance tab add up: (300 + 200) a month.
+            Assert.Equal(6000m, Convert.ToDecimal(app.Scalar("SELECT X.CUROGOBVEDOMOST_SUMALLACCR FROM CUROGOBVEDOMOST X JOIN CUROGOBVEDOMOSTWORK W ON W.CUROGOBVEDOMOSTWORK_ID = X.CUROGOBVEDOMOSTWORK_ID" + house + " AND W.CUROGOBVEDOMOSTWORK_NAME = 'Благоустройство'")));
         }
 
         [Fact]

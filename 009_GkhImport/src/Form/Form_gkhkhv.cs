@@ -648,6 +648,8 @@ namespace GkhImport.Form
                     ImportFormStructure.Page page;
                     ImportFormStructure.Table table;
                     string[] row;
+                    // The landscaping works of both works pages add up to one sum for the house.
+                    double blagoustroistvoSum = 0;
 
                     // Общее информация по дому
                     page = house["Общая информация по дому"];
@@ -759,7 +761,8 @@ namespace GkhImport.Form
                                     {
                                         DBRow curowork_row = set.GetRowOrNew("CUROGWORK", "CUROGWORK_NAME", name);
                                         curowork_row["CUROGWORK_NAME"] = name;
-                                        addVedomostSum(setting, page, mkd_id, sum, "Благоустройство");
+                                        blagoustroistvoSum += DBData.Addition(sum);
+                                        addVedomostSum(setting, page, mkd_id, blagoustroistvoSum.ToString(), "Благоустройство");
                                     }
                                 }
                             }
@@ -837,7 +840,8 @@ namespace GkhImport.Form
                                     {
                                         DBRow curowork_row = set.GetRowOrNew("CUROGWORK", "CUROGWORK_NAME", name);
                                         curowork_row["CUROGWORK_NAME"] = name;
-                                        addVedomostSum(setting, page, mkd_id, sum, "Благоустройство");
+                                        blagoustroistvoSum += DBData.Addition(sum);
+                                        addVedomostSum(setting, page, mkd_id, blagoustroistvoSum.ToString(), "Благоустройство");
                                     }
                                 }
                             }
@@ -856,9 +860,11 @@ namespace GkhImport.Form
                             for (int i = 0; i < table.Rows.Count; ++i)
                             {
                                 row = table.Rows[i];
+                                // Columns 6 and 7 hold the accrued and paid amounts. Shorter
+                                // rows are headings, not ledger entries.
+                                if (row.Length < 8)
+                                    continue;
                                 string name = row[0];
-                                // Columns 6 and 7 hold the accrued and paid amounts. Every row,
-                                // including header-like rows, is stored as a ledger entry.
                                 string sumaccr = row[6];
                                 string sumpaid = row[7];
                                 DBRow curovedomostwork_row = set.GetRowOrNew("CUROGOBVEDOMOSTWORK", "CUROGOBVEDOMOSTWORK_NAME", name);
